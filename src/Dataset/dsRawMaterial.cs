@@ -1,0 +1,12 @@
+using MelraRia.Classes;
+using MelraRia.Reports;
+
+namespace MelraRia.Dataset
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state or behaviour.
+    /// </summary>
+    public class dsRawMaterial
+    {
+    }
+}

@@ -1,0 +1,75 @@
+namespace MelraRia.Report
+{
+    using CrystalDecisions.Shared;
+    using System;
+    using System.ComponentModel;
+    using System.ComponentModel.Design;
+    using System.Drawing;
+
+    /// <summary>
+    /// Cache wrapper for VoucherReportPrintWithDtls; every cache setting is fixed and any
+    /// assignment to a property is ignored.
+    /// </summary>
+    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    public class CachedVoucherReportPrintWithDtls : Component, CrystalDecisions.ReportSource.ICachedReport
+    {
+        public CachedVoucherReportPrintWithDtls()
+        {
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable
+        {
+            get
+            {
+                return true;
+            }
+            // Empty setter: assignments are discarded, so the report always stays cacheable.
+            set
+            {
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        public virtual bool ShareDBLogonInfo
+        {
+            get
+            {
+                // Always false, so this report never shares database logon info with other cached
+                // reports.
+                return false;
+            }
+            set
+            {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual TimeSpan CacheTimeOut
+        {
+            get
+            {
+                // Returns the library default timeout no matter what callers assign.
+                return CrystalDecisions.ReportSource.CachedReportConstants.DEFAULT_TIMEOUT;
+            }
+            set
+            {
+            }
+        }
+
+        public virtual CrystalDecisions.CrystalReports.Engine.ReportDocument CreateReport()
+        {
+            // Builds a new report on every call and gives it this component's Site so it shares
+            // the same container.
+            MelraRia.Report.VoucherReportPrintWithDtls report = new MelraRia.Report.VoucherReportPrintWithDtls();
+            ((IComponent)report).Site = this.Site;
+            return report;
+        }
+
+        public virtual string GetCustomizedCacheKey(RequestContext request)
+        {
+            // Null returns no custom key, so caching uses the library's own key for this report.
+            return null;
+        }
+    }
+}
