@@ -24,9 +24,6 @@ namespace MelraRia
 {
     public partial class Bill : Form
     {
-        private IContainer components;
-        private CheckBox chbCessGst;
-
         private void chbCessGst_CheckedChanged(object sender, EventArgs e)
         {
             try

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Net;
 using System.Linq;
-using cr = CrystalDecisions.Windows.Forms.CrystalReportViewer;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing.Printing;
 using DataAccessLayer;

@@ -13,15 +13,12 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Runtime.Remoting.Messaging;
 
-using MelraRia.REPORTS;
 using DataAccessLayer;
 
 namespace MelraRia
 {
     public partial class Bill : System.Windows.Forms.Form
     {
-        public static string billno;
-
         /// <summary>
         /// Runs after the bill is saved. Any failure is logged and shown as a warning, so the saved
         /// bill is never rolled back.

@@ -17,8 +17,6 @@ namespace MelraRia
         /// <summary>
         /// This Function Use For Print Bill Wheather Its Included Spl.Rate Or Normal Bill
         /// </summary>
-        public static string billno;
-        public static string flag;
         /// <summary>
         /// Builds and shows the bill for the saved bill number in the layout picked in
         /// cbReportType. Every branch queues or runs its own queries, so a layout name that no

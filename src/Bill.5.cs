@@ -498,7 +498,7 @@ namespace MelraRia
 
 
                             int index = dataGridViewBillGeneration.CurrentCell.ColumnIndex;
-                            dataGridViewBillGeneration["Itemname", e.RowIndex].Value = productname;
+                            dataGridViewBillGeneration["ItemName", e.RowIndex].Value = productname;
                             dataGridViewBillGeneration["ItemDesc", e.RowIndex].Value = ProductDesc;
                             dataGridViewBillGeneration["Stock", e.RowIndex].Value = stk;
                             dataGridViewBillGeneration["HSNcode", e.RowIndex].Value = hsn;

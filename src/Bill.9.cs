@@ -14,8 +14,6 @@ namespace MelraRia
 {
     public partial class Bill : Form
     {
-        public static string formflag, flag;
-
         /// <summary>
         /// Resets every field of the bill form to a new empty bill. Order matters: the grid is
         /// cleared before totals are blanked, and the report type is set before

@@ -217,8 +217,6 @@ namespace MelraRia
         int i;
         int idColIndex;
         int flagImg;
-        public static string flag;
-
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using ReportPrint;
 using System.Collections.Generic;
 
 
@@ -11,8 +10,6 @@ namespace MelraRia
 {
     public partial class Bill : Form
     {
-
-        public static string flag;
 
         /// <summary>
         /// Each column gets its own keystroke filter and suggestion list on the grid's editing

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using MANTRA.MFS100;
+using MANTRA;
 using System.Web.Script.Serialization;
 using System.Speech.Synthesis;
 

@@ -7,11 +7,6 @@ namespace MelraRia
 {
     public partial class BillEdit : Form
     {
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// Decides where an overpayment on this bill goes. The parameter is positive when the
         /// customer paid more than the bill; non-positive values do nothing and return true.

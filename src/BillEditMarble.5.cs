@@ -1,6 +1,6 @@
 namespace MelraRia {
     using DataAccessLayer;
-    using MANTRA.MFS100;
+    using MANTRA;
     using RicherTextBox;
     using System;
     using System.CodeDom.Compiler;

@@ -1,8 +1,6 @@
-using QuabeVel;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using DataAccessLayer;
-using ExtensionMethod;
 using MelraRia;
 using RicherTextBox;
 using System;

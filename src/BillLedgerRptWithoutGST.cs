@@ -5,6 +5,7 @@ using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 
 namespace MelraRia
 {

@@ -1,5 +1,4 @@
 using DataAccessLayer;
-using MelraRia.CommanClass;
 using System;
 using System.Data;
 using System.Data.SqlClient;

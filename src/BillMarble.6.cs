@@ -5,8 +5,6 @@ using CrystalDecisions.Shared;
 using DataAccessLayer;
 using Microsoft.Win32;
 using System.Data.SqlClient;
-using DataAccessLayer.Model;
-using MelraRia.Modal;
 using MelraRia;
 namespace MelraRia
 {

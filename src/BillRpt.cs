@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using DataAccessLayer;
-using MANTRA.MFS100;
+using MANTRA;
 
 namespace MelraRia
 {

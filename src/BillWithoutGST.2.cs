@@ -465,8 +465,17 @@ namespace MelraRia
             }
         }
 
+        // Mono raises CellValueChanged also when a cell gets an equal value, so the totals that
+        // sumOfGridColumn writes back would call it again without end.
+        private bool inCellValueChanged;
+
         private void dataGridViewBillGeneration_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            if (inCellValueChanged)
+            {
+                return;
+            }
+            inCellValueChanged = true;
             try
             {
                 sumOfGridColumn();
@@ -475,6 +484,10 @@ namespace MelraRia
             catch (Exception exp)
             {
                 MessageBox.Show(exp.Message);
+            }
+            finally
+            {
+                inCellValueChanged = false;
             }
         }
 

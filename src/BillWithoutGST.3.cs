@@ -382,7 +382,7 @@ namespace MelraRia
                         foreach (object obj in dataTable2.Rows)
                         {
                             DataRow dataRow = (DataRow)obj;
-                            this.flag = "Yes";
+                            BillWithoutGST.flag = "Yes";
                             this.MaterialName = Convert.ToString(dataRow["ItemName"]);
                             this.VQty = Convert.ToString(dataRow["Qty"]);
                             // The price is taken from the voucher line. The product master only

@@ -4,13 +4,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using MelraRia.Classes;
-using ClsLibBillBarcode;
-using Service_Classes;
 using System.Net.Mail;
 using System.Data.OleDb;
 using System.Net.Sockets;
-using MelraRia.Reports;
 
 namespace MelraRia
 {

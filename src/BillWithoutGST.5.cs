@@ -1,5 +1,3 @@
-using ems;
-using MelraRia.ACC_Operations.Billing;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using LorleToBLL;
-using LorleToBLL.Query;
-using LorleToBLL.StrategyHandler;
 
 namespace MelraRia
 {

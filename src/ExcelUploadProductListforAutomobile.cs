@@ -20,7 +20,7 @@ namespace MelraRia
         {
             // Controls are created only when the stored year is active. Otherwise only the message
             // is shown, and the constructor returns without building the form.
-            if (MelraRia.DataAccessLayer.DataAccessClass._IsActive == "True")
+            if (DataAccessLayer.DataAccessClass._IsActive == "True")
             {
                 InitializeComponent();
             }

@@ -1,4 +1,3 @@
-using MelraRia.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using DataAccessLayer;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Linq;
-using DatabaseManager;
 
 namespace MelraRia
 {

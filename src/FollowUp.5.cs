@@ -281,8 +281,6 @@ namespace MelraRia
 
             }
         }
-        public static string flag;
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

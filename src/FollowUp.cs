@@ -29,7 +29,6 @@ namespace MelraRia
                 DataTable dtStatus = new DataTable();
                 string cn;
                 string BatteryFollowup = "";
-                public static string flag;
                 string Field1LabelValue = "";
                 string Field2LabelValue = "";
                 string Field3LabelValue = "";

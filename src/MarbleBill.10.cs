@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -10,10 +11,6 @@ namespace MelraRia
 {
     public partial class MarbleBill : Form
     {
-        public static string flag;
-
-        public static string CustomerId;
-
         private static string SqlText(string value)
         {
             return value == null ? string.Empty : value.Replace("'", "''");
@@ -22,6 +19,16 @@ namespace MelraRia
         private static bool IsIdList(string value)
         {
             return !string.IsNullOrEmpty(value) && value.All(c => (c >= '0' && c <= '9') || c == ',' || c == ' ');
+        }
+
+        private static string VoucherNoList(string voucherNos)
+        {
+            List<string> ids = new List<string>();
+            foreach (string part in voucherNos.Split(','))
+            {
+                ids.Add(long.Parse(part.Trim(), System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            }
+            return string.Join(",", ids);
         }
 
         private void txtbarcode_Leave(object sender, EventArgs e)

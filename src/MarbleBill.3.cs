@@ -1,5 +1,4 @@
 using DataAccessLayer;
-using LorleTo.CommonMethods;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-using MANTRA.MFS100;
+using MANTRA;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -16,8 +16,6 @@ namespace MelraRia
 {
     public partial class MarbleBill : Form
     {
-        public static string billno = string.Empty;
-        public static string flag = string.Empty;
         public void PrintShowBill()
         {
             try
@@ -43,7 +41,7 @@ namespace MelraRia
                 objdal.dtTransactionForDataSet.Rows.Add(new object[] { TableName, query });
 
                 #region Report-1
-                if (cbReportType.Text == "SIMPLE FORMAT" || cbReportType.Text == "HORIZONTAL" || cbReportType.Text == "NORMAL VER" || cbReportType.Text == "IMAGE 100%" || cbReportType.Text == "POLYMER FORMAT")
+                if (cbReportType.Text == "SIMPLE FORMAT" || cbReportType.Text == "HORIZONTAL" || cbReportType.Text == "NORMAL VER" || cbReportType.Text == "IMAGE 100%" || cbReportType.Text == "POLYMER FORMAT" || cbReportType.Text == "MEASUREMENT SHEET" || BillFlag == "MEASUREMENT SHEET")
                 {
                     TableName = "CustomerMaster";
                     query = "select *," +CommRelField + " from CustomerMaster cm  inner join CustomerOpening co on co.Custid=cm.Custid where co.fYearId='" + FYearId+ "' AND cm.CUSTID='"+CustId+"' ";
@@ -68,21 +66,25 @@ namespace MelraRia
                     {
                         objdal.Print(ds, "BillGenerateSimple.rpt");
                     }
-                    if (cbReportType.Text == "HORIZONTAL")
+                    else if (cbReportType.Text == "HORIZONTAL")
                     {
                         objdal.Print(ds, "BillHorizontalFormat.rpt");
                     }
-                    if (cbReportType.Text == "NORMAL VER")
+                    else if (cbReportType.Text == "NORMAL VER")
                     {
                         objdal.Print(ds, "BillVerticalFormat.rpt");
                     }
-                    if (cbReportType.Text == "IMAGE 100%")
+                    else if (cbReportType.Text == "IMAGE 100%")
                     {
                         objdal.Print(ds, "BillHorizontalFormatImage100per.rpt");
                     }
-                    if (cbReportType.Text == "POLYMER FORMAT")
+                    else if (cbReportType.Text == "POLYMER FORMAT")
                     {
                         objdal.Print(ds, "BillGeneratePolymerFormat.rpt");
+                    }
+                    else if (cbReportType.Text == "MEASUREMENT SHEET" || BillFlag == "MEASUREMENT SHEET")
+                    {
+                        objdal.Print(ds, "MeasurementRpt.rpt");
                     }
                 }
                 #endregion Report-1

@@ -10,10 +10,6 @@ namespace MelraRia;
 
 public partial class MarbleBill : Form
 {
-	public static string billno;
-
-	public static string flag;
-
 	private void sumOfGridColumn()
 	{
 		try

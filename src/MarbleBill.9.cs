@@ -419,8 +419,6 @@ namespace MelraRia
             }
         }
 
-        bool btnSaveOnlyCliked;
-
         /// <summary>
         /// Save Only sets a flag and reuses the Generate Bill handler, so the two paths share the
         /// same save logic.
@@ -677,6 +675,25 @@ namespace MelraRia
             catch (Exception er)
             {
                 MessageBox.Show(er.Message);
+            }
+        }
+
+        private void btnMeasurement_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                BillFlag = "MEASUREMENT SHEET";
+
+                if (cn.Contains("prirotor"))
+                {
+                    BillFlag = "MEASUREMENT SHEET";
+
+                }
+                PrintShowBill();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 

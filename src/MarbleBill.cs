@@ -1,4 +1,3 @@
-using MelraRia.DataAccessLayer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,6 +8,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using DataAccessLayer;
 
 namespace MelraRia
 {
@@ -280,6 +280,9 @@ namespace MelraRia
         private Button btnRecord;
         private Button btnTransporter;
         private Button btnTriplicate;
+        private Button btnMeasurement;
+        private Button button1;
+        private Button btnMeasurementSheet;
         private Button btnDuplicate;
         private DateTimePicker dateTimePickerBilldate;
         private Label label18;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using DataAccessLayer;
-using DatabaseModule;
 using System.Data.SqlClient;
 using EncryptDecrypt;
 

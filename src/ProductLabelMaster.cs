@@ -4,10 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DataAccessLayer;
 using System.Data.SqlClient;
-using SalesTax;
 using System.IO;
-using MelraRia.ExtraForms;
-using MelraRia.Reports;
 
 
 

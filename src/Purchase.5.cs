@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 using RicherTextBox;
 using System.Data;
-using MANTRA.MFS100;
+using MANTRA;
 
 namespace MelraRia
 {

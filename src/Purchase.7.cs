@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MelraRia.CrystalReports;
 using System.Speech.Synthesis;
 using System.Speech.Synthesis.TtsEngine;
 using System.Data.SqlClient;

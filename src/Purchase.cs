@@ -13,7 +13,6 @@ using System.Media;
 using System.Speech.Synthesis;
 using System.Collections.Concurrent;
 using System.Linq;
-using DataAccessLayer.CommonUtility;
 
 namespace MelraRia
 {
@@ -106,6 +105,7 @@ namespace MelraRia
         string VoucherList = "";
         string MaterialName = "";
         string VQty = "";
+        string DynamicTableImg = "", DynamicValueimg = "";
 
         TextBox tbQty;
         TextBox tbPrice;

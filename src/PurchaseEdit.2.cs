@@ -115,10 +115,6 @@ namespace MelraRia
         #endregion
 
         #region Cancel Invoice
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {

@@ -7,11 +7,6 @@ using System.Data.SqlClient;
 using System.Speech.Synthesis;
 
 using DataAccessLayer;
-using ZXing.OneD;
-using ZXing;
-using static ToolTip;
-using TESStockandSaleReconcilation;
-using CustomUIControls;
 
 
 

@@ -1,7 +1,7 @@
 namespace MelraRia
 {
     using DataAccessLayer;
-    using MANTRA.MFS100;
+    using MANTRA;
     using System;
     using System.Data;
     using System.Data.SqlClient;

@@ -1,5 +1,5 @@
 using DataAccessLayer;
-using MANTRA.MFS100;
+using MANTRA;
 using MelraRia.Properties;
 using RicherTextBox;
 using System;
@@ -822,9 +822,22 @@ namespace MelraRia
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
+        private List<string> GetPurchaseDocumentItemNames(string ppId)
         {
-            return value?.Replace("'", "''");
+            List<string> names = new List<string>();
+            using (SqlDataAdapter da = new SqlDataAdapter("SELECT DISTINCT ItemName FROM " + PurchaseProductDtlsTbl + " WHERE PPId=@PPId", CommonUtility.sDecrpt))
+            {
+                da.SelectCommand.Parameters.AddWithValue("@PPId", ppId);
+                DataTable items = new DataTable();
+                da.Fill(items);
+                names.AddRange(items.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])));
+            }
+            return names;
+        }
+
+        private List<string> GetPurchaseGridItemNames()
+        {
+            return new List<string>(StockReconciliationHelper.GetGridItemNames(dataGridViewBillGeneration, "ItemName"));
         }
     }
 }

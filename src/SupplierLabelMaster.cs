@@ -5,7 +5,7 @@ using MelraRia.Properties;
 using System.Linq;
 using DataAccessLayer;
 using System.Data.SqlClient;
-using MANTRA.MFS100;
+using MANTRA;
 
 namespace MelraRia
 {

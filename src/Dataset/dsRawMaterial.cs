@@ -1,5 +1,3 @@
-using MelraRia.Classes;
-using MelraRia.Reports;
 
 namespace MelraRia.Dataset
 {

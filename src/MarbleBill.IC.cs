@@ -2,7 +2,7 @@ using System;
 
 namespace MelraRia
 {
-    public partial class BillMarble : System.Windows.Forms.Form
+    public partial class MarbleBill : System.Windows.Forms.Form
     {
         #region Windows Form Designer generated code
         /// <summary>
@@ -2535,7 +2535,7 @@ namespace MelraRia
             //
             this.openFileDialog1.FileName = "openFileDialog1";
             //
-            // BillMarble
+            // MarbleBill
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -2544,7 +2544,7 @@ namespace MelraRia
             this.Controls.Add(this.mainPanel);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "BillMarble";
+            this.Name = "MarbleBill";
             this.ShowIcon = false;
             this.Text = "MARBLE INVOICE";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
