@@ -121,6 +121,8 @@ namespace MelraRia
                         "SubId='" + customerBankCode + "' " +
                     "where Billid='" + BillId + "' AND FYearId='" + FYearId + "'";
                 objdal.dtTransaction.Rows.Add(str);
+                string[] billItems = StockReconciliationHelper.MergeItems(StockReconciliationHelper.GetBillItems(objdal, billNo, FYearId, false), StockReconciliationHelper.GetGridItemNames(dataGridViewBillGeneration, "ItemName"));
+                StockReconciliationHelper.EnsureBaselineForProducts(objdal, FYearId, billItems);
 
                 // ──────────────────────────────────────────────────────────
                 // REVERSE THE OLD QTY FROM PRODUCT STOCK AND DELETE OLD BILL DETAILS
@@ -728,6 +730,7 @@ namespace MelraRia
                     if (objdal.InsertUpdateDeleteData(objdal.dtTransaction) > 0)
                     {
                         CustomerBalanceHelper.NormalizeCustomerBalanceAfterEntry(objdal, CustId, FYearId, false);
+                        StockReconciliationHelper.NormalizeAffectedProductsAfterEntry(objdal, FYearId, billItems);
 
                         if (result1.ToString() == "Yes")
                         {

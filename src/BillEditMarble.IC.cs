@@ -61,7 +61,7 @@ namespace MelraRia
         {
             components = new System.ComponentModel.Container();
             SuspendLayout();
-            ClientSize = new Size(1360, 760);
+            ClientSize = new Size(1350, 770);
             Name = "BillEditMarble";
             Text = "MARBLE BILL EDIT";
             StartPosition = FormStartPosition.CenterScreen;
@@ -69,7 +69,7 @@ namespace MelraRia
 
             mainPanel = new Panel { Name = "mainPanel", Dock = DockStyle.Fill, AutoScroll = true };
             Controls.Add(mainPanel);
-            panelHeader = Put(mainPanel, new Panel(), "panelHeader", 0, 0, 1364, 796);
+            panelHeader = Put(mainPanel, new Panel(), "panelHeader", 0, 0, 1330, 770);
             panelHeader.Paint += panelHeader_Paint;
             label1 = Put(panelHeader, new Label(), "label1", 464, 3, 420, 26);
             label1.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold);
@@ -96,7 +96,7 @@ namespace MelraRia
             lblCustomerPhone = Put(e, new Label(), "lblCustomerPhone", 345, 4, 120, 15, "CONTACT NO");
             txtCustomerPhone = Put(e, new TextBox(), "txtCustomerPhone", 345, 20, 120, 21);
             label3 = Put(e, new Label(), "label3", 470, 4, 90, 15, "BILL DATE");
-            dtpBilldate = Put(e, new DateTimePicker(), "dtpBilldate", 470, 20, 110, 21);
+            dtpBilldate = Put(e, new DatePicker(), "dtpBilldate", 470, 20, 110, 21);
             label8 = Put(e, new Label(), "label8", 588, 4, 90, 15, "BILL TYPE");
             cbBillType = Put(e, List(new ComboBox(), "CASH", "CREDIT", "CHEQUE", "BANK"), "cbBillType", 588, 20, 110, 23);
             label13 = Put(e, new Label(), "label13", 814, 4, 120, 15, "PRINT FORMAT");
@@ -163,7 +163,7 @@ namespace MelraRia
             lblOrderNo = Put(pnlTransport, new Label(), "lblOrderNo", 2, 6, 70, 20, "ORDER NO");
             txtOrderNo = Put(pnlTransport, new TextBox(), "txtOrderNo", 74, 3, 110, 24);
             lblOrderDate = Put(pnlTransport, new Label(), "lblOrderDate", 190, 6, 80, 20, "ORDER DATE");
-            dtpOrderDate = Put(pnlTransport, new DateTimePicker(), "dtpOrderDate", 272, 3, 105, 24);
+            dtpOrderDate = Put(pnlTransport, new DatePicker(), "dtpOrderDate", 272, 3, 105, 24);
             lblPaymentTerms = Put(pnlTransport, new Label(), "lblPaymentTerms", 383, 6, 115, 20, "PAYMENT TERMS");
             txtPaymentTerms = Put(pnlTransport, new TextBox(), "txtPaymentTerms", 500, 3, 110, 24);
             lblDispatch = Put(pnlTransport, new Label(), "lblDispatch", 616, 6, 125, 20, "DISPATCH THROUGH");
@@ -227,7 +227,7 @@ namespace MelraRia
             label14 = Put(b, new Label(), "label14", 312, 58, 100, 15, "OPENING BAL");
             txtOpeningBal = Put(b, new TextBox(), "txtOpeningBal", 414, 55, 100, 20, "0");
             lblDueDate = Put(b, new Label(), "lblDueDate", 312, 86, 100, 15, "NEXT DATE");
-            txtNextDt = Put(b, new DateTimePicker(), "txtNextDt", 414, 83, 110, 20);
+            txtNextDt = Put(b, new DatePicker(), "txtNextDt", 414, 83, 110, 20);
             txtNextDt.KeyDown += txtNextDt_KeyDown;
             label18 = Put(b, new Label(), "label18", 534, 58, 140, 15, "ADVANCE");
             txtAdvance = Put(b, new TextBox(), "txtAdvance", 676, 55, 90, 20, "0");
@@ -257,6 +257,7 @@ namespace MelraRia
             pnlGst.Visible = false;
             label28 = Put(pnlGst, new Label(), "label28", 4, 5, 50, 15, "GST %");
             cbBillGstPer = Put(pnlGst, List(new ComboBox(), "0", "5", "12", "18", "28"), "cbBillGstPer", 56, 2, 80, 21);
+            cbBillGstPer.SelectedIndex = 0;
             label29 = Put(pnlGst, new Label(), "label29", 150, 5, 65, 15, "GST AMT");
             txtBillGstAmt = Put(pnlGst, new TextBox(), "txtBillGstAmt", 219, 2, 110, 20, "0");
             pnlRounOff = Put(b, new Panel(), "pnlRounOff", 786, 110, 340, 26);

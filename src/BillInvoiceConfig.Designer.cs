@@ -100,9 +100,9 @@ namespace MelraRia
             txtFieldLabel6 = Fld(new TextBox(), "txtFieldLabel6", "FIELD 6 LABEL");
             txtField7Label = Fld(new TextBox(), "txtField7Label", "CALC. FIELD LABEL");
             txtOtherChargesLabel = Fld(new TextBox(), "txtOtherChargesLabel", "OTHER CHARGES LABEL");
-            btnPreview = Put(p, new Button(), "btnPreview", 5 + 2 * 290 + 132, 125, 150, 24, "PREVIEW FORMAT");
+            btnPreview = Put(p, new Button(), "btnPreview", 137, 155, 150, 24, "PREVIEW FORMAT");
 
-            int k = 0, top = 160;
+            int k = 0, top = 190;
             CheckBox Chk(Control parent, string name, string text)
             {
                 return Put(parent, new CheckBox(), name, 5 + k % 4 * 290, top + k++ / 4 * 24, 285, 22, text);
@@ -153,7 +153,7 @@ namespace MelraRia
             int g = 0;
             RadioButton[] Pair(string caption, string n1, string t1, string n2, string t2)
             {
-                Panel gp = Put(p, new Panel(), "", 5 + g % 4 * 290, 430 + g++ / 4 * 50, 285, 48);
+                Panel gp = Put(p, new Panel(), "", 5 + g % 4 * 290, 460 + g++ / 4 * 50, 285, 48);
                 Put(gp, new Label(), "", 0, 2, 280, 18, caption);
                 return new[] { Put(gp, new RadioButton(), n1, 5, 22, 135, 22, t1), Put(gp, new RadioButton(), n2, 145, 22, 135, 22, t2) };
             }
@@ -171,16 +171,16 @@ namespace MelraRia
             rbBillNo = r[0]; rbCustName = r[1];
             r = Pair("SET RAW PRODUCT", "rbtSingleToMulti", "SINGLE TO MULTI", "rbtMultiToSingle", "MULTI TO SINGLE");
             rbtSingleToMulti = r[0]; rbtMultiToSingle = r[1];
-            gbLTI = Put(p, new GroupBox(), "gbLTI", 5 + 3 * 290, 480, 285, 48, "LTI");
+            gbLTI = Put(p, new GroupBox(), "gbLTI", 5 + 3 * 290, 510, 285, 48, "LTI");
             gbLTI.Visible = false;
             rbtCompulsory = Put(gbLTI, new RadioButton(), "rbtCompulsory", 5, 20, 135, 22, "COMPULSORY");
             rbtUnameAndPwd = Put(gbLTI, new RadioButton(), "rbtUnameAndPwd", 145, 20, 135, 22, "USER AND PASSWORD");
 
-            Put(p, new Label(), "", 5, 538, 130, 20, "CALCULATION KEY");
-            txtCalculation = Put(p, new TextBox(), "txtCalculation", 137, 535, 150, 24);
+            Put(p, new Label(), "", 5, 568, 130, 20, "CALCULATION KEY");
+            txtCalculation = Put(p, new TextBox(), "txtCalculation", 137, 565, 150, 24);
             txtCalculation.UseSystemPasswordChar = true;
-            btnHelp = Put(p, new Button(), "btnHelp", 5 + 3 * 290 + 132, 535, 150, 24, "HELP");
-            pnlCalculation = Put(p, new Panel(), "pnlCalculation", 0, 565, 1160, 52);
+            btnHelp = Put(p, new Button(), "btnHelp", 5 + 3 * 290 + 132, 565, 150, 24, "HELP");
+            pnlCalculation = Put(p, new Panel(), "pnlCalculation", 0, 595, 1160, 52);
             pnlCalculation.Visible = false;
             k = 0;
             top = 2;

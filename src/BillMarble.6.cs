@@ -585,24 +585,6 @@ namespace MelraRia
             }
         }
 
-        private void btnMeasurement_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                BillFlag = "MEASUREMENT SHEET";
-
-                if (cn.Contains("prirotor"))
-                {
-                    BillFlag = "MEASUREMENT SHEET";
-
-                }
-                PrintShowBill();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-        }
       
         private void txtDisPercent_KeyPress(object sender, KeyPressEventArgs e)
         {

@@ -122,16 +122,6 @@ namespace MelraRia
             }
         }
 
-        private static string VoucherNoList(string voucherNos)
-        {
-            List<string> ids = new List<string>();
-            foreach (string part in voucherNos.Split(','))
-            {
-                ids.Add(long.Parse(part.Trim(), System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture));
-            }
-            return string.Join(",", ids);
-        }
-
         private void btngetdtls_Click(object sender, EventArgs e)
         {
             try

@@ -389,8 +389,6 @@ namespace MelraRia
                     this.ddlaccname.ValueMember = "SubId";
                     this.ddlaccname.DisplayMember = "subhead";
                     this.ddlaccname.DataSource = dt;
-                    this.ddlaccname.Items.Insert(0, "--Select--");
-                    this.ddlaccname.Text = "--Select--";
                 }
             }
             catch (Exception ex)

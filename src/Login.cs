@@ -140,85 +140,53 @@ namespace MelraRia
 
         /// <summary>
         /// The reverse of BillInvoiceConfig.SetBillDetails: 1/0 columns become "True"/"False" (or
-        /// bool), keyword and text columns are copied as stored.
+        /// bool), keyword and text columns are copied as stored. "Static=Column" where the names differ.
         /// </summary>
+        private static readonly string[] FlagColumns =
+        {
+            "RawStockMinusOnSale", "FollowupReminder", "ShowSalesManDtls", "OperateMultiform",
+            "bankdetails=BankDetails", "openingbal=OpeningBalance", "pendingbal=PendingAmt", "BillDiscount",
+            "prependingbal=PrePendingAmt", "juridiction=Juridiction", "logo=Logo",
+            "PurchaseDuplicateProduct=PurchaseProductDuplicate", "SaleDuplicateProduct=SaleProductDuplicate",
+            "ShowDiscount", "ShowHsnCode", "ShowUom", "ShowStock", "VoucherNoVisiablity=ShowVoucherNoOnBill",
+            "ShowItemDesc", "EnableLTI", "AddServiceInBill", "AddMechanicInBill", "QtyCalculation", "ShowVoucherTotal",
+            "ShowVoucherPrice", "ShowVoucherBarcode=ShowVoucherBarcodeOnGrid", "EditableFinalAmount",
+            "CustWiseProductRate", "UnitQtyCalculation", "CalculationBySalePrice", "ProductTemplateCustWise",
+            "ShowAddrAndGstinOnBill", "QtyZeroDispayOnPrint", "MultilineTextBox", "FreeQtyCalculation",
+            "LPPrice=LastPurPrice", "CalculationByUnitSize", "BatteryFollowup", "CalculationByWholesaleUnit",
+            "CustomerWiseFollowup", "ProductWiseInclusiveandExclusiveGstCalculation", "SetProductName",
+            "SqftCalculation", "PartNoSearchCriteria"
+        };
+
+        private static readonly string[] TextColumns =
+        {
+            "BillNoIntial", "BillNo", "BillFormat", "GstCalculation=GstProductOrBillWise", "BillByProductOrBarcode",
+            "VoucherBy=VoucherByPurOrBill", "Field1Label", "Field2Label", "Field3Label", "Field4Label", "Field5Label",
+            "Field6Label", "MainMenuDesign", "ItemPriceGstCalculation=ItemRateGstCalculation", "lblPrefixPostfix",
+            "BillGridFont", "ReceiptFormat", "TempletType", "CalculationFieldLabel", "OtherChargesLabel",
+            "ProductWiseDiscountCalculationbyPerOrAmt", "PaymentSearch", "SearchBy", "OnlyDisplayWholesaleUnit",
+            "BarcodePaperFormat", "EnableLTIValue", "BillType"
+        };
+
         private static void LoadBillConfig(DataRow r)
         {
-            DataAccessClass.RawStockMinusOnSale = Flag(r, "RawStockMinusOnSale");
-            DataAccessClass.FollowupReminder = Flag(r, "FollowupReminder");
-            DataAccessClass.ShowSalesManDtls = Flag(r, "ShowSalesManDtls");
-            DataAccessClass.OperateMultiform = Flag(r, "OperateMultiform");
-            DataAccessClass.bankdetails = Flag(r, "BankDetails");
-            DataAccessClass.openingbal = Flag(r, "OpeningBalance");
-            DataAccessClass.pendingbal = Flag(r, "PendingAmt");
-            DataAccessClass.BillDiscount = Flag(r, "BillDiscount");
-            DataAccessClass.prependingbal = Flag(r, "PrePendingAmt");
-            DataAccessClass.juridiction = Flag(r, "Juridiction");
-            DataAccessClass.logo = Flag(r, "Logo");
-            DataAccessClass.PurchaseDuplicateProduct = Flag(r, "PurchaseProductDuplicate");
-            DataAccessClass.SaleDuplicateProduct = Flag(r, "SaleProductDuplicate");
+            foreach (string pair in FlagColumns)
+            {
+                SetStatic(pair, Flag(r, pair.Substring(pair.IndexOf('=') + 1)));
+            }
+            foreach (string pair in TextColumns)
+            {
+                SetStatic(pair, Col(r, pair.Substring(pair.IndexOf('=') + 1)));
+            }
             DataAccessClass.IsAllowedStkInNegative = Flag(r, "IsAllowedStkInNegative") == "True";
             DataAccessClass.IsAllowedDirectSales = Flag(r, "IsAllowedDirectSales") == "True";
             DataAccessClass.IsMaintainStock = Flag(r, "IsMaintainStock") == "True";
-            DataAccessClass.ShowDiscount = Flag(r, "ShowDiscount");
-            DataAccessClass.ShowHsnCode = Flag(r, "ShowHsnCode");
-            DataAccessClass.ShowUom = Flag(r, "ShowUom");
-            DataAccessClass.ShowStock = Flag(r, "ShowStock");
-            DataAccessClass.VoucherNoVisiablity = Flag(r, "ShowVoucherNoOnBill");
-            DataAccessClass.ShowItemDesc = Flag(r, "ShowItemDesc");
-            DataAccessClass.EnableLTI = Flag(r, "EnableLTI");
-            DataAccessClass.AddServiceInBill = Flag(r, "AddServiceInBill");
-            DataAccessClass.AddMechanicInBill = Flag(r, "AddMechanicInBill");
-            DataAccessClass.QtyCalculation = Flag(r, "QtyCalculation");
-            DataAccessClass.ShowVoucherTotal = Flag(r, "ShowVoucherTotal");
-            DataAccessClass.ShowVoucherPrice = Flag(r, "ShowVoucherPrice");
-            DataAccessClass.ShowVoucherBarcode = Flag(r, "ShowVoucherBarcodeOnGrid");
-            DataAccessClass.EditableFinalAmount = Flag(r, "EditableFinalAmount");
-            DataAccessClass.CustWiseProductRate = Flag(r, "CustWiseProductRate");
-            DataAccessClass.UnitQtyCalculation = Flag(r, "UnitQtyCalculation");
-            DataAccessClass.CalculationBySalePrice = Flag(r, "CalculationBySalePrice");
-            DataAccessClass.ProductTemplateCustWise = Flag(r, "ProductTemplateCustWise");
-            DataAccessClass.ShowAddrAndGstinOnBill = Flag(r, "ShowAddrAndGstinOnBill");
-            DataAccessClass.QtyZeroDispayOnPrint = Flag(r, "QtyZeroDispayOnPrint");
-            DataAccessClass.MultilineTextBox = Flag(r, "MultilineTextBox");
-            DataAccessClass.FreeQtyCalculation = Flag(r, "FreeQtyCalculation");
-            DataAccessClass.LPPrice = Flag(r, "LastPurPrice");
-            DataAccessClass.CalculationByUnitSize = Flag(r, "CalculationByUnitSize");
-            DataAccessClass.BatteryFollowup = Flag(r, "BatteryFollowup");
-            DataAccessClass.CalculationByWholesaleUnit = Flag(r, "CalculationByWholesaleUnit");
-            DataAccessClass.CustomerWiseFollowup = Flag(r, "CustomerWiseFollowup");
-            DataAccessClass.ProductWiseInclusiveandExclusiveGstCalculation = Flag(r, "ProductWiseInclusiveandExclusiveGstCalculation");
-            DataAccessClass.SetProductName = Flag(r, "SetProductName");
-            DataAccessClass.SqftCalculation = Flag(r, "SqftCalculation");
-            DataAccessClass.PartNoSearchCriteria = Flag(r, "PartNoSearchCriteria");
+        }
 
-            DataAccessClass.BillNoIntial = Col(r, "BillNoIntial");
-            DataAccessClass.BillNo = Col(r, "BillNo");
-            DataAccessClass.BillFormat = Col(r, "BillFormat");
-            DataAccessClass.GstCalculation = Col(r, "GstProductOrBillWise");
-            DataAccessClass.BillByProductOrBarcode = Col(r, "BillByProductOrBarcode");
-            DataAccessClass.VoucherBy = Col(r, "VoucherByPurOrBill");
-            DataAccessClass.Field1Label = Col(r, "Field1Label");
-            DataAccessClass.Field2Label = Col(r, "Field2Label");
-            DataAccessClass.Field3Label = Col(r, "Field3Label");
-            DataAccessClass.Field4Label = Col(r, "Field4Label");
-            DataAccessClass.Field5Label = Col(r, "Field5Label");
-            DataAccessClass.Field6Label = Col(r, "Field6Label");
-            DataAccessClass.MainMenuDesign = Col(r, "MainMenuDesign");
-            DataAccessClass.ItemPriceGstCalculation = Col(r, "ItemRateGstCalculation");
-            DataAccessClass.lblPrefixPostfix = Col(r, "lblPrefixPostfix");
-            DataAccessClass.BillGridFont = Col(r, "BillGridFont");
-            DataAccessClass.ReceiptFormat = Col(r, "ReceiptFormat");
-            DataAccessClass.TempletType = Col(r, "TempletType");
-            DataAccessClass.CalculationFieldLabel = Col(r, "CalculationFieldLabel");
-            DataAccessClass.OtherChargesLabel = Col(r, "OtherChargesLabel");
-            DataAccessClass.ProductWiseDiscountCalculationbyPerOrAmt = Col(r, "ProductWiseDiscountCalculationbyPerOrAmt");
-            DataAccessClass.PaymentSearch = Col(r, "PaymentSearch");
-            DataAccessClass.SearchBy = Col(r, "SearchBy");
-            DataAccessClass.OnlyDisplayWholesaleUnit = Col(r, "OnlyDisplayWholesaleUnit");
-            DataAccessClass.BarcodePaperFormat = Col(r, "BarcodePaperFormat");
-            DataAccessClass.EnableLTIValue = Col(r, "EnableLTIValue");
-            DataAccessClass.BillType = Col(r, "BillType");
+        private static void SetStatic(string pair, string value)
+        {
+            int i = pair.IndexOf('=');
+            typeof(DataAccessClass).GetField(i < 0 ? pair : pair.Substring(0, i)).SetValue(null, value);
         }
 
         private static string Col(DataRow r, string column)

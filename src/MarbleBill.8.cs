@@ -290,8 +290,6 @@ namespace MelraRia
                     ddlan.ValueMember = "SubId";
                     ddlan.DisplayMember = "Subhead";
                     ddlan.DataSource = dtBankAc;
-                    ddlan.Items.Insert(0, "--Select--");
-                    ddlan.Text = "--Select--";
                 }
                 else
                 {

@@ -2,6 +2,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccessLayer;
 
@@ -165,8 +166,7 @@ namespace MelraRia
 
         /// <summary>
         /// SUBMIT inserts an active ProductDtls row, UPDATE rewrites the row loaded by a grid click.
-        /// The name must be unique among active products. Extra field labels and values come from
-        /// ExtraFieldVisibilty.
+        /// The name must be unique among active products.
         /// </summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
@@ -183,7 +183,6 @@ namespace MelraRia
                     MessageBox.Show(MsgListClass.alreadyExist, Text);
                     return;
                 }
-                ExtraFieldVisibilty();
                 Func<string, double> n = s => CommonUtility.SafeToDouble(s);
                 Func<ComboBox, int> id = c => CommonUtility.SafeToInt(c.SelectedValue);
                 DataTable uid = Query("select Uid from UnitMaster where UOM=@p0", comprounit.Text.Trim());
@@ -191,12 +190,12 @@ namespace MelraRia
                     n(cbGSTpercent.Text), n(txtStock.Text), n(txtWithAllTax.Text), n(txtSalePrice.Text), n(txtMrp.Text), txtBarcode.Text.Trim(),
                     cbWholesaleUnit.Text == "--Select--" ? "" : cbWholesaleUnit.Text.Trim(), n(txtBoxSize.Text), n(txtStocklimit.Text), n(txtDismin.Text),
                     n(txtDisMax.Text), n(txtMinPrice.Text), n(txtMaxPrice.Text), uid.Rows.Count > 0 ? uid.Rows[0][0] : null,
-                    FYearId, UserId, Eid, txtFieldValue1.Text, txtFieldValue2.Text, txtFieldValue3.Text, txtFieldValue4.Text, txtFieldValue5.Text, txtFieldValue6.Text };
-                string cols = "Itemname,ItemDesc,HSN,UOM,ProGroupId,ProComId,GST,Stock,PricePerUnit,SalePrice,MRP,Barcode,WholesaleUnit,BoxSize,MinQty,MinDiscount,MaxDiscount,MinPrice,MaxPrice,Uid";
+                    txtFieldValue1.Text, txtFieldValue2.Text, txtFieldValue3.Text, txtFieldValue4.Text, txtFieldValue5.Text, txtFieldValue6.Text, FYearId, UserId, Eid };
+                string cols = "Itemname,ItemDesc,HSN,UOM,ProGroupId,ProComId,GST,Stock,PricePerUnit,SalePrice,MRP,Barcode,WholesaleUnit,BoxSize,MinQty,MinDiscount,MaxDiscount,MinPrice,MaxPrice,Uid,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value";
                 bool insert = btnEdit.Text == "&SUBMIT";
                 if (insert)
                 {
-                    Execute("insert into ProductDtls(" + cols + ",FYearId,UserId,flag" + ExtraField + ") values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,@p18,@p19,@p20,@p21,'A'" + ExtraFieldValue + ")", v);
+                    Execute("insert into ProductDtls(" + cols + ",FYearId,UserId,flag) values(@p" + string.Join(",@p", Enumerable.Range(0, 28)) + ",'A')", v);
                 }
                 else
                 {
@@ -205,7 +204,7 @@ namespace MelraRia
                     {
                         c[i] += "=@p" + i;
                     }
-                    Execute("update ProductDtls set " + string.Join(",", c) + ",Field1Value=@p23,Field2Value=@p24,Field3Value=@p25,Field4Value=@p26,Field5Value=@p27,Field6Value=@p28 where Id=@p22", v);
+                    Execute("update ProductDtls set " + string.Join(",", c) + " where Id=@p28", v);
                 }
                 objdal.AutomaticBarcodeUpdate();
                 objdal.AutomaticSerialNoUpdate();

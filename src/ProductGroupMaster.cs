@@ -131,7 +131,6 @@ namespace MelraRia
             this.itemsDataGridView.Refresh();
             try
             {
-                this.StrQr = "select * from ProGroupMaster";
                 this.dt = this.objdal.GetDataTable(this.StrQr);
                 this.addGridColumns();
                 foreach (DataRow row in this.dt.Rows)

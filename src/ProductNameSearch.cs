@@ -34,7 +34,6 @@ namespace MelraRia
             dgvProducts = ScreenUi.Grid(this, "dgvProducts", true);
             txtSearch.TextChanged += (s, e) => DisplayData();
             txtSearch.KeyDown += txtSearch_KeyDown;
-            dgvProducts.KeyDown += txtSearch_KeyDown;
             dgvProducts.CellDoubleClick += (s, e) => Pick();
             Load += (s, e) => DisplayData();
         }
@@ -53,14 +52,20 @@ namespace MelraRia
             }
         }
 
+        /// <summary>Enter picks, in the box and in the list alike (before the grid moves a row).</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Enter)
+            {
+                Pick();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void txtSearch_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)
-            {
-                e.Handled = true;
-                Pick();
-            }
-            else if (e.KeyCode == Keys.Down && sender == txtSearch)
+            if (e.KeyCode == Keys.Down)
             {
                 dgvProducts.Focus();
             }

@@ -95,7 +95,7 @@ namespace MelraRia
                 itemsDataGridView.DataSource = dt;
                 // The id and key columns stay in the table for the update filter but are not
                 // shown.
-                itemsDataGridView.Columns["id"].Visible = false;
+                itemsDataGridView.Columns["Id"].Visible = false;
                 itemsDataGridView.Columns["ProGroupId"].Visible = false;
                 itemsDataGridView.Columns["ProComId"].Visible = false;
 

@@ -216,7 +216,7 @@ namespace MelraRia
                         MRPrice = Math.Round(Convert.ToDouble(dt.Rows[0]["MRP"]), 2);
 
                         dataGridViewBillGeneration["Stock", e.RowIndex].Value = stk;
-                        dataGridViewBillGeneration["NStock", e.RowIndex].Value = NongstStk;
+                        dataGridViewBillGeneration["NonGstStock", e.RowIndex].Value = NongstStk;
                         // In per-product GST mode, the row's GSTCal cell shows the inclusive or
                         // exclusive mode currently held by the form.
                         if (ProductWiseInclusiveandExclusiveGstCalculation == "True")

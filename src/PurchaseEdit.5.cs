@@ -14,9 +14,25 @@ namespace MelraRia
         /// Any edited cell triggers a full recount of every row and every footer total, so nothing
         /// here has to track which cell changed.
         /// </summary>
+        // Mono raises CellValueChanged also when a cell gets an equal value, so the totals that
+        // sumOfGridColumn writes back would call it again without end.
+        private bool inCellValueChanged;
+
         private void dataGridViewBillGeneration_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            sumOfGridColumn();
+            if (inCellValueChanged)
+            {
+                return;
+            }
+            inCellValueChanged = true;
+            try
+            {
+                sumOfGridColumn();
+            }
+            finally
+            {
+                inCellValueChanged = false;
+            }
         }
 
         /// <summary>

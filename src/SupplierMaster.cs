@@ -507,9 +507,9 @@ namespace MelraRia
                         qur1 = "select * from PurReceiptDtls where StoreId='" + Eid.ToString() + "'";
                         DataTable dt = new DataTable();
                         dt = objdal.GetDataTable(qur1);
+                        string qur;
                         if (dt.Rows.Count > 0)
                         {
-                            string qur;
                             double paid = Convert.ToDouble(dt.Rows[0]["PurPaid"]);
                             if (MessageBox.Show("This Supplier has already paid " + paid + "rs.Remaining Opening Balance is " + OpeningBal + ".Are you sure you want to delete?\nPress Yes to Delete.\nPress No to return.", "Close", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2).ToString() == "Yes")
                             {
@@ -522,19 +522,19 @@ namespace MelraRia
                                 qur = "delete from Daybook where StoreId='" + Eid.ToString() + "'";
                                 objdal.dtTransaction.Rows.Add(qur);
                             }
-                            else
-                            {
-                                qur = "delete from SupplierMaster where StoreId='" + Eid.ToString() + "'";
-                                objdal.dtTransaction.Rows.Add(qur);
-                                qur = "delete from SupplierOpening where StoreId='" + Eid.ToString() + "'";
-                                objdal.dtTransaction.Rows.Add(qur);
-                                qur = "delete from Daybook where StoreId='" + Eid.ToString() + "'";
-                                objdal.dtTransaction.Rows.Add(qur);
-                            }
-                            objdal.InsertUpdateDeleteData(objdal.dtTransaction);
-                            DisplayData();
-                            return;
                         }
+                        else
+                        {
+                            qur = "delete from SupplierMaster where StoreId='" + Eid.ToString() + "'";
+                            objdal.dtTransaction.Rows.Add(qur);
+                            qur = "delete from SupplierOpening where StoreId='" + Eid.ToString() + "'";
+                            objdal.dtTransaction.Rows.Add(qur);
+                            qur = "delete from Daybook where StoreId='" + Eid.ToString() + "'";
+                            objdal.dtTransaction.Rows.Add(qur);
+                        }
+                        objdal.InsertUpdateDeleteData(objdal.dtTransaction);
+                        DisplayData();
+                        return;
                     }
                 }
                 txtSuppName.Text = Convert.ToString(itemsDataGridView.Rows[e.RowIndex].Cells["StoreName"].Value);

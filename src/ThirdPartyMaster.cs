@@ -1012,7 +1012,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE OpeningBal=" + "'" + SqlText(txtopeningbal.Text) + "'" + " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE lblOpeningBal=" + "'" + SqlText(txtopeningbal.Text) + "'" + " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
                 DisplayData();
             }
         }
@@ -1057,7 +1057,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE custadd LIKE N'%" + SqlText(txtadd.Text.Trim()) + "%' " +
+                    " WHERE Tadd LIKE N'%" + SqlText(txtadd.Text.Trim()) + "%' " +
                     " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
 
                 DisplayData();

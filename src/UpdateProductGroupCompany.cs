@@ -104,7 +104,7 @@ namespace MelraRia
                 }
                 dt = objdal.GetDataTable(qr);
                 itemsDataGridView.DataSource = dt;
-                itemsDataGridView.Columns["id"].Visible = false;
+                itemsDataGridView.Columns["Id"].Visible = false;
                 itemsDataGridView.Columns["ProGroupId"].Visible = false;
                 itemsDataGridView.Columns["ProComId"].Visible = false;
                 lblTotalRecord.Text = Convert.ToString(dt.Rows.Count);
@@ -222,9 +222,9 @@ namespace MelraRia
                 string ProductId = "";
                 for (int i = 0; i < itemsDataGridView.Rows.Count; i++)
                 {
-                    if (itemsDataGridView.Rows[i].Cells[0].Value != null && ((bool)itemsDataGridView.Rows[i].Cells[0].Value) == true)
+                    if (itemsDataGridView.Rows[i].Cells[checkBoxColIndex].Value != null && ((bool)itemsDataGridView.Rows[i].Cells[checkBoxColIndex].Value) == true)
                     {
-                        string Id = itemsDataGridView.Rows[i].Cells[1].Value.ToString();
+                        string Id = itemsDataGridView.Rows[i].Cells[idColIndex].Value.ToString();
                         ProductId = ProductId + ',' + Id;
                     }
                 }

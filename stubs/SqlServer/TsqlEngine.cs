@@ -499,11 +499,7 @@ namespace SqlServerStandIn
             output = new List<StatementResult>();
             try
             {
-                string n = ObjBase(name);
-                if (n.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && parameters.Count > 0)
-                    return ExecuteBatch(Convert.ToString(parameters[0].Value), parameters.Skip(2).ToList());
-                if (n.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) { Reset(); return output; }
-                RunProc(n, parameters.Select(p => new KeyValuePair<string, Var>(p.Name, ParamVar(p.Value, p.Type))).ToList());
+                RunProc(ObjBase(name), parameters.Select(p => new KeyValuePair<string, Var>(p.Name, ParamVar(p.Value, p.Type))).ToList());
             }
             catch (Exception e) { output.Add(ToError(e)); }
             return output;
