@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.BillEditLayout;
 
 namespace MelraRia
 {
@@ -26,6 +27,61 @@ namespace MelraRia
         }
     }
 
+    // Layout helpers of the BillEdit and BillEditMarble windows.
+    internal static class BillEditLayout
+    {
+        private static int tabNo;
+
+        internal static T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
+        {
+            c.Name = name;
+            c.SetBounds(x, y, w, h);
+            if (text != null)
+            {
+                c.Text = text;
+            }
+            c.TabIndex = tabNo++;
+            parent.Controls.Add(c);
+            return c;
+        }
+
+        internal static T Col<T>(T c, string name, string header, int width, bool readOnly = false, bool visible = true) where T : DataGridViewColumn
+        {
+            c.Name = name;
+            c.HeaderText = header;
+            c.Width = width;
+            c.ReadOnly = readOnly;
+            c.Visible = visible;
+            c.SortMode = DataGridViewColumnSortMode.NotSortable;
+            return c;
+        }
+
+        internal static ComboBox List(ComboBox cb, params object[] items)
+        {
+            cb.DropDownStyle = ComboBoxStyle.DropDownList;
+            cb.Items.AddRange(items);
+            return cb;
+        }
+
+        internal static void Dates(params DateTimePicker[] pickers)
+        {
+            foreach (DateTimePicker d in pickers)
+            {
+                d.Format = DateTimePickerFormat.Custom;
+                d.CustomFormat = "dd/MM/yyyy";
+            }
+        }
+
+        internal static Panel Field(Control parent, int n, int x, int y, out Label lbl, out TextBox txt)
+        {
+            Panel p = Put(parent, new Panel(), "pnlField" + n, x, y, 198, 28);
+            lbl = Put(p, new Label(), "lblField" + n + "Label", 2, 6, 80, 20, "FIELD " + n);
+            txt = Put(p, new TextBox(), "txtFieldValue" + n, 84, 3, 110, 24);
+            p.Visible = false;
+            return p;
+        }
+    }
+
     public partial class BillEdit : Form
     {
         private System.ComponentModel.IContainer components;
@@ -46,57 +102,6 @@ namespace MelraRia
             txtOtherCharges, txtOtherPlusTot, txtDisPercent, txtDisAmtBillWise, txtBillGstAmt, txtRoundOff, txtCalculationField,
             txtOrderNo, txtPaymentTerms, txtDispatchThrough, txtDestination, lblTotQty, lblBillTotal, lblDisTotProductWise, lblTotalTaxableAmt, lblTotalSgst, SubTotalg,
             txtFieldValue1, txtFieldValue2, txtFieldValue3, txtFieldValue4, txtFieldValue5, txtFieldValue6;
-        private int tabNo;
-
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
-
-        private static T Col<T>(T c, string name, string header, int width, bool readOnly = false, bool visible = true) where T : DataGridViewColumn
-        {
-            c.Name = name;
-            c.HeaderText = header;
-            c.Width = width;
-            c.ReadOnly = readOnly;
-            c.Visible = visible;
-            c.SortMode = DataGridViewColumnSortMode.NotSortable;
-            return c;
-        }
-
-        private ComboBox List(ComboBox cb, params object[] items)
-        {
-            cb.DropDownStyle = ComboBoxStyle.DropDownList;
-            cb.Items.AddRange(items);
-            return cb;
-        }
-
-        private void Dates(params DateTimePicker[] pickers)
-        {
-            foreach (DateTimePicker d in pickers)
-            {
-                d.Format = DateTimePickerFormat.Custom;
-                d.CustomFormat = "dd/MM/yyyy";
-            }
-        }
-
-        private Panel Field(int n, int x, int y, out Label lbl, out TextBox txt)
-        {
-            Panel p = Put(pnlBillEdit, new Panel(), "pnlField" + n, x, y, 198, 28);
-            lbl = Put(p, new Label(), "lblField" + n + "Label", 2, 6, 80, 20, "FIELD " + n);
-            txt = Put(p, new TextBox(), "txtFieldValue" + n, 84, 3, 110, 24);
-            p.Visible = false;
-            return p;
-        }
-
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
@@ -190,12 +195,12 @@ namespace MelraRia
             dataGridViewBillGeneration.RowStateChanged += dataGridViewBillGeneration_RowStateChanged;
 
             // Extra bill fields, transport details, calculation field
-            pnlField1 = Field(1, 13, 396, out lblField1Label, out txtFieldValue1);
-            pnlField2 = Field(2, 213, 396, out lblField2Label, out txtFieldValue2);
-            pnlField3 = Field(3, 413, 396, out lblField3Label, out txtFieldValue3);
-            pnlField4 = Field(4, 613, 396, out lblField4Label, out txtFieldValue4);
-            pnlField5 = Field(5, 813, 396, out lblField5Label, out txtFieldValue5);
-            pnlField6 = Field(6, 1013, 396, out lblField6Label, out txtFieldValue6);
+            pnlField1 = Field(pnlBillEdit, 1, 13, 396, out lblField1Label, out txtFieldValue1);
+            pnlField2 = Field(pnlBillEdit, 2, 213, 396, out lblField2Label, out txtFieldValue2);
+            pnlField3 = Field(pnlBillEdit, 3, 413, 396, out lblField3Label, out txtFieldValue3);
+            pnlField4 = Field(pnlBillEdit, 4, 613, 396, out lblField4Label, out txtFieldValue4);
+            pnlField5 = Field(pnlBillEdit, 5, 813, 396, out lblField5Label, out txtFieldValue5);
+            pnlField6 = Field(pnlBillEdit, 6, 1013, 396, out lblField6Label, out txtFieldValue6);
             pnlTransport = Put(e, new Panel(), "pnlTransport", 13, 430, 860, 28);
             pnlTransport.Visible = false;
             lblOrderNo = Put(pnlTransport, new Label(), "lblOrderNo", 2, 6, 70, 20, "ORDER NO");

@@ -369,49 +369,49 @@ namespace MelraRia
                                 {
                                     MRP = 0;
                                 }
-                                if (dr.Cells["Field1Label"].Value != null)
+                                if (dr.Cells[Field1lblValue].Value != null)
                                 {
-                                    Field1Val = Convert.ToString(dr.Cells["Field1Label"].Value);
+                                    Field1Val = Convert.ToString(dr.Cells[Field1lblValue].Value);
                                 }
                                 else
                                 {
                                     Field1Val = "";
                                 }
-                                if (dr.Cells["Field2Label"].Value != null)
+                                if (dr.Cells[Field2lblValue].Value != null)
                                 {
-                                    Field2Val = Convert.ToString(dr.Cells["Field2Label"].Value);
+                                    Field2Val = Convert.ToString(dr.Cells[Field2lblValue].Value);
                                 }
                                 else
                                 {
                                     Field2Val = "";
                                 }
-                                if (dr.Cells["Field3Label"].Value != null)
+                                if (dr.Cells[Field3lblValue].Value != null)
                                 {
-                                    Field3Val = Convert.ToString(dr.Cells["Field3Label"].Value);
+                                    Field3Val = Convert.ToString(dr.Cells[Field3lblValue].Value);
                                 }
                                 else
                                 {
                                     Field3Val = "";
                                 }
-                                if (dr.Cells["Field4Label"].Value != null)
+                                if (dr.Cells[Field4lblValue].Value != null)
                                 {
-                                    Field4Val = Convert.ToString(dr.Cells["Field4Label"].Value);
+                                    Field4Val = Convert.ToString(dr.Cells[Field4lblValue].Value);
                                 }
                                 else
                                 {
                                     Field4Val = "";
                                 }
-                                if (dr.Cells["Field5Label"].Value != null)
+                                if (dr.Cells[Field5lblValue].Value != null)
                                 {
-                                    Field5Val = Convert.ToString(dr.Cells["Field5Label"].Value);
+                                    Field5Val = Convert.ToString(dr.Cells[Field5lblValue].Value);
                                 }
                                 else
                                 {
                                     Field5Val = "";
                                 }
-                                if (dr.Cells["Field6Label"].Value != null)
+                                if (dr.Cells[Field6lblValue].Value != null)
                                 {
-                                    Field6Val = Convert.ToString(dr.Cells["Field6Label"].Value);
+                                    Field6Val = Convert.ToString(dr.Cells[Field6lblValue].Value);
                                 }
                                 else
                                 {
@@ -739,7 +739,7 @@ namespace MelraRia
                     }
                     if(cnt>1)
                     {
-                        dgvCheckDuplicateInExelGrid.Rows.Add(v1["SrNo"], v1["Field1Label"], v1["Field2Label"], v1["Field3Label"], v1["Field4Label"], v1["Field5Label"], v1["Field6Label"], v1["Product Name"], v1["Product Desc"], v1["Stock"], v1["UOM"], v1["Price/Unit"], v1["HSN"], v1["GST"], v1["SalePrice"], v1["MRP"], v1["CompanyName"], v1["GroupName"]);
+                        dgvCheckDuplicateInExelGrid.Rows.Add(v1["SrNo"], v1[Field1lblValue], v1[Field2lblValue], v1[Field3lblValue], v1[Field4lblValue], v1[Field5lblValue], v1[Field6lblValue], v1["Product Name"], v1["Product Desc"], v1["Stock"], v1["UOM"], v1["Price/Unit"], v1["HSN"], v1["GST"], v1["SalePrice"], v1["MRP"], v1["CompanyName"], v1["GroupName"]);
                     }
                 }
 
@@ -829,8 +829,8 @@ namespace MelraRia
                     v = Convert.ToString(v3.Cells["Product Name"].Value);
                     if(objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + EscapeSql(v) + "'").Rows.Count > 0)
                     {
-                            dgvCheckDuplicateInProductDtls.Rows.Add(v3.Cells["SrNo"].Value, v3.Cells["Field1Label"].Value, v3.Cells["Field2Label"].Value,
-                                v3.Cells["Field3Label"].Value, v3.Cells["Field4Label"].Value, v3.Cells["Field5Label"].Value, v3.Cells["Field6Label"].Value,
+                            dgvCheckDuplicateInProductDtls.Rows.Add(v3.Cells["SrNo"].Value, v3.Cells[Field1lblValue].Value, v3.Cells[Field2lblValue].Value,
+                                v3.Cells[Field3lblValue].Value, v3.Cells[Field4lblValue].Value, v3.Cells[Field5lblValue].Value, v3.Cells[Field6lblValue].Value,
                                 v3.Cells["Product Name"].Value, v3.Cells["Product Desc"].Value, v3.Cells["Stock"].Value, v3.Cells["UOM"].Value, v3.Cells["Price/Unit"].Value,
                                 v3.Cells["HSN"].Value, v3.Cells["GST"].Value, v3.Cells["SalePrice"].Value, v3.Cells["MRP"].Value, v3.Cells["CompanyName"].Value, v3.Cells["GroupName"].Value);
                     }
