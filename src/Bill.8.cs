@@ -271,10 +271,6 @@ namespace MelraRia
                     ddlan.ValueMember = "SubId";
                     ddlan.DisplayMember = "Subhead";
                     ddlan.DataSource = dt;
-                    // This inserts into Items while DataSource is set, which WinForms does not
-                    // allow. The empty catch then hides the exception.
-                    ddlan.Items.Insert(0, "--Select--");
-                    ddlan.Text = "--Select--";
 
                 }
                 else

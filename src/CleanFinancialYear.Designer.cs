@@ -15,7 +15,6 @@ namespace MelraRia
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CleanFinancialYear));
             this.pnlMaintainPsize = new System.Windows.Forms.Panel();
             this.pnllogin = new System.Windows.Forms.Panel();
             this.label5 = new System.Windows.Forms.Label();
@@ -113,7 +112,6 @@ namespace MelraRia
             this.ClientSize = new System.Drawing.Size(1213, 556);
             this.Controls.Add(this.pnllogin);
             this.Controls.Add(this.pnlMaintainPsize);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "CleanFinancialYear";

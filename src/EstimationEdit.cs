@@ -1073,9 +1073,24 @@ namespace MelraRia
             {
             }
         }      
+        // Mono raises CellValueChanged also for an equal value; the totals written back would recurse.
+        private bool inCellValueChanged;
+
         private void dataGridViewEstimationEdit_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            sumOfGridColumn();
+            if (inCellValueChanged)
+            {
+                return;
+            }
+            inCellValueChanged = true;
+            try
+            {
+                sumOfGridColumn();
+            }
+            finally
+            {
+                inCellValueChanged = false;
+            }
         }
         /// <summary>
         /// Accepts digits, backspace and one decimal point, and refuses a point as the first

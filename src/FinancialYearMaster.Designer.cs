@@ -28,7 +28,6 @@ namespace MelraRia
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FinancialYearMaster));
             this.panelHeader = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.txtStartDate = new System.Windows.Forms.TextBox();
@@ -146,7 +145,6 @@ namespace MelraRia
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.txtEndDate);
             this.Controls.Add(this.btnSubmit);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FinancialYearMaster";

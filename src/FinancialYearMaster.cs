@@ -18,6 +18,11 @@ namespace MelraRia
             txtStartDate.Text = str;
         }
 
+        // From the menu: the year after the one logged in.
+        public FinancialYearMaster() : this("01-04-" + DataAccessLayer.DataAccessClass._enddt.Year)
+        {
+        }
+
         private void FinancialYearMaster_Load(object sender, EventArgs e)
         {
             objdal.CreateDtTransation();

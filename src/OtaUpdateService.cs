@@ -117,14 +117,14 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// With the default feed, the three URLs collapse to two candidates, the bare host and the
+        /// Only the feed in use is tried; the default feed has two candidates, the bare host and the
         /// www host. Each gets NetworkRetryCount attempts with 1 s and then 2 s pauses, giving up
         /// to 6 tries. Only WebException leads to a retry; any other error ends the check at once.
         /// </summary>
         private string DownloadFeedWithFallback()
         {
             var attempts = new List<string>();
-            var candidates = GetSecureUrlCandidates(FeedUrl, DefaultFeedUrl, SecondaryFeedUrl);
+            var candidates = GetSecureUrlCandidates(FeedUrl);
 
             foreach (string candidate in candidates)
             {
@@ -200,14 +200,14 @@ namespace MelraRia
 
         /// <summary>
         /// Candidates are the manifest's PackageUrl and its host twin, then a URL derived from
-        /// DefaultFeedUrl and its twin. Unlike the feed, any exception triggers a retry.
+        /// DefaultFeedUrl and its twin when the built-in feed is used. Unlike the feed, any exception triggers a retry.
         /// </summary>
         private void DownloadPackageWithFallback(OtaLatestManifest manifest, string packagePath)
         {
             var attempts = new List<string>();
             var candidates = new List<string>();
             AddSecureUrlCandidates(candidates, manifest.PackageUrl);
-            string derivedPackageUrl = BuildDefaultPackageUrl(manifest.Version);
+            string derivedPackageUrl = FeedUrl == DefaultFeedUrl ? BuildDefaultPackageUrl(manifest.Version) : null;
             AddSecureUrlCandidates(candidates, derivedPackageUrl);
 
             foreach (string candidate in candidates)

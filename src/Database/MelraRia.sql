@@ -585,3 +585,6 @@ GO
 INSERT INTO SubHead (MainId, Subhead, Acchead, Acctype, Transdt, Action, OpeningBal, Advance, OpenBal)
 VALUES (7, N'BANK', N'BALANCE SHEET', N'Debit', GETDATE(), N'ON', 0, 0, 0);
 GO
+-- Custid 1 is the cash customer: the sale bills select it first and settle its bills in full.
+INSERT INTO CustomerMaster (Custname, Contno, Transdate, UserId) VALUES (N'CASH', N'', GETDATE(), 1);
+GO
