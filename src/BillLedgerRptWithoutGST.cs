@@ -50,8 +50,7 @@ namespace MelraRia
                 objdal.GridViewAllowUserToAddRows(dataGridViewReport, false);
                 objdal.GridViewReadOnlyTrueFalse(dataGridViewReport, true);
                 objdal.GridViewColumnHeaderCellBold(dataGridViewReport);
-                objdal.bindFinancialYear(cbFinancialYear, false);
-                cbFinancialYear.SelectedIndex = 0;
+                objdal.bindFinancialYear(cbFinancialYear, true);
             }
             catch (Exception ex)
             {
@@ -445,10 +444,10 @@ namespace MelraRia
                     isActiveYear = 0;
                     FYearIdBill = "  ";
                     FYearIdCO = " ";
-                    FYearId = " ";
+                    FYearId = " 1=1 ";
                     FYearIdBillAnd = " ";
                     FYearIdAnd = " ";
-
+                    FYearIdSaleRcptDtls = " 1=1 ";
                 }
 
                 else

@@ -252,7 +252,7 @@ namespace MelraRia
                 itemsDataGridView.Columns[13].Name = "TxnNo";
                 itemsDataGridView.Columns[0].Visible = false;
                 itemsDataGridView.Columns[11].Visible = false;
-                itemsDataGridView.Columns["Amount"].Visible = false;
+                itemsDataGridView.Columns["AMOUNT"].Visible = false;
             }
             catch (Exception ex)
             {

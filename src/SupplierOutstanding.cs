@@ -90,7 +90,7 @@ namespace MelraRia
                 this.dataGridViewReport.Refresh();
                 this.dtSupplierOutstanding.Clear();
                 this.OpeningDt.Clear();
-                this.dtSupplierOutstanding = SupplierVoucherBalanceHelper.GetSupplierOutstandingData(this.objdal, this.FYearId, this.ddlSupplierName.Text);
+                this.dtSupplierOutstanding = SupplierVoucherBalanceHelper.GetSupplierOutstandingData(this.objdal, this.isActiveYear > 0 ? this.isActiveYear.ToString() : this.objdal.FYearId, this.ddlSupplierName.Text);
                 this.addDataGridHeaders();
                 if (this.dtSupplierOutstanding.Rows.Count > 0)
                 {

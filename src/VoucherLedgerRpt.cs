@@ -75,7 +75,7 @@ namespace MelraRia
                 binCustomerName();
                 objdal.AutoComplete(ddlCustomerName, "SELECT Distinct Custname FROM CustomerMaster");
                 objdal.CreateDtTransationForDataSet();
-                objdal.bindFinancialYear(cbFinancialYear, false);
+                objdal.bindFinancialYear(cbFinancialYear, true);
                 objdal.GridViewReadOnlyTrueFalse(dataGridViewReport, true);
                 // The browser name is read once at load and passed to every send.
                 browserName = objdal.getBrowserName();
@@ -129,7 +129,7 @@ namespace MelraRia
                     foreach (DataRow dr in dt.Rows)
                     {
                         dataGridViewReport.Rows.Add(iSRNO, dr["Custname"].ToString(), dr["Contno"].ToString(), dr["Finalbillamt"].ToString(), 
-                            dr["VoucherPaid"].ToString(), dr["VoucherPending"].ToString(), dr["TransDate"].ToString().Remove(11),"Whatsapp");
+                            dr["VoucherPaid"].ToString(), dr["VoucherPending"].ToString(), dr["TransDate"].ToString().PadRight(11).Remove(11),"Whatsapp");
                         iSRNO = iSRNO + 1;
                     }
                     lblTotalRecords.Text = Convert.ToString(dt.Rows.Count);
@@ -411,9 +411,9 @@ namespace MelraRia
                 if (cbFinancialYear.Text == "--Select--" || cbFinancialYear.Text == "System.Data.DataRowView")
                 {
                     isActiveYear = 0;
-                    FYearIdBill = "  ";
+                    FYearIdBill = " 1=1 ";
                     FYearIdCO = " ";
-                    FYearId = " ";
+                    FYearId = " 1=1 ";
                     FYearIdBillAnd = " ";
                     FYearIdAnd = " ";
                 }

@@ -11,7 +11,7 @@
 CREATE TABLE CompanyDtls (Id int PRIMARY KEY, CName nvarchar(250), Caddress nvarchar(500), Contactno nvarchar(100),
   Email nvarchar(250), GSTIN nvarchar(50), TNC nvarchar(max), SmsLimit int DEFAULT 0, image varbinary(max));
 GO
-CREATE TABLE FinancialYear (FYearID int IDENTITY(1,1) PRIMARY KEY, StartDate datetime, EndDate datetime, IsActive bit DEFAULT 0);
+CREATE TABLE FinancialYear (FYearID int IDENTITY(1,1) PRIMARY KEY, StartDate datetime, EndDate datetime, IsActive bit DEFAULT 1);
 GO
 CREATE TABLE UserMaster (Userid int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(100), Password nvarchar(100));
 GO
@@ -507,6 +507,13 @@ INSERT INTO MenuMaster (ParentId, Manuname, Formname, MenuCreDate, UserId, MenuN
   (9, N'DEDUCTION REPORT', N'DeductionRpt', GETDATE(), 1, N'DEDUCTION REPORT', N'DEDUCTION REPORT'),
   (9, N'ATTENDANCE REPORT', N'AttendanceReportDayWise', GETDATE(), 1, N'ATTENDANCE REPORT', N'ATTENDANCE REPORT');
 GO
+-- Action rights (no Formname, so no menu item): UserFunctionAccess lists the granted names.
+INSERT INTO MenuMaster (ParentId, Manuname, Formname, MenuCreDate, UserId, MenuNameEng, MenuNameMar) VALUES
+  (4, N'PAY BILL  PAYMENT', N'', GETDATE(), 1, N'PAY BILL  PAYMENT', N'PAY BILL  PAYMENT'),
+  (4, N'APPROVE PAYMENT', N'', GETDATE(), 1, N'APPROVE PAYMENT', N'APPROVE PAYMENT'),
+  (4, N'REJECT PAYMENT', N'', GETDATE(), 1, N'REJECT PAYMENT', N'REJECT PAYMENT'),
+  (3, N'UPDATE PURCHASE EDIT', N'', GETDATE(), 1, N'UPDATE PURCHASE EDIT', N'UPDATE PURCHASE EDIT');
+GO
 -- Access for every menu row (groups too: GST RETURN CENTER copies its parent's rows).
 INSERT INTO UserAccess (Menuid, Userid, Access, CreationId, AccessDate) SELECT Menuid, 1, N'Yes', 1, GETDATE() FROM MenuMaster;
 GO
@@ -585,6 +592,6 @@ GO
 INSERT INTO SubHead (MainId, Subhead, Acchead, Acctype, Transdt, Action, OpeningBal, Advance, OpenBal)
 VALUES (7, N'BANK', N'BALANCE SHEET', N'Debit', GETDATE(), N'ON', 0, 0, 0);
 GO
--- Custid 1 is the cash customer: the sale bills select it first and settle its bills in full.
-INSERT INTO CustomerMaster (Custname, Contno, Transdate, UserId) VALUES (N'CASH', N'', GETDATE(), 1);
+-- Customer 1 is the cash customer: the bill screens record its bills as paid and the masters keep it.
+INSERT INTO CustomerMaster (Custname, Contno, Transdate, UserId, CustType) VALUES (N'CASH', N'', GETDATE(), 1, N'REGULAR');
 GO

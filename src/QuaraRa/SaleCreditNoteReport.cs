@@ -199,8 +199,8 @@ namespace QuaraRa
                         dr[6].ToString(), //TOTAL BILL AMT
                         dr[10].ToString(), //BILL PAID AMOUNT
                         dr[9].ToString(), //BILL DUE AMOUNT
-                        dr[7].ToString().Replace("00:00:00", ""), //CREDITNOTE DATE
-                        dr[8].ToString().Replace("00:00:00", "")  //NEXT SERVICE DATE
+                        dr[8].ToString().Replace("00:00:00", ""), //CREDITNOTE DATE
+                        dr[7].ToString().Replace("00:00:00", "")  //NEXT SERVICE DATE
                         );
                 }
                 // Counts every fetched row, not just the rows on the current page.

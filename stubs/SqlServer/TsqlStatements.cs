@@ -108,8 +108,17 @@ namespace SqlServerStandIn
             }
             TableDef td = Table(ts != null ? ts.Table : tn);
             if (ts == null) sc.Srcs.Insert(0, new Src { Alias = tn, Table = td.Name, Cols = td.Cols });
-            string sets = Sets(u.SetClauses, td, sc, ts != null ? ts.Alias : td.Name);
-            string where = u.WhereClause != null ? P(u.WhereClause.SearchCondition, sc) : null;
+            string sets, where;
+            qualifyCols = ts != null;
+            try
+            {
+                sets = Sets(u.SetClauses, td, sc, ts != null ? ts.Alias : td.Name);
+                where = u.WhereClause != null ? P(u.WhereClause.SearchCondition, sc) : null;
+            }
+            finally
+            {
+                qualifyCols = false;
+            }
             if (u.TopRowFilter != null) where = (where != null ? "(" + where + ") AND " : "") + (ts != null ? Q(ts.Alias) : Q(td.Name)) + ".rowid IN (SELECT rowid FROM " + Q(td.Name) + " LIMIT " + E(u.TopRowFilter.Expression, sc).Sql + ")";
             if (ts != null)
                 return with + "UPDATE " + Q(td.Name) + " AS \"__u\" SET " + sets + " FROM " + from + " WHERE \"__u\".rowid = " + Q(ts.Alias) + ".rowid" + (where != null ? " AND (" + where + ")" : "");

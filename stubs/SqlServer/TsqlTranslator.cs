@@ -147,6 +147,9 @@ namespace SqlServerStandIn
             return Paren(a.Sql) + (text ? " COLLATE TSQL " : " ") + op + " " + Paren(b.Sql);
         }
 
+        // Set while an UPDATE alias ... FROM is translated: SQLite sees the target twice there.
+        bool qualifyCols;
+
         Tx Col(ColumnReferenceExpression c, Scope sc)
         {
             if (c.ColumnType == ColumnType.Wildcard) return new Tx("*", null);
@@ -158,7 +161,7 @@ namespace SqlServerStandIn
                 {
                     if (qual != null && !qual.Equals(src.Alias, StringComparison.OrdinalIgnoreCase)) continue;
                     ColumnInfo ci = src.Col(name);
-                    if (ci != null) return new Tx((qual != null ? Q(qual) + "." : "") + Q(name), K(ci));
+                    if (ci != null) return new Tx((qual != null ? Q(qual) + "." : qualifyCols && src.Alias != null ? Q(src.Alias) + "." : "") + Q(name), K(ci));
                 }
             return new Tx((qual != null ? Q(qual) + "." : "") + Q(name), null);
         }
