@@ -1069,35 +1069,35 @@ namespace MelraRia
                             // (day 2, 18:00) becomes 2.0 (midnight). Grouping by BILLDATE then
                             // gives one row per calendar day. The condition strings that start
                             // with " b" alias t1 as b.
-                            query = ";WITH t1 AS (SELECT TOTALBILLAMT,BILLDISCOUNT,FINALBILLAMT,BILLPAID,BILLDUE, cast(floor(cast(Billdate as float)) as datetime) AS BILLDATE,BILLID,UserId,custid FROM BILL WHERE   SendSms='0'  AND Flag='A' ) "
+                            query = ";WITH t1 AS (SELECT TOTALBILLAMT,BILLDISCOUNT,FINALBILLAMT,BILLPAID,BILLDUE, cast(floor(cast(Billdate as float)) as datetime) AS BILLDATE,BILLID,UserId,custid,Flag FROM BILL WHERE   SendSms='0'  AND Flag='A' ) "
                                 +
                             "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], CAST(FLOOR(CAST(Billdate AS float)) AS DATETIME) AS [BILL DATE] FROM    T1   ";
 
                             if (cbSearchCriteria.Text == "DATE")
                             {
-                                conditionentry = "  WHERE Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                conditionentry = "  WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                             }
                             else if (cbSearchCriteria.Text == "DATE AND CUSTOMER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
+                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
 
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
+                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)";
+                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)";
                                 }
                             }
 
@@ -1114,28 +1114,28 @@ namespace MelraRia
                             query = "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], DATEPART(MONTH,Billdate) AS MONTH from bill ";
                             if (cbSearchCriteria.Text == "DATE")
                             {
-                                conditionentry = " where Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                conditionentry = " where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                             }
                             else if (cbSearchCriteria.Text == "DATE AND CUSTOMER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             PartialPaymentSum(conditionentry);
@@ -1151,28 +1151,28 @@ namespace MelraRia
                             query = "select sum(Totalbillamt) as [TOTAL BILLAMT],sum(Billdiscount) as [BILL DISCOUNT],sum(Billpaid) as [BILL PAID] ,sum(Billdue) as [BILL DUE],sum(Finalbillamt)as [FINAL BILLAMT],DATEPART(YEAR,Billdate) AS YEAR  from Bill ";
                             if (cbSearchCriteria.Text == "DATE")
                             {
-                                conditionentry = "  where Flag='A' and Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                conditionentry = "  where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                             }
                             else if (cbSearchCriteria.Text == "DATE AND CUSTOMER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and Billdate between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
 

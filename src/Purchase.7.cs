@@ -340,14 +340,26 @@ namespace MelraRia
             {
             }
         }
+        // BindProjectName can rebind cbProjectName, which raises this event again.
+        private bool inProjectChange;
+
         private void cbProjectName_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (inProjectChange)
+            {
+                return;
+            }
+            inProjectChange = true;
             try
             {
                 BindProjectName();
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                inProjectChange = false;
             }
         }
         private void label25_Click(object sender, EventArgs e)

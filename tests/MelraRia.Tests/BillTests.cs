@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MelraRia.Tests
+{
+    [Collection("db")]
+    public class BillTests
+    {
+        static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripMenuItem m in items.OfType<ToolStripMenuItem>())
+            {
+                if (m.Text == text) return m;
+                ToolStripMenuItem r = Item(m.DropDownItems, text);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        // Opens a bill from the main window's menu, as a person would after logging in.
+        static T Open<T>(string menu) where T : Form
+        {
+            MDIParent main = Ui.LogIn();
+            Ui.Messages.Clear();
+            Item(main.MainMenuStrip.Items, menu).PerformClick();
+            Application.DoEvents();
+            return main.MdiChildren.OfType<T>().Single();
+        }
+
+        // Customer, bill type, then item/quantity pairs typed into the grid.
+        static DataGridView Fill(Form bill, string customer, string type, params object[] items)
+        {
+            Ui.Find<ComboBox>(bill, "cbCustName").Text = customer; Application.DoEvents();
+            Ui.Find<ComboBox>(bill, "cbBillType").Text = type; Application.DoEvents();
+            var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+            for (int i = 0; i < items.Length / 2; i++)
+            {
+                Data.SetCell(g, i, "ItemName", items[2 * i]);
+                Data.SetCell(g, i, "Qty", items[2 * i + 1]);
+            }
+            g.CurrentCell = g["ItemName", items.Length / 2]; Application.DoEvents();
+            return g;
+        }
+
+        static void Close(Form bill)
+        {
+            bill.Close();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "ReportViewer").ToList()) f.Close();
+        }
+
+        static string Q(string sql)
+        {
+            return Ui.Scalar(sql);
+        }
+
+        [Fact]
+        public void GstBillFromTheMenuSavesTwoItemsWithGstLowersStockAndPrints()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("RAM TRADERS");
+                Data.Product("GST PEN", 50, 10);
+                Data.Product("GST BOOK", 20, 100);
+                var bill = Open<Bill>("GST BILL");
+                Assert.Empty(Ui.Messages);
+                Assert.Equal("CASH", Ui.Find<ComboBox>(bill, "cbCustName").Text);
+                Fill(bill, "RAM TRADERS", "CREDIT", "GST PEN", 5, "GST BOOK", 2);
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Assert.Equal("295", Ui.Find<Control>(bill, "lblFinalamt").Text);
+                Ui.Find<TextBox>(bill, "txtPaidamt").Text = "100";
+                Ui.Click(bill, "btnSaveOnly");
+                Assert.All(Ui.Messages, m => Assert.Contains("Save And Print Bill?", m));
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text.Contains("BillGenerateStandard"));
+                Close(bill);
+
+                string b = " FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'";
+                Assert.Equal("295|100|195", Q("SELECT Finalbillamt" + b) + "|" + Q("SELECT Billpaid" + b) + "|" + Q("SELECT Billdue" + b));
+                Assert.Equal("45", Q("SELECT SUM(GSTamt) FROM BillDtls WHERE BillNo='" + no + "' AND Itemname LIKE 'GST %'"));
+                Assert.Equal("45", Q("SELECT Stock FROM ProductDtls WHERE Itemname='GST PEN'"));
+                Assert.Equal("18", Q("SELECT Stock FROM ProductDtls WHERE Itemname='GST BOOK'"));
+                Assert.Equal("100", Q("SELECT Billpaid FROM SaleReceiptDtls WHERE BillNo='" + no + "' AND Custid=" + cust));
+                Assert.Equal("295", Q("SELECT Amount FROM DayBook WHERE Custid=" + cust + " AND EntryType='Bill' AND AccType='Debit'"));
+            });
+        }
+
+        [Fact]
+        public void NonGstBillFromTheMenuSavesTwoItemsPaidInCash()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("SHAM STORES");
+                Ui.Exec("INSERT INTO NonGSTCustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId,UserId) VALUES(" + cust + ",0,0,0," + new DataAccessLayer.DataAccessClass().FYearId + ",1)");
+                Data.Product("PLAIN CHALK", 40, 5);
+                Data.Product("PLAIN SLATE", 10, 30);
+                Ui.Exec("UPDATE ProductDtls SET NonGststock=Stock WHERE Itemname LIKE 'PLAIN %'");
+                var bill = Open<BillWithoutGST>("NON GST BILL");
+                Fill(bill, "SHAM STORES", "CASH", "PLAIN CHALK", 4, "PLAIN SLATE", 3);
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Ui.Click(bill, "btnSaveOnly");
+                Assert.All(Ui.Messages, m => Assert.Contains("Save And Print Bill?", m));
+                Close(bill);
+
+                string b = " FROM BillWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'";
+                Assert.Equal("110|110|0", Q("SELECT Finalbillamt" + b) + "|" + Q("SELECT Billpaid" + b) + "|" + Q("SELECT Billdue" + b));
+                Assert.Equal("2", Q("SELECT COUNT(*) FROM BillDtlsWithoutGST WHERE BillNo='" + no + "' AND Itemname LIKE 'PLAIN %'"));
+                Assert.Equal("110", Q("SELECT Billpaid FROM SaleReceiptDtlsWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust));
+                Assert.Equal("36", Q("SELECT NonGststock FROM ProductDtls WHERE Itemname='PLAIN CHALK'"));
+                Assert.Equal("7", Q("SELECT NonGststock FROM ProductDtls WHERE Itemname='PLAIN SLATE'"));
+                Assert.Equal("3", Q("SELECT COUNT(*) FROM DayBook WHERE Custid=" + cust + " AND EntryType='NonGSTBill'"));
+            });
+        }
+
+        [Fact]
+        public void MarbleBillFromTheMenuSavesItsItemsWithTheirMeasurements()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("GANESH BUILDERS");
+                Data.Product("WHITE MARBLE", 500, 60);
+                Data.Product("BLACK GRANITE", 300, 90);
+                var bill = Open<MarbleBill>("MARBLE BILL");
+                var g = Fill(bill, "GANESH BUILDERS", "CREDIT", "WHITE MARBLE", 2, "BLACK GRANITE", 1);
+                Data.SetCell(g, 0, "SHeight", 4);
+                Data.SetCell(g, 0, "SWidth", 3);
+                g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Ui.Click(bill, "btnGenerateBill");
+                Assert.All(Ui.Messages, m => Assert.Contains("Save And Print Bill?", m));
+                Close(bill);
+
+                Assert.Equal("4|3", Q("SELECT Height FROM BillDtls WHERE BillNo='" + no + "' AND Itemname='WHITE MARBLE'") + "|" + Q("SELECT Width FROM BillDtls WHERE BillNo='" + no + "' AND Itemname='WHITE MARBLE'"));
+                Assert.Equal("210", Q("SELECT Billdue FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+                Assert.Equal("498", Q("SELECT Stock FROM ProductDtls WHERE Itemname='WHITE MARBLE'"));
+                Assert.Equal("299", Q("SELECT Stock FROM ProductDtls WHERE Itemname='BLACK GRANITE'"));
+                Assert.Equal("210", Q("SELECT Amount FROM DayBook WHERE Custid=" + cust + " AND EntryType='Bill' AND AccType='Debit'"));
+            });
+        }
+
+        [Fact]
+        public void ACreditPartPaymentLeavesTheRestDueAndTheNextBillTakesTheNextNumber()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("LAXMAN KIRANA");
+                Data.Product("DUE SOAP", 30, 100);
+                var bill = Open<Bill>("GST BILL");
+                Fill(bill, "LAXMAN KIRANA", "CREDIT", "DUE SOAP", 1);
+                int no = Convert.ToInt32(Ui.Find<ComboBox>(bill, "cmbBillno").Text);
+                Ui.Find<TextBox>(bill, "txtPaidamt").Text = "50";
+                Ui.Click(bill, "btnSaveOnly");
+                Assert.Equal("68", Q("SELECT Billdue FROM Bill WHERE BillNo='" + no + "' AND Flag='A'"));
+
+                Ui.Click(bill, "btnNewBill");
+                Assert.Equal((no + 1).ToString(), Ui.Find<ComboBox>(bill, "cmbBillno").Text);
+                Ui.Find<ComboBox>(bill, "cbCustName").Text = "LAXMAN KIRANA"; Application.DoEvents();
+                Assert.Equal("68", Ui.Find<TextBox>(bill, "txtPreBillPendingAmt").Text);
+                Close(bill);
+            });
+        }
+    }
+}
