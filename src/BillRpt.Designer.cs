@@ -255,6 +255,7 @@ namespace MelraRia
             this.cbBillFormat.Name = "cbBillFormat";
             this.cbBillFormat.Size = new System.Drawing.Size(280, 28);
             this.cbBillFormat.TabIndex = 205;
+            this.cbBillFormat.SelectedIndexChanged += new System.EventHandler(this.cbBillFormat_SelectedIndexChanged);
             // 
             // lblBillFormat
             // 

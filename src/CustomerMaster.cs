@@ -1628,8 +1628,7 @@ namespace MelraRia
             }
             // Going through a WPF BitmapSource yields a System.Drawing Bitmap that the PictureBox
             // can show.
-            BitmapSource secondBitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Lti.Image = BitmapFromSource(secondBitmapSource);
+            Lti.Image = FingerBitmap();
             flagForLTI = "Yes";
 
         }
@@ -1650,6 +1649,12 @@ namespace MelraRia
                 // Assign to binary variable
                 pic = ISOTemplate;
             }
+        }
+
+        // The WPF imaging sits here alone: Mono has none, and a handler naming its types fails before it can say the device is missing.
+        private Bitmap FingerBitmap()
+        {
+            return BitmapFromSource(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()));
         }
 
         /// <summary>
@@ -1688,8 +1693,7 @@ namespace MelraRia
                 ISOTemplate = new Byte[fingerprintData.ISOTemplate.Length];
                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
                 //Show LTI after Capture
-                BitmapSource secondBitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                Lti.Image = BitmapFromSource(secondBitmapSource);
+                Lti.Image = FingerBitmap();
                 //LTI COMPARISONS
                 DataTable dt ;
                 // Every customer with a stored template is compared with the new capture in turn,
@@ -1727,8 +1731,7 @@ namespace MelraRia
                                 ISOTemplate = new Byte[fingerprintData.ISOTemplate.Length];
                                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
                                 //Show LTI after Capture
-                                BitmapSource secondBitmapSource1 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                                Lti.Image = BitmapFromSource(secondBitmapSource1);
+                                Lti.Image = FingerBitmap();
                                 break;
                             }
                             else

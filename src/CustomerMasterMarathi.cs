@@ -1381,11 +1381,7 @@ namespace MelraRia
                 flagForLTI = "No";
                 return;
             }
-            System.Windows.Media.Imaging.BitmapSource bitmapSource;
-            bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero,
-                System.Windows.Int32Rect.Empty,
-                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-            Lti.Image = (Image)BitmapFromSource(bitmapSource);
+            Lti.Image = FingerBitmap();
 
             flagForLTI = "Yes";
         }
@@ -1403,6 +1399,12 @@ namespace MelraRia
         #endregion
 
         #region To make RGB Image from Byte array
+
+        // The WPF imaging sits here alone: Mono has none, and a handler naming its types fails before it can say the device is missing.
+        private System.Drawing.Bitmap FingerBitmap()
+        {
+            return BitmapFromSource(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
+        }
 
         private System.Drawing.Bitmap BitmapFromSource(System.Windows.Media.Imaging.BitmapSource bitmapsource) {
             //convert image format
@@ -1440,11 +1442,7 @@ namespace MelraRia
                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
                 ISOTemplate = ISOTemplate;
                 DataTable dtCustName;
-                System.Windows.Media.Imaging.BitmapSource bitmapSource;
-                bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero,
-                    System.Windows.Int32Rect.Empty,
-                    System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                Lti.Image = (Image)BitmapFromSource(bitmapSource);
+                Lti.Image = FingerBitmap();
                 dtCustName = objdal.GetDataTable("select * from CustomerMaster WHERE  CustImg IS NOT NULL");
                 if (dtCustName.Rows.Count> 0)
                 {
@@ -1471,10 +1469,7 @@ namespace MelraRia
                                 ISOTemplate = new byte[fingerprintData.ISOTemplate.Length];
                                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
                                 ISOTemplate = ISOTemplate;
-                                bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero,
-                                System.Windows.Int32Rect.Empty,
-                                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                                Lti.Image = (Image)BitmapFromSource(bitmapSource);
+                                Lti.Image = FingerBitmap();
                                 return;
                             }
                             else

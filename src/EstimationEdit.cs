@@ -474,8 +474,8 @@ namespace MelraRia
                         dataGridViewEstimationDtls.DataSource = dt;
                         dataGridViewEstimationDtls.Columns["RoundOffValue"].Visible = false;
                         dataGridViewEstimationDtls.Columns["STATETYPE"].Visible = false;
-                        dataGridViewEstimationDtls.Columns["Quoid"].Visible = false;
-                        dataGridViewEstimationDtls.Columns["CustId"].Visible = false;
+                        dataGridViewEstimationDtls.Columns[dt.Columns["Quoid"].ColumnName].Visible = false;
+                        dataGridViewEstimationDtls.Columns[dt.Columns["CustId"].ColumnName].Visible = false;
                         dataGridViewEstimationDtls.Columns["EstimationPrintHeader"].Visible = false;
                         dataGridViewEstimationDtls.Columns["EstimationHeaderPrintFormat"].Visible = false;
                         dataGridViewEstimationDtls.Columns["TNC"].Visible = false;
@@ -545,7 +545,7 @@ namespace MelraRia
                 // CustId and QuoId identify the estimate for update, print and transfer.
                 CustId = dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["custid"].Value.ToString();
                 QuoId = dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["QuoId"].Value.ToString();
-                dateTimePickerEstimatedate.Text = Convert.ToString(dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["DATE"].Value);
+                dateTimePickerEstimatedate.Value = Convert.ToDateTime(dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["DATE"].Value);
                 txtRemark.Text = Convert.ToString(dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["Remark"].Value);
                 cbBillGstPer.Text = Convert.ToString(dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["TotalBillGstSlab"].Value);
                 txtBillGstAmt.Text = Convert.ToString(dataGridViewEstimationDtls.Rows[e.RowIndex].Cells["TotalBillGstAmt"].Value);

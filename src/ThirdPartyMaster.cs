@@ -195,8 +195,7 @@ namespace MelraRia
             {
                 // The GDI bitmap from the SDK goes to a WPF BitmapSource first, because
                 // BitmapFromSource only accepts that type.
-                BitmapSource FingerImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                Lti.Image = BitmapFromSource(FingerImage);
+                Lti.Image = FingerBitmap();
                 flagForLTI = "Yes";
             }
         }
@@ -214,6 +213,12 @@ namespace MelraRia
                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
                 pic = ISOTemplate;
             }
+        }
+
+        // The WPF imaging sits here alone: Mono has none, and a handler naming its types fails before it can say the device is missing.
+        private System.Drawing.Bitmap FingerBitmap()
+        {
+            return BitmapFromSource(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()));
         }
 
         /// <summary>
@@ -795,8 +800,7 @@ namespace MelraRia
                     ISOTemplate = new byte[fingerprintData.ISOTemplate.Length];
                     fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
 
-                    BitmapSource FingerImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                    Lti.Image = BitmapFromSource(FingerImage);
+                    Lti.Image = FingerBitmap();
 
                     DataTable dtLti = objdal.GetDataTable("select * from " + "ThirdPartyMaster"
                         + " WHERE  TImg IS NOT NULL");
@@ -836,8 +840,7 @@ namespace MelraRia
                                 ISOTemplate = new byte[fingerprintData.ISOTemplate.Length];
                                 fingerprintData.ISOTemplate.CopyTo(ISOTemplate, 0);
 
-                                BitmapSource FingerImage1 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(fingerprintData.FingerImage.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                                Lti.Image = BitmapFromSource(FingerImage1);
+                                Lti.Image = FingerBitmap();
                                 return;
                             }
                             // Any compared row that scores below 1400 resets the form, so when no
