@@ -87,9 +87,9 @@ namespace MelraRia
             label16 = Put(p, new Label(), "label16", 240, 38, 85, 20, "CONTACT NO");
             txtContact = Put(p, new TextBox(), "txtContact", 325, 35, 130, 24);
             label4 = Put(p, new Label(), "label4", 465, 38, 105, 20, "PURCHASE DATE");
-            purDate = Put(p, new DateTimePicker(), "purDate", 570, 35, 110, 24);
+            purDate = Put(p, new DatePicker(), "purDate", 570, 35, 110, 24);
             label29 = Put(p, new Label(), "label29", 690, 38, 90, 20, "INWARD DATE");
-            txtInwardDate = Put(p, new DateTimePicker(), "txtInwardDate", 780, 35, 110, 24);
+            txtInwardDate = Put(p, new DatePicker(), "txtInwardDate", 780, 35, 110, 24);
             label30 = Put(p, new Label(), "label30", 900, 38, 60, 20, "REMARK");
             txtRemark = Put(p, new TextBox(), "txtRemark", 960, 35, 255, 24);
 
@@ -190,7 +190,7 @@ namespace MelraRia
             lblAmountDue = Put(pnlPaidAmt, new Label(), "lblAmountDue", 195, 6, 65, 20, "PENDING");
             lblPendingAmt = Put(pnlPaidAmt, new Label(), "lblPendingAmt", 260, 6, 80, 20, "0");
             lblDueDate = Put(pnlPaidAmt, new Label(), "lblDueDate", 345, 6, 70, 20, "DUE DATE");
-            txtNextDt = Put(pnlPaidAmt, new DateTimePicker(), "txtNextDt", 415, 3, 100, 22);
+            txtNextDt = Put(pnlPaidAmt, new DatePicker(), "txtNextDt", 415, 3, 100, 22);
             pnlBankDetails = Put(panel1, new Panel(), "pnlBankDetails", 0, 112, 520, 30);
             lblChequeDtls = Put(pnlBankDetails, new Label(), "lblChequeDtls", 5, 6, 100, 20, "CHEQUE NO");
             txtcheque = Put(pnlBankDetails, new TextBox(), "txtcheque", 105, 3, 120, 22);

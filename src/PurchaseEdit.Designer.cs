@@ -100,7 +100,7 @@ namespace MelraRia
             cbBillType.Items.AddRange(new object[] { "CASH", "CREDIT", "CHEQUE", "BANK" });
             label12 = Put(pnlBillEdit, new Label(), "label12", 897, 8, 12, 20, "*");
             label3 = Put(pnlBillEdit, new Label(), "label3", 915, 8, 105, 20, "PURCHASE DATE");
-            purDate = Put(pnlBillEdit, new DateTimePicker(), "purDate", 1020, 5, 110, 24);
+            purDate = Put(pnlBillEdit, new DatePicker(), "purDate", 1020, 5, 110, 24);
             panel2 = Put(pnlBillEdit, new Panel(), "panel2", 1135, 3, 110, 28);
             chbNonGst = Put(panel2, new CheckBox(), "chbNonGst", 5, 4, 100, 20, "NON GST");
             cbSupplierName = Put(pnlBillEdit, new ComboBox(), "cbSupplierName", 5, 35, 200, 24);
@@ -181,7 +181,7 @@ namespace MelraRia
             label15 = Put(c, new Label(), "label15", 5, 61, 130, 20, "PRE PAID AMOUNT");
             txtPrePaidAmt = Put(c, new TextBox(), "txtPrePaidAmt", 135, 58, 90, 22, "0");
             lblDueDate = Put(c, new Label(), "lblDueDate", 235, 61, 130, 20, "DUE DATE");
-            txtNextDt = Put(c, new DateTimePicker(), "txtNextDt", 365, 58, 110, 22);
+            txtNextDt = Put(c, new DatePicker(), "txtNextDt", 365, 58, 110, 22);
             foreach (TextBox t in new[] { lblTotQty, lblBillTotal, lblDisTot, lblTotalTaxableAmt, lblTotalIgst, SubTotalg, txtOpeningBal, txtAdvance, txtPrePaidAmt, txtCustomerName, txtCustomerPhone })
             {
                 t.ReadOnly = true;
