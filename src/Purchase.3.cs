@@ -979,7 +979,7 @@ namespace MelraRia
                     sw.Write(s);
                     sw.Close();
 
-                    int returnValue = objdal.InsertUpdateDeleteData(objdal.dtTransaction);
+                    // The purchase row goes in first: the queued rows read its PPId.
                     if (pbFileImage.Image != null)
                     {
                         cmd = new SqlCommand(puchase, con, txn);
@@ -989,11 +989,10 @@ namespace MelraRia
 
                         txn.Commit();
 
-                        returnValue = 1;
-
                         con.Close();
 
                     }
+                    int returnValue = objdal.InsertUpdateDeleteData(objdal.dtTransaction);
                     if (returnValue > 0)
                     {
                         SupplierVoucherBalanceHelper.NormalizeSupplierBalanceAfterEntry(objdal, StoreID, FYearId);

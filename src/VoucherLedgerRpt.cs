@@ -129,7 +129,7 @@ namespace MelraRia
                     foreach (DataRow dr in dt.Rows)
                     {
                         dataGridViewReport.Rows.Add(iSRNO, dr["Custname"].ToString(), dr["Contno"].ToString(), dr["Finalbillamt"].ToString(), 
-                            dr["VoucherPaid"].ToString(), dr["VoucherPending"].ToString(), dr["TransDate"].ToString().PadRight(11).Remove(11),"Whatsapp");
+                            dr["VoucherPaid"].ToString(), dr["VoucherPending"].ToString(), dr["TransDate"].ToString().PadRight(12).Remove(11),"Whatsapp");
                         iSRNO = iSRNO + 1;
                     }
                     lblTotalRecords.Text = Convert.ToString(dt.Rows.Count);
