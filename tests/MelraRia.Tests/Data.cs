@@ -46,7 +46,7 @@ namespace MelraRia.Tests
             if (paid != null) Ui.Find<TextBox>(bill, "txtPaidamt").Text = paid;
             Ui.Click(bill, "btnSaveOnly");
             bill.Close();
-            return Ui.Scalar("SELECT MAX(BillNo) FROM Bill");
+            return Ui.Scalar("SELECT BillNo FROM Bill WHERE Billid=(SELECT MAX(Billid) FROM Bill)");
         }
     }
 }

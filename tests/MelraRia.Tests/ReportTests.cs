@@ -43,7 +43,55 @@ namespace MelraRia.Tests
             });
         }
 
-                        [Fact]
+        [Fact]
+        public void ABillSavedOnTheBillScreenIsListedWithWhatItsPaymentLeft()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string c = Data.Customer("REPORT CLIENT");
+                Data.Product("REPORT SOAP", 30, 100);
+                Data.SaveGstBill("REPORT CLIENT", "REPORT SOAP", 2, "CREDIT", "100");
+                string no = Ui.Scalar("SELECT MAX(BillNo) FROM Bill WHERE Custid=" + c);
+                Close<ReportViewer>();
+                string today = DateTime.Today.ToString("dd/MM/yyyy");
+                Form f = Open("BillRpt", "DATE AND CUSTOMER NAME");
+                ReportData.Range(f, today, today);
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "REPORT CLIENT";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { no }, Col(Grid(f), "BILL NO"));
+                Assert.Equal("236|136", Text(f, "lblTotalAmt") + "|" + Text(f, "lblBillDue"));
+                f.Close();
+                f = Open("BillPendingRpt");
+                ReportData.Range(f, today, today);
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal("136", Col(Grid(f), "PENDING AMOUNT")[Array.IndexOf(Col(Grid(f), "CUSTOMER NAME"), "REPORT CLIENT")]);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void NonGstBillReportAndLedgerList()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("BillRptWithoutGST");
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { N[0], N[1] }, Col(Grid(f), "BILL NO"));
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btnPrint"), "BillReportWithoutGST.rpt").Tables["Bill"].Rows.Count);
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetailsWithoutGST.rpt").Tables["BillReport"].Rows.Count);
+                f.Close();
+                f = Open("BillLedgerRptWithoutGST");
+                Ui.Click(f, "btnGenerateReport");
+                DataGridView g = Grid(f);
+                int i = Array.IndexOf(Col(g, "CUSTOMER NAME"), "BHARAT TRADERS");
+                Assert.Equal("500", Col(g, "PENDING AMOUNT")[i]);
+                Assert.Equal(Col(g, "CUSTOMER NAME").Length, Printed(() => Ui.Click(f, "btnPrint"), "BillLedgerReportWithoutGST.rpt").Tables["Bill"].Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void PendingBillReportShowsWhatThePaymentsLeft()
         {
             Ui.Run(() =>
@@ -105,7 +153,44 @@ namespace MelraRia.Tests
             });
         }
 
-                        // ---- purchase ----
+                [Fact]
+        public void CreditNoteOutstandingAndDeductionReports()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("SaleCreditNoteReport");
+                Ui.Click(f, "btnGenerateReport");
+                DataGridView g = Grid(f);
+                Assert.Equal(new[] { Cn }, Col(g, "CREDIT NO"));
+                Assert.StartsWith("10/12/2026", Col(g, "CREDITNOTE DATE")[0]);
+                Assert.Equal(1, Printed(() => Ui.Click(f, "btnPrint"), "CreditNoteReport.rpt").Tables[1].Rows.Count);
+                Printed(() => Ui.Click(f, "btndetails"), "CreditNoteReportWithDetails.rpt");
+                f.Close();
+                f = Open("NonGstCustomerOutstanding");
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal("500", Col(Grid(f), "TOTAL")[Array.IndexOf(Col(Grid(f), "CUSTOMER NAME"), "BHARAT TRADERS")]);
+                Assert.DoesNotContain("ASHA STORES", Col(Grid(f), "CUSTOMER NAME"));
+                Printed(() => Ui.Click(f, "btnPrint"), "NonGstCustomerOutstandingRpt.rpt");
+                f.Close();
+                f = Open("DeductionRpt");
+                Ui.Find<RadioButton>(f, "rbtd").Checked = true;
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { "300", "240" }, Col(Grid(f), "DEPOSITE"));
+                Assert.Equal(new[] { "350", "290" }, Col(Grid(f), "TOTAL PRICE"));
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btnPrint"), "BillReportDairy.rpt").Tables["Bill"].Rows.Count);
+                f.Close();
+                // A dairy user (access to the dairy bill) prints one collection from the grid.
+                Ui.Exec("INSERT INTO MenuMaster(ParentId,Manuname,Formname,MenuCreDate,UserId) VALUES(2,N'DAIRY BILL',N'BillForDairy',GETDATE(),1)");
+                Ui.Exec("INSERT INTO UserAccess(Menuid,Userid,Access,CreationId,AccessDate) SELECT MAX(Menuid),1,'Yes',1,GETDATE() FROM MenuMaster");
+                f = Open("DeductionRpt");
+                Ui.Find<RadioButton>(f, "rbtd").Checked = true;
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal("350", Printed(() => Cell(Grid(f), "PRINT", 0), "DairyDtlsRpt.rpt").Tables["Bill"].Rows[0]["Totalbillamt"].ToString());
+                f.Close();
+            });
+        }
+
+        // ---- purchase ----
         [Fact]
         public void PurchaseReportsListTheRange()
         {
@@ -356,9 +441,9 @@ namespace MelraRia.Tests
             Bill(4, b, "11/12/2026 10:00:00 AM", "STEEL ROD", 1, 200, 236, "CASH", "A");
             // A payment of 1000 on bill 2 (the BillPayment screen's statements), leaving 1360.
             X("update Bill set Billpaid=  '1000',Billdue='1360',RemainCrAmt='0' where Billno=N'" + B[1] + "' and FYearId='{fy}'");
-            X("Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark) values('6','" + B[1] + "','" + b + "','1000'," + D("12/12/2026") + ",'CASH',N'',N'','{fy}','1',N'')");
+            X("Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark) values('" + Next("SaleRecId", "SaleReceiptDtls") + "','" + B[1] + "','" + b + "','1000'," + D("12/12/2026") + ",'CASH',N'',N'','{fy}','1',N'')");
             // An opening-balance payment of 50 by ASHA STORES (BillNo 0), its latest receipt.
-            X("Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('7',0,'" + a + "','50'," + D("10/12/2026") + ",'CASH',N'',N'','{fy}','1',N'',N'')");
+            X("Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + Next("SaleRecId", "SaleReceiptDtls") + "',0,'" + a + "','50'," + D("10/12/2026") + ",'CASH',N'',N'','{fy}','1',N'',N'')");
             NonGst(0, a, "01/12/2026", "CEMENT BAG", 4, 100, 400);
             NonGst(1, b, "10/12/2026", "STEEL ROD", 3, 200, 100);
             NonGst(2, a, "06/12/2026", "STEEL ROD", 1, 200, 0, "R");
