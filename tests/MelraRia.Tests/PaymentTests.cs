@@ -272,6 +272,30 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void SalaryIsComputedFromTheMonthsAttendance()
+        {
+            Run(main =>
+            {
+                string e = Id("employee", "eid", "INSERT INTO employee(ename,Doj,Etype,SalaryType) VALUES(N'SALARY WORKER',GETDATE(),N'WORKER',N'MONTH WISE')");
+                Ui.Exec("INSERT INTO salarySet(eid,Etype,salary) VALUES(" + e + ",N'WORKER',500)");
+                DateTime m = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+                foreach (DateTime d in new[] { m, m.AddDays(1), m.AddDays(2), m.AddDays(-1) })
+                    Ui.Exec("INSERT INTO Attendance(eid,date,PresentyFlag,TotalHr,amt,flag) VALUES(" + e + ",'" + d.ToString("yyyy-MM-dd") + "',N'P',N'08:00',500,N'Unpaid')");
+                Form f = new PaymentOfsalary { MdiParent = main, WindowState = FormWindowState.Normal };
+                f.Show(); Application.DoEvents();
+                Ui.Find<RadioButton>(f, "rdMonthwise").Checked = true;
+                Ui.Find<DateTimePicker>(f, "dtpFrom").Value = m;
+                Ui.Find<DateTimePicker>(f, "dtpTo").Value = m.AddDays(27);
+                Ui.Click(f, "btnSearch");
+                Assert.Equal(1500d, Convert.ToDouble(Ui.Find<DataGridView>(f, "dgvEmployee").Rows[0].Cells["Salary"].Value));
+                Ui.Click(f, "btnSave");
+                Assert.Equal("1500|3", Ui.Scalar("SELECT CAST(TotalSalary AS varchar(10))+'|'+(SELECT CAST(COUNT(*) AS varchar(10)) FROM Attendance WHERE flag='Paid' AND eid=" + e + ") FROM SalaryDetails WHERE eid=" + e));
+                Assert.Equal("1500", Ui.Scalar("SELECT Amount FROM DayBook WHERE EntryType='Salary' AND eid=" + e));
+                Assert.Contains("SALARY WORKER", Report());
+            });
+        }
+
+        [Fact]
         public void MeasurementSheetIsSavedAndPrinted()
         {
             Run(main =>
