@@ -1,0 +1,131 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataAccessLayer;
+using Xunit;
+
+namespace MelraRia.Tests
+{
+    [Collection("db")]
+    public class PurchaseTests
+    {
+        // Opens an item of the main window's PURCHASE menu, as a person would after logging in.
+        static Form Open(string item)
+        {
+            MDIParent main = Ui.LogIn();
+            var group = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(m => m.Text == "PURCHASE");
+            group.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == item).PerformClick();
+            Application.DoEvents();
+            return main.MdiChildren.Last();
+        }
+
+        static string Supplier(string name)
+        {
+            Ui.Exec("INSERT INTO SupplierMaster(StoreName,Contno) VALUES(N'" + name + "','97" + Math.Abs(name.GetHashCode() % 100000000).ToString("00000000") + "')");
+            string id = Ui.Scalar("SELECT MAX(StoreId) FROM SupplierMaster WHERE StoreName=N'" + name + "'");
+            Ui.Exec("INSERT INTO supplierOpening(StoreId,OpeningBal,Advance,OpenBal,FYearId,UserId) VALUES(" + id + ",0,0,0," + new DataAccessClass().FYearId + ",1)");
+            return id;
+        }
+
+        // A product as Data makes it, in a company and group of its own, as the purchase grid joins them.
+        static void Product(string name, int stock, double price)
+        {
+            Data.Product(name, stock, price);
+            Ui.Exec("INSERT INTO ProComMaster(ProComName,Flag) VALUES(N'" + name + "','A')");
+            Ui.Exec("INSERT INTO ProGroupMaster(ProGroupName,Flag) VALUES(N'" + name + "','A')");
+            Ui.Exec("UPDATE ProductDtls SET MRP=" + price + ",NonGststock=0,ProComId=(SELECT MAX(ProComId) FROM ProComMaster WHERE ProComName=N'" + name + "'),ProGroupId=(SELECT MAX(ProGroupId) FROM ProGroupMaster WHERE ProGroupName=N'" + name + "') WHERE Itemname=N'" + name + "'");
+        }
+
+        // Supplier, invoice, then item/quantity pairs typed into the grid; saves.
+        static Form Buy(string supplier, string invoice, params object[] items)
+        {
+            Form f = Open("PURCHASE");
+            var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+            sup.Text = supplier; sup.SelectedIndex = sup.FindStringExact(supplier); Application.DoEvents();
+            Ui.Find<TextBox>(f, "txtinvoiceno").Text = invoice;
+            Ui.Find<ComboBox>(f, "cbBillType").SelectedItem = "CREDIT";
+            var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+            for (int i = 0; i < items.Length / 2; i++)
+            {
+                Data.SetCell(g, i, "ItemName", items[2 * i]);
+                Data.SetCell(g, i, "Qty", items[2 * i + 1]);
+            }
+            g.CurrentCell = g["ItemName", items.Length / 2]; Application.DoEvents();
+            Ui.Messages.Clear();
+            Ui.Click(f, "btnGenerateBill");
+            return f;
+        }
+
+        static Form Find(string invoice)
+        {
+            Form f = Open("PURCHASE EDIT");
+            Ui.Find<ComboBox>(f, "dropDownSearchBy").SelectedItem = "INVOICE NO";
+            Ui.Find<ComboBox>(f, "cbSearchParam").Text = invoice;
+            Ui.Click(f, "btnSearch");
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Ui.Find<DataGridView>(f, "dataGridViewBillDetails"), new object[] { new DataGridViewCellEventArgs(1, 0) });
+            Application.DoEvents();
+            return f;
+        }
+
+        static string State(string a, string b, string store)
+        {
+            return Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='" + a + "'") + "/" + Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='" + b + "'")
+                + " " + Convert.ToDouble(Ui.Scalar("SELECT ISNULL(SUM(PurDue),0) FROM PurchaseProduct WHERE Flag='A' AND StoreId=" + store)).ToString("0");
+        }
+
+        [Fact]
+        public void APurchaseAddsStockAndSupplierDueAndItsEditAndCancelPutThemBack()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string store = Supplier("PUR SUPPLIER");
+                Product("PUR NAIL", 10, 100);
+                Product("PUR SCREW", 10, 100);
+                Buy("PUR SUPPLIER", "PUR-INV-1", "PUR NAIL", 5, "PUR SCREW", 5).Close();
+                Assert.Equal("15/15 1000", State("PUR NAIL", "PUR SCREW", store));
+
+                Form f = Find("PUR-INV-1");
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 0, "Qty", "3");
+                g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("13/15 800", State("PUR NAIL", "PUR SCREW", store));
+
+                f = Find("PUR-INV-1");
+                Ui.Click(f, "btnCancel");
+                f.Close();
+                Assert.Equal("10/10 0", State("PUR NAIL", "PUR SCREW", store));
+            });
+        }
+
+        [Fact]
+        public void WithoutTheSavePurchaseRightTheSaveIsRefused()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Supplier("NORIGHT SUPPLIER");
+                Product("NORIGHT BOLT", 10, 50);
+                string right = "(SELECT Menuid FROM MenuMaster WHERE Manuname='SAVE PURCHASE')";
+                Ui.Exec("UPDATE UserAccess SET Access='No' WHERE Userid=1 AND Menuid=" + right);
+                new DataAccessClass().UserFunctionAccess(DataAccessClass.FunctionName);
+                try
+                {
+                    Buy("NORIGHT SUPPLIER", "NORIGHT-1", "NORIGHT BOLT", 2).Close();
+                    Assert.Contains(Ui.Messages, m => m.Contains("You DoNot have Permission to Save Purchase."));
+                    Assert.Equal("10", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='NORIGHT BOLT'"));
+                    Assert.Equal("0", Ui.Scalar("SELECT COUNT(*) FROM PurchaseProduct WHERE InvoiceNo='NORIGHT-1'"));
+                }
+                finally
+                {
+                    Ui.Exec("UPDATE UserAccess SET Access='Yes' WHERE Userid=1 AND Menuid=" + right);
+                    new DataAccessClass().UserFunctionAccess(DataAccessClass.FunctionName);
+                }
+            });
+        }
+    }
+}
