@@ -44,6 +44,46 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void VoucherReportsPrintCancelAndConvert()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("VoucherRpt");
+                Ui.Click(f, "btnGenerateReport");
+                DataGridView g = Grid(f);
+                Assert.Equal(new[] { V[0], V[1] }, Col(g, "VOUCHER NO"));
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btnPrint"), null).Tables["Voucher"].Rows.Count);
+                Assert.Equal(1, Printed(() => Cell(g, "DUPLICATE VOUCHER NOTE", 0, true), null).Tables["Voucher"].Rows.Count);
+                Cell(g, "CONVERT TO BILL", 0, true);
+                Assert.Equal(V[0], Application.OpenForms.OfType<Bill>().Single().VOCHERID);
+                Close<Bill>();
+                Cell(g, "REJECT/CANCEL", 1, true);
+                Assert.Equal("R", Ui.Scalar("SELECT Flag FROM Voucher WHERE VoucherNo=" + V[1]));
+                Assert.Equal(new[] { V[0] }, Col(g, "VOUCHER NO"));
+                Ui.Find<ComboBox>(f, "cbSearchBy").Text = "DATE AND CUSTOMER NAME";
+                Ui.Click(f, "btnGenerateReport");
+                g.Rows[0].Cells["chk_column"].Value = true;
+                Ui.Click(f, "btnMultiConvertBill");
+                Assert.Equal(V[0], Application.OpenForms.OfType<Bill>().Single().VOCHERID);
+                Close<Bill>();
+                Ui.Find<ComboBox>(f, "cbVoucherType").Text = "POST PURCHASE";
+                Ui.Find<ComboBox>(f, "cbSearchBy").Text = "DATE AND SUPPLIER NAME";
+                Ui.Click(f, "btnGenerateReport");
+                Cell(g, "CONVERT TO BILL", 0, true);
+                Assert.Equal(V[2], Application.OpenForms.OfType<Purchase>().Single().VOCHERID);
+                Close<Purchase>();
+                f.Close();
+                f = Open("VoucherLedgerRpt");
+                Ui.Click(f, "btnGenerateReport");
+                g = Grid(f);
+                int i = Array.IndexOf(Col(g, "CUSTOMER NAME"), "ASHA STORES");
+                Assert.Equal("200", Col(g, "PENDING AMOUNT")[i]);
+                Assert.NotEqual(0, Printed(() => Ui.Click(f, "btnPrint"), "VoucherLedgerReport.rpt").Tables["dtReceipt"].Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void ABillSavedOnTheBillScreenIsListedWithWhatItsPaymentLeft()
         {
             Ui.Run(() =>
