@@ -2,7 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static MelraRia.BillEditLayout;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
@@ -27,8 +27,8 @@ namespace MelraRia
         }
     }
 
-    // Layout helpers of the BillEdit and BillEditMarble windows.
-    internal static class BillEditLayout
+    // Layout helpers of the windows written for the forms whose designer was missing.
+    internal static class WindowLayout
     {
         private static int tabNo;
 

@@ -1,7 +1,7 @@
 // BillEditMarble's window: the InitializeComponent its constructor calls (its designer file is missing).
 using System.Drawing;
 using System.Windows.Forms;
-using static MelraRia.BillEditLayout;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {

@@ -1,6 +1,7 @@
 // BillInvoiceConfig's window: its controls and InitializeComponent (the designer file is missing).
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
@@ -28,20 +29,7 @@ namespace MelraRia
         private Button btnEdit, btnClear, btnHelp, btnPreview;
         private Label Field1Label;
         private DataGridView itemsDataGridView;
-        private int tabNo;
 
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
 
         private static ComboBox Items(ComboBox cb, bool list, params object[] items)
         {

@@ -1,26 +1,12 @@
 // BillWithoutGST's window: the InitializeComponent its constructor calls (the designer file is missing).
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
     public partial class BillWithoutGST : Form
     {
-        private int tabNo;
-
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
-
         private static DataGridViewTextBoxColumn Col(string name, string header, int width, bool readOnly = false, bool visible = true)
         {
             return new DataGridViewTextBoxColumn { Name = name, HeaderText = header, Width = width, ReadOnly = readOnly, Visible = visible, SortMode = DataGridViewColumnSortMode.NotSortable };

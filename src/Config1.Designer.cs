@@ -1,6 +1,7 @@
 // Config1's window: its controls and InitializeComponent (the designer file is missing).
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
@@ -33,18 +34,6 @@ namespace MelraRia
         private int tabNo, slot;
         private Control area;
 
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
 
         /// <summary>
         /// Places a caption and its edit box in the next of four columns of the current panel.

@@ -1,26 +1,14 @@
 // FollowUp's window: InitializeComponent for the controls FollowUp.cs declares (the designer file is missing).
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
     public partial class FollowUp : Form
     {
         private Button btnConvertToCustomer, btnService;
-        private int tabNo;
 
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
 
         private static DataGridView Grid(DataGridView g)
         {

@@ -1,36 +1,12 @@
 // Purchase's window: the InitializeComponent its constructor calls (Purchase.Designer.cs holds helpers, not the designer).
 using System.Drawing;
 using System.Windows.Forms;
+using static MelraRia.WindowLayout;
 
 namespace MelraRia
 {
     public partial class Purchase : Form
     {
-        private int tabNo;
-
-        private T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.SetBounds(x, y, w, h);
-            if (text != null)
-            {
-                c.Text = text;
-            }
-            c.TabIndex = tabNo++;
-            parent.Controls.Add(c);
-            return c;
-        }
-
-        private static T Col<T>(T c, string name, string header, int width, bool readOnly = false) where T : DataGridViewColumn
-        {
-            c.Name = name;
-            c.HeaderText = header;
-            c.Width = width;
-            c.ReadOnly = readOnly;
-            c.SortMode = DataGridViewColumnSortMode.NotSortable;
-            return c;
-        }
-
         private Panel FieldPanel(int i, int x, out Label label)
         {
             Panel pnl = Put(pnlAuto, new Panel(), "pnlField" + i, x, 0, 215, 28);
