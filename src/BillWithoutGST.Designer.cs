@@ -135,7 +135,7 @@ namespace MelraRia
                 t.ReadOnly = true;
             }
             lblDueDate = Put(panel1, new Label(), "lblDueDate", 480, 146, 150, 20, "DUE DATE");
-            txtNextDt = Put(panel1, new DateTimePicker(), "txtNextDt", 635, 143, 170, 24);
+            txtNextDt = Put(panel1, new DatePicker(), "txtNextDt", 635, 143, 170, 24);
             txtNextDt.Format = DateTimePickerFormat.Custom;
             txtNextDt.CustomFormat = "dd/MM/yyyy";
 

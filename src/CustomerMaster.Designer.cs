@@ -41,7 +41,7 @@ namespace MelraRia
             this.pnlDob = new System.Windows.Forms.Panel();
             this.chkEmpty = new System.Windows.Forms.CheckBox();
             this.lblCustDob = new System.Windows.Forms.Label();
-            this.dtpCustoDOB = new System.Windows.Forms.DateTimePicker();
+            this.dtpCustoDOB = new DatePicker();
             this.pnlRef = new System.Windows.Forms.Panel();
             this.txtref = new System.Windows.Forms.TextBox();
             this.lblRef = new System.Windows.Forms.Label();

@@ -250,19 +250,19 @@ namespace MelraRia
                         // found. This lets the row pass the null check at save.
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Quantity"].Index, e.RowIndex].Value == null)
                         {
@@ -273,19 +273,19 @@ namespace MelraRia
                     {
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["No"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Length"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Breadth"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value == null)
                         {
-                            DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value = 0;
+                            DgvMesurementSheet[DgvMesurementSheet.Columns["Depth"].Index, e.RowIndex].Value = "0";
                         }
                         if (DgvMesurementSheet[DgvMesurementSheet.Columns["Quantity"].Index, e.RowIndex].Value == null)
                         {

@@ -71,7 +71,7 @@ namespace MelraRia
             this.lblRef = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.txtGstNo = new System.Windows.Forms.TextBox();
-            this.dtpStoreDOB = new System.Windows.Forms.DateTimePicker();
+            this.dtpStoreDOB = new DatePicker();
             this.lblGstNo = new System.Windows.Forms.Label();
             this.lblSuppDob = new System.Windows.Forms.Label();
             this.pnlopen = new System.Windows.Forms.Panel();

@@ -1241,7 +1241,7 @@ namespace MelraRia
             this.chkEmpty = new System.Windows.Forms.CheckBox();
             this.itemsDataGridView = new System.Windows.Forms.DataGridView();
             this.label10 = new System.Windows.Forms.Label();
-            this.dtpPartyDOB = new System.Windows.Forms.DateTimePicker();
+            this.dtpPartyDOB = new DatePicker();
             this.lblPartyDob = new System.Windows.Forms.Label();
             this.txtPendinglimit = new System.Windows.Forms.TextBox();
             this.lblOutstandinglimit = new System.Windows.Forms.Label();

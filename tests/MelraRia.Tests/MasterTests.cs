@@ -90,6 +90,24 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void CustomerWithABirthDateIsLoadedForUpdate()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<CustomerMaster>();
+                Set(f, "txtCustName", "BIRTHDAY CUSTOMER"); Set(f, "txtcontactno", "97000");
+                Ui.Find<CheckBox>(f, "chkEmpty").Checked = false;
+                Ui.Find<DateTimePicker>(f, "dtpCustoDOB").Value = new System.DateTime(1990, 3, 15);
+                Assert.Contains("saved", Click(f, "btnEdit"));
+                ClickCell(f, "CUSTOMER NAME", "BIRTHDAY CUSTOMER", "CUSTOMER NAME");
+                Set(f, "txtcontactno", "97001");
+                Assert.Contains("updated", Click(f, "btnEdit"));
+                Assert.Equal("97001 15/03/1990", Ui.Scalar("SELECT Contno+' '+CONVERT(varchar(10),CustDOB,103) FROM CustomerMaster WHERE Custname='BIRTHDAY CUSTOMER'"));
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void CustomerMasterMarathiOpenedFromTheBillSavesAndUpdatesCustomers()
         {
             Ui.Run(() =>

@@ -303,9 +303,9 @@ namespace MelraRia.Tests
                 Form f = Menu(main, "MesurementSheet");
                 string no = Ui.Find<Label>(f, "lblMeasurementNo").Text;
                 DataGridView g = Ui.Find<DataGridView>(f, "DgvMesurementSheet");
-                g.Rows.Add(null, "PAY WALL", "2", "3.5", "1.2", "0.5");
+                foreach (var c in new[] { "ItemName|PAY WALL", "No|2", "Length|3.5", "Breadth|1.2", "Depth|0.5" })
+                    Data.SetCell(g, 0, c.Split('|')[0], c.Split('|')[1]);
                 g.CurrentCell = g.Rows[0].Cells["ItemName"];
-                g.CurrentCell = g.Rows[0].Cells["No"];
                 Ui.Click(f, "btnSaveAndPrint");
                 Assert.Equal("4.2", Ui.Scalar("SELECT Quantity FROM MeasurementDtls WHERE Itemname='PAY WALL' AND MesurementNo=" + no));
                 Assert.Equal("4.2", Ui.Scalar("SELECT TotalMeasurment FROM Measurement WHERE MesurementNo=" + no));
