@@ -439,6 +439,7 @@ INSERT INTO MenuMaster (ParentId, Manuname, Formname, MenuCreDate, UserId, MenuN
   (1, N'SUPPLIER TYPE AND RATE', N'SupplierTypeAndRate', GETDATE(), 1, N'SUPPLIER TYPE AND RATE', N'SUPPLIER TYPE AND RATE'),
   (1, N'THIRD PARTY MASTER', N'ThirdPartyMaster', GETDATE(), 1, N'THIRD PARTY MASTER', N'THIRD PARTY MASTER'),
   (1, N'PRODUCT MASTER', N'Product', GETDATE(), 1, N'PRODUCT MASTER', N'PRODUCT MASTER'),
+  (1, N'PRODUCT SEARCH', N'SearchProduct', GETDATE(), 1, N'PRODUCT SEARCH', N'PRODUCT SEARCH'),
   (1, N'PRODUCT GROUP MASTER', N'ProductGroupMaster', GETDATE(), 1, N'PRODUCT GROUP MASTER', N'PRODUCT GROUP MASTER'),
   (1, N'PRODUCT COMPANY MASTER', N'ProductCompanyMaster', GETDATE(), 1, N'PRODUCT COMPANY MASTER', N'PRODUCT COMPANY MASTER'),
   (1, N'RACK MASTER', N'RackMasterDtls', GETDATE(), 1, N'RACK MASTER', N'RACK MASTER'),
@@ -518,6 +519,10 @@ INSERT INTO MenuMaster (ParentId, Manuname, Formname, MenuCreDate, UserId, MenuN
 GO
 -- Access for every menu row (groups too: GST RETURN CENTER copies its parent's rows).
 INSERT INTO UserAccess (Menuid, Userid, Access, CreationId, AccessDate) SELECT Menuid, 1, N'Yes', 1, GETDATE() FROM MenuMaster;
+GO
+-- Common units for the product screens' UOM lists, each its own wholesale unit of size 1.
+INSERT INTO UnitMaster (Uid, UOM, WholesaleUnit, Size) VALUES (1, N'NOS', N'NOS', 1), (2, N'PCS', N'PCS', 1), (3, N'KG', N'KG', 1),
+  (4, N'BOX', N'BOX', 1), (5, N'LTR', N'LTR', 1), (6, N'MTR', N'MTR', 1);
 GO
 -- Label rows read when the masters open (English captions; Field labels empty = extra fields hidden).
 INSERT INTO ProductLabelMaster (PId, lblProdName, lblstock, lblHsn, lblUom, lblGName, lblCName, lblIncludeGstPrice, lblGstRate,

@@ -62,9 +62,9 @@ namespace MelraRia.Tests
             Ui.Exec("INSERT INTO ProGroupMaster(ProGroupName,Flag) VALUES('PAINTS','A'),('TOOLS','A')");
             Ui.Exec("INSERT INTO ProComMaster(ProComName) VALUES('ASIAN'),('STANLEY')");
             Ui.Exec("INSERT INTO RackMasterDtls(LocationAddress) VALUES('RACK A1')");
-            Ui.Exec("INSERT INTO UnitMaster(Uid,UOM,WholesaleUnit,Size) VALUES(1,'PCS','BOX',12)");
-            Ui.Exec("INSERT INTO ProductDtls(Itemname,Stock,PricePerUnit,SalePrice,UOM,HSN,GST,Uid,ProGroupId,ProComId,Flag) SELECT 'RED PAINT',5,80,100,'PCS','3208',18,1,ProGroupId,1,'A' FROM ProGroupMaster WHERE ProGroupName='PAINTS'");
-            Ui.Exec("INSERT INTO ProductDtls(Itemname,Stock,PricePerUnit,SalePrice,UOM,HSN,GST,Uid,ProGroupId,ProComId,Flag) SELECT 'HAMMER',3,150,200,'PCS','8205',18,1,ProGroupId,2,'A' FROM ProGroupMaster WHERE ProGroupName='TOOLS'");
+            Ui.Exec("UPDATE UnitMaster SET WholesaleUnit='BOX',Size=12 WHERE UOM='PCS'");
+            Ui.Exec("INSERT INTO ProductDtls(Itemname,Stock,PricePerUnit,SalePrice,UOM,HSN,GST,Uid,ProGroupId,ProComId,Flag) SELECT 'RED PAINT',5,80,100,'PCS','3208',18,(SELECT Uid FROM UnitMaster WHERE UOM='PCS'),ProGroupId,1,'A' FROM ProGroupMaster WHERE ProGroupName='PAINTS'");
+            Ui.Exec("INSERT INTO ProductDtls(Itemname,Stock,PricePerUnit,SalePrice,UOM,HSN,GST,Uid,ProGroupId,ProComId,Flag) SELECT 'HAMMER',3,150,200,'PCS','8205',18,(SELECT Uid FROM UnitMaster WHERE UOM='PCS'),ProGroupId,2,'A' FROM ProGroupMaster WHERE ProGroupName='TOOLS'");
         }
 
         [Fact]
