@@ -165,7 +165,7 @@ namespace MelraRia
                     query = "with PreDate as (select ci.Custname ,ci.CustCode ,m.Qty ,Ltr ,m.Deposit,m.TransDt ,M.FYEARID,m.Mid from MilkEntryDtls m ";
                     query = query + " inner join CustomerMaster ci on m.Custid=ci.Custid where   ";
                     if (rbtdn.Checked)
-                        query = query + "  m.TransDt between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103)  and ci.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + "  GROUP BY ci.Custname,ci.CustCode,m.TransDt ,m.Qty,Ltr,m.Deposit,m.Mid,M.FYEARID )," +
+                        query = query + "  m.TransDt between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103)  and ci.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForMilk + "  GROUP BY ci.Custname,ci.CustCode,m.TransDt ,m.Qty,Ltr,m.Deposit,m.Mid,M.FYEARID )," +
 
                                                 " CurrentDate as (select ci.Custname ,ci.CustCode ,isnull(b.Billpaid,0) AS [RATE] from  SaleReceiptDtls b  inner join CustomerMaster ci on B.Custid=ci.Custid where b.Receptdate between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103) and B.Flag='A' and SaleRecId in (select Max(SaleRecId) from SaleReceiptDtls where Custid in (SELECT Distinct Custid from CustomerMaster where Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "') group by Custid) " + ActiveYear + "  ";
                     else if (rbtd.Checked)
@@ -269,7 +269,7 @@ namespace MelraRia
                         newQuery = newQuery + " inner join CustomerMaster ci on m.Custid=ci.Custid where   ";
 
                         if (rbtdn.Checked)
-                            newQuery = newQuery + "  m.TransDt between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103)  and ci.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + "  GROUP BY ci.Custname,ci.CustCode,m.TransDt ,m.Qty,Ltr,m.Deposit,m.Mid,M.FYEARID )," +
+                            newQuery = newQuery + "  m.TransDt between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103)  and ci.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForMilk + "  GROUP BY ci.Custname,ci.CustCode,m.TransDt ,m.Qty,Ltr,m.Deposit,m.Mid,M.FYEARID )," +
 
                                            " CurrentDate as (select ci.Custname ,ci.CustCode ,isnull(b.Billpaid,0) AS [RATE] from  SaleReceiptDtls b  inner join CustomerMaster ci on B.Custid=ci.Custid where b.Receptdate between Convert(date,'" + Fdate1 + "',103) and Convert(date,'" + Tdate1 + "',103) and B.Flag='A' and SaleRecId in (select Max(SaleRecId) from SaleReceiptDtls where Custid in (SELECT Distinct Custid from CustomerMaster where Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "') group by Custid) " + ActiveYear + "  ";
 

@@ -685,12 +685,13 @@ namespace MelraRia
             ActiveYear = "";
             ActiveYearForDtls = "";
 
-            objdal.GetFYearIdQuery(cbFinancialYear, "P.", "");
+            objdal.GetFYearIdQuery(cbFinancialYear, "", "");
             ActiveYear = DataAccessLayer.DataAccessClass.FyearIdValue;
             objdal.GetFYearIdQuery(cbFinancialYear, "pp.", "ppd.");
             // GetFYearIdQuery leaves its result in the shared static FyearIdValue, so each field
             // must be read right after its own call. Swapping the order would give both fields the
-            // second result. ActiveYear is built with the "P." prefix, and ActiveYearForDtls with
+            // second result. ActiveYear is built with no prefix (the list names the order table "po",
+            // its print "p"; no joined table has FYearId), and ActiveYearForDtls with
             // "pp." and "ppd.".
             ActiveYearForDtls = DataAccessLayer.DataAccessClass.FyearIdValue;
 

@@ -230,6 +230,22 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void DeductionReportForACustomerAndAYear()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("DeductionRpt");
+                Ui.Find<RadioButton>(f, "rbtdn").Checked = true;
+                Ui.Find<TextBox>(f, "txtCustomerName").Text = "ASHA STORES";
+                Ui.Find<ComboBox>(f, "cbFinancialYear").SelectedValue = new DataAccessClass().FYearId;
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { "300", "240" }, Col(Grid(f), "DEPOSITE"));
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btnPrint"), "BillReportDairy.rpt").Tables["Bill"].Rows.Count);
+                f.Close();
+            });
+        }
+
         // ---- purchase ----
         [Fact]
         public void PurchaseReportsListTheRange()
@@ -278,6 +294,22 @@ namespace MelraRia.Tests
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal(new[] { "1000", "2000" }, Col(Grid(f, "dgvSalesAnalysis"), "TOTAL BILL AMT"));
                 Assert.Equal(new[] { "1600", "1500" }, Col(Grid(f, "dgvPurchaseAnalysis"), "TOTAL PUR AMT"));
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void PurchaseOrderReportKeepsToTheChosenYear()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PurchaseOrderReport", "SUPPLIER NAME");
+                string fy = new DataAccessClass().FYearId;
+                if (Ui.Scalar("SELECT COUNT(*) FROM PurchaseOrder WHERE InvoiceNo='PO-OLD'") == "0")
+                    Ui.Exec("INSERT INTO PurchaseOrder(PPId,StoreId,InvoiceNo,FinalPurAmt,PurAmtDue,Transdate,FYearId,UserId,Flag) SELECT MAX(PPId)+1,MAX(StoreId),'PO-OLD',100,100,CONVERT(date,'15/11/2026',103)," + fy + "+1,1,'A' FROM PurchaseOrder");
+                Ui.Find<ComboBox>(f, "cbFinancialYear").SelectedValue = fy;
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(Po, Col(Grid(f), "PO NUMBER"));
                 f.Close();
             });
         }
