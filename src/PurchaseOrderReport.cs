@@ -687,12 +687,12 @@ namespace MelraRia
 
             objdal.GetFYearIdQuery(cbFinancialYear, "", "");
             ActiveYear = DataAccessLayer.DataAccessClass.FyearIdValue;
-            objdal.GetFYearIdQuery(cbFinancialYear, "pp.", "ppd.");
+            objdal.GetFYearIdQuery(cbFinancialYear, "p.", "pd.");
             // GetFYearIdQuery leaves its result in the shared static FyearIdValue, so each field
             // must be read right after its own call. Swapping the order would give both fields the
             // second result. ActiveYear is built with no prefix (the list names the order table "po",
             // its print "p"; no joined table has FYearId), and ActiveYearForDtls with
-            // "pp." and "ppd.".
+            // "p." and "pd.", the names the detail print gives its tables.
             ActiveYearForDtls = DataAccessLayer.DataAccessClass.FyearIdValue;
 
         }

@@ -310,6 +310,8 @@ namespace MelraRia.Tests
                 Ui.Find<ComboBox>(f, "cbFinancialYear").SelectedValue = fy;
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal(Po, Col(Grid(f), "PO NUMBER"));
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = Ui.Scalar("SELECT StoreName FROM SupplierMaster WHERE StoreId=(SELECT MIN(StoreId) FROM PurchaseOrder)");
+                Assert.NotNull(Printed(() => Ui.Click(f, "btndetails"), "PurchaseWithDetailsReport.rpt").Tables["GstPurchase"]);
                 f.Close();
             });
         }
