@@ -256,6 +256,12 @@ namespace MelraRia
         private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow row = Grid.Rows[e.RowIndex];
+            if (row.IsNewRow)
+            {
+                // Mono makes the "*" row a real row (its values readable) only after this event.
+                Grid.BeginInvoke((MethodInvoker)delegate { if (e.RowIndex < Grid.NewRowIndex) Grid_CellEndEdit(sender, e); });
+                return;
+            }
             if (Grid.Columns[e.ColumnIndex].Name == "PRODUCT")
             {
                 DataRow p = Product(Convert.ToString(row.Cells["PRODUCT"].Value));

@@ -39,12 +39,11 @@ namespace MelraRia.Tests
 
         static void Line(Form f, string product, string qty)
         {
-            object items = f.GetType().GetField("items", All).GetValue(f);
-            var g = (DataGridView)items.GetType().GetField("Grid").GetValue(items);
-            int r = g.Rows.Add();
-            g.Rows[r].Cells["PRODUCT"].Value = product;
-            g.Rows[r].Cells["QTY"].Value = qty;
-            Call(items, "Grid_CellEndEdit", g, new DataGridViewCellEventArgs(0, r));
+            // Through the grid's edit, in its "*" row, as a user picks.
+            var g = Ui.Find<DataGridView>(f, "dgvItems");
+            int r = g.NewRowIndex;
+            Data.SetCell(g, r, "PRODUCT", product);
+            Data.SetCell(g, r, "QTY", qty);
         }
 
         static void Pick(ComboBox cb, string text)
