@@ -156,7 +156,8 @@ namespace MelraRia
 
         /// <summary>
         /// Re-prices the grid lines with the customer's rate column (PriceCalculation, set from the
-        /// customer type) unless customer-wise product rates are in use.
+        /// customer type) unless customer-wise product rates are in use; as MarbleBill's, a price
+        /// not "IncludedGst" is taken without its GST, at the bill-wise or the product's rate.
         /// </summary>
         private void CustTypeRate()
         {
@@ -173,10 +174,12 @@ namespace MelraRia
                     {
                         continue;
                     }
-                    DataTable price = Rows("SELECT " + PriceCalculation + " AS PricePerUnit FROM ProductDtls WHERE Itemname=@p0 and flag='A'", item);
+                    DataTable price = Rows("SELECT " + PriceCalculation + " AS PricePerUnit,GST as GSTrate FROM ProductDtls WHERE Itemname=@p0 and flag='A'", item);
                     if (price.Rows.Count > 0)
                     {
-                        r.Cells["Price"].Value = Math.Round(CommonUtility.SafeToDouble(price.Rows[0][0]), 2);
+                        double num = CommonUtility.SafeToDouble(price.Rows[0]["PricePerUnit"]);
+                        gstrate = DataAccessClass.GstCalculation == "BillWise" && !cn.Contains("a.b.traders") ? "0" : Convert.ToString(price.Rows[0]["GSTrate"]);
+                        r.Cells["Price"].Value = DataAccessClass.ItemPriceGstCalculation != "IncludedGst" ? Math.Round(num / (CommonUtility.SafeToDouble(gstrate) + 100.0) * 100.0, 2) : Math.Round(num, 2);
                     }
                 }
                 sumOfGridColumn();

@@ -104,6 +104,7 @@ namespace MelraRia
             // Item grid; the value order of Rows.Add(...) in the code follows this column order
             dataGridViewBillGeneration = Put(p, new DataGridView(), "dataGridViewBillGeneration", 3, 133, 1335, 300);
             dataGridViewBillGeneration.RowHeadersVisible = false;
+            KeepEditFocus(dataGridViewBillGeneration);
             GSTrate = Col(new DataGridViewComboBoxColumn(), "GSTrate", "GST %", 60);
             GSTrate.Items.AddRange(new object[] { "0", "5", "12", "18", "28" });
             GSTCal = Col(new DataGridViewComboBoxColumn(), "GSTCal", "GST CAL", 68);

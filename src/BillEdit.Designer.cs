@@ -45,6 +45,19 @@ namespace MelraRia
             return c;
         }
 
+        // Mono's grid drops its focused editing control before it focuses itself, so at the end of each cell edit the
+        // focus passes through the window's first control and runs its Enter and Leave; the grid takes it first, as on .NET.
+        internal static void KeepEditFocus(DataGridView g)
+        {
+            g.CellValidated += (s, e) =>
+            {
+                if (g.EditingControl != null && g.EditingControl.ContainsFocus)
+                {
+                    g.Focus();
+                }
+            };
+        }
+
         internal static T Col<T>(T c, string name, string header, int width, bool readOnly = false, bool visible = true) where T : DataGridViewColumn
         {
             c.Name = name;

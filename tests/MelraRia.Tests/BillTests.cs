@@ -163,5 +163,25 @@ namespace MelraRia.Tests
                 Close(bill);
             });
         }
+
+        [Fact]
+        public void ATypedLinePriceStaysAndChoosingTheCustomerRepricesTheLineWithoutItsGst()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("MOHAN AGENCIES");
+                Data.Product("RATE TILE", 50, 118);
+                var bill = Open<Bill>("GST BILL");
+                var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+                Data.SetCell(g, 0, "ItemName", "RATE TILE");
+                Data.SetCell(g, 0, "Price", 110);
+                Assert.Equal(110, Convert.ToDouble(g["Price", 0].Value));
+                // The seeded setting is ExcludedGst: 118 at 18% is 100 without its GST.
+                Ui.Find<ComboBox>(bill, "cbCustName").Text = "MOHAN AGENCIES"; Application.DoEvents();
+                Assert.Equal(100, Convert.ToDouble(g["Price", 0].Value));
+                Close(bill);
+            });
+        }
     }
 }
