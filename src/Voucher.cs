@@ -145,6 +145,13 @@ namespace MelraRia
                     MessageBox.Show("Please select " + lblName.Text.ToLower() + " and add items.");
                     return;
                 }
+                // VoucherRpt prints a voucher joined to its vehicle in VehicleDtls, which cbVehcNo lists.
+                int vehicleIndex = cbVehcNo.FindStringExact(cbVehcNo.Text.Trim());
+                if (vehicleIndex < 0 || cbVehcNo.GetItemText(cbVehcNo.Items[vehicleIndex]) == "--Select--")
+                {
+                    MessageBox.Show("Please select vehicle no.");
+                    return;
+                }
                 List<string> names = new List<string>();
                 foreach (DataGridViewRow r in lines)
                 {
@@ -155,7 +162,7 @@ namespace MelraRia
                 double total = items.Sum("AMOUNT"), paid = Math.Min(ScreenUi.Num(txtPaid.Text), total);
                 string type = VoucherType;
                 bool invoice = type == "Invoice";
-                string vehicle = cbVehcNo.Text == "--Select--" ? "" : cbVehcNo.Text.Trim();
+                string vehicle = cbVehcNo.GetItemText(cbVehcNo.Items[vehicleIndex]);
                 int no = Convert.ToInt32(ParamSql.Scalar("SELECT ISNULL(MAX(CONVERT(int,VoucherNo)),0)+1 FROM Voucher"));
                 object fy = ParamSql.Id(objdal.FYearId), user = ParamSql.Id(objdal.UserId), party = ParamSql.Id(partyId);
                 ParamSql sql = new ParamSql();

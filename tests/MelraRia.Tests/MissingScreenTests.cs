@@ -209,9 +209,11 @@ namespace MelraRia.Tests
                 Ui.LogIn();
                 Data.Customer("MS VOUCHER CUSTOMER");
                 Data.Product("MS VOUCHER SAND", 40, 1200);
+                Ui.Exec("INSERT INTO VehicleDtls(VehcName,VehcNo,Flag) VALUES(N'MS TRUCK','MH12MS0001','A')");
                 Menu("Voucher");
                 var v = Application.OpenForms.OfType<Voucher>().Single();
                 Pick(Ui.Find<ComboBox>(v, "cbName"), "MS VOUCHER CUSTOMER");
+                Pick(Ui.Find<ComboBox>(v, "cbVehcNo"), "MH12MS0001");
                 Line(v, "MS VOUCHER SAND", "2");
                 Ui.Find<TextBox>(v, "txtPaid").Text = "1000";
                 Ui.Click(v, "btnSave");
