@@ -1,4 +1,5 @@
 // The product master's window: its controls and InitializeComponent (the designer file is missing).
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;
@@ -20,6 +21,8 @@ namespace MelraRia
         private CheckBox chbAdditionalSetting;
         private DataGridView itemsDataGridView, dgvTemplate;
         private int tabNo, slot;
+        /// <summary>The caption label of each field, by the field's name.</summary>
+        private readonly Dictionary<string, Label> captions = new Dictionary<string, Label>();
 
 
         /// <summary>
@@ -28,7 +31,7 @@ namespace MelraRia
         private T Fld<T>(T c, string name, string caption, int w = 150) where T : Control
         {
             int x = 5 + slot % 4 * 300, y = 5 + slot++ / 4 * 28;
-            Put(pnlHeader, new Label(), "", x, y + 3, 140, 20, caption);
+            captions[name] = Put(pnlHeader, new Label(), "", x, y + 3, 140, 20, caption);
             return Put(pnlHeader, c, name, x + 142, y, w, 24);
         }
 
@@ -58,7 +61,7 @@ namespace MelraRia
             cbGroupName = Fld(new ComboBox(), "cbGroupName", "GROUP NAME", 118);
             btnNewGroup = Put(pnlHeader, new Button(), "btnNewGroup", cbGroupName.Right + 2, cbGroupName.Top, 30, 24, "+");
             pnlComp = Put(pnlHeader, new Panel(), "pnlComp", 5 + slot % 4 * 300, 5 + slot++ / 4 * 28, 295, 26);
-            Put(pnlComp, new Label(), "", 0, 3, 140, 20, "COMPANY NAME");
+            captions["cbCompanyName"] = Put(pnlComp, new Label(), "", 0, 3, 140, 20, "COMPANY NAME");
             cbCompanyName = Put(pnlComp, new ComboBox(), "cbCompanyName", 142, 0, 118, 24);
             btnNewCompany = Put(pnlComp, new Button(), "btnNewCompany", 262, 0, 30, 24, "+");
             cbGSTpercent = Fld(new ComboBox(), "cbGSTpercent", "GST RATE %");
@@ -101,7 +104,7 @@ namespace MelraRia
             int k = 0;
             TextBox Lim(string name, string caption)
             {
-                Put(pnlLimit, new Label(), "", 3 + k * 258, 6, 135, 20, caption);
+                captions[name] = Put(pnlLimit, new Label(), "", 3 + k * 258, 6, 135, 20, caption);
                 return Put(pnlLimit, new TextBox(), name, 140 + k++ * 258, 3, 110, 24);
             }
             txtStocklimit = Lim("txtStocklimit", "SET MIN QTY LIMIT");

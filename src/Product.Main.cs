@@ -56,6 +56,7 @@ namespace MelraRia
                 objdal.bindComboBox(cbSerialNo, "Serialno", "ProductDtls where flag='A'", true);
                 objdal.bindComboBox(cbItemName, "Itemname", "ProductDtls where flag='A'", true);
                 objdal.bindComboBox(cbBarcode, "Barcode", "ProductDtls where flag='A'", true);
+                labletext();
                 ExtraFieldVisibilty();
                 pnlFieldLocation();
                 pnlLimit.Visible = false;
@@ -71,6 +72,30 @@ namespace MelraRia
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Applies the captions saved by LABEL SETTINGS and PRODUCT LABEL MASTER (the first
+        /// ProductLabelMaster row), as CustomerMaster's labletext applies CustomerMasterLabel; with no
+        /// row the captions stay.
+        /// </summary>
+        private void labletext()
+        {
+            DataTable d = Query("select * from ProductLabelMaster");
+            if (d.Rows.Count == 0)
+            {
+                return;
+            }
+            string[] fields = { "lblProdName", "txtItemName", "lblstock", "txtStock", "lblHsn", "txtHSNCode", "lblUom", "comprounit", "lblGName", "cbGroupName",
+                "lblCName", "cbCompanyName", "lblIncludeGstPrice", "txtWithAllTax", "lblGstRate", "cbGSTpercent", "lblWithoutGstPrice", "txtWithoutTax",
+                "lblMinQtyLim", "txtStocklimit", "lblDisMin", "txtDismin", "lblDisMax", "txtDisMax", "lblPriceMin", "txtMinPrice", "lblPriceMax", "txtMaxPrice",
+                "lblProductDesc", "txtItemDesc", "lblSearchBy", "cbSearchBy", "lblSearchProduct", "txtSearchBy", "lblBarcode", "txtBarcode",
+                "lblIncludedGstSalePrice", "txtSalePrice", "lblWithoutGstSalePrice", "txtWithoutTaxSalesPrice", "lblMRP", "txtMrp" };
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                captions[fields[i + 1]].Text = Convert.ToString(d.Rows[0][fields[i]]);
+            }
+            Text = Convert.ToString(d.Rows[0]["lblFormHeader"]);
         }
 
         /// <summary>

@@ -91,6 +91,27 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ProductMasterShowsTheCaptionsOfTheProductLabelMaster()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Ui.Exec("UPDATE ProductLabelMaster SET lblProdName=N'ITEM NAME',lblMRP=N'M.R.P.',lblFormHeader=N'ITEM MASTER'");
+                try
+                {
+                    var p = Open<Product>("PRODUCT MASTER");
+                    var captions = Ui.All(p).OfType<Label>().Select(l => l.Text).ToList();
+                    Assert.Equal("ITEM MASTER|True|True", p.Text + "|" + captions.Contains("ITEM NAME") + "|" + captions.Contains("M.R.P."));
+                    p.Close();
+                }
+                finally
+                {
+                    Ui.Exec("UPDATE ProductLabelMaster SET lblProdName=N'PRODUCT NAME',lblMRP=N'PRODUCT MRP',lblFormHeader=N'PRODUCT DETAILS'");
+                }
+            });
+        }
+
+        [Fact]
         public void FollowUpOfANewLeadMakesItACustomerAndIsListedAgain()
         {
             Ui.Run(() =>
