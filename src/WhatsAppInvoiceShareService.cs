@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -43,7 +42,7 @@ namespace MelraRia
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
-            string url = ConfigurationManager.AppSettings["WhatsAppApiUrl"];
+            string url = WhatsAppReminderService.Setting("WhatsAppApiUrl");
             string phone = ToWhatsAppNumber(mobile);
             string pdf = PdfPath(billType, billNo);
             if (string.IsNullOrWhiteSpace(url))

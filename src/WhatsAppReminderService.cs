@@ -11,7 +11,17 @@ namespace MelraRia
         public static bool IsInvoicePromptEnabled()
         {
             bool enabled;
-            return bool.TryParse(ConfigurationManager.AppSettings["WhatsAppInvoicePrompt"], out enabled) && enabled;
+            return bool.TryParse(Setting("WhatsAppInvoicePrompt"), out enabled) && enabled;
+        }
+
+        /// <summary>
+        /// The appSettings value as saved in the config file, read each time, so that what WHATSAPP
+        /// INVOICE SETTINGS saves applies at once (under Mono RefreshSection reads nothing again).
+        /// </summary>
+        public static string Setting(string key)
+        {
+            KeyValueConfigurationElement setting = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key];
+            return setting == null ? null : setting.Value;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace MelraRia
             Height = 250;
             ScreenUi.EscapeCloses(this);
             ScreenUi.Caption(this, "GATEWAY ADDRESS", 10, 15);
-            txtApiUrl = ScreenUi.Put(this, new TextBox { Name = "txtApiUrl", Text = ConfigurationManager.AppSettings["WhatsAppApiUrl"] }, 140, 15, 460);
+            txtApiUrl = ScreenUi.Put(this, new TextBox { Name = "txtApiUrl", Text = WhatsAppReminderService.Setting("WhatsAppApiUrl") }, 140, 15, 460);
             chkInvoicePrompt = ScreenUi.Put(this, new CheckBox { Name = "chkInvoicePrompt", Text = "Offer the invoice on WhatsApp after saving a bill", Checked = WhatsAppReminderService.IsInvoicePromptEnabled() }, 140, 50, 460);
             ScreenUi.Caption(this, "LOG FOLDER", 10, 85);
             ScreenUi.Put(this, new TextBox { Name = "txtLogFolder", ReadOnly = true, Text = WhatsAppInvoiceShareService.GetWhatsAppLogDirectory() }, 140, 85, 460);
@@ -50,7 +50,6 @@ namespace MelraRia
                 Set(config, "WhatsAppApiUrl", url);
                 Set(config, "WhatsAppInvoicePrompt", chkInvoicePrompt.Checked ? "true" : "false");
                 config.Save(ConfigurationSaveMode.Modified);
-                ConfigurationManager.RefreshSection("appSettings");
                 MessageBox.Show("WhatsApp settings saved.");
             }
             catch (Exception ex)

@@ -192,6 +192,10 @@ namespace MelraRia.Tests
                     var saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings;
                     Assert.Equal("http://127.0.0.1:9/wa", saved["WhatsAppApiUrl"].Value);
                     Assert.Equal("true", saved["WhatsAppInvoicePrompt"].Value);
+                    Menu("WhatsAppSettings");
+                    f = Application.OpenForms.OfType<WhatsAppSettings>().Single();
+                    Assert.Equal("http://127.0.0.1:9/wa|True", Ui.Find<TextBox>(f, "txtApiUrl").Text + "|" + Ui.Find<CheckBox>(f, "chkInvoicePrompt").Checked);
+                    f.Close();
                 }
                 finally
                 {
