@@ -39,12 +39,11 @@ namespace MelraRia.Tests
 
         static void Line(Form f, string product, string qty)
         {
-            object items = f.GetType().GetField("items", All).GetValue(f);
-            var g = (DataGridView)items.GetType().GetField("Grid").GetValue(items);
-            int r = g.Rows.Add();
-            g.Rows[r].Cells["PRODUCT"].Value = product;
-            g.Rows[r].Cells["QTY"].Value = qty;
-            Call(items, "Grid_CellEndEdit", g, new DataGridViewCellEventArgs(0, r));
+            // Through the grid's edit, in its "*" row, as a user picks.
+            var g = Ui.Find<DataGridView>(f, "dgvItems");
+            int r = g.NewRowIndex;
+            Data.SetCell(g, r, "PRODUCT", product);
+            Data.SetCell(g, r, "QTY", qty);
         }
 
         static void Pick(ComboBox cb, string text)
@@ -193,6 +192,10 @@ namespace MelraRia.Tests
                     var saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings;
                     Assert.Equal("http://127.0.0.1:9/wa", saved["WhatsAppApiUrl"].Value);
                     Assert.Equal("true", saved["WhatsAppInvoicePrompt"].Value);
+                    Menu("WhatsAppSettings");
+                    f = Application.OpenForms.OfType<WhatsAppSettings>().Single();
+                    Assert.Equal("http://127.0.0.1:9/wa|True", Ui.Find<TextBox>(f, "txtApiUrl").Text + "|" + Ui.Find<CheckBox>(f, "chkInvoicePrompt").Checked);
+                    f.Close();
                 }
                 finally
                 {
@@ -210,9 +213,11 @@ namespace MelraRia.Tests
                 Ui.LogIn();
                 Data.Customer("MS VOUCHER CUSTOMER");
                 Data.Product("MS VOUCHER SAND", 40, 1200);
+                Ui.Exec("INSERT INTO VehicleDtls(VehcName,VehcNo,Flag) VALUES(N'MS TRUCK','MH12MS0001','A')");
                 Menu("Voucher");
                 var v = Application.OpenForms.OfType<Voucher>().Single();
                 Pick(Ui.Find<ComboBox>(v, "cbName"), "MS VOUCHER CUSTOMER");
+                Pick(Ui.Find<ComboBox>(v, "cbVehcNo"), "MH12MS0001");
                 Line(v, "MS VOUCHER SAND", "2");
                 Ui.Find<TextBox>(v, "txtPaid").Text = "1000";
                 Ui.Click(v, "btnSave");
