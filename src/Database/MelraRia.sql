@@ -589,10 +589,22 @@ VALUES (N'', N'1', GETDATE(), 1, 1, 1, 1, 1, 1, 1, 1, 1, N'STANDARD FORMAT', GET
   N'OTHER CHARGES');
 GO
 -- Chart of accounts the screens read: MainId 7 holds the bank accounts (bill and payment screens list them), 2 the customers.
-INSERT INTO MainHead (MainId, Mainhead) VALUES (2, N'SUNDRY DEBTORS'), (7, N'BANK ACCOUNTS');
+-- The screens post to fixed SubIds: 151 sales (bills), 152 purchases, 143 cash, 31 salary, 4 the supplier credit note.
+-- P&L reads Acchead 'P&L' (Acctype Credit / Debit), the balance sheet 'Balancesheet' (Acctype Liability / Assests).
+INSERT INTO MainHead (MainId, Mainhead) VALUES (1, N'SALES ACCOUNTS'), (2, N'SUNDRY DEBTORS'), (3, N'PURCHASE ACCOUNTS'),
+  (4, N'CASH-IN-HAND'), (5, N'INDIRECT EXPENSES'), (7, N'BANK ACCOUNTS');
 GO
 INSERT INTO SubHead (MainId, Subhead, Acchead, Acctype, Transdt, Action, OpeningBal, Advance, OpenBal)
-VALUES (7, N'BANK', N'BALANCE SHEET', N'Debit', GETDATE(), N'ON', 0, 0, 0);
+VALUES (7, N'BANK', N'Balancesheet', N'Assests', GETDATE(), N'ON', 0, 0, 0);
+GO
+SET IDENTITY_INSERT SubHead ON;
+INSERT INTO SubHead (SubId, MainId, Subhead, Acchead, Acctype, Transdt, Action, OpeningBal, Advance, OpenBal)
+VALUES (4, 3, N'PURCHASE CREDIT NOTE', N'P&L', N'Credit', GETDATE(), N'ON', 0, 0, 0),
+  (31, 5, N'SALARY', N'P&L', N'Debit', GETDATE(), N'ON', 0, 0, 0),
+  (143, 4, N'CASH', N'Balancesheet', N'Assests', GETDATE(), N'ON', 0, 0, 0),
+  (151, 1, N'SALES', N'P&L', N'Credit', GETDATE(), N'ON', 0, 0, 0),
+  (152, 3, N'PURCHASE', N'P&L', N'Debit', GETDATE(), N'ON', 0, 0, 0);
+SET IDENTITY_INSERT SubHead OFF;
 GO
 -- Customer 1 is the cash customer: the bill screens record its bills as paid and the masters keep it.
 INSERT INTO CustomerMaster (Custname, Contno, Transdate, UserId, CustType) VALUES (N'CASH', N'', GETDATE(), 1, N'REGULAR');
