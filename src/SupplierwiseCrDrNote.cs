@@ -704,7 +704,7 @@ namespace MelraRia
                           
                             string accType = "";
                             int SubId;
-                            if(cbReason.Text=="CUSTOMER WISE DEBIT NOTE")
+                            if(cbReason.Text=="SUPPLIER WISE DEBIT NOTE")
                             {
                                 accType = "Debit";
                                 SubId = 151;

@@ -193,7 +193,7 @@ namespace MelraRia.Tests
                 Purchase(s, 300);
                 Form f = Menu(main, "SupplierwiseCrDrNote");
                 string due = "SELECT SUM(PurDue) FROM PurchaseProduct WHERE Flag='A' AND StoreId=" + s;
-                foreach (string note in new[] { "SUPPLIER WISE DEBIT NOTE|100|200", "SUPPLIER WISE CREDIT NOTE|50|250" })
+                foreach (string note in new[] { "SUPPLIER WISE DEBIT NOTE|100|200|Debit", "SUPPLIER WISE CREDIT NOTE|50|250|Credit" })
                 {
                     string[] n = note.Split('|');
                     Set(f, "cbSearchParam", "NOTE SUPPLIER");
@@ -202,6 +202,7 @@ namespace MelraRia.Tests
                     Set(f, "txtPaymentNow", n[1]);
                     Ui.Click(f, "btnSubmit");
                     Assert.Equal(n[2], Ui.Scalar(due));
+                    Assert.Equal(n[3], Ui.Scalar("SELECT AccType FROM DayBook WHERE Dayid=(SELECT MAX(Dayid) FROM DayBook WHERE Storeid=" + s + ")"));
                     Assert.Contains(n[0], Report());
                 }
                 var o = (DataTable)typeof(MDIParent).Assembly.GetType("MelraRia.SupplierVoucherBalanceHelper").GetMethod("GetSupplierOutstandingData")
