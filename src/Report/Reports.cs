@@ -41,5 +41,8 @@ namespace MelraRia.Report
     public class ProfitLoss_BalanceSheetRpt : ReportClass
     {
         public override string ResourceName { get { return "ProfitLoss_BalanceSheetRpt.rpt"; } set { } }
+
+        // The P&L and balance sheet parts (PLBLsheet fills them by these names).
+        protected override string[] SubreportNames { get { return new[] { "ProLossrpt", "Balrpt" }; } }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for SAP Crystal Reports' engine (no renderer here): a ReportDocument keeps the report file name, the data, text objects and subreports it is given; exports write them as plain text.
+// Stand-in for SAP Crystal Reports' engine (no renderer here): a ReportDocument keeps the report file name, the data, text objects and subreports it is given (a report class names its subreports); exports write them as plain text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,14 +14,32 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         private List<DataTable> tables = new List<DataTable>();
         private Dictionary<string, ReportDocument> subreports = new Dictionary<string, ReportDocument>(StringComparer.OrdinalIgnoreCase);
-        private ReportDefinition definition = new ReportDefinition();
+        private ReportDefinition definition;
+
+        public ReportDocument()
+        {
+            definition = NewDefinition();
+        }
 
         public string FileName { get; set; }
         public ReportDefinition ReportDefinition { get { return definition; } }
         public Database Database { get { return new Database(this); } }
         public Subreports Subreports { get { return new Subreports(this); } }
 
-        // No layout is read: a file beside the program may list its subreports, one "Subreport=Name" line each.
+        // The subreports the report holds, as its report class (generated from the .rpt) declares them.
+        protected virtual string[] SubreportNames { get { return new string[0]; } }
+
+        private ReportDefinition NewDefinition()
+        {
+            ReportDefinition d = new ReportDefinition();
+            foreach (string name in SubreportNames)
+            {
+                d.Subreports.Add(new SubreportObject(name));
+            }
+            return d;
+        }
+
+        // No layout is read: the file name is kept, the report starts again empty.
         public void Load(string filename)
         {
             if (string.IsNullOrWhiteSpace(filename))
@@ -31,18 +49,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             FileName = filename;
             tables.Clear();
             subreports.Clear();
-            definition = new ReportDefinition();
-            string file = filename.Replace('\\', Path.DirectorySeparatorChar);
-            if (File.Exists(file))
-            {
-                foreach (string line in File.ReadAllLines(file))
-                {
-                    if (line.StartsWith("Subreport=", StringComparison.OrdinalIgnoreCase))
-                    {
-                        definition.Subreports.Add(new SubreportObject(line.Substring(10).Trim()));
-                    }
-                }
-            }
+            definition = NewDefinition();
         }
 
         public void SetDataSource(DataSet dataSet)
