@@ -196,9 +196,13 @@ namespace MelraRia
                                         }
                                     }
                                     // The debit side writes into the same row i that the credit
-                                    // side used, and adds no row of its own.
+                                    // side used, adding it when the debit heads outnumber the credit ones.
                                     if (dt.Rows[i]["Subhead"].ToString() != String.Empty && dt.Rows[i]["Debit"].ToString() != String.Empty)
                                     {
+                                        if (dt2015.Rows.Count <= i)
+                                        {
+                                            dt2015.Rows.Add("", 0, "", 0);
+                                        }
                                         string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dt.Rows[i]["Subhead"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "'  GROUP BY Subhead");
                                         if (creditAmt == String.Empty)
                                         {

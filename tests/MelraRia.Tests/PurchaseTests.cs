@@ -20,7 +20,7 @@ namespace MelraRia.Tests
             return main.MdiChildren.Last();
         }
 
-        static string Supplier(string name)
+        internal static string Supplier(string name)
         {
             Ui.Exec("INSERT INTO SupplierMaster(StoreName,Contno) VALUES(N'" + name + "','97" + Math.Abs(name.GetHashCode() % 100000000).ToString("00000000") + "')");
             string id = Ui.Scalar("SELECT MAX(StoreId) FROM SupplierMaster WHERE StoreName=N'" + name + "'");
@@ -29,7 +29,7 @@ namespace MelraRia.Tests
         }
 
         // A product as Data makes it, in a company and group of its own, as the purchase grid joins them.
-        static void Product(string name, int stock, double price)
+        internal static void Product(string name, int stock, double price)
         {
             Data.Product(name, stock, price);
             Ui.Exec("INSERT INTO ProComMaster(ProComName,Flag) VALUES(N'" + name + "','A')");
@@ -38,7 +38,7 @@ namespace MelraRia.Tests
         }
 
         // Supplier, invoice, then item/quantity pairs typed into the grid; saves.
-        static Form Buy(string supplier, string invoice, params object[] items)
+        internal static Form Buy(string supplier, string invoice, params object[] items)
         {
             Form f = Open("PURCHASE");
             var sup = Ui.Find<ComboBox>(f, "cbStoreName");

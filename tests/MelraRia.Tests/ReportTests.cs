@@ -298,6 +298,46 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ProfitAndLossShowsTheSalesPurchasesAndSalaryTheScreensPost()
+        {
+            Ui.Run(() =>
+            {
+                Func<DataTable> pl = () => Printed(() => Ui.Click(Open("PLBLsheet"), "btnPrint"), "ProfitLoss_BalanceSheetRpt.rpt").Tables[0];
+                DataTable before = pl();
+                Data.Customer("PL CUSTOMER");
+                Data.Product("PL CEMENT", 10, 100);
+                Data.SaveGstBill("PL CUSTOMER", "PL CEMENT", 2, "CREDIT", "0");
+                PurchaseTests.Supplier("PL SUPPLIER");
+                PurchaseTests.Product("PL ROD", 10, 100);
+                PurchaseTests.Buy("PL SUPPLIER", "PL-INV-1", "PL ROD", 3).Close();
+                Ui.Exec("INSERT INTO employee(ename,Doj,Etype,SalaryType) VALUES(N'PL WORKER',GETDATE(),N'HELPER',N'MONTH WISE')");
+                Ui.Exec("INSERT INTO salarySet(eid,Etype,salary) SELECT MAX(eid),N'HELPER',400 FROM employee");
+                Ui.Exec("INSERT INTO Attendance(eid,date,PresentyFlag,TotalHr,amt,flag) SELECT MAX(eid),'2026-08-03',N'P',N'08:00',400,N'Unpaid' FROM employee");
+                Form s = new PaymentOfsalary { MdiParent = Ui.LogIn(), WindowState = FormWindowState.Normal };
+                s.Show(); Application.DoEvents();
+                Ui.Find<RadioButton>(s, "rdMonthwise").Checked = true;
+                Ui.Find<DateTimePicker>(s, "dtpFrom").Value = new DateTime(2026, 8, 1);
+                Ui.Find<DateTimePicker>(s, "dtpTo").Value = new DateTime(2026, 8, 28);
+                Ui.Click(s, "btnSearch");
+                Ui.Click(s, "btnSave");
+                s.Close();
+                DataTable after = pl();
+                Assert.Equal(new[] { 236, 300, 400 }, new[] { "SALES", "PURCHASE", "SALARY" }.Select(h => Figure(after, h) - Figure(before, h)));
+            });
+        }
+
+        // A head's figure in the P&L: credit heads on the left (AccountName), debit heads on the right (Subhead).
+        static int Figure(DataTable t, string head)
+        {
+            foreach (DataRow r in t.Rows)
+            {
+                if (head.Equals(r["AccountName"])) return (int)r["Credit"];
+                if (head.Equals(r["Subhead"])) return (int)r["Debit"];
+            }
+            return 0;
+        }
+
+        [Fact]
         public void AttendanceReportCountsTheDays()
         {
             Ui.Run(() =>
