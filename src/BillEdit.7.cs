@@ -591,6 +591,7 @@ namespace MelraRia
             {
                 string strQuery = "";
                 dt.Clear();
+                dataGridViewBillGeneration.Rows.Clear();
                 // This tests the billNo field, not the billno parameter. If billNo is empty, an
                 // empty query string goes to GetDataTable.
                 if (billNo != "")

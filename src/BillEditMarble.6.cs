@@ -534,6 +534,7 @@ namespace MelraRia
             {
                 string str = "";
                 dt.Clear();
+                dataGridViewBillGeneration.Rows.Clear();
                 if (billNo != "")
                 {
                     str = "Select Itemname,ItemDesc,(2-2) AS Stock ,HSN,qty,ISNULL(UnitQty,0) as UnitQty,UOM, PricePerUnit as PricePerUnit, total,ISNULL (DiscountPer,0) as dis,discount,"
