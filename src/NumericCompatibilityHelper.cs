@@ -14,7 +14,7 @@ namespace MelraRia
         /// </summary>
         public static string SqlNumber(string expression)
         {
-            return "CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(" + expression + ",0)))=1 THEN CONVERT(float," + expression + ") ELSE 0 END";
+            return "CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(" + expression + ",0)))=1 THEN CONVERT(float,ISNULL(" + expression + ",0)) ELSE 0 END";
         }
 
         public static string SqlSum(string expression)
