@@ -236,6 +236,7 @@ namespace MelraRia
             dropDownSearchBy.KeyDown += dropDownSearchBy_KeyDown;
             dropDownSearchBy.SelectedIndexChanged += dropDownSearchBy_SelectedIndexChanged;
             cbSearchParam.KeyDown += cbSearchParam_KeyDown;
+            cbSearchParam.KeyDown += txtSearchParam_KeyDown;
             cbSearchParam.KeyPress += txtSearchParam_KeyPress;
             cbBillType.SelectedIndexChanged += cbBillType_SelectedIndexChanged;
             cbFormat2.SelectedIndexChanged += cbFormat2_SelectedIndexChanged;
