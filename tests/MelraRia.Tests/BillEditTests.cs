@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,10 +8,9 @@ namespace MelraRia.Tests
     [Collection("db")]
     public class BillEditTests
     {
-        static Form Find(string billNo, bool marble)
+        static Form Find(string billNo, bool marble, Form f = null)
         {
-            Form f = marble ? (Form)new BillEditMarble() : new BillEdit();
-            f.Show(); Application.DoEvents();
+            if (f == null) { f = marble ? (Form)new BillEditMarble() : new BillEdit(); f.Show(); Application.DoEvents(); }
             Ui.Find<ComboBox>(f, "cbSearchParam").Text = billNo;
             Ui.Click(f, "btnSearch");
             var d = Ui.Find<DataGridView>(f, "dataGridViewBillDetails");
@@ -47,6 +47,54 @@ namespace MelraRia.Tests
                 f.Close();
                 Assert.Equal("100", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='EDIT PEN'"));
                 Assert.Equal("R", Ui.Scalar("SELECT Flag FROM Bill WHERE BillNo='" + billNo + "'"));
+            });
+        }
+
+        [Fact]
+        public void AfterACancelTheNextBillOpenedShowsAndSavesOnlyItsOwnLines()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("CANCEL CUSTOMER");
+                Data.Product("KEEP CLIP", 50, 10);
+                Data.Product("GONE INK", 50, 10);
+                string keep = Data.SaveGstBill("CANCEL CUSTOMER", "KEEP CLIP", 2, "CREDIT");
+                string gone = Data.SaveGstBill("CANCEL CUSTOMER", "GONE INK", 1, "CREDIT");
+                Form f = Find(gone, false);
+                Ui.Click(f, "btnCancel");
+                Find(keep, false, f);
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Assert.Equal("KEEP CLIP", string.Join(",", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["ItemName"].Value)));
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("1|KEEP CLIP", Ui.Scalar("SELECT COUNT(*) FROM BillDtls WHERE BillNo='" + keep + "' AND Flag='A'") + "|" + Ui.Scalar("SELECT MAX(Itemname) FROM BillDtls WHERE BillNo='" + keep + "' AND Flag='A'"));
+                Assert.Equal("50", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='GONE INK'"));
+            });
+        }
+
+        [Fact]
+        public void EditingABillLeavesTheStockOfAnotherProductWithMarbleLinesAlone()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("TILE CUSTOMER");
+                Data.Product("TILE ADHESIVE", 100, 10);
+                Data.Product("TILE SPACER", 100, 10);
+                string bill = Data.SaveGstBill("TILE CUSTOMER", "TILE ADHESIVE", 1, "CREDIT");
+                Data.SaveGstBill("TILE CUSTOMER", "TILE ADHESIVE", 6, "CREDIT", null, true);
+                Assert.Equal("93", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='TILE ADHESIVE'"));
+                Form f = Find(bill, false);
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 1, "ItemName", "TILE SPACER");
+                Data.SetCell(g, 1, "Qty", 2);
+                Data.SetCell(g, 1, "Price", 10);
+                g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("98", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='TILE SPACER'"));
+                Assert.Equal("93", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='TILE ADHESIVE'"));
             });
         }
     }

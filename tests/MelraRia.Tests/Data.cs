@@ -32,10 +32,10 @@ namespace MelraRia.Tests
             Application.DoEvents();
         }
 
-        // Saves a GST bill through the Bill screen: one item, the quantity, the bill type.
-        public static string SaveGstBill(string customer, string item, int qty, string type, string paid = null)
+        // Saves a GST bill through the Bill screen (or the Marble Bill screen): one item, the quantity, the bill type.
+        public static string SaveGstBill(string customer, string item, int qty, string type, string paid = null, bool marble = false)
         {
-            var bill = new Bill();
+            Form bill = marble ? (Form)new MarbleBill() : new Bill();
             bill.Show(); Application.DoEvents();
             Ui.Find<ComboBox>(bill, "cbCustName").Text = customer; Application.DoEvents();
             Ui.Find<ComboBox>(bill, "cbBillType").Text = type; Application.DoEvents();
@@ -44,7 +44,7 @@ namespace MelraRia.Tests
             SetCell(g, 0, "Qty", qty);
             g.CurrentCell = g["ItemName", g.Rows.Count > 1 ? 1 : 0]; Application.DoEvents();
             if (paid != null) Ui.Find<TextBox>(bill, "txtPaidamt").Text = paid;
-            Ui.Click(bill, "btnSaveOnly");
+            Ui.Click(bill, marble ? "btnGenerateBill" : "btnSaveOnly");
             bill.Close();
             return Ui.Scalar("SELECT BillNo FROM Bill WHERE Billid=(SELECT MAX(Billid) FROM Bill)");
         }
