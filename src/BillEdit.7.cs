@@ -591,7 +591,10 @@ namespace MelraRia
             {
                 string strQuery = "";
                 dt.Clear();
+                // Mono raises CellLeave when Rows.Clear drops the current cell; its totals would run on an empty grid.
+                dataGridViewBillGeneration.CellLeave -= dataGridViewBillGeneration_CellLeave;
                 dataGridViewBillGeneration.Rows.Clear();
+                dataGridViewBillGeneration.CellLeave += dataGridViewBillGeneration_CellLeave;
                 // This tests the billNo field, not the billno parameter. If billNo is empty, an
                 // empty query string goes to GetDataTable.
                 if (billNo != "")

@@ -534,7 +534,10 @@ namespace MelraRia
             {
                 string str = "";
                 dt.Clear();
+                // Mono raises CellLeave when Rows.Clear drops the current cell; its totals would run on an empty grid.
+                dataGridViewBillGeneration.CellLeave -= dataGridViewBillGeneration_CellLeave;
                 dataGridViewBillGeneration.Rows.Clear();
+                dataGridViewBillGeneration.CellLeave += dataGridViewBillGeneration_CellLeave;
                 if (billNo != "")
                 {
                     str = "Select Itemname,ItemDesc,(2-2) AS Stock ,HSN,qty,ISNULL(UnitQty,0) as UnitQty,UOM, PricePerUnit as PricePerUnit, total,ISNULL (DiscountPer,0) as dis,discount,"
