@@ -12,6 +12,7 @@ namespace MelraRia
         public ReportViewer(ReportDocument report)
         {
             InitializeComponent();
+            ScreenUi.EscapeCloses(this);
             Text = "Report Viewer - " + System.IO.Path.GetFileName(("" + report.FileName).Replace('\\', '/'));
             crystalReportViewer1.ReportSource = report;
         }
