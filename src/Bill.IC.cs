@@ -235,7 +235,7 @@ namespace MelraRia
             lblAmountDue = Put(pnlPaidAmt, new Label(), "lblAmountDue", 2, 36, 150, 20, "PENDING AMOUNT");
             lblPendingAmt = Put(pnlPaidAmt, new Label(), "lblPendingAmt", 155, 36, 170, 20, "0");
             lblDueDate = Put(panel1, new Label(), "lblDueDate", 632, 423, 150, 20, "DUE DATE");
-            txtNextDt = Put(panel1, new DateTimePicker(), "txtNextDt", 785, 420, 170, 24);
+            txtNextDt = Put(panel1, new DatePicker(), "txtNextDt", 785, 420, 170, 24);
             txtNextDt.Format = DateTimePickerFormat.Custom;
             txtNextDt.CustomFormat = "dd/MM/yyyy";
 

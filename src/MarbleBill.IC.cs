@@ -195,7 +195,7 @@ namespace MelraRia
             this.pnlFinalAmt = new System.Windows.Forms.Panel();
             this.lblFinalamt = new System.Windows.Forms.Label();
             this.lblTotalAmount = new System.Windows.Forms.Label();
-            this.txtNextDt = new System.Windows.Forms.DateTimePicker();
+            this.txtNextDt = new DatePicker();
             this.btnGenerateBill = new System.Windows.Forms.Button();
             this.btnPrint = new System.Windows.Forms.Button();
             this.lblDueDate = new System.Windows.Forms.Label();

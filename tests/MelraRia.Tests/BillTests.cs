@@ -142,6 +142,31 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void MarbleBillNewBillAfterASaveClearsWithoutErrorAndSavesTheNextNumber()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("SAI TILES");
+                Data.Product("PINK MARBLE", 100, 40);
+                var bill = Open<MarbleBill>("MARBLE BILL");
+                Fill(bill, "SAI TILES", "CASH", "PINK MARBLE", 1);
+                int no = Convert.ToInt32(Ui.Find<ComboBox>(bill, "cmbBillno").Text);
+                Ui.Click(bill, "btnGenerateBill");
+                Ui.Messages.Clear();
+
+                Ui.Click(bill, "btnNewBill");
+                Assert.Empty(Ui.Messages);
+                Assert.Equal((no + 1).ToString(), Ui.Find<ComboBox>(bill, "cmbBillno").Text);
+                Fill(bill, "SAI TILES", "CASH", "PINK MARBLE", 2);
+                Ui.Click(bill, "btnGenerateBill");
+                Close(bill);
+                Assert.Equal("97", Q("SELECT Stock FROM ProductDtls WHERE Itemname='PINK MARBLE'"));
+                Assert.Equal("80", Q("SELECT Finalbillamt FROM Bill WHERE BillNo='" + (no + 1) + "' AND Flag='A'"));
+            });
+        }
+
+        [Fact]
         public void ACreditPartPaymentLeavesTheRestDueAndTheNextBillTakesTheNextNumber()
         {
             Ui.Run(() =>
