@@ -97,5 +97,24 @@ namespace MelraRia.Tests
                 Assert.Equal("93", Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname='TILE ADHESIVE'"));
             });
         }
+
+        [Fact]
+        public void AMarbleBillOfTwoLinesOpensWithBothInItsTotalsAndKeepsThemOnUpdate()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("SLAB CUSTOMER");
+                Data.Product("SLAB WHITE", 100, 120);
+                Data.Product("SLAB GREY", 100, 50);
+                string bill = Data.SaveGstBill("SLAB CUSTOMER", "SLAB WHITE,SLAB GREY", 5, "CASH", "850", true);
+                Ui.Messages.Clear();
+                Form f = Find(bill, true);
+                Assert.Equal("849.95|850|", Ui.Find<TextBox>(f, "SubTotalg").Text + "|" + Ui.Find<Label>(f, "lblFinalamt").Text + "|" + string.Join(" ", Ui.Messages));
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("850", Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+            });
+        }
     }
 }

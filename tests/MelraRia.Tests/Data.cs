@@ -32,7 +32,7 @@ namespace MelraRia.Tests
             Application.DoEvents();
         }
 
-        // Saves a GST bill through the Bill screen (or the Marble Bill screen): one item, the quantity, the bill type.
+        // Saves a GST bill through the Bill screen (or the Marble Bill screen): its items (comma between), each with the quantity, the bill type.
         public static string SaveGstBill(string customer, string item, int qty, string type, string paid = null, bool marble = false)
         {
             Form bill = marble ? (Form)new MarbleBill() : new Bill();
@@ -40,9 +40,9 @@ namespace MelraRia.Tests
             Ui.Find<ComboBox>(bill, "cbCustName").Text = customer; Application.DoEvents();
             Ui.Find<ComboBox>(bill, "cbBillType").Text = type; Application.DoEvents();
             var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
-            SetCell(g, 0, "ItemName", item);
-            SetCell(g, 0, "Qty", qty);
-            g.CurrentCell = g["ItemName", g.Rows.Count > 1 ? 1 : 0]; Application.DoEvents();
+            string[] items = item.Split(',');
+            for (int r = 0; r < items.Length; r++) { SetCell(g, r, "ItemName", items[r]); SetCell(g, r, "Qty", qty); }
+            g.CurrentCell = g["ItemName", g.Rows.Count > items.Length ? items.Length : 0]; Application.DoEvents();
             if (paid != null) Ui.Find<TextBox>(bill, "txtPaidamt").Text = paid;
             Ui.Click(bill, marble ? "btnGenerateBill" : "btnSaveOnly");
             bill.Close();
