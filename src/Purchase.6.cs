@@ -54,8 +54,8 @@ namespace MelraRia
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value), out amt);
                     totalAmt += amt;
                     lblBillTotal.Text = Math.Round(totalAmt, 2).ToString();
-                    // An empty percent is set to 0 so the ToString call in the percent branch
-                    // below never meets a null.
+                    // An empty percent is set to 0. Mono keeps no value set on the new row, so the
+                    // percent branch below reads it as text that may be empty.
                     if (dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value == null || dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value.ToString() == string.Empty)
                     {
                         dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value = 0;
@@ -88,7 +88,7 @@ namespace MelraRia
                     }
                     else
                     {
-                        if (dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value.ToString() != string.Empty)
+                        if (Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) != string.Empty)
                         {
                             // if discount parsing is crt then find out discount by discount parsentage
                             dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value = Math.Round(CommonUtility.SafeToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value) * CommonUtility.SafeToDouble(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) / 100, 2);

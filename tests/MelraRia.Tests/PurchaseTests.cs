@@ -127,5 +127,29 @@ namespace MelraRia.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ThePercentDiscountIsTakenOnTheBillsSubtotal()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Supplier("DIS SUPPLIER");
+                Product("DIS TILE", 10, 118);
+                Form f = Open("PURCHASE");
+                var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+                sup.SelectedIndex = sup.FindStringExact("DIS SUPPLIER"); Application.DoEvents();
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 0, "ItemName", "DIS TILE");
+                Data.SetCell(g, 0, "Qty", 10);
+                g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                var dis = Ui.Find<TextBox>(f, "txtDisPercent");
+                dis.Text = "10";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dis, new object[] { EventArgs.Empty });
+                Assert.Equal("1180", Ui.Find<TextBox>(f, "txtOtherPlusTot").Text);
+                Assert.Equal("118", Ui.Find<TextBox>(f, "txtDisAmt").Text);
+                f.Close();
+            });
+        }
     }
 }
