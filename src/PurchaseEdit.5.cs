@@ -103,8 +103,8 @@ namespace MelraRia
                     totBillAmount = totBillAmount + gridCellBillAmt;
                     lblBillTotal.Text = Math.Round(totBillAmount, 2).ToString();
 
-                    // A blank discount percent is set to 0 so that the later ToString calls on
-                    // this cell have a value.
+                    // A blank discount percent is set to 0. Mono keeps no value set on the new row,
+                    // so the percent is read below as text that may be empty.
                     if (dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value == null || dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value.ToString() == string.Empty)
                     { dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value = 0; }
                     // In amount mode the Discount cell is the input and the percent is derived
@@ -131,7 +131,7 @@ namespace MelraRia
                     {
                         // Discount amount = total × percent / 100, rounded to 2 places. For
                         // example, 200 at 7.5% gives 15.
-                        if (dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value.ToString() != string.Empty)
+                        if (Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) != string.Empty)
                             dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value = Math.Round(CommonUtility.SafeToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value) * CommonUtility.SafeToDouble(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) / 100, 2);
                     }
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value), out gridCellDisAmt);

@@ -151,5 +151,21 @@ namespace MelraRia.Tests
                 f.Close();
             });
         }
+
+        [Fact]
+        public void PurchaseEditShowsTheSavedRoundedFinalAmount()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Supplier("ROUND SUPPLIER");
+                Product("ROUND TILE", 10, 100);
+                Buy("ROUND SUPPLIER", "ROUND-1", "ROUND TILE", 1).Close();
+                Assert.Equal("100", Ui.Scalar("SELECT FinalPurAmt FROM PurchaseProduct WHERE InvoiceNo='ROUND-1'"));
+                Form f = Find("ROUND-1");
+                Assert.Equal("100", Ui.Find<Label>(f, "lblFinalamt").Text);
+                f.Close();
+            });
+        }
     }
 }
