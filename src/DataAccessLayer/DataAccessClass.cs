@@ -548,6 +548,18 @@ namespace DataAccessLayer
             cb.AutoCompleteCustomSource = Source(sql);
             cb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             cb.AutoCompleteSource = AutoCompleteSource.CustomSource;
+            // Mono passes every key of a combo whose typed text has completions to its inner text box,
+            // so Enter never reached the combo's KeyDown: completion is off for Enter, on for other keys.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                cb.PreviewKeyDown -= EnterReachesKeyDown;
+                cb.PreviewKeyDown += EnterReachesKeyDown;
+            }
+        }
+
+        static void EnterReachesKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            ((ComboBox)sender).AutoCompleteMode = e.KeyCode == Keys.Return ? AutoCompleteMode.None : AutoCompleteMode.SuggestAppend;
         }
 
         public void AutoComplete(ComboBox cb, string column, string tableAndWhere)

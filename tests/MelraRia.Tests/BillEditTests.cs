@@ -116,5 +116,26 @@ namespace MelraRia.Tests
                 Assert.Equal("850", Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
             });
         }
+
+        [Fact]
+        public void EnterAfterABillNoTypedInTheSearchBoxListsTheBill()
+        {
+            Form f = null; string bill = null;
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("ENTER CUSTOMER");
+                Data.Product("ENTER PAD", 100, 10);
+                bill = Data.SaveGstBill("ENTER CUSTOMER", "ENTER PAD", 1, "CREDIT");
+                f = new BillEdit(); f.Show(); Application.DoEvents();
+            });
+            Ui.Keys(Ui.Find<ComboBox>(f, "cbSearchParam"), string.Join(" ", bill.ToCharArray()) + " Return");
+            Ui.Run(() =>
+            {
+                var d = Ui.Find<DataGridView>(f, "dataGridViewBillDetails");
+                Assert.Equal(bill, d.Rows.Count == 0 ? "" : Convert.ToString(d[0, 0].Value));
+                f.Close();
+            });
+        }
     }
 }

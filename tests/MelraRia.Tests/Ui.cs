@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -64,6 +65,16 @@ namespace MelraRia.Tests
         {
             Find<Button>(f, button).PerformClick();
             Application.DoEvents();
+        }
+
+        // Real keys through the X server (xdotool), as a person types them, sent from the test's thread while
+        // the program's own message loop handles them (Mono's DoEvents skips PreviewKeyDown and dialog keys).
+        public static void Keys(Control c, string keys)
+        {
+            IntPtr form = IntPtr.Zero;
+            Run(() => { c.Focus(); form = c.FindForm().Handle; });
+            Process.Start("xdotool", "windowfocus --sync " + form + " key --delay 50 " + keys).WaitForExit();
+            Thread.Sleep(500);
         }
 
         public static T Open<T>() where T : Form
