@@ -129,10 +129,10 @@ namespace MelraRia.Tests
                 bill = Data.SaveGstBill("ENTER CUSTOMER", "ENTER PAD", 1, "CREDIT");
                 f = new BillEdit(); f.Show(); Application.DoEvents();
             });
-            Ui.Keys(Ui.Find<ComboBox>(f, "cbSearchParam"), string.Join(" ", bill.ToCharArray()) + " Return");
+            var d = Ui.Find<DataGridView>(f, "dataGridViewBillDetails");
+            Ui.Keys(Ui.Find<ComboBox>(f, "cbSearchParam"), string.Join(" ", bill.ToCharArray()) + " Return", () => d.Rows.Count > 0);
             Ui.Run(() =>
             {
-                var d = Ui.Find<DataGridView>(f, "dataGridViewBillDetails");
                 Assert.Equal(bill, d.Rows.Count == 0 ? "" : Convert.ToString(d[0, 0].Value));
                 f.Close();
             });

@@ -68,13 +68,15 @@ namespace MelraRia.Tests
         }
 
         // Real keys through the X server (xdotool), as a person types them, sent from the test's thread while
-        // the program's own message loop handles them (Mono's DoEvents skips PreviewKeyDown and dialog keys).
-        public static void Keys(Control c, string keys)
+        // the program's own message loop handles them (Mono's DoEvents skips PreviewKeyDown and dialog keys);
+        // then waits up to 5 s until done() holds.
+        public static void Keys(Control c, string keys, Func<bool> done)
         {
             IntPtr form = IntPtr.Zero;
+            bool ok = false;
             Run(() => { c.Focus(); form = c.FindForm().Handle; });
             Process.Start("xdotool", "windowfocus --sync " + form + " key --delay 50 " + keys).WaitForExit();
-            Thread.Sleep(500);
+            for (int i = 0; i < 50 && !ok; i++) { Thread.Sleep(100); Run(() => ok = done()); }
         }
 
         public static T Open<T>() where T : Form
