@@ -121,7 +121,7 @@ namespace MelraRia
                 // QuoId is the identity; QuoNo is set to it so that the QuoId and QuoNo look-ups agree.
                 sql.Add("INSERT INTO Estimation(Custid,Quodate,StateType,TotalQuoAmt,Quodiscount,Discountper,Discountamt,RoundOffValue,FinalQuoamt,TotalBillGstSlab,TotalBillGstAmt,OtherCharges,PAndF,Remark,EstimationPrintHeader,EstimationHeaderPrintFormat,Flag,FYearId,UserId) " +
                     "VALUES(@p0,@p1,@p2,@p3,0,0,0,0,@p4,0,0,0,'',@p5,'','','A',@p6,@p7)",
-                    ParamSql.Id(custId), dtpEstimateDate.Value.Date, cbStateType.Text, ParamSql.Amount(final), ParamSql.Amount(final), txtRemark.Text.Trim(), fy, user);
+                    ParamSql.Id(custId), dtpEstimateDate.Value.Date, cbStateType.Text, ParamSql.Amount(items.Sum("AMOUNT")), ParamSql.Amount(final), txtRemark.Text.Trim(), fy, user);
                 sql.Add("UPDATE Estimation SET QuoNo=QuoId WHERE QuoId=(SELECT MAX(QuoId) FROM Estimation)");
                 foreach (DataGridViewRow r in lines)
                 {

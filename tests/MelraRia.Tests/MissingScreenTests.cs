@@ -266,6 +266,25 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void EstimationFromTheMenuStoresItsTaxableTotalAsEstimationEditDoes()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("MS TAXABLE CUSTOMER");
+                Data.Product("MS TAXABLE TILE", 50, 300);
+                Menu("Estimation");
+                var es = Application.OpenForms.OfType<Estimation>().Last();
+                Pick(Ui.Find<ComboBox>(es, "cbCustName"), "MS TAXABLE CUSTOMER");
+                Line(es, "MS TAXABLE TILE", "2");
+                Call(es, "btnSave_Click", null, EventArgs.Empty);
+                es.Close();
+                // EstimationEdit's update and the estimate print read TotalQuoAmt as the total before GST.
+                Assert.Equal(600, Convert.ToDouble(Ui.Scalar("SELECT TotalQuoAmt FROM Estimation WHERE QuoId=(SELECT MAX(QuoId) FROM Estimation)")));
+            });
+        }
+
+        [Fact]
         public void CustomerMastersBackOpensAnEstimationThatEstimationEditFinds()
         {
             Ui.Run(() =>
