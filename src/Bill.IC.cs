@@ -46,6 +46,8 @@ namespace MelraRia
             label8 = Put(p, new Label(), "label8", 967, 8, 72, 20, "BILL &TYPE");
             cbBillType = Put(p, new ComboBox(), "cbBillType", 1040, 5, 90, 24);
             cbBillType.Items.AddRange(new object[] { "CASH", "CREDIT", "CHEQUE", "BANK" });
+            cbBillType.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cbBillType.AutoCompleteSource = AutoCompleteSource.ListItems;
             btnSetting = Put(p, new Button(), "btnSetting", 1138, 4, 80, 26, "SETTING");
 
             // Second row: barcode, voucher, print format, state

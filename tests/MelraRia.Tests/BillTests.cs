@@ -208,5 +208,28 @@ namespace MelraRia.Tests
                 Close(bill);
             });
         }
+
+        [Fact]
+        public void ABillTypeTypedInsteadOfPickedSavesTheBillOfThatType()
+        {
+            Bill bill = null; ComboBox type = null; string no = null;
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("TYPED TYPE TRADERS");
+                Data.Product("TYPED PEN", 20, 10);
+                bill = Open<Bill>("GST BILL");
+                Fill(bill, "TYPED TYPE TRADERS", "CASH", "TYPED PEN", 1);
+                no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                type = Ui.Find<ComboBox>(bill, "cbBillType");
+            });
+            Ui.Keys(type, "ctrl+a C R E D I T Tab", () => !type.Focused);
+            Ui.Run(() =>
+            {
+                Ui.Click(bill, "btnGenerateBill");
+                Close(bill);
+                Assert.Equal("CREDIT", Q("SELECT PaymentMode FROM Bill WHERE BillNo='" + no + "' AND Flag='A'"));
+            });
+        }
     }
 }
