@@ -42,6 +42,8 @@ namespace MelraRia
             label8 = Put(p, new Label(), "label8", 605, 8, 70, 20, "BILL TYPE");
             cbBillType = Put(p, new ComboBox(), "cbBillType", 675, 5, 90, 24);
             cbBillType.Items.AddRange(new object[] { "CASH", "CREDIT", "CHEQUE", "BANK" });
+            cbBillType.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            cbBillType.AutoCompleteSource = AutoCompleteSource.ListItems;
             label12 = Put(p, new Label(), "label12", 767, 8, 12, 20, "*");
             label3 = Put(p, new Label(), "label3", 785, 8, 95, 20, "REPORT TYPE");
             cbReportType = Put(p, new ComboBox(), "cbReportType", 880, 5, 200, 24);

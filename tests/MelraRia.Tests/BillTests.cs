@@ -231,5 +231,30 @@ namespace MelraRia.Tests
                 Assert.Equal("CREDIT", Q("SELECT PaymentMode FROM Bill WHERE BillNo='" + no + "' AND Flag='A'"));
             });
         }
+
+        [Fact]
+        public void ANonGstBillTypeTypedInsteadOfPickedSavesTheBill()
+        {
+            BillWithoutGST bill = null; ComboBox type = null; string no = null, cust = null;
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                cust = Data.Customer("TYPED PLAIN TRADERS");
+                Ui.Exec("INSERT INTO NonGSTCustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId,UserId) VALUES(" + cust + ",0,0,0," + new DataAccessLayer.DataAccessClass().FYearId + ",1)");
+                Data.Product("TYPED CHALK", 20, 10);
+                Ui.Exec("UPDATE ProductDtls SET NonGststock=Stock WHERE Itemname='TYPED CHALK'");
+                bill = Open<BillWithoutGST>("NON GST BILL");
+                Fill(bill, "TYPED PLAIN TRADERS", "CASH", "TYPED CHALK", 1);
+                no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                type = Ui.Find<ComboBox>(bill, "cbBillType");
+            });
+            Ui.Keys(type, "ctrl+a C R E D I T Tab", () => !type.Focused);
+            Ui.Run(() =>
+            {
+                Ui.Click(bill, "btnSaveOnly");
+                Close(bill);
+                Assert.Equal("1", Q("SELECT COUNT(*) FROM BillWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+            });
+        }
     }
 }
