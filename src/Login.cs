@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccessLayer;
 
@@ -81,7 +82,12 @@ namespace MelraRia
                 }
 
                 LoadSession(Convert.ToString(cbFinancialYear.SelectedValue));
-                new MDIParent(this).Show();
+                MDIParent main = new MDIParent(this);
+                main.Show();
+                foreach (MDIParent old in Application.OpenForms.OfType<MDIParent>().Where(f => f != main).ToList())
+                {
+                    old.Close();
+                }
                 Hide();
             }
             catch (Exception ex)
@@ -97,7 +103,7 @@ namespace MelraRia
 
         private void Login_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && !Application.OpenForms.OfType<MDIParent>().Any())
             {
                 Application.Exit();
             }

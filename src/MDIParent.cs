@@ -237,7 +237,7 @@ namespace MelraRia
             {
                 login.Show();
             }
-            else
+            else if (!Application.OpenForms.OfType<MDIParent>().Any(f => f != this))
             {
                 Application.Exit();
             }

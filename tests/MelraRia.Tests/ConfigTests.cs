@@ -142,6 +142,25 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void NewFinancialYearAndANewLoginLeaveOneMainWindow()
+        {
+            OwnDb(() =>
+            {
+                MenuItem("FinancialYearMaster").PerformClick();
+                Assert.Contains("Record saved successfully.", Click(Application.OpenForms.OfType<FinancialYearMaster>().Single(), "btnSubmit"));
+                Login login = Application.OpenForms.OfType<Login>().Last(l => l.Visible);
+                Ui.StartTrial();
+                Ui.Find<TextBox>(login, "txtUserName").Text = "admin";
+                Ui.Find<TextBox>(login, "txtPassword").Text = "admin";
+                Ui.Click(login, "btnLogin");
+                MDIParent main = Application.OpenForms.OfType<MDIParent>().Single();
+                Assert.Equal("2", new DataAccessClass().FYearId);
+                main.Dispose();
+                login.Dispose();
+            });
+        }
+
+        [Fact]
         public void CleanFinancialYearRefusesAWrongPassword()
         {
             Ui.Run(() =>
