@@ -203,5 +203,25 @@ namespace MelraRia.Tests
                 f.Close();
             });
         }
+
+        // A grid of the center widens its columns to the figures bound to it (Mono sized them to the header: "21.…").
+        [Fact]
+        public void TheCentersGridsShowWholeFigures()
+        {
+            Ui.Run(() =>
+            {
+                MDIParent main = Ui.LogIn();
+                Item(main.MainMenuStrip.Items, "GST RETURN CENTER").PerformClick();
+                Application.DoEvents();
+                var f = main.MdiChildren.OfType<GstReturnCenter>().Single();
+                var grid = Ui.Find<DataGridView>(f, "gridSummary");
+                var t = new System.Data.DataTable();
+                t.Columns.Add("Sgst", typeof(decimal)); t.Rows.Add(123456.78m);
+                grid.DataSource = t;
+                Application.DoEvents();
+                Assert.True(grid.Columns["Sgst"].Width > TextRenderer.MeasureText("123456.78", grid.Font).Width);
+                f.Close();
+            });
+        }
     }
 }
