@@ -974,7 +974,19 @@ namespace DataAccessLayer
                 : which.Contains("last") ? Math.Max(0, rows - page)
                 : which.Contains("next") ? Math.Min(Math.Max(0, rows - page), first + page)
                 : Math.Max(0, first - page);
+            // Mono's setter only keeps the number; moving the current cell to the top, to the page's
+            // last row and back to its first scrolls there on Mono and on .NET alike.
+            DataGridViewColumn col = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
+            if (col != null)
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[col.Index];
+                grid.CurrentCell = grid.Rows[Math.Min(rows - 1, top + page - 1)].Cells[col.Index];
+            }
             grid.FirstDisplayedScrollingRowIndex = top;
+            if (col != null)
+            {
+                grid.CurrentCell = grid.Rows[top].Cells[col.Index];
+            }
         }
         #endregion
 

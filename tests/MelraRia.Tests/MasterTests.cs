@@ -173,6 +173,29 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void CustomerMasterNextLastAndPreviousPageTheGrid()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                for (int i = 1; i <= 15; i++) Ui.Exec("INSERT INTO CustomerMaster(Custname,Transdate) VALUES('PAGE CUSTOMER " + i + "',GETDATE())");
+                Ui.Exec("INSERT INTO CustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId) SELECT Custid,0,0,0," + new DataAccessLayer.DataAccessClass().FYearId + " FROM CustomerMaster WHERE Custname LIKE 'PAGE CUSTOMER%'");
+                var f = Open<CustomerMaster>();
+                var g = Ui.Find<DataGridView>(f, "itemsDataGridView");
+                // The first row shown, as painted (Mono's FirstDisplayedScrollingRowIndex only echoes what was set).
+                System.Func<int> top = () => { g.Refresh(); Application.DoEvents(); return g.Rows.Cast<DataGridViewRow>().First(r => r.Displayed).Index; };
+                int page = g.DisplayedRowCount(false), rows = g.Rows.Count - (g.AllowUserToAddRows ? 1 : 0);
+                Click(f, "btnNext");
+                Assert.Equal(page, top());
+                Click(f, "btnLast");
+                Assert.Equal(rows - page, top());
+                Click(f, "btnPrevious");
+                Assert.Equal(System.Math.Max(0, rows - 2 * page), top());
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void ProductGroupMasterSavesSearchesAndRenamesGroups()
         {
             Ui.Run(() =>
