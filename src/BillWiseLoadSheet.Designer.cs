@@ -52,6 +52,7 @@ namespace MelraRia
             // 
             // mainPanel
             // 
+            this.mainPanel.AutoScroll = true;
             this.mainPanel.Controls.Add(this.panelItemControls);
             this.mainPanel.Controls.Add(this.panelHeader);
             this.mainPanel.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -384,6 +384,23 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void LoadSheetScrollsToItsTickColumnWhenWiderThanTheWindow()
+        {
+            Ui.Run(() =>
+            {
+                // Mono's font scales the first-commit window past a 1366 px screen; its panel must scroll.
+                Form m = Ui.LogIn();
+                m.WindowState = FormWindowState.Normal;
+                m.Bounds = new System.Drawing.Rectangle(0, 0, 1366, 768);
+                Form f = Open("BillWiseLoadSheet");
+                Panel main = Ui.Find<Panel>(f, "mainPanel");
+                Assert.True(Ui.Find<Panel>(f, "panelItemControls").Right <= main.ClientSize.Width || main.HorizontalScroll.Visible);
+                f.Close();
+                m.WindowState = FormWindowState.Maximized;
+            });
+        }
+
         // ---- rules ----
         [Fact]
         public void ADateRangeKeepsTheBillsOfItsFirstAndLastDay()
