@@ -911,11 +911,12 @@ namespace DataAccessLayer
         #region Grid helpers
         private static void Columns(DataGridView grid, string[] names, Action<DataGridViewColumn> set)
         {
-            foreach (string n in names)
+            // Names match case-blind as on .NET (Mono's Columns.Contains and indexer are case-sensitive).
+            foreach (DataGridViewColumn c in grid.Columns)
             {
-                if (grid.Columns.Contains(n))
+                if (Array.Exists(names, n => string.Equals(n, c.Name, StringComparison.OrdinalIgnoreCase)))
                 {
-                    set(grid.Columns[n]);
+                    set(c);
                 }
             }
         }

@@ -277,6 +277,20 @@ namespace MelraRia.Tests
             });
         }
 
+        // The grid hides "ppid" though the result names it PPId (column names match case-blind).
+        [Fact]
+        public void PurchaseReport2HidesThePurchaseId()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PurchaseRpt2");
+                Ui.Find<ComboBox>(f, "cbApprove").Text = "APPROVE";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.DoesNotContain(Grid(f).Columns.Cast<DataGridViewColumn>(), c => c.Visible && c.Name.ToLower() == "ppid");
+                f.Close();
+            });
+        }
+
         [Fact]
         public void PurchaseOrderAndAnalysisReports()
         {
