@@ -1521,6 +1521,7 @@ namespace MelraRia
             this.btnFirst.TabIndex = 153;
             this.btnFirst.Text = "&FIRST";
             this.btnFirst.UseVisualStyleBackColor = false;
+            this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
             // 
             // btnLast
             // 
@@ -1535,6 +1536,7 @@ namespace MelraRia
             this.btnLast.TabIndex = 156;
             this.btnLast.Text = "&LAST";
             this.btnLast.UseVisualStyleBackColor = false;
+            this.btnLast.Click += new System.EventHandler(this.btnLast_Click);
             // 
             // btnPrevious
             // 
@@ -1549,6 +1551,7 @@ namespace MelraRia
             this.btnPrevious.TabIndex = 154;
             this.btnPrevious.Text = "&PRE";
             this.btnPrevious.UseVisualStyleBackColor = false;
+            this.btnPrevious.Click += new System.EventHandler(this.btnPrevious_Click);
             // 
             // btnNext
             // 
@@ -1563,6 +1566,7 @@ namespace MelraRia
             this.btnNext.TabIndex = 155;
             this.btnNext.Text = "N&EXT";
             this.btnNext.UseVisualStyleBackColor = false;
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // pnlAuto
             // 

@@ -196,6 +196,21 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ThirdPartyMasterNextPagesTheGrid()
+        {
+            Ui.Run(() =>
+            {
+                for (int i = 1; i <= 15; i++) Ui.Exec("INSERT INTO ThirdPartyMaster(Tname,Transdate) VALUES('PAGE PARTY " + i + "',GETDATE())");
+                var f = Open<ThirdPartyMaster>();
+                var g = Ui.Find<DataGridView>(f, "itemsDataGridView");
+                Click(f, "btnNext");
+                g.Refresh(); Application.DoEvents();
+                Assert.Equal(g.DisplayedRowCount(false), g.Rows.Cast<DataGridViewRow>().First(r => r.Displayed).Index);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void ProductGroupMasterSavesSearchesAndRenamesGroups()
         {
             Ui.Run(() =>
