@@ -182,15 +182,13 @@ namespace MelraRia.Tests
                 Ui.Exec("INSERT INTO CustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId) SELECT Custid,0,0,0," + new DataAccessLayer.DataAccessClass().FYearId + " FROM CustomerMaster WHERE Custname LIKE 'PAGE CUSTOMER%'");
                 var f = Open<CustomerMaster>();
                 var g = Ui.Find<DataGridView>(f, "itemsDataGridView");
-                // The first row shown, as painted (Mono's FirstDisplayedScrollingRowIndex only echoes what was set).
-                System.Func<int> top = () => { g.Refresh(); Application.DoEvents(); return g.Rows.Cast<DataGridViewRow>().First(r => r.Displayed).Index; };
                 int page = g.DisplayedRowCount(false), rows = g.Rows.Count - (g.AllowUserToAddRows ? 1 : 0);
                 Click(f, "btnNext");
-                Assert.Equal(page, top());
+                Assert.Equal(page, TopRow(g));
                 Click(f, "btnLast");
-                Assert.Equal(rows - page, top());
+                Assert.Equal(rows - page, TopRow(g));
                 Click(f, "btnPrevious");
-                Assert.Equal(System.Math.Max(0, rows - 2 * page), top());
+                Assert.Equal(System.Math.Max(0, rows - 2 * page), TopRow(g));
                 f.Close();
             });
         }
@@ -203,9 +201,9 @@ namespace MelraRia.Tests
                 for (int i = 1; i <= 15; i++) Ui.Exec("INSERT INTO ThirdPartyMaster(Tname,Transdate) VALUES('PAGE PARTY " + i + "',GETDATE())");
                 var f = Open<ThirdPartyMaster>();
                 var g = Ui.Find<DataGridView>(f, "itemsDataGridView");
+                int page = g.DisplayedRowCount(false);
                 Click(f, "btnNext");
-                g.Refresh(); Application.DoEvents();
-                Assert.Equal(g.DisplayedRowCount(false), g.Rows.Cast<DataGridViewRow>().First(r => r.Displayed).Index);
+                Assert.Equal(page, TopRow(g));
                 f.Close();
             });
         }
@@ -251,6 +249,9 @@ namespace MelraRia.Tests
         }
 
         static string Convert(object o) { return System.Convert.ToString(o); }
+
+        // The first row shown, as painted (Mono's FirstDisplayedScrollingRowIndex only echoes what was set).
+        static int TopRow(DataGridView g) { g.Refresh(); Application.DoEvents(); return g.Rows.Cast<DataGridViewRow>().First(r => r.Displayed).Index; }
 
         [Fact]
         public void VehicleDetailsSavesAndUpdatesVehicles()
