@@ -549,17 +549,32 @@ namespace DataAccessLayer
             cb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             cb.AutoCompleteSource = AutoCompleteSource.CustomSource;
             // Mono passes every key of a combo whose typed text has completions to its inner text box,
-            // so Enter never reached the combo's KeyDown: completion is off for Enter, on for other keys.
+            // so Enter never reached the combo's KeyDown: completion is off for Enter. It comes back on in
+            // the next key's KeyDown, so that key still passes the combo's own KeyDown, which ends the
+            // key-press suppression an Enter handler left (else Mono drops every typed character after it).
             if (Type.GetType("Mono.Runtime") != null)
             {
                 cb.PreviewKeyDown -= EnterReachesKeyDown;
                 cb.PreviewKeyDown += EnterReachesKeyDown;
+                cb.KeyDown -= CompletionBackAfterEnter;
+                cb.KeyDown += CompletionBackAfterEnter;
             }
         }
 
         static void EnterReachesKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            ((ComboBox)sender).AutoCompleteMode = e.KeyCode == Keys.Return ? AutoCompleteMode.None : AutoCompleteMode.SuggestAppend;
+            if (e.KeyCode == Keys.Return)
+            {
+                ((ComboBox)sender).AutoCompleteMode = AutoCompleteMode.None;
+            }
+        }
+
+        static void CompletionBackAfterEnter(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Return)
+            {
+                ((ComboBox)sender).AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            }
         }
 
         public void AutoComplete(ComboBox cb, string column, string tableAndWhere)

@@ -118,22 +118,29 @@ namespace MelraRia.Tests
         }
 
         [Fact]
-        public void EnterAfterABillNoTypedInTheSearchBoxListsTheBill()
+        public void EnterAfterABillNoTypedInTheSearchBoxListsTheBillAndTheBoxTakesTheNextSearch()
         {
-            Form f = null; string bill = null;
+            Form f = null; string first = null, second = null;
             Ui.Run(() =>
             {
                 Ui.LogIn();
                 Data.Customer("ENTER CUSTOMER");
                 Data.Product("ENTER PAD", 100, 10);
-                bill = Data.SaveGstBill("ENTER CUSTOMER", "ENTER PAD", 1, "CREDIT");
+                first = Data.SaveGstBill("ENTER CUSTOMER", "ENTER PAD", 1, "CREDIT");
+                second = Data.SaveGstBill("ENTER CUSTOMER", "ENTER PAD", 2, "CREDIT");
                 f = new BillEdit(); f.Show(); Application.DoEvents();
             });
             var d = Ui.Find<DataGridView>(f, "dataGridViewBillDetails");
-            Ui.Keys(Ui.Find<ComboBox>(f, "cbSearchParam"), string.Join(" ", bill.ToCharArray()) + " Return", () => d.Rows.Count > 0);
+            var box = Ui.Find<ComboBox>(f, "cbSearchParam");
+            Func<string, bool> listed = bill => d.Rows.Count > 0 && Convert.ToString(d[0, 0].Value) == bill;
+            Ui.Keys(box, string.Join(" ", first.ToCharArray()) + " Return", () => listed(first));
+            Ui.Run(() => Assert.True(listed(first)));
+            string erase = string.Join(" ", Enumerable.Repeat("BackSpace", first.Length));
+            Ui.Keys(box, erase + " " + string.Join(" ", second.ToCharArray()) + " Return", () => listed(second));
             Ui.Run(() =>
             {
-                Assert.Equal(bill, d.Rows.Count == 0 ? "" : Convert.ToString(d[0, 0].Value));
+                Assert.Equal(second, box.Text);
+                Assert.True(listed(second));
                 f.Close();
             });
         }
