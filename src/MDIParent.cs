@@ -184,7 +184,8 @@ namespace MelraRia
 
         /// <summary>
         /// Brings an open screen of the same kind to the front; otherwise opens a new one, after
-        /// closing the others unless OperateMultiform allows several.
+        /// closing the others unless OperateMultiform allows several. A screen that hid itself
+        /// (its "+" or BACK button) counts as closed.
         /// </summary>
         private void OpenForm(string formname)
         {
@@ -197,12 +198,12 @@ namespace MelraRia
                 }
                 foreach (Form f in MdiChildren)
                 {
-                    if (f.GetType() == t)
+                    if (f.GetType() == t && f.Visible)
                     {
                         f.Activate();
                         return;
                     }
-                    if (DataAccessClass.OperateMultiform != "True")
+                    if (DataAccessClass.OperateMultiform != "True" || f.GetType() == t)
                     {
                         f.Close();
                     }

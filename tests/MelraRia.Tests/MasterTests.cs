@@ -229,6 +229,25 @@ namespace MelraRia.Tests
             });
         }
 
+        // The "+" beside GROUP NAME hides the product screen, BACK hides the group screen: the menu item
+        // must still show a group screen, and a shown one is only brought to the front.
+        [Fact]
+        public void ProductGroupMasterMenuItemShowsTheScreenAfterItsBackButtonHidIt()
+        {
+            Ui.Run(() =>
+            {
+                MDIParent main = Ui.LogIn();
+                ToolStripMenuItem item(string tag) => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>()).First(i => (string)i.Tag == tag);
+                item("Product").PerformClick(); Application.DoEvents();
+                Click(main.MdiChildren.OfType<Product>().Single(), "btnNewGroup");
+                Click(main.MdiChildren.OfType<ProductGroupMaster>().Single(), "btnBack");
+                item("ProductGroupMaster").PerformClick(); Application.DoEvents();
+                item("ProductGroupMaster").PerformClick(); Application.DoEvents();
+                Assert.True(main.MdiChildren.OfType<ProductGroupMaster>().Single().Visible);
+                foreach (Form f in main.MdiChildren) f.Close();
+            });
+        }
+
         [Fact]
         public void PhoneBookMasterSavesAndUpdatesContacts()
         {
