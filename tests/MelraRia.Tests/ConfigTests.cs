@@ -39,11 +39,6 @@ namespace MelraRia.Tests
             return string.Join(" | ", Ui.Messages);
         }
 
-        static ToolStripMenuItem MenuItem(string form)
-        {
-            return Ui.LogIn().MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>()).FirstOrDefault(i => (string)i.Tag == form);
-        }
-
         static void Check(Form f, string name, bool on) { Ui.Find<CheckBox>(f, name).Checked = on; }
 
         [Fact]
@@ -123,8 +118,8 @@ namespace MelraRia.Tests
                 Ui.Exec("INSERT INTO CustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId) SELECT Custid,CASE Custname WHEN 'RAVI' THEN 500 ELSE 0 END,CASE Custname WHEN 'RAVI' THEN 0 ELSE 200 END,0,1 FROM CustomerMaster WHERE Custname IN ('RAVI','SITA')");
                 Ui.Exec("INSERT INTO Bill(BillNo,Custid,Finalbillamt,Billpaid,Billdue,FYearId,Flag) SELECT '1',Custid,1000,700,300,1,'A' FROM CustomerMaster WHERE Custname='RAVI'");
                 foreach (string form in new[] { "BillInvoiceConfigWithoutGST", "PurchaseConfig", "SMSConfig", "CleanFinancialYear", "StockAuditRepairForm" })
-                    Assert.NotNull(MenuItem(form));
-                MenuItem("FinancialYearMaster").PerformClick();
+                    Assert.NotNull(Ui.MenuItem(form));
+                Ui.MenuItem("FinancialYearMaster").PerformClick();
                 var f = Application.OpenForms.OfType<FinancialYearMaster>().Single();
                 int next = DataAccessClass._enddt.Year;
                 Assert.Equal("01-04-" + next, Ui.Find<TextBox>(f, "txtStartDate").Text);
@@ -146,7 +141,7 @@ namespace MelraRia.Tests
         {
             OwnDb(() =>
             {
-                MenuItem("FinancialYearMaster").PerformClick();
+                Ui.MenuItem("FinancialYearMaster").PerformClick();
                 Assert.Contains("Record saved successfully.", Click(Application.OpenForms.OfType<FinancialYearMaster>().Single(), "btnSubmit"));
                 Login login = Application.OpenForms.OfType<Login>().Last(l => l.Visible);
                 Ui.StartTrial();

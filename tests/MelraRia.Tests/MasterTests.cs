@@ -237,12 +237,11 @@ namespace MelraRia.Tests
             Ui.Run(() =>
             {
                 MDIParent main = Ui.LogIn();
-                ToolStripMenuItem item(string tag) => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>()).First(i => (string)i.Tag == tag);
-                item("Product").PerformClick(); Application.DoEvents();
+                Ui.MenuItem("Product").PerformClick(); Application.DoEvents();
                 Click(main.MdiChildren.OfType<Product>().Single(), "btnNewGroup");
                 Click(main.MdiChildren.OfType<ProductGroupMaster>().Single(), "btnBack");
-                item("ProductGroupMaster").PerformClick(); Application.DoEvents();
-                item("ProductGroupMaster").PerformClick(); Application.DoEvents();
+                Ui.MenuItem("ProductGroupMaster").PerformClick(); Application.DoEvents();
+                Ui.MenuItem("ProductGroupMaster").PerformClick(); Application.DoEvents();
                 Assert.True(main.MdiChildren.OfType<ProductGroupMaster>().Single().Visible);
                 foreach (Form f in main.MdiChildren) f.Close();
             });

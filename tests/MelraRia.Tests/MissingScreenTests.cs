@@ -28,7 +28,7 @@ namespace MelraRia.Tests
 
         static void Menu(string form)
         {
-            Ui.LogIn().MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>()).First(i => (string)i.Tag == form).PerformClick();
+            Ui.MenuItem(form).PerformClick();
             Application.DoEvents();
         }
 

@@ -21,9 +21,7 @@ namespace MelraRia.Tests
 
         static Form Menu(MDIParent main, string formname)
         {
-            Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-            find = items => items.OfType<ToolStripMenuItem>().Select(i => (string)i.Tag == formname ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-            find(main.MainMenuStrip.Items).PerformClick();
+            Ui.MenuItem(formname).PerformClick();
             Application.DoEvents();
             return main.MdiChildren.First(f => f.GetType().Name == formname);
         }

@@ -86,6 +86,12 @@ namespace MelraRia.Tests
             return f;
         }
 
+        // The main window's menu item that opens the screen its tag names.
+        public static ToolStripMenuItem MenuItem(string form)
+        {
+            return LogIn().MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>()).FirstOrDefault(i => (string)i.Tag == form);
+        }
+
         public static string Scalar(string sql)
         {
             return new CommonUtility().getvalue(sql);
