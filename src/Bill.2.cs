@@ -214,6 +214,7 @@ namespace MelraRia
                                 }
                                 pidCollection = pidCollection + "," + productId;
                                 str = str + " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + rateId + "','" + productId + "','" + rate + "','" + newCustId + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + templateId + "') ";
+                                rateId++;
                             }
                         }
                         if (!string.IsNullOrEmpty(pidCollection))
@@ -415,6 +416,8 @@ namespace MelraRia
                        "values('" + p + "','" + maxid + "','" + CustId + "','" + lblFinalamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                     objdal.dtTransaction.Rows.Add(purrec);
                 }
+                int rowOrdinal = 1;
+                int rateIdOffset = 0;
                 dtForLinq.Clear();
 
                 foreach (DataGridViewRow r in dataGridViewBillGeneration.Rows)
@@ -448,7 +451,6 @@ namespace MelraRia
                         double freeqty = 0;
                         double BoxSize = 0;
                         double PcsPrice = 0;
-                        int rowOrdinal = 1;
 
                         string pname;
 
@@ -539,7 +541,7 @@ namespace MelraRia
 
                         if (minmargin != 0 || maxmargin != 0)
                         {
-                            if (Convert.ToInt32(discountperc) != 0)
+                            if (Convert.ToDouble(discountperc) != 0)
                             {
                                 if (Convert.ToDouble(discountperc) >= minmargin && Convert.ToDouble(discountperc) <= maxmargin) 
                                 {}
@@ -756,7 +758,7 @@ namespace MelraRia
                             string pidQuery;
                             string pid = "";
                             string currentprcie = "";
-                            int RateId = objdal.GetMaxId("RateId", "RateMaster");
+                            int RateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
                             pidQuery = "Select id From ProductDtls Where Itemname='" + pname + "' and Flag='A'";
                             pid = Convert.ToString(objCU.getvalue(pidQuery));
 
@@ -766,7 +768,7 @@ namespace MelraRia
                             {
                                 templetid = Convert.ToInt32(dtTempletId.Rows[0]["Tid"]);
                             }
-                            if (templetid != 0 && Convert.ToInt32(pid) !=0)
+                            if (templetid != 0 && pid != string.Empty && Convert.ToInt32(pid) !=0)
                             {
                                 query = " select * from RateMaster where Tid=" + templetid + " and id=" + pid + " and CustId=" + CustId + " ";
                                 DataTable dtRes = new DataTable();
@@ -783,6 +785,7 @@ namespace MelraRia
                                 else
                                 {
                                     str = " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + RateId + "','" + pid + "','" + price + "','" + CustId + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + templetid + "') ";
+                                    rateIdOffset++;
                                     objdal.dtTransaction.Rows.Add(str);
                                     str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + pid + "'  where TemplateName=N'" + cbCustName.Text + "' and Custid='" + CustId + "' and Tid='" + templetid + "' ";
                                     objdal.dtTransaction.Rows.Add(str);
@@ -876,7 +879,7 @@ namespace MelraRia
                 {
                      sid = dtsaleid.Rows[0]["Rid"].ToString();
                      salerecid = dtsaleid.Rows[0]["SaleRecId"].ToString();
-                    if (Convert.ToInt32 (txtCurrentAdvance.Text) == 0)
+                    if (Convert.ToDouble (txtCurrentAdvance.Text) == 0)
                     {
                          str = "update SaleReceiptDtls SET BillNo='" + cmbBillno.Text + "' where Rid='" + sid + "' and SaleRecId='" + salerecid + "' AND flag='A' and FYearId='"+FYearId+"'";
                         objdal.dtTransaction.Rows.Add(str);
