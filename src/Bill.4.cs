@@ -408,11 +408,10 @@ namespace MelraRia
                     // This is the same bill-line query pattern, filtered by billno and the
                     // customer, and returned directly as one table instead of being queued.
                     dtBill = objdal.GetDataTable("SELECT *   ,bd.Field1Value as PField1Value,bd.Field2Value as PField2Value,bd.Field3Value as PField3Value,bd.Field4Value as PField4Value,bd.Field5Value as PField5Value,bd.Field6Value as PField6Value," + extraFlds + ",ci.Field1Value AS CField1Value  FROM bill b inner join CustomerMaster ci on b.Custid=ci.Custid full OUTER JOIN BillDtls bd  on bd.BillNo=b.BillNo full OUTER JOIN BillConfig bc on bc.BillConfigID is not null    where  b.Flag='A' and bd.Flag='A' and b.BillNo='" + SqlText(billno) + "'  and bd.fYearId='" + SqlText(FYearId) + "' and b.fYearId='" + SqlText(FYearId) + "' AND CI.CUSTID='" + SqlText(CustId) + "' and  bc.FYearID='" + SqlText(FYearId) + "'");
-                    // This is the same tax split as the queued dtbilldtls query. Here it is also
-                    // grouped by the six line field values, so equal rates whose field values
-                    // differ come back as separate rows.
+                    // This is the same tax split as the queued dtbilldtls query, with the same
+                    // grouping, so each rate comes back as one row.
                     DataTable dtbillB = objdal.GetDataTable("SELECT distinct bd.BillNo, case WHEN b.StateType='IN STATE' THEN GSTrate/2 END AS CGSTrate,case WHEN b.StateType='IN STATE' THEN " + NumericCompatibilityHelper.SqlSum("bd.GSTamt") + "/2 END AS CGSTamt,case WHEN b.StateType='IN STATE' THEN GSTrate/2 END AS SGSTrate,case WHEN b.StateType='IN STATE' THEN " + NumericCompatibilityHelper.SqlSum("bd.GSTamt") + "/2 END AS SGSTamt ,case WHEN b.StateType='OUT STATE' THEN isnull(GSTrate,0) END AS IGSTrate,case WHEN b.StateType='OUT STATE' THEN " + NumericCompatibilityHelper.SqlSum("bd.GSTamt") + " END AS IGSTamt," + NumericCompatibilityHelper.SqlSum("bd.GSTamt") + " as Total,GSTrate as Rate," + NumericCompatibilityHelper.SqlSum("bd.taxableAmt") + " as Totalamt,"
-                    + extraFlds + " FROM Bill b left  outer  join billdtls bd on b.BillNo=bd.BillNo where  b.FYearId='" + SqlText(FYearId) + "' and bd.FYearId='" + SqlText(FYearId) + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + SqlText(billno) + "' group by bd.BillNo, GSTrate,b.StateType,bd.Field1Value,bd.Field2Value,bd.Field3Value,bd.Field4Value,bd.Field5Value,bd.Field6Value");
+                    + extraFlds + " FROM Bill b left  outer  join billdtls bd on b.BillNo=bd.BillNo where  b.FYearId='" + SqlText(FYearId) + "' and bd.FYearId='" + SqlText(FYearId) + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + SqlText(billno) + "' group by bd.BillNo, GSTrate,b.StateType");
                     DataTable dtCompanyDtls = objdal.GetDataTable("select * from CompanyDtls");
 
 
