@@ -156,7 +156,7 @@ namespace MelraRia
                     if (num8 >= 0)
                     {
                         string oldValue = RoundOff.Substring(0, num8);
-                        string text4 = RoundOff.Replace(oldValue, "");
+                        string text4 = RoundOff.Substring(num8);
                         RoundOff = text4;
                     }
 
@@ -259,12 +259,11 @@ namespace MelraRia
                                 }
 
                                 double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out result);
-                                num += result;
                                 lblTotQty.Text = Math.Round(num, 2).ToString();
                             }
                             else
                             {
-                                return;
+                                continue;
                             }
                         }
                     }
@@ -334,7 +333,7 @@ namespace MelraRia
                     if (num8 >= 0)
                     {
                         string oldValue = RoundOff.Substring(0, num8);
-                        string text = RoundOff.Replace(oldValue, "");
+                        string text = RoundOff.Substring(num8);
                         RoundOff = text;
                     }
 
