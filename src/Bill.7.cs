@@ -115,7 +115,7 @@ public partial class Bill : Form {
                     gstin = dt.Rows[0]["Gstinnumber"].ToString();
                     txtAdvance.Text = dt.Rows[0]["Advance"].ToString();
                     txtOpeningBal.Text = dt.Rows[0]["OpeningBal"].ToString();
-                    Plimit = Convert.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
+                    Plimit = NumericCompatibilityHelper.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
                     txtContactNo.Text = dt.Rows[0]["Contno"].ToString();
                     txtAddress.Text = dt.Rows[0]["Custadd"].ToString();
                     txtGstin.Text = dt.Rows[0]["Gstinnumber"].ToString();
@@ -173,6 +173,8 @@ public partial class Bill : Form {
             }
             catch (Exception ex)
             {
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -404,7 +406,7 @@ public partial class Bill : Form {
                 DeliveryNoteFlag = "True";
                 MaxBillid();
                 DataTable dtCust = new DataTable();
-                dtCust = objdal.GetDataTable("select * from DeliveryNote v inner join CustomerMaster cm on v.Custid=cm.Custid where DeliveryNo in(" + DeliveryNo + ")AND  BillId IS  NULL or Billid = 0  ");
+                dtCust = objdal.GetDataTable("select * from DeliveryNote v inner join CustomerMaster cm on v.Custid=cm.Custid where DeliveryNo in(" + DeliveryNo + ")AND  (BillId IS  NULL or Billid = 0)  ");
 
 
                 if (dtCust.Rows.Count > 0)
@@ -442,7 +444,7 @@ public partial class Bill : Form {
                             MRP = Convert.ToDouble(dt.Rows[0]["MRP"]);
                             if (VPricePerUnit == Convert.ToString(0) || VPricePerUnit == "")
                             {
-                                Price = Math.Round(Convert.ToDouble(dr["PricePerUnit"]), 2);
+                                Price = Math.Round(Convert.ToDouble(dt.Rows[0]["PricePerUnit"]), 2);
                             }
                             else
                             {
@@ -460,7 +462,7 @@ public partial class Bill : Form {
                             {
                                 GST = Convert.ToDouble(dt.Rows[0]["GSTrate"]);
                             }
-                            if (GST <= 0)
+                            if (GST <= 0 && DataAccessLayer.DataAccessClass.GstCalculation != "BillWise")
                             {
                                 GST = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(desc));
                             }
