@@ -901,12 +901,15 @@ namespace MelraRia
         #endregion
         private void txtRoundOff_KeyDown(object sender, KeyEventArgs e)
         {
+            // The update is queued so that it reads the text after the key has been applied.
+            this.BeginInvoke((MethodInvoker)delegate
+            {
             try
             {
-                // A lone "-", ".-" or "-." cannot be parsed yet, so the final amount is only
+                // An empty box or a lone "-", ".-" or "-." cannot be parsed yet, so the final amount is only
                 // updated once the round-off text is a number. The catch covers any other text
                 // that will not parse.
-                if (txtRoundOff.Text.Trim() != "-" && txtRoundOff.Text.Trim() != ".-" && txtRoundOff.Text.Trim() != "-.")
+                if (txtRoundOff.Text.Trim() != "" && txtRoundOff.Text.Trim() != "-" && txtRoundOff.Text.Trim() != ".-" && txtRoundOff.Text.Trim() != "-.")
                 {
                     // Here the final amount is the displayed total plus the round-off typed by the
                     // user. It replaces the rounded value that cal worked out until cal runs
@@ -919,6 +922,7 @@ namespace MelraRia
             {
                 MessageBox.Show("Please enter valid round off value or click on grid cell");
             }
+            });
         }
 
         private void txtRoundOff_KeyPress(object sender, KeyPressEventArgs e)
