@@ -720,6 +720,21 @@ namespace MelraRia
         {
             try
             {
+                // Fields that an earlier format hid are shown again first; each format below hides
+                // its own. The Zenith format changes no transport field, so it is left out.
+                if (cbReportType.Text != "STANDARD FORMAT FOR ZENITH")
+                {
+                    lblDestination.Visible = true;
+                    txtDestination.Visible = true;
+                    lblOrderNo.Visible = true;
+                    txtOrderNo.Visible = true;
+                    lblOrderDate.Visible = true;
+                    dtpOrderDate.Visible = true;
+                    lblDispatch.Visible = true;
+                    txtDispatchThrough.Visible = true;
+                    lblPaymentTerms.Visible = true;
+                    txtPaymentTerms.Visible = true;
+                }
                 // These formats keep the default transport labels and hide the second format
                 // selector.
                 if (cbReportType.Text == "TRANSPORT FORMAT" || cbReportType.Text == "TRANSPORT FORMAT2" || cbReportType.Text == "TRANSPORT FORMAT NEW" || cbReportType.Text == "LABOUR BILL FORMAT" || cbReportType.Text== "TRANSPORT SIMPLE LMARGIN")
