@@ -714,11 +714,12 @@ namespace MelraRia
                                         string part = DataAccessLayer.DataAccessClass.BillHeader.Substring(0, HeaderWrap - 1).ToString();
                                         string rest = DataAccessLayer.DataAccessClass.BillHeader.Substring(HeaderWrap - 1).ToString();
                                         e.Graphics.DrawString(part, HeaderFont, Brushes.Black, new Point(HeaderX, HeaderY));
-                                        e.Graphics.DrawString(rest, HeaderFont, Brushes.Black, new Point(HeaderX, HeaderY + 15));
-                                        icount = icount - HeaderWrap;
+                                        DataAccessLayer.DataAccessClass.BillHeader = rest;
+                                        icount = rest.Length;
                                         HeaderY = HeaderY + 15;
                                         l++;
                                     }
+                                    e.Graphics.DrawString(DataAccessLayer.DataAccessClass.BillHeader, HeaderFont, Brushes.Black, new Point(HeaderX, HeaderY));
                                 }
                                 else
                                 {
@@ -1433,11 +1434,12 @@ namespace MelraRia
                                 string part = DataAccessLayer.DataAccessClass.BillFooter.Substring(0, FooterWrap - 1).ToString();
                                 string rest = DataAccessLayer.DataAccessClass.BillFooter.Substring(FooterWrap - 1).ToString();
                                 e.Graphics.DrawString(part, FooterFont, Brushes.Black, new Point(im, y + NetAmtY));
-                                e.Graphics.DrawString(rest, FooterFont, Brushes.Black, new Point(im, y + NetAmtY + 15));
-                                icount = icount - FooterWrap;
+                                DataAccessLayer.DataAccessClass.BillFooter = rest;
+                                icount = rest.Length;
                                 NetAmtY = NetAmtY + 15;
                                 l++;
                             }
+                            e.Graphics.DrawString(DataAccessLayer.DataAccessClass.BillFooter, FooterFont, Brushes.Black, new Point(im, y + NetAmtY));
                         }
                         else
                         {
@@ -1460,12 +1462,12 @@ namespace MelraRia
                             int count = 0;
                             str = "Select TNC from CompanyDtls";
                             DataAccessLayer.DataAccessClass._TNC = objCU.getvalue(str);
-                            count = DataAccessLayer.DataAccessClass._TNC.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length;
+                            count = DataAccessLayer.DataAccessClass._TNC.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Length;
                             string[] records = new string[count];
                             System.IO.StringReader reader = new System.IO.StringReader(DataAccessLayer.DataAccessClass._TNC);
                             for (int k = 0; k < count; k++)
                             {
-                                records[k] = reader.ReadLine();
+                                records[k] = reader.ReadLine() ?? string.Empty;
                                 DataAccessLayer.DataAccessClass._TNC = records[k];
                                 if (DataAccessLayer.DataAccessClass._TNC.Length > TermnConditionX)
                                 {
@@ -1476,11 +1478,12 @@ namespace MelraRia
                                         string part = DataAccessLayer.DataAccessClass._TNC.Substring(0, TermnConditionX - 1).ToString();
                                         string rest = DataAccessLayer.DataAccessClass._TNC.Substring(TermnConditionX - 1).ToString();
                                         e.Graphics.DrawString(part, font10R, Brushes.Black, new Point(TermsX, y + NetAmtY));
-                                        e.Graphics.DrawString(rest, font10R, Brushes.Black, new Point(TermsX, y + NetAmtY + 15));
-                                        icount = icount - TermnConditionX;
+                                        DataAccessLayer.DataAccessClass._TNC = rest;
+                                        icount = rest.Length;
                                         NetAmtY = NetAmtY + 15;
                                         l++;
                                     }
+                                    e.Graphics.DrawString(DataAccessLayer.DataAccessClass._TNC, font10R, Brushes.Black, new Point(TermsX, y + NetAmtY));
                                 }
                                 else
                                 {
