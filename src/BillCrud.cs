@@ -21,6 +21,13 @@ namespace MelraRia
             try
             {
                 TextBox tb = e.Control as TextBox;
+                if (tb != null)
+                {
+                    tb.KeyPress -= new KeyPressEventHandler(CellPrice_KeyPress);
+                    tb.KeyPress -= new KeyPressEventHandler(CellQty_KeyPress);
+                    tb.KeyPress -= new KeyPressEventHandler(KeyPress_For_Float);
+                    tb.TextChanged -= new EventHandler(Cell_TextChanged);
+                }
 
                 int colindex = this.dataGridViewBillGeneration.CurrentCell.ColumnIndex;
                 int rwindex = this.dataGridViewBillGeneration.CurrentCell.RowIndex;
