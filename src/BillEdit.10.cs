@@ -82,7 +82,7 @@ namespace MelraRia
 
             disAmt = Convert.ToDouble(SubTotalg.Text);
 
-            totalAmount = Convert.ToDouble(txtOtherPlusTot.Text);
+            totalAmount = Math.Round(Convert.ToDouble(SubTotalg.Text.Trim()) + Convert.ToDouble(txtOtherCharges.Text.Trim()) + Convert.ToDouble(txtCalculationField.Text.Trim()), 2);
 
             // When bill discounts are enabled, the running bill total starts as the total less the
             // bill-wise discount, rounded to 2 places.
@@ -256,8 +256,8 @@ namespace MelraRia
             // amount of 1040 and a round-off of -0.25.
             subtotalvalue = Math.Round(Convert.ToDouble(SubTotalg.Text.Trim()) + Convert.ToDouble(txtOtherCharges.Text.Trim()) + Convert.ToDouble(txtCalculationField.Text.Trim()), 2);
                     
-                // txtOtherPlusTot has to hold the undiscounted subtotal before CalDiscount reads
-                // it. CalDiscount then rewrites lblFinalamt and txtRoundOff with discount and tax
+                // txtOtherPlusTot shows the undiscounted subtotal until CalDiscount runs.
+                // CalDiscount then rewrites lblFinalamt and txtRoundOff with discount and tax
                 // applied.
                 txtOtherPlusTot.Text = Convert.ToString(subtotalvalue);
                 lblFinalamt.Text = Convert.ToString(Math.Round(subtotalvalue, MidpointRounding.AwayFromZero));
@@ -506,13 +506,13 @@ namespace MelraRia
                         {
                             
                             // The percentage base depends on cn. For "x.y.traders" it is
-                            // SubTotalg; otherwise it is txtOtherPlusTot, which already includes
-                            // other charges. For example, 5% of 1040.25 is 52.0125, stored as
-                            // 52.01.
+                            // SubTotalg; otherwise it is SubTotalg plus other charges and the
+                            // calculation field, before any bill discount. For example, 5% of
+                            // 1040.25 is 52.0125, stored as 52.01.
                             if (cn.Contains("x.y.traders"))
                                 disAmt = Math.Round(Convert.ToDouble(SubTotalg.Text) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
                             else
-                                disAmt = Math.Round(Convert.ToDouble(txtOtherPlusTot.Text) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
+                                disAmt = Math.Round(Math.Round(Convert.ToDouble(SubTotalg.Text.Trim()) + Convert.ToDouble(txtOtherCharges.Text.Trim()) + Convert.ToDouble(txtCalculationField.Text.Trim()), 2) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
                         }
                         else
                         {
