@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Printing;
@@ -106,14 +107,14 @@ namespace MelraRia
                                     {
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Cash','By Bill Cancellation','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                             + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
 
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','151','Credit','" + prepaidAmt.ToString() + "','By Cash','By Bill Cancellation','Bill',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
                                 }
                                 else if (cbBillType.SelectedItem.ToString() == "CREDIT") // for credit bill no paid amt                        
@@ -122,7 +123,7 @@ namespace MelraRia
                                     {
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Credit','By Bill Cancellation','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                             + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
@@ -134,7 +135,7 @@ namespace MelraRia
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Cheque','By Bill Cancellation',"
                                         + "'" + txtBankname.Text.Replace("'", "''") + "','" + txtcheque.Text.Replace("'", "''") + "','Bill',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                         + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
@@ -142,7 +143,7 @@ namespace MelraRia
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','151','Credit','" + prepaidAmt.ToString() + "','By Cheque','By Bill Cancellation','" + txtBankname.Text.Replace("'", "''") + "','"
                                         + txtcheque.Text.Replace("'", "''") + "','Bill','P',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                         + "'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
                                 }
@@ -153,7 +154,7 @@ namespace MelraRia
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Bank','By Bill Cancellation',"
                                             + "'" + txtBankname.Text.Replace("'", "''") + "','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                             + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
@@ -161,7 +162,7 @@ namespace MelraRia
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)values"
                                     + "('" + CustId + "','151','Credit','" + prepaidAmt.ToString() + "','By Bank','By Bill Cancellation','"
                                     + txtBankname.Text.Replace("'", "''") + "','Bill',"
-                                    + "Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                    + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
                                 }
                                 else
@@ -178,14 +179,14 @@ namespace MelraRia
                                     {
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Cash','By Bill Cancellation','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                             + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
 
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','143','Debit','" + prepaidAmt.ToString() + "','By Cash','By Bill Cancellation','Bill',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                         + "'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
 
@@ -197,7 +198,7 @@ namespace MelraRia
                                     {
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Credit','By Bill Cancellation','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                             + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
@@ -209,7 +210,7 @@ namespace MelraRia
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Cheque','By Bill Cancellation',"
                                         + "'" + txtBankname.Text.Replace("'", "''") + "','" + txtcheque.Text.Replace("'", "''") + "','Bill',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                         + "'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
@@ -217,7 +218,7 @@ namespace MelraRia
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID)values"
                                         + "('" + CustId + "','" + ddlan.SelectedValue + "','Debit','" + prepaidAmt.ToString() + "','By Cheque','By Bill Cancellation','" + txtBankname.Text.Replace("'", "''") + "','"
                                         + txtcheque.Text.Replace("'", "''") + "','Bill','P',"
-                                        + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                        + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                         + "'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
                                 }
@@ -228,14 +229,14 @@ namespace MelraRia
                                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)values"
                                             + "('" + CustId + "','151','Credit','" + totpaid.ToString() + "','By Bank','By Bill Cancellation',"
                                             + "'" + txtBankname.Text.Replace("'", "''") + "','Bill',"
-                                            + "Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                         objdal.dtTransaction.Rows.Add(new object[] { str });
                                     }
 
                                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)values"
                                     + "('" + CustId + "','" + ddlan.SelectedValue + "','Debit','" + prepaidAmt.ToString() + "','By Bank','By Bill Cancellation','"
                                     + txtBankname.Text.Replace("'", "''") + "','Bill',"
-                                    + "Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                    + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(new object[] { str });
                                     
                                 }
@@ -250,7 +251,7 @@ namespace MelraRia
                         {
                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)values"
                                     + "('" + CustId + "','151','Credit','" + lblPendingAmt.Text + "','By Return','By Bill Cancellation','Bill',"
-                                    + "Convert(date,'" + DateTime.Now.ToString() + "',103),"
+                                    + "Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),"
                                     + "'" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(new object[] { str });
                         }
