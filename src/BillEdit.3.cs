@@ -87,6 +87,7 @@ namespace MelraRia
                         returningAmt1 = amtLeft;
                         a = a - amtLeft;
                         returningAmt2 = a;
+                        amtLeft = 0;
                     }
                     else
                     {
