@@ -32,6 +32,7 @@ namespace MelraRia
                 string fetchquery;
                 string ItemUOM = ""; string wholesale_uom = "";
                 double BS = 0;
+                bool unitFromPopup = false;
                 DataGridViewCell cell = dataGridViewBillGeneration[e.ColumnIndex, e.RowIndex];
 
                 // Reset on every cell leave. Only a handled leave of the subtotal cell turns the
@@ -57,7 +58,7 @@ namespace MelraRia
                         // Only active products (flag 'A') are matched, using the typed name with
                         // its leading spaces removed. The N prefix keeps Unicode item names
                         // intact.
-                        dt = objdal.GetDataTable("select Itemname ,ItemDesc, HSN as HSNcode, " + PriceCalculation + " as PricePerUnit, " + stockValue + ", UOM as UOM,GST as GSTrate,MinQty,ISNULL(MinDiscount,0)as MinDiscount,ISNULL(MaxDiscount,0)as MaxDiscount,ISNULL(MinPrice,0)as MinPrice,ISNULL(MaxPrice,0) as MaxPrice,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,PerPcsPrice,ISNULL( WholesalePrice,0) as WholesalePrice from ProductDtls  where Itemname=N'" + EscapeSqlLiteral(productsearch.TrimStart()) + "' and flag='A'");
+                        dt = objdal.GetDataTable("select Itemname ,ItemDesc, HSN as HSNcode, " + PriceCalculation + " as PricePerUnit, " + stockValue + ", UOM as UOM,WholesaleUnit,GST as GSTrate,MinQty,ISNULL(MinDiscount,0)as MinDiscount,ISNULL(MaxDiscount,0)as MaxDiscount,ISNULL(MinPrice,0)as MinPrice,ISNULL(MaxPrice,0) as MaxPrice,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,PerPcsPrice,ISNULL( WholesalePrice,0) as WholesalePrice from ProductDtls  where Itemname=N'" + EscapeSqlLiteral(productsearch.TrimStart()) + "' and flag='A'");
                         if (dt.Rows.Count > 0)
                         {
                             productname = dt.Rows[0]["Itemname"].ToString();
@@ -101,6 +102,7 @@ namespace MelraRia
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
                                     BS = DataAccessLayer.DataAccessClass.UnitSize;
+                                    unitFromPopup = true;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
@@ -284,9 +286,12 @@ namespace MelraRia
                             dataGridViewBillGeneration["ItemDesc", e.RowIndex].Value = ProductDesc;
                             dataGridViewBillGeneration["HSNcode", e.RowIndex].Value = hsn;
 
-                            // The BoxSize from the product row is written here unconditionally. It
-                            // overwrites the box size chosen in the unit popup a few lines above.
-                            dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxsize;
+                            // The BoxSize from the product row is written here unless a box size
+                            // was already chosen in the unit popup a few lines above.
+                            if (!unitFromPopup)
+                            {
+                                dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxsize;
+                            }
                             if (DataAccessLayer.DataAccessClass.UnitQtyCalculation == "True")
                             {
                                 // In unit-quantity mode Qty is always reset to 1, and the quantity
@@ -405,6 +410,7 @@ namespace MelraRia
                                     }
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
+                                    BS = DataAccessLayer.DataAccessClass.UnitSize;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
@@ -491,19 +497,22 @@ namespace MelraRia
                                 Taxable_amt = finalAmt - cgmnt;
                                 if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
                                 {
-                                    // The discount percent is applied to the after-tax remainder,
-                                    // and the discount is then added back on top of it to get the
-                                    // gross. Example: with Taxable_amt 1000 and 10 percent, the
-                                    // discount is 100 and the gross is 1100.
-                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(Taxable_amt * Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) / 100, 2);
+                                    // The discount percent is taken of the gross, which is the
+                                    // after-tax remainder plus the discount. Example: with
+                                    // Taxable_amt 900 and 10 percent, the discount is 100 and the
+                                    // gross is 1000.
+                                    double disPercent = Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value);
+                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(Taxable_amt * disPercent / (100 - disPercent), 2);
                                 }
 
                                 grossAmt = Taxable_amt + Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value);
                                 dataGridViewBillGeneration["Total", e.RowIndex].Value = Math.Round(grossAmt, 2);
-                                // Unit price is the gross divided by Qty. A Qty of 0 or an empty
-                                // Qty gives infinity or NaN in the price cell, because double
-                                // division does not throw.
-                                dataGridViewBillGeneration["price", e.RowIndex].Value = Math.Round(grossAmt / qty, 2);
+                                // Unit price is the gross divided by Qty. With a Qty of 0 or an
+                                // empty Qty the price cell is left as it is.
+                                if (qty != 0)
+                                {
+                                    dataGridViewBillGeneration["price", e.RowIndex].Value = Math.Round(grossAmt / qty, 2);
+                                }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Taxable_amt, 2);
                             }
                         }
