@@ -117,7 +117,7 @@ namespace MelraRia
                     // only when that cell is not blank.
                     if (DataAccessClass.ProductWiseDiscountCalculationbyPerOrAmt == "ProductWiseDisAmt")
                     {
-                        cellDisper = Math.Round((100 - (Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value) - Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value)) / Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value)) * 100, 2).ToString();
+                        cellDisper = Math.Round((1 - (Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value) - Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value)) / Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value)) * 100, 2).ToString();
 
                         // A Total of zero makes the division produce NaN or infinity, whose text
                         // forms contain "N" or "∞". Those cases are shown as a 0 percent.
@@ -306,6 +306,7 @@ namespace MelraRia
                                 dataGridViewBillGeneration.Rows[i].Cells["UnitQty"].Value = Math.Ceiling(qtyValue);
                             }
 
+                            totq -= qty;
                             double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out qty);
                             totq += qty;
                             lblTotQty.Text = Math.Round(totq, 2).ToString();
@@ -523,6 +524,7 @@ namespace MelraRia
                                 dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value = Math.Round((first / second) * third, 2);
                             }
 
+                            totq -= qty;
                             double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out qty);
                             totq += qty;
                             lblTotQty.Text = Math.Round(totq, 2).ToString();
