@@ -306,7 +306,7 @@ public partial class BillEdit : Form
 			PaymentModeBE = billType;
 			cbStateType.Text = NormalizeBillStateType(Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["StateType"].Value));
 			Billdate = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["DATE"].Value);
-			if (Convert.ToDateTime(DateTime.Now.ToString("dd-MM-yyyy")) >= Convert.ToDateTime(Convert.ToDateTime(enddate).ToString("dd-MM-yyyy")))
+			if (DateTime.Now.Date >= Convert.ToDateTime(enddate).Date)
 			{
 				dtpBilldate.Text = Billdate;
 			}
