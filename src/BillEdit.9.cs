@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Linq;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace MelraRia
 {
@@ -413,7 +414,7 @@ namespace MelraRia
                             string existingRate = "";
                             string prdId = "";
                             int rateId = objdal.GetMaxId("RateId", "RateMaster");
-                            prdStr = "Select id From ProductDtls Where Itemname='" + EscapeSqlText(itemName) + "' and Flag='A'";
+                            prdStr = "Select id From ProductDtls Where Itemname=N'" + EscapeSqlText(itemName) + "' and Flag='A'";
                             prdId = Convert.ToString(objCU.getvalue(prdStr));
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + EscapeSqlText(cbCustName.Text) + "'";
                             DataTable dt3 = objdal.GetDataTable(str);
@@ -421,7 +422,8 @@ namespace MelraRia
                             {
                                 customerId = Convert.ToInt32(dt3.Rows[0]["Tid"]);
                             }
-                            if (customerId != 0 && Convert.ToInt32(prdId) != 0)
+                            int prdIdValue;
+                            if (customerId != 0 && int.TryParse(prdId, out prdIdValue) && prdIdValue != 0)
                             {
                                 query = " select * from RateMaster where Tid=" + customerId + " and id=" + prdId + " and CustId=" + CustId + " ";
                                 DataTable ratedt = new DataTable();
@@ -471,7 +473,7 @@ namespace MelraRia
                                SaleId = Convert.ToString(1);
                            }
                            string str3 = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values" +
-                                         "('" + SaleId + "','" + billNo + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + System.DateTime.Today.ToString() + "',103),'" +
+                                         "('" + SaleId + "','" + billNo + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + System.DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" +
                                          EscapeSqlText(cbBillType.Text) + "','" + EscapeSqlText(txtBankname.Text.Trim()) + "','" + EscapeSqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                            objdal.dtTransaction.Rows.Add(str3);
                        }
@@ -510,9 +512,9 @@ namespace MelraRia
                                 paymode = "By Cash";
                                 if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
@@ -525,9 +527,9 @@ namespace MelraRia
                                 paymode = "By Cheque";
                                 if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
@@ -536,9 +538,9 @@ namespace MelraRia
                                 paymode = "By Bank";
                                 if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
@@ -549,7 +551,7 @@ namespace MelraRia
                             }
                             if (drAmt > 0)
                             {
-                                str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + drAmt + "','" + paymode + "','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + drAmt + "','" + paymode + "','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                 objdal.dtTransaction.Rows.Add(str);
                             }
                         }
@@ -565,17 +567,17 @@ namespace MelraRia
                                 {
                                     if (result2.ToString() == "No" || result.ToString() == "No")
                                     {
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Debit','" + returingAtm + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Debit','" + returingAtm + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
                                     }
                                 }
                                 else if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','143','Credit','" + txtPaidamt.Text.Trim() + "','By Cash','By Bill Updation','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
@@ -590,17 +592,17 @@ namespace MelraRia
                                 {
                                     if (result2.ToString() == "No" || result.ToString() == "No")
                                     {
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Debit','" + returingAtm + "','By Cheque','By Bill Updation','P','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Debit','" + returingAtm + "','By Cheque','By Bill Updation','P','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
                                     }
                                 }
                                 else if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','P','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque','By Bill Updation','P','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
 
                                 }
@@ -612,17 +614,17 @@ namespace MelraRia
                                 {
                                     if (result2.ToString() == "No" || result.ToString() == "No")
                                     {
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Debit','" + returingAtm + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
-                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Debit','" + returingAtm + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Debit','" + returingAtm + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         objdal.dtTransaction.Rows.Add(str);
                                     }
                                 }
                                 else if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                                 {
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                    str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
@@ -633,7 +635,7 @@ namespace MelraRia
                             }
                             if (drAmt > 0)
                             {
-                                str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + drAmt + "','" + paymode + "','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                str = "Insert into DayBook(Custid,Storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values('" + CustId + "','0','151','Credit','" + drAmt + "','" + paymode + "','By Bill Updation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','Bill',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
 
                                 objdal.dtTransaction.Rows.Add(str);
                             }
