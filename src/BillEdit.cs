@@ -125,17 +125,16 @@ namespace MelraRia
             if (DataAccessLayer.DataAccessClass._IsActive == "True") { 
 
             InitializeComponent();
+
+            // For Responsive change - Gridview font-size change
+            objdal.SetGridViewFontSize(dataGridViewBillDetails);
+            // These font calls run only after InitializeComponent has built the grids.
+            objdal.SetGridViewFontSize(dataGridViewBillGeneration);
             }
             else
             {
                 MessageBox.Show("You can only view reports in " + DataAccessLayer.DataAccessClass._startdt.Year.ToString() + " - " + DataAccessLayer.DataAccessClass._enddt.Year.ToString() + "  financial year.");
             }
-
-            // For Responsive change - Gridview font-size change
-            objdal.SetGridViewFontSize(dataGridViewBillDetails);
-            // These font calls run on both paths of the check above, so they rely on the grid
-            // fields not being null when InitializeComponent was skipped.
-            objdal.SetGridViewFontSize(dataGridViewBillGeneration);
         }
         #endregion
 
@@ -309,6 +308,19 @@ namespace MelraRia
                 // The handler that gets attached depends on the column of the cell being edited.
                 // Each branch attaches its own filter and suggestion source.
                 int currentcolumn = dataGridViewBillGeneration.CurrentCell.ColumnIndex;
+                TextBox editBox = e.Control as TextBox;
+                if (editBox != null)
+                {
+                    editBox.KeyPress -= new KeyPressEventHandler(ColItemName_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(Uom_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(Hsn_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(CellPrice_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(CellQty_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(KeyPress_For_Float);
+                    editBox.KeyPress -= new KeyPressEventHandler(CellDiscount_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(Field1Label_KeyPress);
+                    editBox.TextChanged -= new EventHandler(Cell_TextChanged);
+                }
                 if (currentcolumn == dataGridViewBillGeneration.Columns["ItemName"].Index)
                 {
                     TextBox autoCompleteTextBox = e.Control as TextBox;
