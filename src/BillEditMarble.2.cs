@@ -1,6 +1,7 @@
 using DataAccessLayer;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -106,13 +107,13 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Cash','By Bill Cancellation'" +
-                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                                            "values('" + CustId + "','151','Credit','" + txtPrePaidAmt.Text.Trim() + "','By Cash','By Bill Cancellation',"+
-                                           "'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                           "'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
 
                                             
@@ -124,7 +125,7 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Credit','By Bill Cancellation'" +
-                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
@@ -135,12 +136,12 @@ namespace MelraRia
                                             {
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID)" +
                                             "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Cheque','By Bill Cancellation','" + EscapeSql(txtBankname.Text) + "'" +
-                                            ",'" + EscapeSql(txtcheque.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            ",'" + EscapeSql(txtcheque.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
                                             }
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID)" +
                                             "values('" + CustId + "','151','Credit','" + txtPrePaidAmt.Text.Trim() + "','By Cheque','By Bill Cancellation','" + EscapeSql(txtBankname.Text) + "'" +
-                                            ",'" + EscapeSql(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            ",'" + EscapeSql(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                             objdal.dtTransaction.Rows.Add(str);
                                         }
@@ -151,7 +152,7 @@ namespace MelraRia
                                             {
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)" +
                                                "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Bank','By Bill Cancellation'" +
-                                               ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                               ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
                                             }
 
@@ -159,7 +160,7 @@ namespace MelraRia
 
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)" +
                                             "values('" + CustId + "','151','Credit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Bill Cancellation'" +
-                                            ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
 
 
@@ -182,12 +183,12 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Cash','By Bill Cancellation'" +
-                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
-                                           "values('" + CustId + "','143','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Cash','By Bill Cancellation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                           "values('" + CustId + "','143','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Cash','By Bill Cancellation','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
                                         }
                                         else if (cbBillType.SelectedItem.ToString() == "CREDIT")
@@ -196,7 +197,7 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Credit','By Bill Cancellation'" +
-                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
@@ -207,12 +208,12 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Cheque','By Bill Cancellation','" + EscapeSql(txtBankname.Text) + "'" +
-                                                ",'" + EscapeSql(txtcheque.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'" + EscapeSql(txtcheque.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID)" +
                                             "values('" + CustId + "','" + ddlan.SelectedValue?.ToString() + "','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Cheque','By Bill Cancellation'" +
-                                            ",'" + EscapeSql(txtBankname.Text) + "','" + EscapeSql(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            ",'" + EscapeSql(txtBankname.Text) + "','" + EscapeSql(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
                                         }
                                         else if (cbBillType.SelectedItem.ToString() == "BANK" && ddlan.SelectedIndex > 0)
@@ -221,12 +222,12 @@ namespace MelraRia
                                             {
                                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)" +
                                                 "values('" + CustId + "','151','Credit','" + pendingAmt.ToString() + "','By Bank','By Bill Cancellation'" +
-                                                ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                                ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                                 objdal.dtTransaction.Rows.Add(str);
                                             }
                                             str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID)" +
                                             "values('" + CustId + "','" + ddlan.SelectedValue?.ToString() + "','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Bill Cancellation'" +
-                                            ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                            ",'" + EscapeSql(txtBankname.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                             objdal.dtTransaction.Rows.Add(str);
                                         }
 
@@ -242,7 +243,7 @@ namespace MelraRia
                             {
                                 str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID)" +
                            "values('" + CustId + "','151','Credit','" + lblPendingAmt.Text + "','By Return','By Bill Cancellation'" +
-                           ",'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                           ",'Bill',Convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
 
                                 objdal.dtTransaction.Rows.Add(str);
                             }
