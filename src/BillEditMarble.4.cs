@@ -305,9 +305,12 @@ namespace MelraRia
 
                             dataGridViewBillGeneration["ItemDesc", e.RowIndex].Value = ProductDesc;
                             dataGridViewBillGeneration["HSNcode", e.RowIndex].Value = hsn;
-                            // Overwrites any BoxSize set in the unit branches above with the raw
-                            // product value, as text.
-                            dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = Cal;
+                            // Sets the raw product BoxSize, as text, unless the unit popup above
+                            // already chose one.
+                            if (!((DataAccessClass.CalculationByWholesaleUnit == "True" || DataAccessClass.CalculationByUnitSize == "True") && DataAccessClass.OnlyDisplayWholesaleUnit == ""))
+                            {
+                                dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = Cal;
+                            }
                             // In unit-quantity mode Qty is forced to 1 and UnitQty drives the
                             // amount. Otherwise Qty defaults to 0 for template-wise billing and to
                             // 1 elsewhere, but only when the cell is empty.
