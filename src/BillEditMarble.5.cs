@@ -102,12 +102,10 @@ namespace MelraRia {
 
                         double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Price"].Value), out price);
                         dataGridViewBillGeneration.Rows[i].Cells["Price"].Value = price;
-                        // In this branch Total is added to tGridtot here and again after the
-                        // if-chain, so the bill total counts these rows twice.
+                        // Total is added to tGridtot after the if-chain, as for the other
+                        // branches.
                         dataGridViewBillGeneration.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(Convert.ToDouble(qty * price), 2));
                         double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value), out Total);
-                        tGridtot = tGridtot + Total;
-                        lblBillTotal.Text = (Math.Round(tGridtot, 2)).ToString();
 
                     } else {
 
@@ -253,7 +251,7 @@ namespace MelraRia {
                                 field2 = Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells[Field2Label].Value);
 
                                 // A blank third field is stored as "0", which then fails the
-                                // positive-fields check below and ends the method early.
+                                // positive-fields check below and skips this row's calculation.
                                 if (Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells[Field3Label].Value) == string.Empty) {
                                     dataGridViewBillGeneration.Rows[i].Cells[Field3Label].Value = "0";
                                 }
@@ -335,18 +333,16 @@ namespace MelraRia {
                                 }
 
                                 double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out qty);
-                                // Qty is added to the total quantity a second time for measured
-                                // rows, so those rows are counted twice in the quantity total.
-                                tGridtotQ = tGridtotQ + qty;
+                                // Qty was already added to the total quantity at the top of the
+                                // loop.
 
                                 lblTotQty.Text = (Math.Round(tGridtotQ, 2)).ToString();
 
                             } else {
-                                // Returning here skips the other-charges, round-off, discount and
-                                // paid-amount steps for the whole bill, not just this row. So one
-                                // measured row with a zero or negative field leaves the footer
-                                // totals half updated.
-                                return;
+                                // A measured row with a zero or negative field keeps its entered
+                                // UnitQty, and the remaining rows and footer totals are still
+                                // processed.
+                                continue;
                             }
                         }
                     }
@@ -467,9 +463,8 @@ namespace MelraRia {
                     lblFinalamt.Text = (Math.Round(Convert.ToDouble(SubTotalg.Text))).ToString();
 
                     if (Field1Label != String.Empty && Field2Label != String.Empty && Field3Label != String.Empty) {
-                        // Precedence makes this (unit mode and Operator1 set) or Operator2 set. An
-                        // Operator2 on its own enables the calculation even outside unit mode.
-                        if (DataAccessClass.UnitQtyCalculation == "True" && Operator1 != "--Select--" || Operator2 != "--Select--") {
+                        // Unit-quantity mode is required, with either operator set.
+                        if (DataAccessClass.UnitQtyCalculation == "True" && (Operator1 != "--Select--" || Operator2 != "--Select--")) {
                             double field1 = Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells[Field1Label].Value);
 
                             double field2 = Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells[Field2Label].Value);
@@ -544,14 +539,13 @@ namespace MelraRia {
                                 }
 
                                 double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out qty);
-                                // Qty is added to the total a second time for measured rows, as in
+                                // Qty was already added to the total at the top of the loop, as in
                                 // the method above.
-                                tGridtotQ = tGridtotQ + qty;
 
                                 lblTotQty.Text = (Math.Round(tGridtotQ, 2)).ToString();
 
                             } else {
-                                return;
+                                continue;
                             }
                         }
                     }
