@@ -291,6 +291,8 @@ namespace MelraRia
             }
             return PriceCalculation;
         }
+        private Point? pnlFinalAmtHome, pnlRounOffHome, pnlGstHome;
+
         /// <summary>
         /// Loads the clicked bill into the edit panel. Clicks on the header row (RowIndex -1) are
         /// ignored. Order matters here: ItemRateGstCalculation must be settled before fillGrid2
@@ -346,9 +348,9 @@ namespace MelraRia
                 cbBillType.Text = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["PaymentMode"].Value);
                 Billdate = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["DATE"].Value);
                 dtpBilldate.Text = Billdate;
-                // This overwrites the Destination value set a few lines earlier, so VehicleName is
-                // what remains in txtDestination.
-                txtDestination.Text = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["VehicleName"].Value);
+                // VehicleName fills txtDestination only when the bill has no stored Destination.
+                if (string.IsNullOrEmpty(txtDestination.Text))
+                    txtDestination.Text = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["VehicleName"].Value);
                 if(cbBillType.Text== "CHEQUE" || cbBillType.Text == "BANK")
                 {
                     string subid = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["Subid"].Value);
@@ -451,8 +453,17 @@ namespace MelraRia
 
                 // Moves the panels below a hidden discount panel up by one slot each. Each line
                 // reads the location before the previous line overwrites it, so the order of these
-                // steps must be kept. This repositioning is not reversed when another bill is
-                // opened.
+                // steps must be kept. The panels start again from their first-seen positions each
+                // time a bill is opened.
+                if (pnlFinalAmtHome == null)
+                {
+                    pnlFinalAmtHome = pnlFinalAmt.Location;
+                    pnlRounOffHome = pnlRounOff.Location;
+                    pnlGstHome = pnlGst.Location;
+                }
+                pnlFinalAmt.Location = pnlFinalAmtHome.Value;
+                pnlRounOff.Location = pnlRounOffHome.Value;
+                pnlGst.Location = pnlGstHome.Value;
                 if (pnlDiscount.Visible == false)
                 {
                     pnlFinalAmt.Location = pnlRounOff.Location;
