@@ -96,23 +96,23 @@ namespace MelraRia
                         "Finalbillamt=" + lblFinalamt.Text.Trim() + "," +
                         "Billpaid=  '" + BillPaid + "'," +
                         "Billdue='" + NewBill + "'," +
-                        "BankName=N'" + txtBankname.Text.Trim() + "'," +
-                        "Chequekdtls=N'" + txtcheque.Text.Trim() + "'," +
+                        "BankName=N'" + txtBankname.Text.Trim().Replace("'", "''") + "'," +
+                        "Chequekdtls=N'" + txtcheque.Text.Trim().Replace("'", "''") + "'," +
                         "OtherCharges='" + txtOtherCharges.Text.Trim() + "'," +
                         "RoundOffValue='" + txtRoundOff.Text.Trim() + "'," +
                         "UserId='" + UserId + "'," +
                         "UpdatationTimes=UpdatationTimes+1," +
-                        "Field1Value=N'" + txtFieldValue1.Text + "'," +
-                        "Field2Value=N'" + txtFieldValue2.Text + "'," +
-                        "Field3Value=N'" + txtFieldValue3.Text + "'," +
-                        "Field4Value=N'" + txtFieldValue4.Text + "'," +
-                        "Field5Value=N'" + txtFieldValue5.Text + "'," +
-                        "Field6Value=N'" + txtFieldValue6.Text + "'," +
-                        "BuyerOrderNo='" + txtOrderNo.Text.Trim() + "'," +
+                        "Field1Value=N'" + txtFieldValue1.Text.Replace("'", "''") + "'," +
+                        "Field2Value=N'" + txtFieldValue2.Text.Replace("'", "''") + "'," +
+                        "Field3Value=N'" + txtFieldValue3.Text.Replace("'", "''") + "'," +
+                        "Field4Value=N'" + txtFieldValue4.Text.Replace("'", "''") + "'," +
+                        "Field5Value=N'" + txtFieldValue5.Text.Replace("'", "''") + "'," +
+                        "Field6Value=N'" + txtFieldValue6.Text.Replace("'", "''") + "'," +
+                        "BuyerOrderNo='" + txtOrderNo.Text.Trim().Replace("'", "''") + "'," +
                         "OrderDate=convert(date,'" + dtpOrderDate.Text + "',103)," +
-                        "DispatchedThrough='" + txtDispatchThrough.Text + "'," +
-                        "PaymentTerms='" + txtPaymentTerms.Text + "'," +
-                        "Destination='" + txtDestination.Text + "'," +
+                        "DispatchedThrough='" + txtDispatchThrough.Text.Replace("'", "''") + "'," +
+                        "PaymentTerms='" + txtPaymentTerms.Text.Replace("'", "''") + "'," +
+                        "Destination='" + txtDestination.Text.Replace("'", "''") + "'," +
                         "CalculationFieldValue='" + txtCalculationField.Text + "'," +
                         "TotalBillGstSlab='" + cbBillGstPer.Text + "'," +
                         "TotalBillGstAmt='" + txtBillGstAmt.Text + "'," +
@@ -153,13 +153,14 @@ namespace MelraRia
                                 }
                             }
 
-                            if (!string.IsNullOrEmpty(Field1Label))
+                            else if (!string.IsNullOrEmpty(Field1Label) && DataAccessLayer.DataAccessClass.FreeQtyCalculation == "True")
                             {
                                 if (DataAccessLayer.DataAccessClass.FreeQtyCalculation == "True")
                                 {
                                     sn2 = Convert.ToString(dr2["Field1Value"]);
                                     qty = Convert.ToString(Convert.ToDouble(qty) + Convert.ToDouble(sn2));
                                     str = "Update ProductDtls set stock=stock+'" + qty + "' where ItemName=N'" + itemName + "' and flag='A'";
+                                    objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
                             else
@@ -430,6 +431,11 @@ namespace MelraRia
                                 objdal.dtTransaction.Rows.Add(str);
                                 whStockQty = Convert.ToDouble(DataAccessLayer.DataAccessClass.WhStock);
                             }
+                            else
+                            {
+                                str = objdal.UpdateProductStock(Convert.ToDouble(qty), "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
+                                objdal.dtTransaction.Rows.Add(str);
+                            }
                         }
                         else
                         {
@@ -452,11 +458,11 @@ namespace MelraRia
                             string itemid1 = "";
                             int Maxid_rate = objdal.GetMaxId("RateId", "RateMaster");
 
-                            sql1 = "Select id From ProductDtls Where Itemname='" + itemName + "' and Flag='A'";
+                            sql1 = "Select id From ProductDtls Where Itemname='" + itemName.Replace("'", "''") + "' and Flag='A'";
                             itemid1 = Convert.ToString(objCU.getvalue(sql1));
 
 
-                            str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text + "'";
+                            str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text.Replace("'", "''") + "'";
                             DataTable dt31 = objdal.GetDataTable(str);
                             if (dt31.Rows.Count > 0)
                             {
@@ -493,7 +499,7 @@ namespace MelraRia
                                     objdal.dtTransaction.Rows.Add(str);
 
 
-                                    str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + itemid1 + "'  where TemplateName=N'" + cbCustName.Text + "' and Custid='" + CustId + "' and Tid='" + tCustCode + "' ";
+                                    str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + itemid1 + "'  where TemplateName=N'" + cbCustName.Text.Replace("'", "''") + "' and Custid='" + CustId + "' and Tid='" + tCustCode + "' ";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
                             }
