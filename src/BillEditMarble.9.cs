@@ -133,7 +133,7 @@ namespace MelraRia
             // zero rate or item-wise tax it keeps the value it was read with.
             if (!cn.Contains("prirotor"))
             {
-                this.txtOtherPlusTot.Text = Convert.ToString((otherPlusTotal - disAmount));
+                this.txtOtherPlusTot.Text = Convert.ToString(otherPlusTotal);
             }
             this.txtDisAmtBillWise.Text = disAmount.ToString();
             // Math.Round with no digits rounds to a whole number, and midpoints go to the even
@@ -621,7 +621,15 @@ namespace MelraRia
 
         private void txtOtherPlusTot_Leave(object sender, EventArgs e)
         {
-            CalDiscount();
+            try
+            {
+                CalDiscount();
+            }
+            catch (Exception ee)
+            {
+                DataAccessClass.SendExcepToDB(ee);
+                MessageBox.Show(ee.Message);
+            }
         }
 
         private void txtDisAmt_Leave(object sender, EventArgs e)
