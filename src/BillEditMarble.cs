@@ -295,10 +295,13 @@ namespace MelraRia
             else
             {   MessageBox.Show("You can only view reports in " + DataAccessClass._startdt.Year.ToString() + " - "+ DataAccessClass._enddt.Year.ToString() + "  financial year."); 
             }
-            // These font calls come after the financial-year check, so they run whether or not
+            // These font calls come after the financial-year check and run only when
             // InitializeComponent ran.
-            objdal.SetGridViewFontSize(dataGridViewBillDetails);
-            objdal.SetGridViewFontSize(dataGridViewBillGeneration);
+            if (IsActive == "True")
+            {
+                objdal.SetGridViewFontSize(dataGridViewBillDetails);
+                objdal.SetGridViewFontSize(dataGridViewBillGeneration);
+            }
         }
 
         /// <summary>
@@ -488,6 +491,18 @@ namespace MelraRia
             try
             {
                 TextBox txt = e.Control as TextBox;
+                if (txt != null)
+                {
+                    txt.KeyPress -= new KeyPressEventHandler(CellPrice_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(CellQty_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(CellDiscount_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(KeyPress_For_Float);
+                    txt.KeyPress -= new KeyPressEventHandler(ColItemName_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(Uom_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(Hsn_KeyPress);
+                    txt.KeyPress -= new KeyPressEventHandler(Field1Label_KeyPress);
+                    txt.TextChanged -= new EventHandler(Cell_TextChanged);
+                }
 
 
                 // CurrentCell is read rather than a value from the event args, so the branch
