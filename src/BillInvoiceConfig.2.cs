@@ -18,16 +18,24 @@ namespace MelraRia
         /// <summary>
         /// Copies every option on the screen into two places. The form's own field gets 1/0 or a
         /// fixed keyword, and the shared DataAccessClass setting gets the text "True"/"False", a
-        /// bool, or a keyword. Any exception is swallowed, so the method stops silently and every
-        /// later setting keeps its old value.
+        /// bool, or a keyword. Any other exception is logged and shown, and the method stops, so
+        /// every later setting keeps its old value.
         /// </summary>
         private void SetBillDetails()
         {
             try
             {
-                // This runs before any option is copied. If setting the printer throws, none of
-                // the settings below are applied.
-                DataAccessClass.SetDefaultPrinter(cbPrinterForBill.Text);
+                // This runs before any option is copied. If setting the printer throws, the error
+                // is reported and the settings below are still applied.
+                try
+                {
+                    DataAccessClass.SetDefaultPrinter(cbPrinterForBill.Text);
+                }
+                catch (Exception exPrinter)
+                {
+                    DataAccessClass.SendExcepToDB(exPrinter);
+                    MessageBox.Show(exPrinter.Message);
+                }
                 #region BILL DESIGN
 
                 #region RawStockMinusOnSale
@@ -910,7 +918,8 @@ namespace MelraRia
             }
             catch (Exception EX)
             {
-
+                DataAccessClass.SendExcepToDB(EX);
+                MessageBox.Show(EX.Message);
             }
         }
 
