@@ -61,7 +61,6 @@ namespace MelraRia
         private void btnClear_Click(object sender, EventArgs e)
         {
             clearFormFields();
-            this.InitializeComponent();
         }
         /// <summary>
         /// Reloads the year's rows and resets Eid to 0 with the button text set back to SUBMIT, so
@@ -134,7 +133,7 @@ namespace MelraRia
                 // dt, which this call fills.
                 StrQr = "Select * from BillConfigWithoutGST where FYearId=" + FYearId;
                 DisplayData();
-                str = "select BillConfigId from BillConfig where FYearId=" + FYearId;
+                str = "select BillConfigId from BillConfigWithoutGST where FYearId=" + FYearId;
                 str = clscom.getvalue(str);
                 // An empty result means this year has no saved row, so the form stays in SUBMIT
                 // mode.
