@@ -141,9 +141,10 @@ namespace MelraRia
                             #endregion
 
                             #region ItemPriceGstCalculation
-                            // The name of the other branch is IncludedGst, yet it is the branch
-                            // that divides the GST out of the price. Example: price 118 at 18%
-                            // gives 118 / 118 * 100 = 100.00.
+                            // With IncludedGst the price is kept as the rate and the GST is
+                            // taken out of the line total later. Otherwise the GST is divided out
+                            // of the price here. Example: price 118 at 18% gives 118 / 118 * 100
+                            // = 100.00.
                             if (ItemPriceGstCalculation == "IncludedGst")
                             {
                                 rate = Math.Round(Convert.ToDouble(price), 2);
@@ -465,19 +466,22 @@ namespace MelraRia
                                 // At this point Taxableamt is the net amount after discount.
                                 // Adding the discount back gives the gross Total.
                                 Taxableamt = totamt - gstamt;
-                                if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
+                                if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty && Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) < 100)
                                 {
-                                    // The discount is recomputed from the net amount, not the
-                                    // gross. Example: net 100 at 10% gives 10.00, so Total is
-                                    // 110.00.
-                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(Taxableamt * Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) / 100, 2);
+                                    // The discount is worked back from the net amount so that it
+                                    // is the stated percentage of the gross. Example: net 90 at
+                                    // 10% gives 10.00, so Total is 100.00.
+                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(Taxableamt * Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) / (100 - Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value)), 2);
                                 }
                                 Discountamt = (Taxableamt + (Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value)));
 
                                 dataGridViewBillGeneration["Total", e.RowIndex].Value = Math.Round(Discountamt, 2);
-                                // Price is Total divided by Qty. A Qty of 0 makes the result
-                                // infinity rather than raising an error.
-                                dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(Discountamt / val1, 2);
+                                // Price is Total divided by Qty. A Qty of 0 leaves the Price
+                                // as it was.
+                                if (val1 != 0)
+                                {
+                                    dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(Discountamt / val1, 2);
+                                }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Taxableamt, 2);
                             }
                         }
