@@ -406,15 +406,14 @@ namespace MelraRia
                                     dataGridViewBillGeneration.Rows[i].Cells["UnitQty"].Value = 1;
                                 }
                                 double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out qty);
-                                TotalQty += qty;
                                 lblTotQty.Text = Math.Round(TotalQty, 2).ToString();
                             }
                             else
                             {
-                                // A zero or negative operand ends the whole method here. Later
-                                // rows and the other-charges and round-off totals are then not
+                                // A zero or negative operand skips this row's unit quantity. Later
+                                // rows and the other-charges and round-off totals are still
                                 // recalculated.
-                                return;
+                                continue;
                             }
                         }
                     }
@@ -654,7 +653,7 @@ namespace MelraRia
                         TotalNo = Convert.ToInt32(QrPreFix) - Convert.ToInt32(CommQr);
                     }
 
-                    string MaxBill = "Select isnull(Max(BillNo),0) from bill WHERE FYearId=" + FYearId + " ";
+                    string MaxBill = "Select isnull(Max(BillNo),0) from bill WHERE FYearId=" + FYearId + " and billid=(select max(billid) from Bill WHERE FYearId=" + FYearId + ") ";
                     MaxBill = objCU.getvalue(MaxBill);
                     str = "SELECT SUBSTRING('" + (MaxBill ?? string.Empty).Replace("'", "''") + "', 1, " + TotalNo.ToString() + ") AS ExtractString";
 
