@@ -72,6 +72,8 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -580,6 +582,7 @@ namespace MelraRia
                         }
                         else
                         {
+                            i = dataGridViewBillGeneration.Rows.Add();
                             if (dataGridViewBillGeneration["Qty", i].Value == null)
                             {
                                 dataGridViewBillGeneration["Qty", i].Value = 0;
