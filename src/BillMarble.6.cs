@@ -168,7 +168,7 @@ namespace MelraRia
                                         dtCustType = objdal.GetDataTable(str);
                                         if (dtCustType.Rows.Count > 0)
                                         {
-                                            CustomerType = Convert.ToString(dtCustType.Rows[0]["custtype"]) + "\n                     " + Convert.ToString(dtCustType.Rows[1]["custtype"]);
+                                            CustomerType = Convert.ToString(dtCustType.Rows[0]["custtype"]) + (dtCustType.Rows.Count > 1 ? "\n                     " + Convert.ToString(dtCustType.Rows[1]["custtype"]) : "");
 
                                         }
                                         string BatchNo = "";
