@@ -35,7 +35,7 @@ namespace MelraRia
                 cbReportType.Text = "STANDARD FORMATVOUCHER";
                 cbReportType.Enabled = false;
                 VoucherFlag = "True";
-                if (VoucherList.Contains(Convert.ToString(VoucherNo)))
+                if (("," + VoucherList + ",").Contains("," + Convert.ToString(VoucherNo) + ","))
                 {
                     MessageBox.Show("Details already Exit");
                     return;
@@ -548,7 +548,7 @@ namespace MelraRia
                     str = "SELECT * FROM CustomerMaster WHERE CustName=N'" + cbCustName.Text.Replace("'", "''") + "'";
                     if (objdal.GetDataTable(str).Rows.Count <= 0)
                     {
-                        objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(N'" + cbCustName.Text.Trim().Replace("'", "''") + "','" + txtContactNo.Text.Replace("'", "''") + "',convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + UserId + "','" + txtAddress.Text.Replace("'", "''") + "','" + txtGstin.Text.Replace("'", "''") + "')");
+                        objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(N'" + cbCustName.Text.Trim().Replace("'", "''") + "','" + txtContactNo.Text.Replace("'", "''") + "',convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + UserId + "','" + txtAddress.Text.Replace("'", "''") + "','" + txtGstin.Text.Replace("'", "''") + "')");
                         string custId = CustomerId = objCU.getvalue("select CustId from CustomerMaster where Custname=N'" + cbCustName.Text.Trim().Replace("'", "''") + "' ");
                         objdal.InsertUpdateDeleteData("Insert into CustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + custId + "','" + txtOpeningBal.Text.Replace("'", "''") + "','" + txtAdvance.Text.Replace("'", "''") + "','" + FYearId + "','" + UserId + "')");
                         objdal.InsertUpdateDeleteData("Insert into NonGSTCustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + custId + "','0','0','" + FYearId + "','" + UserId + "')");
@@ -610,7 +610,7 @@ namespace MelraRia
                                 {
                                     if(cn.Contains("s.p.polymer"))
                                     {
-                                        gstrate = this.dt.Rows[0]["GSTrate"].ToString();
+                                        gstrate = dt.Rows[0]["GSTrate"].ToString();
                                     }
                                     else
                                     {
