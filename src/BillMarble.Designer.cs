@@ -480,6 +480,8 @@ namespace MelraRia
                 if ((txtDisPercent.Text == "") || (txtDisPercent.Text == string.Empty)) { txtDisPercent.Text = "0"; }
                 if ((txtVoucherPrePaidAmt.Text == "") || (txtVoucherPrePaidAmt.Text == string.Empty)) { txtVoucherPrePaidAmt.Text = "0"; }
                 if ((txtDisAmt.Text == "") || (txtDisAmt.Text == string.Empty)) { txtDisAmt.Text = "0"; }
+                if (txtOpeningBal.Text.Trim() == "") { txtOpeningBal.Text = "0"; }
+                if (lblTotalServiceAmt.Text.Trim() == "") { lblTotalServiceAmt.Text = "0"; }
                 double paidamt = 0;
                 double openingamt = 0;
                 double advanceamt = 0;
@@ -509,7 +511,7 @@ namespace MelraRia
                 otherchargetotal = System.Math.Round((OtherChgAmt + gtotal + PaidOtherTotAmt + OTherTotAmt), 2);
                 double disper, disamt = 0;
                 disper = Convert.ToDouble(txtDisPercent.Text);
-                GstTotalAmt = Convert.ToDouble(cbBillGstPer.Text);
+                GstTotalAmt = cbBillGstPer.Text.Trim() == "" ? 0 : Convert.ToDouble(cbBillGstPer.Text);
 
 
 
@@ -672,6 +674,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
