@@ -25,7 +25,7 @@ namespace MelraRia
 
                 #region "BillNo Check"
                 string strBillNo;
-                strBillNo = "Select * from Bill where billno='" + cmbBillno.Text + "' and Flag='A' and Fyearid='" + objdal.FYearId + "'";
+                strBillNo = "Select * from Bill where billno='" + cmbBillno.Text.Replace("'", "''") + "' and Flag='A' and Fyearid='" + objdal.FYearId + "'";
                 dtb = objdal.GetDataTable(strBillNo);
                 if (dtb.Rows.Count > 0)
                 {
@@ -150,7 +150,7 @@ namespace MelraRia
 
                         if (dt.Rows.Count > 0)
                         {
-                            serviceId = "Select ISNULL(ServiceId,0) from ServiceMaster where ServiceName='" + serviceName + "' and FyearId='" + FYearId + "' and userid='" + UserId + "'";
+                            serviceId = "Select ISNULL(ServiceId,0) from ServiceMaster where ServiceName='" + serviceName + "'";
                             serviceId = objCU.getvalue(serviceId);
                             str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + sdid + "','" + cmbBillno.Text + "','" + serviceId + "' " + MechNamevalue + " ,'" + lblServiceAmount + "','" + UserId + "','" + FYearId + "')";
                             objdal.dtTransaction.Rows.Add(str);
@@ -173,11 +173,11 @@ namespace MelraRia
                 #endregion
 
                 #region "Save Customer Master otherWIse Update"
-                DataTable dtLdgName = objdal.GetDataTable("Select * from CustomerMaster where Custname=N'" + cbCustName.Text.Trim() + "'");
+                DataTable dtLdgName = objdal.GetDataTable("Select * from CustomerMaster where Custname=N'" + cbCustName.Text.Trim().Replace("'", "''") + "'");
                 if (dtLdgName.Rows.Count <= 0)
                 {
-                    objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(N'" + cbCustName.Text.Trim() + "','" + txtContactNo.Text + "',convert(date,'" + DateTime.Now + "',103),'" + UserId + "','" + txtAddress.Text + "','" + txtGstin.Text + "')");
-                    string strCustid = objCU.getvalue("select CustId from CustomerMaster where Custname=N'" + cbCustName.Text.Trim() + "' ");
+                    objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(N'" + cbCustName.Text.Trim().Replace("'", "''") + "','" + txtContactNo.Text.Replace("'", "''") + "',convert(date,'" + DateTime.Now + "',103),'" + UserId + "','" + txtAddress.Text.Replace("'", "''") + "','" + txtGstin.Text.Replace("'", "''") + "')");
+                    string strCustid = objCU.getvalue("select CustId from CustomerMaster where Custname=N'" + cbCustName.Text.Trim().Replace("'", "''") + "' ");
                     objdal.InsertUpdateDeleteData("Insert into CustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + strCustid + "','" + txtOpeningBal.Text + "','" + txtAdvance.Text + "','" + FYearId + "','" + UserId + "')");
                     objdal.InsertUpdateDeleteData("Insert into NonGSTCustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + strCustid + "','0','0','" + FYearId + "','" + UserId + "')");
                     if (TempletType == "CUSTOMER WISE")
@@ -185,6 +185,7 @@ namespace MelraRia
                         int Tid = objdal.GetMaxId("Tid", "ProductTemplate", "");
                         int RID = objdal.GetMaxId("RateId", "RateMaster");
                         string strPID = "";
+                        str = "";
                         foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                         {
                             if (row.Cells["ItemName"].Value != null && row.Cells["Qty"].Value != null && row.Cells["Price"].Value != null && row.Cells["Total"].Value != null && row.Cells["GSTrate"].Value != null && row.Cells["Taxableamt"].Value != null && row.Cells["FinalAmt"].Value != null)
@@ -197,7 +198,7 @@ namespace MelraRia
                                 dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + Convert.ToString(row.Cells["ItemName"].Value) + "'");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    string pid = "SELECT Id FROM ProductDtls WHERE Itemname='" + Convert.ToString(row.Cells["ItemName"].Value) + "'";
+                                    string pid = "SELECT Id FROM ProductDtls WHERE Itemname=N'" + Convert.ToString(row.Cells["ItemName"].Value) + "'";
                                     PID = Convert.ToInt32(objCU.getvalue(pid));
                                 }
                                 else
@@ -206,7 +207,7 @@ namespace MelraRia
                                 }
                                 strPID = strPID + "," + PID.ToString();
                                 str = str + " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + RID + "','" + PID + "','" + rate + "','" + strCustid + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + Tid + "') ";
-                                PID = PID + 1;
+                                RID = RID + 1;
                             }
                         }
 
@@ -214,7 +215,7 @@ namespace MelraRia
                         {
                             strPID = strPID.Substring(1);
                         }
-                        str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(N'" + cbCustName.Text + "','" + strCustid + "',N'" + strPID + "',CONVERT(DATETIME,'" + DateTime.Now + "',103)) ";
+                        str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(N'" + cbCustName.Text.Replace("'", "''") + "','" + strCustid + "',N'" + strPID + "',CONVERT(DATETIME,'" + DateTime.Now + "',103)) ";
 
                         objdal.dtTransaction.Rows.Add(str);
                     }
@@ -224,7 +225,7 @@ namespace MelraRia
 
                 ExtraFieldVisibilty();
 
-                string xPurRidID = objCU.getvalue("select max(Billid) from Bill WHERE FYearId=" + FYearId);
+                string xPurRidID = objCU.getvalue("select ISNULL(max(Billid),0) from Bill");
                 objdal.InsertUpdateDeleteData("DBCC CHECKIDENT(Bill,RESEED," + xPurRidID + ")");
 
                 #region "Bill Master"
