@@ -280,7 +280,9 @@ namespace MelraRia
                                         curPayment = Convert.ToDouble(txtpending.Text);
                                         if (Convert.ToDouble(txtAdvance.Text) > 0)
                                         {
-                                            InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',0,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                                            string updateAdvance = "Update NonGSTCustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
+                                            dtTransaction.Rows.Add(updateAdvance);
+                                            InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',-1,'" + Cust + "','" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - Convert.ToDouble(openingBal) - curPayment) + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                                             dtTransaction.Rows.Add(InsReceiptDtls);
                                         }
                                         else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
@@ -300,8 +302,11 @@ namespace MelraRia
                                 {
                                     if (Convert.ToDouble(txtAdvance.Text) > 0)
                                     {
-                                        InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',0,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                                        string updateAdvance = "Update NonGSTCustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
+                                        dtTransaction.Rows.Add(updateAdvance);
+                                        InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',-1,'" + Cust + "','" + curPayment + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                                         dtTransaction.Rows.Add(InsReceiptDtls);
+                                        curPayment = 0;
                                     }
                                     else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
                                     {
@@ -325,9 +330,9 @@ namespace MelraRia
                             if (Convert.ToDouble(txtAdvance.Text) > 0)
                             {
                                 // The existing advance is written into the BankDtls text. The
-                                // receipt row itself is for 0.
+                                // receipt row itself is for the payment.
                                 string bankDetails = "Taken from Advance:" + txtAdvance.Text + "," + txtBankName.Text;
-                                InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',0,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(bankDetails) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                                InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',0,'" + Cust + "','" + curPayment + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(bankDetails) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                                 dtTransaction.Rows.Add(InsReceiptDtls);
                                 curPayment = 0;
                             }
@@ -356,7 +361,9 @@ namespace MelraRia
                         curPayment = Convert.ToDouble(txtpending.Text);
                         if (Convert.ToDouble(txtAdvance.Text) > 0)
                         {
-                            InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',0,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                            string updateAdvance = "Update NonGSTCustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
+                            dtTransaction.Rows.Add(updateAdvance);
+                            InsReceiptDtls = "Insert into SaleReceiptDtlsWithoutGST(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + recptMaxSLNo + "',-1,'" + Cust + "','" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - curPayment) + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                             dtTransaction.Rows.Add(InsReceiptDtls);
                         }
                         else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
@@ -461,13 +468,12 @@ namespace MelraRia
                             if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                             {
                                 // Ledger rows carry the full typed amount, not the allocated
-                                // parts, and are dated with DateTime.Now instead of the picked
-                                // payment date. SQL Server style 103 reads dd/mm/yyyy, so the
-                                // local date text must be day-first. Each mode writes two credit
-                                // rows: SubId 151 and a second account.
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By NonGST Bill Payment','NonGSTBill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "' ,'" + recptMaxSLNo + "')";
+                                // parts, and are dated with the picked payment date, written
+                                // day-first as SQL Server style 103 reads dd/mm/yyyy. Each mode
+                                // writes two credit rows: SubId 151 and a second account.
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By NonGST Bill Payment','NonGSTBill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "' ,'" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By NonGST Bill Payment','NonGSTBill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By NonGST Bill Payment','NonGSTBill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
                             }
                         }
@@ -475,10 +481,10 @@ namespace MelraRia
                         {
                             if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                             {
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','" + SqlText(txtcheque.Text) + "','NonGSTBill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','" + SqlText(txtcheque.Text) + "','NonGSTBill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
                                 // Only this second cheque row sets Flag to 'P'.
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','NonGSTBill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','NonGSTBill','P',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
                             }
 
@@ -487,9 +493,9 @@ namespace MelraRia
                         {
                             if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                             {
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','NonGSTBill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','NonGSTBill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
-                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','NonGSTBill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
+                                InsDayBook = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By NonGST Bill Payment',N'" + SqlText(txtBankName.Text) + "','NonGSTBill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + recptMaxSLNo + "')";
                                 dtTransaction.Rows.Add(InsDayBook);
                             }
 
