@@ -309,9 +309,10 @@ namespace MelraRia
                         // Finalbillamt, 7 Billpaid, 8 Billdue, 10 Billdate, 9 NxtServieDt.
                         // Reordering that list shifts every grid column. Remove(11) keeps the
                         // first 11 characters, so "05-03-2024 00:00:00" becomes "05-03-2024 ". A
-                        // shorter string, such as an empty date read as "", throws. The catch then
+                        // shorter next date, such as an empty date read as "", is shown whole. A
+                        // shorter bill date throws. The catch then
                         // shows the message, and rows already added stay in the grid.
-                        dataGridViewReport.Rows.Add(row[0].ToString(), row[1].ToString(), row[2].ToString(), row[6].ToString(), row[7].ToString(), row[8].ToString(), row[10].ToString().Remove(11), row[9].ToString().Remove(11));
+                        dataGridViewReport.Rows.Add(row[0].ToString(), row[1].ToString(), row[2].ToString(), row[6].ToString(), row[7].ToString(), row[8].ToString(), row[10].ToString().Remove(11), row[9].ToString().Length > 11 ? row[9].ToString().Remove(11) : row[9].ToString());
                     }
                     // Counts every row returned by the query.
                     lblTotalRecords.Text = Convert.ToString(dt.Rows.Count);
