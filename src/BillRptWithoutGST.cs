@@ -968,9 +968,18 @@ namespace MelraRia
         {
             visibility();
             txtCustomerName.SelectedIndex = 0;
-            lblName.Text = "CONTACT NO";
-            objdal.bindComboBox(txtCustomerName, "Contno", "CustomerMaster");
-            objdal.AutoComplete(txtCustomerName, "SELECT Distinct Contno FROM CustomerMaster");
+            if (rbtC.Checked == true)
+            {
+                lblName.Text = "CONTACT NO";
+                objdal.bindComboBox(txtCustomerName, "Contno", "CustomerMaster");
+                objdal.AutoComplete(txtCustomerName, "SELECT Distinct Contno FROM CustomerMaster");
+            }
+            else
+            {
+                lblName.Text = "CUSTOMER NAME";
+                objdal.bindComboBox(txtCustomerName, "Custname", "CustomerMaster");
+                objdal.AutoComplete(txtCustomerName, "SELECT Distinct Custname FROM CustomerMaster");
+            }
         }
 
         private void txtCustomerName_KeyPress_1(object sender, KeyPressEventArgs e)
