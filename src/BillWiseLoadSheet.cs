@@ -403,10 +403,16 @@ namespace MelraRia
                             conditionentry = query + "  inner join UserMaster um on b.UserId=um.Userid where flag='A' " + ActiveYear + " " + OrderBy;
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Please select a valid search criteria.");
+                        return;
+                    }
 
                     addDataGridHeaders();
                     // dt is replaced by the new result, after Rows.Clear emptied the previous one.
                     dt = objdal.GetDataTable(conditionentry);
+                    dataGridViewReport.Rows.Clear();
                     if (dt.Rows.Count > 0)
                     {
                         dataGridViewReport.Rows.Clear();
@@ -494,7 +500,7 @@ namespace MelraRia
                     // Rows are grouped by UOM, item name and unit price, so an item sold at two
                     // prices prints as two lines. FreeQty holds the summed quantity times the unit
                     // price. Example: 3 and 2 units at 40 give Billed_Qty 5 and FreeQty 200.
-                    tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + TempFromDate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + TempToDate + "',103),121) AND b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") and cm.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
+                    tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + TempFromDate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + TempToDate + "',103),121) AND b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") " + (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--" ? "and cm.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " : "") + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
                 }
                 else if (cbSearchCriteria.Text == "DATE")
                 {
@@ -502,18 +508,22 @@ namespace MelraRia
                 }
                 else if (cbSearchCriteria.Text == "CUSTOMER")
                 {
-                    if (txtCustomerName.Text.Trim() == "--Select--")
+                    if (txtCustomerName.Text.Trim() == "--Select--" || txtCustomerName.Text == string.Empty)
                     {
-                        tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") " + OrderBy + " group by bd.UOM,bd.Itemname";
+                        tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") " + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
                     }
                     else
                     {
-                        tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") and cm.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + OrderBy + " group by bd.UOM,bd.Itemname";
+                        tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") and cm.Custname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
                     }
                 }
                 else if (cbSearchCriteria.Text == "CONTACT NO")
                 {
-                    tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") and cm.Contno=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + OrderBy + " group by bd.UOM,bd.Itemname";
+                    tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") " + (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--" ? "and cm.Contno=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " : "") + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
+                }
+                else if (cbSearchCriteria.Text == "DATE AND USER NAME" || cbSearchCriteria.Text == "USER")
+                {
+                    tableSql = "select   bd.Itemname, Sum(Qty) as [Billed_Qty],bd.UOM,bd.PricePerUnit as SalePrice,(Sum(bd.Qty)* bd.PricePerUnit) as FreeQty  from BillDtls bd  inner join Bill b on b.BillNo=bd.BillNo inner join CustomerMaster cm on cm.CustId=b.Custid   where  b.flag='A'  " + ActiveYearForDtls + "  and b.Billno in (" + BillNumbers + ") " + OrderBy + " group by bd.UOM,bd.Itemname,PricePerUnit";
                 }
 
                 tableName = "LoadSheet";
@@ -527,8 +537,10 @@ namespace MelraRia
                     MessageBox.Show("No Data for printing !");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -765,6 +777,11 @@ namespace MelraRia
                         // Relid is the constant 1 here and in dtbilldtls, so every row of both
                         // tables carries the same value.
                         tableSql = "SELECT *,bd.ItemDesc,'0' AS valpen,'0' as OpeningBal,bd.Field1Value as PField1Value,bd.Field2Value as PField2Value,bd.Field3Value as PField3Value,bd.Field4Value as PField4Value,bd.Field5Value as PField5Value,bd.Field6Value as PField6Value,1 as Relid FROM bill b inner join CustomerMaster ci on b.Custid=ci.Custid full OUTER JOIN BillDtls bd on bd.BillNo=b.BillNo  full OUTER JOIN BillConfig bc on bc.BillConfigID is not null    where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + Temp_FromDate.ToString() + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + Temp_Todate.ToString() + "',103),121) AND BD.FLAG='A' AND B.FLAG='A' AND B.FYEARID=" + objdal.FYearId + " AND BD.FYEARID=" + objdal.FYearId + " and  bc.FYearID='" + objdal.FYearId + "' ";
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please select DATE criteria for multiple bill print.");
+                        return;
                     }
 
                     tableName = "Bill";
