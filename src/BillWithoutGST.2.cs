@@ -435,7 +435,7 @@ namespace MelraRia
                         lblBillTotal.Text = Math.Round(Totaltot, 2).ToString();
                     }
 
-                    if (dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value.ToString() != string.Empty)
+                    if (Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) != string.Empty)
                     {
                         this.dataGridViewBillGeneration.Rows[i].Cells["Discount"].Value = Math.Round(Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value) * Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells["CellDisPercent"].Value) / 100, 2);
                     }
@@ -603,7 +603,7 @@ namespace MelraRia
                     }
                     else
                     {
-                        dt = objdal.GetDataTable("Select * from BillConfig where FyearID='" + FYearId + "'");
+                        dt = objdal.GetDataTable("Select * from BillConfigWithoutGST where FyearID='" + FYearId + "'");
                         if (dt.Rows.Count > 0)
                         {
 
@@ -631,7 +631,7 @@ namespace MelraRia
                 }
                 else
                 {
-                    getcount = objCU.getvalue("select count(BillNo) as billno from BillWithoutGST");
+                    getcount = objCU.getvalue("select count(BillNo) as billno from BillWithoutGST  WHERE FYearId=" + FYearId + "");
                     if (Convert.ToDouble(getcount) == 0)
                     {
 
