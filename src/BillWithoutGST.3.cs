@@ -184,7 +184,7 @@ namespace MelraRia
                     }
                     // The inner join on Itemname drops estimate lines whose item has no active
                     // ProductDtls row. Stock is selected as the constant 0.
-                    text = "Select QuoNo,e.Itemname ,(2-2) AS Stock ,pd.HSN,qty,pd.UOM, e.PricePerUnit as PricePerUnit, total,ISNULL (Discountper,0) as Dis,discount,taxableAmt, GSTrate,GSTamt,TotalAmt from EstimationDtls e  inner join Productdtls pd on pd.Itemname=e.Itemname where QuoNo='" + (this.NonQID ?? string.Empty).Replace("'", "''") + "' and e.Flag='A' and pd.Flag='A' AND e.Fyearid='" + this.FYearId + "'";
+                    text = "Select QuoNo,e.Itemname ,(2-2) AS Stock ,pd.HSN,qty,pd.UOM," + this.PriceCalculation + "as PricePerUnit, total,ISNULL (Discountper,0) as Dis,discount,taxableAmt, GSTrate,GSTamt,TotalAmt from EstimationDtls e  inner join Productdtls pd on pd.Itemname=e.Itemname where QuoNo='" + (this.NonQID ?? string.Empty).Replace("'", "''") + "' and e.Flag='A' and pd.Flag='A' AND e.Fyearid='" + this.FYearId + "'";
                 }
                 // Column 16 is addressed by index, so reordering the designer columns changes
                 // which column gets this width.
@@ -201,7 +201,8 @@ namespace MelraRia
                     if (this.dt.Rows.Count > 0)
                     {
                         string text5 = Convert.ToString(dataRow["ItemName"]);
-                        // The price comes from the estimate line, not from the product master.
+                        // The price comes from the estimate line, or from the product's sale price
+                        // when CalculationBySalePrice is "True".
                         num3 = Math.Round(Convert.ToDouble(dataRow["PricePerUnit"]), 2);
                         string text6 = Convert.ToString(dataRow["qty"]);
                         text2 = Convert.ToString(dataRow["HSN"]);
@@ -348,8 +349,8 @@ namespace MelraRia
                 this.cbReportType.Text = "STANDARD FORMATVOUCHER";
                 this.cbReportType.Enabled = false;
                 this.VoucherFlag = "True";
-                // The check is a plain substring test on the comma-joined list.
-                if (this.VoucherList.Contains(Convert.ToString(this.VoucherNo)))
+                // The check matches whole entries (or a whole comma list) of the comma-joined list.
+                if (("," + this.VoucherList + ",").Contains("," + Convert.ToString(this.VoucherNo) + ","))
                 {
                     MessageBox.Show("Details already Exit");
                 }
@@ -374,8 +375,8 @@ namespace MelraRia
                         MessageBox.Show("Record Not Found");
                         return;
                     }
-                    // Detail lines are not filtered by BillId, only by voucher number and type.
-                    DataTable dataTable2 = this.objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty, PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(" + this.VoucherNoInList(this.VoucherNo) + ") and VoucherType='Invoice'");
+                    // Detail lines are limited to unbilled vouchers, by voucher number and type.
+                    DataTable dataTable2 = this.objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty, PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(select VoucherNo from Voucher where VoucherNo in(" + this.VoucherNoInList(this.VoucherNo) + ") AND BillId IS NULL and VoucherType='Invoice') and VoucherType='Invoice'");
                     if (dataTable2.Rows.Count > 0)
                     {
                         int num = 0;
