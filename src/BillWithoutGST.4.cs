@@ -427,6 +427,8 @@ namespace MelraRia
 
         private void txtRoundOff_KeyDown(object sender, KeyEventArgs e)
         {
+            this.BeginInvoke((MethodInvoker)delegate
+            {
             try
             {
                 if ((txtRoundOff.Text.Trim() != "-") && (txtRoundOff.Text.Trim() != ".-") && (txtRoundOff.Text.Trim() != "-."))
@@ -436,6 +438,7 @@ namespace MelraRia
             }
             catch (Exception)
             { MessageBox.Show("Please enter valid round off value or click on grid cell"); }
+            });
 
         }
 
