@@ -32,8 +32,8 @@ namespace MelraRia
                 }
                 if (objdal.GetDataTable("select * from CustomerMaster where CUSTNAME=N'" + EscapeSqlText(cbCustName.Text) + "'").Rows.Count <= 0)
                 {
-                    objdal.InsertUpdateDeleteData("INSERT INTO CustomerMaster (CUSTNAME,Contno,custDob,userid,transdate) VALUES (N'" + EscapeSqlText(cbCustName.Text) + "','0',CONVERT(DATE,'01/01/1900',103)," + UserId + ",convert(date,'" + System.DateTime.Now + "',103))");
-                    var custid = objCU.getvalue("select CustId from CustomerMaster where Custname='" + EscapeSqlText(cbCustName.Text) + "' ");
+                    objdal.InsertUpdateDeleteData("INSERT INTO CustomerMaster (CUSTNAME,Contno,custDob,userid,transdate) VALUES (N'" + EscapeSqlText(cbCustName.Text) + "','0',CONVERT(DATE,'01/01/1900',103)," + UserId + ",convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103))");
+                    var custid = objCU.getvalue("select CustId from CustomerMaster where Custname=N'" + EscapeSqlText(cbCustName.Text) + "' ");
                     objdal.InsertUpdateDeleteData("Insert into NonGSTCustomerOpening(Custid,OpeningBal,OpenBal,FYearId,UserId)values(" + custid + ",'" + 0 + "','" + 0 + "','" + FYearId + "','" + UserId + "')");
                     objdal.InsertUpdateDeleteData("Insert into CustomerOpening(Custid,OpeningBal,OpenBal,FYearId,UserId)values(" + custid + ",'" + 0 + "','" + 0 + "','" + FYearId + "','" + UserId + "')");
                 }
@@ -94,7 +94,7 @@ namespace MelraRia
                 getCustDtls();
                 var maxBillId = objCU.getvalue("select max(Billid) from BillWithoutGST WHERE FYearId=" + FYearId);
                 if (maxBillId == string.Empty && Convert.ToInt32(FYearId) > 1) { int prevFyMax = Convert.ToInt32(FYearId) - 1; maxBillId = objCU.getvalue("select max(Billid) from BillWithoutGST WHERE FYearId=" + prevFyMax); }
-                objdal.InsertUpdateDeleteData("DBCC CHECKIDENT(BillWithoutGST,RESEED," + maxBillId + ")");
+                if (maxBillId != string.Empty) { objdal.InsertUpdateDeleteData("DBCC CHECKIDENT(BillWithoutGST,RESEED," + maxBillId + ")"); }
                 str = "Insert into BillWithoutGST (BillNo,Custid,Totalbillamt,Billdiscount,Finalbillamt,Billpaid,Billdue,NxtServieDt,Billdate,bankname,Chequekdtls,OtherCharges,RoundOffValue,Discountper,Discountamt,FYearId,Userid,VehicalNo,ChalanNo,PONo,ChalanDt,Salesmanid)" +
                       "values(N'" + EscapeSqlText(cmbBillno.Text) + "','" + CustId + "','" + lblBillTotal.Text + "','" + lblDisTot.Text + "','" + lblFinalamt.Text + "','" + Amt.ToString() + "'" +
                       ",'" + lblPendingAmt.Text + "',CONVERT(DATE,'" + EscapeSqlText(txtNextDt.Text) + "',103),Convert(date,'" + EscapeSqlText(dateTimePickerBilldate.Text) + "',103),'" + EscapeSqlText(txtBankname.Text.Trim()) + "'" +
@@ -286,7 +286,7 @@ namespace MelraRia
                         var MaxDis = Convert.ToDouble(dr.Cells["MaxDis"].Value);
                         if (MinDis != 0 || MaxDis != 0)
                         {
-                            if (Convert.ToInt32(cellDisPercent) != 0)
+                            if (Convert.ToDouble(cellDisPercent) != 0)
                             {
                                 if (!(Convert.ToDouble(cellDisPercent) >= MinDis && Convert.ToDouble(cellDisPercent) <= MaxDis))
                                 {
@@ -380,7 +380,7 @@ namespace MelraRia
                             "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                             "values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Cash',"
                             + "'By NonGST Bill Generation','NonGSTBill',Convert(date,'"
-                            + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                            + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                     objdal.dtTransaction.Rows.Add(str);
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
@@ -389,14 +389,14 @@ namespace MelraRia
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'143','Credit','" + txtPaidamt.Text.Trim() + "','By Cash',"
                                 + "'By NonGST Bill Generation','NonGSTBill',Convert(date,'"
-                                + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "' ,'" + maxsaleid + "')";
+                                + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "' ,'" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
                         str =
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Cash',"
                                 + "'By NonGST Bill Generation','NonGSTBill',Convert(date,'"
-                                + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                                + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
                     }
@@ -409,7 +409,7 @@ namespace MelraRia
                             "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                             "values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Credit',"
                             + "'By NonGST Bill Generation','NonGSTBill',Convert(date,'"
-                            + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                            + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                     objdal.dtTransaction.Rows.Add(str);
                 }
@@ -420,7 +420,7 @@ namespace MelraRia
                             "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                             "values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Cheque',"
                             + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','NonGSTBill',Convert(date,'"
-                            + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                            + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                     objdal.dtTransaction.Rows.Add(str);
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
@@ -429,14 +429,14 @@ namespace MelraRia
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque',"
                                 + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','NonGSTBill',Convert(date,'"
-                                + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                                + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
                         str =
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque',"
                                  + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','" + EscapeSqlText(txtcheque.Text) + "','NonGSTBill','P',Convert(date,'"
-                                + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                                + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
 
@@ -450,7 +450,7 @@ namespace MelraRia
                             "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                             "values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Bank',"
                             + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','NonGSTBill',Convert(date,'"
-                            + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                            + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                     objdal.dtTransaction.Rows.Add(str);
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
@@ -459,14 +459,14 @@ namespace MelraRia
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank',"
                                 + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','NonGSTBill',Convert(date,'"
-                                + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                                + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
                         str =
                                 "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                                 "values(" + CustId + ",'" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank',"
                                + "'By NonGST Bill Generation','" + EscapeSqlText(txtBankname.Text) + "','NonGSTBill',Convert(date,'"
-                               + System.DateTime.Now + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
+                               + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + maxsaleid + "')";
 
                         objdal.dtTransaction.Rows.Add(str);
                     }
@@ -488,7 +488,7 @@ namespace MelraRia
                 {
                     sid = dtt.Rows[0]["Rid"].ToString();
                     salerecid = dtt.Rows[0]["SaleRecId"].ToString();
-                    if (Convert.ToInt32(txtCurrentAdvance.Text) == 0)
+                    if (Convert.ToDouble(txtCurrentAdvance.Text) == 0)
                     {
                         str = "update SaleReceiptDtlsWithoutGST SET BillNo='" + EscapeSqlText(cmbBillno.Text) + "' where Rid='" + sid + "' and SaleRecId='" + salerecid + "' AND flag='A' and FYearId='" + FYearId + "'";
                         objdal.dtTransaction.Rows.Add(str);
