@@ -256,18 +256,17 @@ namespace MelraRia
         public BillWithoutGST()
         {
             // The designer controls are only built when the current financial year is active.
-            // Otherwise only the message is shown, and the grid font call below still runs against
-            // a grid that was never created.
+            // Otherwise only the message is shown, and the grid font call is skipped because no
+            // grid was created.
             if (DataAccessClass._IsActive == "True")
             {
                 InitializeComponent();
-                
+                objdal.SetGridViewFontSize(dataGridViewBillGeneration);
             }
             else
             {
                 MessageBox.Show("You can only view reports in " + DataAccessClass._startdt.Year.ToString() + " - " + DataAccessClass._enddt.Year.ToString() + "  financial year.");
             }
-            objdal.SetGridViewFontSize(dataGridViewBillGeneration);
         }
         #endregion
 
@@ -432,9 +431,9 @@ namespace MelraRia
             objdal.TextChangedPutZeroIfEmpty(sender, e);
         }
         /// <summary>
-        /// The grid reuses its editing TextBox across columns, and each entry here adds a handler
-        /// without removing the old ones. After a control has been shown for several columns, every
-        /// handler attached so far runs on it. For example, after the price column, the quote check
+        /// The grid reuses its editing TextBox across columns. Each entry here first removes the
+        /// numeric key handlers, then adds the handler for the column; other handlers are not
+        /// removed and keep running. For example, after the price column, the quote check
         /// from the item column can still fire.
         /// </summary>
         public void dataGridViewBillGeneration_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -444,6 +443,14 @@ namespace MelraRia
                 // The branch is chosen by the column that owns the current cell. The order
                 // matters: Field1Label is only checked when none of the fixed columns matched.
                 int cIndex = dataGridViewBillGeneration.CurrentCell.ColumnIndex;
+                TextBox editTb = e.Control as TextBox;
+                if (editTb != null)
+                {
+                    editTb.KeyPress -= CellPrice_KeyPress;
+                    editTb.KeyPress -= CellQty_KeyPress;
+                    editTb.KeyPress -= CellDiscount_KeyPress;
+                    editTb.KeyPress -= KeyPress_For_Float;
+                }
                 if (cIndex == dataGridViewBillGeneration.Columns["ItemName"].Index)
                 {
                     TextBox autoText = e.Control as TextBox;
@@ -574,7 +581,7 @@ namespace MelraRia
         }
         private void btnGenerateBill_Click(object sender, EventArgs e)
         {
-            if (dataGridViewBillGeneration.Rows.Count <= 1 && Convert.ToDouble(txtSubTotal.Text.Trim()) > 0)
+            if (dataGridViewBillGeneration.Rows.Count <= 1 && Convert.ToDouble(txtSubTotal.Text.Trim()) <= 0)
             {
                 MessageBox.Show("Please fill atleast one product details...");
                 return;
