@@ -105,10 +105,10 @@ namespace MelraRia
                         {
                             Query = "select FYearID from FinancialYear where IsActive=1";
                             currFyearID = objCu.getvalue(Query);
-                            // Built from the calendar year of the run, not from the deleted year;
-                            // run in 2024 it gives "31/03/2024", which style 103 (dd/mm/yyyy)
-                            // reads as 31 March 2024.
-                            FyearDate = "31/03/"+System.DateTime.Now.Year.ToString()+"";
+                            // Built from the date of the run, not from the deleted year: the last
+                            // 31 March before the run, so run in May 2024 or February 2025 it gives
+                            // "31/03/2024", which style 103 (dd/mm/yyyy) reads as 31 March 2024.
+                            FyearDate = "31/03/"+(System.DateTime.Now.Month <= 3 ? System.DateTime.Now.Year - 1 : System.DateTime.Now.Year).ToString()+"";
 
                             BillQry = "Select * from Bill Where FyearID='" + currFyearID + "'";
                             System.Data.DataTable dtBill = new System.Data.DataTable();
