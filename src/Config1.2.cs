@@ -157,6 +157,8 @@ namespace MelraRia
                 txtFieldLabel14.Text = string.Empty;
                 txtFieldLabel15.Text= string.Empty;
                 txtFieldLabel16.Text = string.Empty;
+                Eid = 0;
+                btnEdit.Text = "&SUBMIT";
             }
 
         }
@@ -392,7 +394,7 @@ namespace MelraRia
         {
             if (e.KeyCode == Keys.Return)
             {
-                StrQr = "SELECT * FROM ThirdPartyMaster ThirdPartyId='" + Eid.ToString() +  " WHERE Tname LIKE N'%" + txtPartyName.Text.Trim().Replace("'", "''") + "%'";
+                StrQr = "SELECT * FROM ThirdPartyMaster WHERE Tname LIKE N'%" + txtPartyName.Text.Trim().Replace("'", "''") + "%' and ThirdPartyId='" + Eid.ToString() + "'";
                 DisplayData();
             }
         }
@@ -437,7 +439,7 @@ namespace MelraRia
         {
             if (e.KeyCode == Keys.Return)
             {
-                StrQr = "SELECT * FROM ThirdPartyMaster ThirdPartyId='" + Eid.ToString() + " WHERE custadd LIKE N'%" + txtaddr.Text.Trim().Replace("'", "''") + "%' ";
+                StrQr = "SELECT * FROM ThirdPartyMaster WHERE custadd LIKE N'%" + txtaddr.Text.Trim().Replace("'", "''") + "%' and ThirdPartyId='" + Eid.ToString() + "'";
                 DisplayData();
             }
         }
