@@ -438,11 +438,11 @@ namespace MelraRia
                             }
                             objdal.InsertUpdateDeleteData("DBCC CHECKIDENT(CustomerMasterLabel,RESEED," + maxid + ")");
                             // SQL Server style 103 reads the date as day/month/year.
-                            // DateTime.Now.ToString() follows the machine's culture, so a
-                            // month-first culture fails to parse, or gives another date, on days
-                            // up to 12. The new row stores the current user from objdal.UserId.
+                            // The current date is formatted day/month/year with the invariant
+                            // culture to match, whatever the machine's culture.
+                            // The new row stores the current user from objdal.UserId.
                             strr = "Insert into CustomerMasterLabel(lblCustname,lblContno,lblEmail,lblCustadd,lblRefdtls,lblGstinnumber,lblTransdate,lblPendingAmtlimit,lblCustDOB,lblopeningBal, lblUserId,Field1Label,Field2Label,Field3Label,Field4Label,Field5Label,Field6Label,lblEmailShow,lblRefdtlsShow,lblGstinnumberShow,lblPendingAmtlimitShow,lblCustDOBShow,lblOpeningBalShow)values" +
-                                "(N'" + EscapeSql(lblCustname) + "', N'" + EscapeSql(lblContno) + "',N'" + EscapeSql(lblEmail) + "',N'" + EscapeSql(lblCustadd) + "',N'" + EscapeSql(lblRefdtls) + "',N'" + EscapeSql(lblGstinnumber) + "',convert(date,'" + DateTime.Now.ToString() + "',103),'" + EscapeSql(lblPendingAmtlimit) + "','" + EscapeSql(lblCustDOB) + "','" + EscapeSql(lblopeningBal) + "','" + objdal.UserId + "','" + EscapeSql(txtField1Label.Text) + "','" + EscapeSql(txtField2Label.Text) + "','" + EscapeSql(txtField3Label.Text) + "','" +
+                                "(N'" + EscapeSql(lblCustname) + "', N'" + EscapeSql(lblContno) + "',N'" + EscapeSql(lblEmail) + "',N'" + EscapeSql(lblCustadd) + "',N'" + EscapeSql(lblRefdtls) + "',N'" + EscapeSql(lblGstinnumber) + "',convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + EscapeSql(lblPendingAmtlimit) + "','" + EscapeSql(lblCustDOB) + "','" + EscapeSql(lblopeningBal) + "','" + objdal.UserId + "','" + EscapeSql(txtField1Label.Text) + "','" + EscapeSql(txtField2Label.Text) + "','" + EscapeSql(txtField3Label.Text) + "','" +
                         EscapeSql(this.txtField4Label.Text) + "','" + EscapeSql(txtField5Label.Text) + "','" + EscapeSql(txtField6Label.Text) + "','" + Email.ToString() + "','" + Reference.ToString() + "','" + Gstin.ToString() + "','" + Outstanding.ToString() + "','" + ShowDob.ToString() + "','" + Opening.ToString() + "')";
                             objdal.dtTransaction.Rows.Add(strr);
                         }
@@ -553,7 +553,7 @@ namespace MelraRia
                             // The field-label columns take their text from the txtFieldValue boxes
                             // and cbFieldValue5, not from any txtField...Label box.
                             strr = "Insert into ThirdPartyMasterLabel(ThirdPartyId,lblPartyname,lblContno,lblEmail,lblPartyadd,lblRefdtls,lblGstinnumber,lblTransdate,lblPendingAmtlimit,lblPartyDOB,lblopeningBal, lblUserId,Field1Label,Field2Label,Field3Label,Field4Label,Field5Label,Field6Label)values" +
-                           "(N'" + Id + "',N'" + EscapeSql(lblPartyname) + "', N'" + EscapeSql(lblContno) + "',N'" + EscapeSql(lblEmail) + "',N'" + EscapeSql(lblPartyadd) + "',N'" + EscapeSql(lblRefdtls) + "',N'" + EscapeSql(lblGstinnumber) + "',convert(date,'" + DateTime.Now.ToString() + "',103),'" + EscapeSql(lblPendingAmtlimit) + "','" + EscapeSql(lblPartyDOB) + "','" + EscapeSql(lblopeningBal) + "','" + objdal.UserId + "','" + EscapeSql(txtFieldValue1.Text) + "','" + EscapeSql(txtFieldValue2.Text) + "','" + EscapeSql(txtFieldValue3.Text) + "','" +
+                           "(N'" + Id + "',N'" + EscapeSql(lblPartyname) + "', N'" + EscapeSql(lblContno) + "',N'" + EscapeSql(lblEmail) + "',N'" + EscapeSql(lblPartyadd) + "',N'" + EscapeSql(lblRefdtls) + "',N'" + EscapeSql(lblGstinnumber) + "',convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + EscapeSql(lblPendingAmtlimit) + "','" + EscapeSql(lblPartyDOB) + "','" + EscapeSql(lblopeningBal) + "','" + objdal.UserId + "','" + EscapeSql(txtFieldValue1.Text) + "','" + EscapeSql(txtFieldValue2.Text) + "','" + EscapeSql(txtFieldValue3.Text) + "','" +
                         EscapeSql(this.txtFieldValue4.Text) + "','" + EscapeSql(cbFieldValue5.Text) + "','" + EscapeSql(txtFieldValue6.Text) + "')";
                             objdal.dtTransaction.Rows.Add(strr);
                         }
