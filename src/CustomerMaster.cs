@@ -60,6 +60,8 @@ namespace MelraRia
         string Field5LabelValue = "";
         string Field6LabelValue = "";
         string ShowItemLocation = "";
+        // Layout positions of the six extra-field panels, taken on the first layout pass.
+        private Point[] pnlFieldHome;
         #endregion Declaration
 
         #region Constructor/Form Load
@@ -1093,8 +1095,8 @@ namespace MelraRia
                                             if (objdal.GetDataTable(strQry).Rows.Count <= 0)
                                             {
                                                 subid = Convert.ToString(objdal.GetMaxIdWithOutFinancialYear("SubId", "Subhead"));
-                                                str = "INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal)VALUES(2,N'" + EscapeSql(txtCustName.Text.Trim()) + "','P&L','Debit',CONVERT(DATE,'" + System.DateTime.Now.ToString() + "',103),'ON','" + EscapeSql(txtopeningbal.Text.Trim()) + "','0','" + EscapeSql(txtopeningbal.Text.Trim()) + "')";
-                                                objdal.dtTransactionForImage.Rows.Add(str, pic, false);
+                                                strQry = "INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal)VALUES(2,N'" + EscapeSql(txtCustName.Text.Trim()) + "','P&L','Debit',CONVERT(DATE,'" + System.DateTime.Now.ToString() + "',103),'ON','" + EscapeSql(txtopeningbal.Text.Trim()) + "','0','" + EscapeSql(txtopeningbal.Text.Trim()) + "')";
+                                                objdal.dtTransactionForImage.Rows.Add(strQry, pic, false);
                                             }
                                         }
                                     }
@@ -1103,6 +1105,7 @@ namespace MelraRia
                                         strQry = clscom.getvalue("select MAX(SubId) as SubId from SubHead  where Subhead=N'" + EscapeSql(txtCustName.Text.Trim()) + "'");
                                         if (!string.IsNullOrEmpty(strQry))
                                         {
+                                            subid = strQry;
                                             str = str + "  UPDATE Subhead SET OpeningBal='" + EscapeSql(txtopeningbal.Text.Trim()) + "',OpenBal='" + EscapeSql(txtopeningbal.Text.Trim()) + "' WHERE Subhead=N'" + EscapeSql(txtCustName.Text.Trim()) + "'  and SubID='" + EscapeSql(strQry) + "' ";
                                         }
                                         else
@@ -1473,10 +1476,7 @@ namespace MelraRia
                     bulkInsert.DestinationTableName = desttable;
 
 
-                    while (dr.Read())
-                    {
-                        bulkInsert.WriteToServer(dr);
-                    }
+                    bulkInsert.WriteToServer(dr);
                 }
 
 
@@ -1832,6 +1832,15 @@ namespace MelraRia
         /// </summary>
         public void pnlFieldLocation()
         {
+            Control[] pnls = { pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6 };
+            if (pnlFieldHome == null)
+            {
+                pnlFieldHome = Array.ConvertAll(pnls, p => p.Location);
+            }
+            for (int i = 0; i < pnls.Length; i++)
+            {
+                pnls[i].Location = pnlFieldHome[i];
+            }
             if (pnlField1.Visible == false)
             {
                 pnlField6.Location = pnlField5.Location;
