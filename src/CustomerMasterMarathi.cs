@@ -71,6 +71,7 @@ namespace MelraRia
         string ShowItemLocation = "";
         byte[] photo_aray;
         int flag = 0;
+        Point[] pnlFieldOrigin;
 
         #endregion
 
@@ -79,10 +80,12 @@ namespace MelraRia
         public CustomerMasterMarathi()
         {
             if(DataAccessClass._IsActive=="True")
+            {
             InitializeComponent();
+            objdal.SetGridViewFontSize(itemsDataGridView);
+            }
             else
                 MessageBox.Show(MsgListClass.previousYear);
-            objdal.SetGridViewFontSize(itemsDataGridView);
         }
 
         /// <summary>
@@ -814,7 +817,9 @@ namespace MelraRia
                                 strQry = "";
                                 strQry = "Select * From Subhead where Subhead=N'" + SqlText(txtCustName.Text.Trim()) + "' AND Action='ON' ";
                                 DataTable dt1 = new DataTable();
-                                if (objdal.GetDataTable(strQry).Rows.Count == 0)
+                                dt1 = objdal.GetDataTable(strQry);
+                                subid = Convert.ToString(dt1.Compute("MAX(SubId)", ""));
+                                if (dt1.Rows.Count == 0)
                                 {
                                     // check whether subhead is already exist or not
                                     subid = Convert.ToString(objdal.GetMaxIdWithOutFinancialYear("SubId", "Subhead"));
@@ -892,7 +897,7 @@ namespace MelraRia
                                 strDob = ",CustDOB=convert(date,'" + dtpCustoDOB.Text + "',103)";
                             }
                             string strimage = "";
-                            if(flagForLTI=="Yes"|| flag==1)
+                            if(flagForLTI=="Yes")
                             {
                                 conv_photo();
                                 strimage = " ,CustImg=@ImageData ";
@@ -919,7 +924,7 @@ namespace MelraRia
                                 dtBnamecheck = objdal.GetDataTable(strTemplateQr);
                                 if (dtBnamecheck.Rows.Count > 0)
                                 {
-                                    strQr = strQr + "Update ProductTemplate set TemplateName='" + SqlText(txtCustName.Text.Trim()) + "' where Custid=" + (Eid) + " ";
+                                    strQr = strQr + "Update ProductTemplate set TemplateName=N'" + SqlText(txtCustName.Text.Trim()) + "' where Custid=" + (Eid) + " ";
                                 }
                                 else
                                 {
@@ -971,6 +976,7 @@ namespace MelraRia
                                         strQry = clscom.getvalue("select MAX(SubId) as SubId from SubHead  where Subhead=N'" + SqlText(txtCustName.Text.Trim()) + "'");
                                         if (!string.IsNullOrEmpty(strQry))
                                         {
+                                            subid = strQry;
                                             strQr = strQr + "  UPDATE Subhead SET OpeningBal='" + SqlText(txtopeningbal.Text.Trim()) + "',OpenBal='" + SqlText(txtopeningbal.Text.Trim()) +
                                                     "' WHERE Subhead=N'" + SqlText(txtCustName.Text.Trim()) + "'  and SubID='" + SqlText(strQry) + "' ";
 
@@ -1275,13 +1281,10 @@ namespace MelraRia
 
                 SqlBulkCopy bulkcopy = new SqlBulkCopy(sqlconnectionstring);
                 bulkcopy.DestinationTableName = destinationtablename;
-                while (objxlreader.Read())
-                {
-                    bulkcopy.WriteToServer(objxlreader);
-                }
+                bulkcopy.WriteToServer(objxlreader);
 
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); DataAccessClass.SendExcepToDB(ex); }
         }
 
         private void btnFirst_Click(object sender, EventArgs e)
@@ -1534,6 +1537,14 @@ namespace MelraRia
 
         public void pnlFieldLocation()
         {
+            if (pnlFieldOrigin == null)
+                pnlFieldOrigin = new Point[] { pnlField1.Location, pnlField2.Location, pnlField3.Location, pnlField4.Location, pnlField5.Location, pnlField6.Location };
+            pnlField1.Location = pnlFieldOrigin[0];
+            pnlField2.Location = pnlFieldOrigin[1];
+            pnlField3.Location = pnlFieldOrigin[2];
+            pnlField4.Location = pnlFieldOrigin[3];
+            pnlField5.Location = pnlFieldOrigin[4];
+            pnlField6.Location = pnlFieldOrigin[5];
             if(pnlField1.Visible == false )
             {
                 pnlField6.Location = pnlField5.Location;
