@@ -40,9 +40,9 @@ namespace DAL
                     foreach (DataRow row in dtSources.Rows)
                     {
                         // Named instances run as the Windows service "MSSQL$<name>"; the default
-                        // instance (service MSSQLSERVER) never matches this pattern, so it is
-                        // never started here.
-                        string InstanceName = "MSSQL$" + row["InstanceName"]?.ToString();
+                        // instance reports an empty name and runs as the service MSSQLSERVER.
+                        string SourceInstance = row["InstanceName"]?.ToString();
+                        string InstanceName = string.IsNullOrEmpty(SourceInstance) ? "MSSQLSERVER" : "MSSQL$" + SourceInstance;
 
                         //Instance Found. Now Start it!
                         if (service.ServiceName == InstanceName)
