@@ -157,7 +157,7 @@ namespace MelraRia
 
                         // FyearIdValue is spliced between two conditions. It must be empty or a
                         // complete clause that starts with its own connector, or the WHERE breaks.
-                        qry = sQry + "  where d.OrderDate between Convert(date,'" + frmDate.ToString() + "',103) and Convert(date,'" + tDate.ToString() + "',103) AND flag='A' and ci.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is not null Or  BillId=0) and BillNo is  null     order by DeliveryNo";
+                        qry = sQry + "  where d.OrderDate between Convert(date,'" + frmDate.ToString() + "',103) and Convert(date,'" + tDate.ToString() + "',103) AND flag='A' and ci.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is  null Or  BillId=0) and BillNo is  null     order by DeliveryNo";
 
                     }
                     else
@@ -216,6 +216,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -316,7 +317,7 @@ namespace MelraRia
                 }
             }
             catch (Exception ex)
-            {}
+            { MessageBox.Show(ex.Message); }
         }
 
         private void dateTimePickerFromDate_ValueChanged(object sender, EventArgs e)
@@ -408,7 +409,7 @@ namespace MelraRia
                     }
                 }
 
-                else
+                else if (dataGridViewReport.Columns[e.ColumnIndex].Name == "CONVERT TO BILL")
                 {
                    DialogResult dlgRes = MessageBox.Show("Are you sure want to Convert Bill.", "Close", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
                     if (dlgRes.ToString() == "Yes")
@@ -446,7 +447,7 @@ namespace MelraRia
                 }
             }
             catch (Exception ex)
-            {}
+            { MessageBox.Show(ex.Message); }
         }
 
         private void dataGridViewReport_MouseHover(object sender, EventArgs e)
