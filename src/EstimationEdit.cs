@@ -463,6 +463,11 @@ namespace MelraRia
 
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Please select Bill no or customer name or contact no...");
+                        return;
+                    }
                     // str holds the select list and str2 the FROM and WHERE part. str is a shared
                     // field, so the select list must be set just before this join.
                     str2 = str + str2;
@@ -1122,6 +1127,18 @@ namespace MelraRia
             try
             {
                 int colIndx = dataGridViewEstimationEdit.CurrentCell.ColumnIndex;
+                TextBox editText = e.Control as TextBox;
+                if (editText != null)
+                {
+                    editText.KeyPress -= ColItemName_KeyPress;
+                    editText.KeyPress -= Uom_KeyPress;
+                    editText.KeyPress -= Hsn_KeyPress;
+                    editText.KeyPress -= CellPrice_KeyPress;
+                    editText.KeyPress -= CellQty_KeyPress;
+                    editText.KeyPress -= KeyPress_For_Float;
+                    editText.KeyPress -= CellDiscount_KeyPress;
+                    editText.TextChanged -= Cell_TextChanged;
+                }
                 if (colIndx == dataGridViewEstimationEdit.Columns["ItemName"].Index)
                 {
                     TextBox autoText = e.Control as TextBox;
@@ -1357,6 +1374,7 @@ namespace MelraRia
             try
             {
                 string headerprint = "";
+                objdal.dtTransaction.Clear();
 
                 // An empty header is saved as an empty string rather than the RTF markup of an
                 // empty box, which is never blank text.
