@@ -160,7 +160,7 @@ namespace MelraRia
                         }
                         foreach (DataGridViewRow dgv in this.itemsDataGridView.Rows)
                         {
-                            if (dgv.Cells["Product Name"].Value != null)
+                            if (dgv.Cells["Product Name"].Value != null && dgv.Cells["Product Name"].Value != DBNull.Value)
                             {
                                 string prodName = dgv.Cells["Product Name"].Value.ToString();
                                 string HSN, UOM, Stock;
@@ -191,12 +191,12 @@ namespace MelraRia
                                 // becomes "0", and missing numbers become 0.
                                 if (dgv.Cells["HSN"].Value != null) { HSN = dgv.Cells["HSN"].Value.ToString(); } else { HSN = ""; }
 
-                                if (dgv.Cells["Stock"].Value != null) { Stock = dgv.Cells["Stock"].Value.ToString(); } else { Stock = "0"; }
+                                if (dgv.Cells["Stock"].Value != null && dgv.Cells["Stock"].Value != DBNull.Value) { Stock = dgv.Cells["Stock"].Value.ToString(); } else { Stock = "0"; }
                                 if (dgv.Cells["UOM"].Value != null) { UOM = dgv.Cells["UOM"].Value.ToString(); } else { UOM = ""; }
-                                if (dgv.Cells["Price/Unit"].Value != null) { PricePerUnit = Convert.ToDouble(dgv.Cells["Price/Unit"].Value); } else { PricePerUnit = 0; }
-                                if (dgv.Cells["GST"].Value != null) { GST = Convert.ToDouble(dgv.Cells["GST"].Value); } else { GST = 0; }
-                                if (dgv.Cells["SalePrice"].Value != null) { SalePrice = Convert.ToDouble(dgv.Cells["SalePrice"].Value); } else { SalePrice = 0; }
-                                if (dgv.Cells["MRP"].Value != null) { MRP = Convert.ToDouble(dgv.Cells["MRP"].Value); } else { MRP = 0; }
+                                if (dgv.Cells["Price/Unit"].Value != null && dgv.Cells["Price/Unit"].Value != DBNull.Value) { PricePerUnit = Convert.ToDouble(dgv.Cells["Price/Unit"].Value); } else { PricePerUnit = 0; }
+                                if (dgv.Cells["GST"].Value != null && dgv.Cells["GST"].Value != DBNull.Value) { GST = Convert.ToDouble(dgv.Cells["GST"].Value); } else { GST = 0; }
+                                if (dgv.Cells["SalePrice"].Value != null && dgv.Cells["SalePrice"].Value != DBNull.Value) { SalePrice = Convert.ToDouble(dgv.Cells["SalePrice"].Value); } else { SalePrice = 0; }
+                                if (dgv.Cells["MRP"].Value != null && dgv.Cells["MRP"].Value != DBNull.Value) { MRP = Convert.ToDouble(dgv.Cells["MRP"].Value); } else { MRP = 0; }
 
                                 // Single quotes are doubled for the SQL string literal, so
                                 // "O'Neil" becomes "O''Neil". The N prefix keeps Unicode names
