@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace MelraRia
@@ -43,7 +44,7 @@ namespace MelraRia
                             // string literal.
                             int MenuID = Convert.ToInt32(CommonUtility.getvalue("Select Menuid  from MenuMaster  where Manuname='" + mnuName.Replace("'", "''") + "'", ""));
                             string MenuMasterMenuID = "  Insert into UserAccess(Menuid,Userid,Access,CreationId,AccessDate)values" +
-                                             "('" + MenuID.ToString() + "', '" + FavouriteMenuAccess.UserIdForAccess + "','" + "Yes" + "','" + FavouriteMenuAccess.CreationId + "',CONVERT(DATE, '" + DateTime.Now.ToString() + "',103) ) ";
+                                             "('" + MenuID.ToString() + "', '" + FavouriteMenuAccess.UserIdForAccess + "','" + "Yes" + "','" + FavouriteMenuAccess.CreationId + "',CONVERT(DATE, '" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) ) ";
                             // Each highlighted button appends one INSERT to the shared static
                             // string, so repeated calls keep adding to it.
                             StrQryMain += MenuMasterMenuID;
