@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 namespace MelraRia
 {
@@ -190,16 +191,16 @@ namespace MelraRia
                     openbal = 0;
                     advance = 0;
                     foreach (DataRow drsub in objdal.GetDataTable("SELECT a.SubId,SubHead, SUM(HRS_A) Debit, SUM(HRS_B)Credit FROM(SELECT SubHead,d.TransDt,Paymode,Flag,CASE WHEN d.AccType = 'Debit' THEN Amount ELSE 0 END HRS_A,CASE WHEN d.AccType = 'Credit' THEN Amount ELSE 0 END HRS_B,d.SubId FROM DayBook d inner join SubHead s on d.SubId=s.SubId " +
-                        " where d.FYearID='" + sFyear + "') A where flag='A' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString() + "',103) AND Convert(DATE,'" + enddate.ToString() + "',103) GROUP BY SubHead,a.SubId").Rows)
+                        " where d.FYearID='" + sFyear + "') A where flag='A' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND Convert(DATE,'" + enddate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) GROUP BY SubHead,a.SubId").Rows)
                     {
                         string sSub = drsub["SubId"].ToString();
                         String sAccType;
                         string sCredit = objcu.getvalue("select sum(Amount) as Credit" +
-                             "   from Daybook WHERE flag='A' and SubId='" + sSub + "' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString() + "',103) AND Convert(DATE,'" + enddate.ToString() + "',103) AND AccType='Credit' and FyearId='" + sFyear + "'");
+                             "   from Daybook WHERE flag='A' and SubId='" + sSub + "' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND Convert(DATE,'" + enddate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND AccType='Credit' and FyearId='" + sFyear + "'");
                         if (sCredit == "")
                         { sCredit = "0.00"; }
                         string sDebit = objcu.getvalue("select sum(Amount) as Debit" +
-                                   "   from Daybook WHERE flag='A' and SubId='" + sSub + "' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString() + "',103) AND Convert(DATE,'" + enddate.ToString() + "',103) AND AccType='Debit' and FyearId='" + sFyear + "'");
+                                   "   from Daybook WHERE flag='A' and SubId='" + sSub + "' and TransDt BETWEEN Convert(DATE,'" + stdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND Convert(DATE,'" + enddate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND AccType='Debit' and FyearId='" + sFyear + "'");
                         if (sDebit == "")
                         { sDebit = "0.00"; }
                         if (Convert.ToDouble(sCredit) > Convert.ToDouble(sDebit))
