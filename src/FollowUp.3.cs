@@ -67,7 +67,7 @@ public partial class FollowUp : Form {
                         dtTransaction.Clear(); // Clear transaction table
                         EnqDate = Convert.ToDateTime(dtpEnquiryDate.Text); // Set enquiry date
                         if (nfdate < Convert.ToDateTime(DateTime.Now.ToShortDateString())) {
-                            double nslab = Math.Round(Convert.ToDouble(txtInterval.Text) / Convert.ToDouble(txtTotalWarranty.Text));  // Calculate interval slab
+                            double nslab = Math.Round(Convert.ToDouble(txtTotalWarranty.Text) / Convert.ToDouble(txtInterval.Text));  // Calculate interval slab
                             IntervalSlab = Convert.ToInt32(nslab);
                             int interval = Convert.ToInt32(txtInterval.Text);  // Set interval
                             for (int i = 1; i <= IntervalSlab; i++) {
@@ -258,7 +258,7 @@ public partial class FollowUp : Form {
             }
             DisplayExpiredList();
         } catch (Exception ex) {
-
+            MessageBox.Show(ex.Message.ToString());
         }
     }
 
