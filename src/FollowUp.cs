@@ -206,7 +206,7 @@ namespace MelraRia
                 UserId = objdal.UserId;
                 bindCustName();
                 // The column is added on every load of this form instance; a second call would
-                // throw on the duplicate name and the empty catch would end the load early.
+                // throw on the duplicate name and the catch would show the error and end the load early.
                 dtTransaction.Columns.Add("TransactionQuery", typeof(string));
                 GetConfigDtls();
                 ExtraFieldVisibilty();
@@ -339,7 +339,7 @@ namespace MelraRia
                     pnlExpCom.Visible = true;
                 }
                 // Throws if CmbStatus ended up empty, for example when StatusMaster has no
-                // flag='A' rows; the empty catch then skips everything after this line.
+                // flag='A' rows; the catch then shows the error and skips everything after this line.
                 CmbStatus.SelectedIndex = 0;
                 pnlProduct.Visible = false;
                 pnlCurrFollowup.Visible = true;
@@ -359,8 +359,9 @@ namespace MelraRia
                 // and run once per form instance.
                 dtStatus.Columns.Add("Status", typeof(string));
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
 
