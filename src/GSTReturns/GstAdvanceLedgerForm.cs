@@ -85,9 +85,9 @@ namespace MelraRia.GSTReturns
             // unset.
             binding = true; selectedId = 0; dtpDate.Value = request.FromDate; cboPos.SelectedValue = taxpayer.StateCode; cboSupplyType.SelectedIndex = 0; cboRate.SelectedValue = 18m;
             txtTaxable.Text = "0.00"; txtIgst.Text = "0.00"; txtCgst.Text = "0.00"; txtSgst.Text = "0.00"; txtCess.Text = "0.00";
-            // The selection is cleared after binding is reset; with no current row, the selection
-            // handler returns early.
-            chkAdjustment.Checked = false; txtOriginalPeriod.Text = string.Empty; txtOriginalPeriod.Enabled = false; txtReference.Text = string.Empty; binding = false; grid.ClearSelection();
+            // The selection is cleared while binding is still set, so the selection handler
+            // returns early.
+            chkAdjustment.Checked = false; txtOriginalPeriod.Text = string.Empty; txtOriginalPeriod.Enabled = false; txtReference.Text = string.Empty; grid.ClearSelection(); binding = false;
         }
 
         private void GridSelectionChanged(object sender, EventArgs e)
@@ -155,11 +155,12 @@ namespace MelraRia.GSTReturns
         private static Button Button(string text, int width) { return new Button { Text = text, Width = width, Height = 29, BackColor = Color.Teal, ForeColor = Color.White, FlatStyle = FlatStyle.Flat, Margin = new Padding(6, 1, 2, 1) }; }
         private static void SetText(ComboBox combo, string value) { int i = combo.FindStringExact(value); combo.SelectedIndex = i >= 0 ? i : 0; }
         /// <summary>
-        /// Invariant culture is tried first so text written by this form ("0.00") always parses.
-        /// The current culture is the fallback for values typed by the user. NumberStyles.Any also
-        /// accepts currency symbols, thousands separators and parentheses for negatives.
+        /// Invariant culture is tried first so text written by this form ("0.00") always parses;
+        /// it takes no thousands separator, so "1,5" is not read there as 15. The current culture
+        /// is the fallback for values typed by the user. That fallback uses NumberStyles.Any, which
+        /// also accepts currency symbols, thousands separators and parentheses for negatives.
         /// </summary>
-        private static bool TryDecimal(string text, out decimal value) { return decimal.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out value) || decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out value); }
+        private static bool TryDecimal(string text, out decimal value) { return decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) || decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out value); }
         private void Warn(string message) { MessageBox.Show(this, message, "GST Advances", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
     }
 }
