@@ -55,10 +55,11 @@ namespace MelraRia.GSTReturns
                     return fromName;
             }
 
-            // Text holding "IN" but not "OUT" counts as intra-state, so the taxpayer's own state
-            // is used.
+            // Text holding "IN" but neither "OUT" nor "INTER" counts as intra-state, so the
+            // taxpayer's own state is used.
             if (invoice.StateType.IndexOf("IN", StringComparison.OrdinalIgnoreCase) >= 0 &&
-                invoice.StateType.IndexOf("OUT", StringComparison.OrdinalIgnoreCase) < 0)
+                invoice.StateType.IndexOf("OUT", StringComparison.OrdinalIgnoreCase) < 0 &&
+                invoice.StateType.IndexOf("INTER", StringComparison.OrdinalIgnoreCase) < 0)
                 return taxpayer == null ? string.Empty : taxpayer.StateCode;
 
             return string.Empty;
