@@ -119,7 +119,7 @@ namespace MelraRia.GSTReturns
                         exp.Rows.Add(Row(invoice.Metadata.ExportType, invoice.BillNumber, D(invoice.BillDate), invoice.InvoiceValue, invoice.Metadata.PortCode, invoice.Metadata.ShippingBillNumber, invoice.Metadata.ShippingBillDate == null ? string.Empty : D(invoice.Metadata.ShippingBillDate.Value), rateGroup.Key, taxable, cess));
                 }
                 foreach (GstInvoiceLine line in invoice.Lines)
-                    AddHsnWorkbook(invoice.IsRegistered ? registeredHsn : unregisteredHsn, line, 1m);
+                    AddHsnWorkbook(invoice.IsRegistered ? registeredHsn : unregisteredHsn, line, 1m, GstSafe.IsInterState(data.Taxpayer.StateCode, pos));
             }
             AddNilRows(exemp, data);
             foreach (GstCreditDebitNote note in data.CreditDebitNotes)
@@ -136,7 +136,7 @@ namespace MelraRia.GSTReturns
                 }
                 decimal multiplier = note.IsCredit ? -1m : 1m;
                 foreach (GstInvoiceLine line in note.Lines)
-                    AddHsnWorkbook(registered ? registeredHsn : unregisteredHsn, line, multiplier);
+                    AddHsnWorkbook(registered ? registeredHsn : unregisteredHsn, line, multiplier, note.StateType.IndexOf("OUT", StringComparison.OrdinalIgnoreCase) >= 0);
             }
             AddHsnRows(hsnB2B, registeredHsn.Values);
             AddHsnRows(hsnB2C, unregisteredHsn.Values);
@@ -299,10 +299,20 @@ namespace MelraRia.GSTReturns
             acc.TotalTax += sign * line.GstAmount;
         }
 
+        private static void AddHsnWorkbook(Dictionary<string, HsnWorkbookAccumulator> target, GstInvoiceLine line, decimal sign, bool interState)
+        {
+            AddHsnWorkbook(target, line, sign);
+            if (interState)
+            {
+                string key = (line.HsnSac ?? string.Empty) + "|" + (line.Uqc ?? string.Empty) + "|" + line.GstRate.ToString(CultureInfo.InvariantCulture);
+                target[key].IntegratedTax += sign * line.GstAmount;
+            }
+        }
+
         private static void AddHsnRows(GstWorkbookSheet sheet, IEnumerable<HsnWorkbookAccumulator> rows)
         {
             foreach (HsnWorkbookAccumulator row in rows.OrderBy(r => r.Hsn).ThenBy(r => r.Rate))
-                sheet.Rows.Add(Row(row.Hsn, row.Description, row.Uqc, row.Quantity, row.Rate, row.Taxable, 0m, row.TotalTax / 2m, row.TotalTax / 2m, row.Cess));
+                sheet.Rows.Add(Row(row.Hsn, row.Description, row.Uqc, row.Quantity, row.Rate, row.Taxable, row.IntegratedTax, (row.TotalTax - row.IntegratedTax) / 2m, (row.TotalTax - row.IntegratedTax) / 2m, row.Cess));
         }
 
         private static string ResolveNotePos(GstReturnData data, GstCreditDebitNote note)
@@ -372,6 +382,7 @@ namespace MelraRia.GSTReturns
             public decimal Rate;
             public decimal Taxable;
             public decimal TotalTax;
+            public decimal IntegratedTax;
             public decimal Cess;
         }
     }
