@@ -146,7 +146,7 @@ FROM dbo.GstProductProfile gp
 INNER JOIN dbo.ProductDtls p ON p.Id=gp.ProductId
 LEFT JOIN dbo.GstUomMapping m ON LOWER(LTRIM(RTRIM(ISNULL(p.UOM,N''))))=LOWER(m.LocalUom)
 WHERE ISNULL(p.Flag,N'A')<>N'D'
-AND gp.GstRate>0 AND ISNULL(NULLIF(LTRIM(RTRIM(COALESCE(gp.HsnSac,p.HSN,N''))),N''),N'')<>N''
+AND gp.GstRate>0 AND ISNULL(NULLIF(LTRIM(RTRIM(COALESCE(NULLIF(gp.HsnSac,N''),p.HSN,N''))),N''),N'')<>N''
 AND ISNULL(COALESCE(NULLIF(gp.Uqc,N''),m.Uqc),N'')<>N''";
             Execute(sql, new SqlParameter("@UserId", userId));
         }
@@ -603,6 +603,10 @@ ORDER BY b.Billdate,b.Billid,d.Id";
                     invoices.Add(billId, invoice);
                 }
                 item = MapLine(row, productsById, productsByName);
+                // The bill's cess is a header amount; it is put on the bill's first line. A zero
+                // cess leaves the line's 0 as it is.
+                decimal headerCess = GstSafe.Money(GstSafe.Decimal(row["HeaderCess"]));
+                if (invoice.Lines.Count == 0 && headerCess != 0m) item.CessAmount = headerCess;
                 invoice.Lines.Add(item);
             }
             // The final order is by date and then by bill number as text. For example, "INV10"
@@ -840,7 +844,7 @@ WHERE LOWER(REPLACE(StateName,N' ',N''))=LOWER(REPLACE(@Name,N' ',N'')) AND IsAc
         /// ISNUMERIC guards the conversion, so the text "abc" gives 0 instead of a conversion
         /// error. Values are converted to decimal(18,4).
         /// </summary>
-        static string SqlNumber(string expression) { return "CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(" + expression + ",0)))=1 THEN CONVERT(decimal(18,4)," + expression + ") ELSE 0 END"; }
+        static string SqlNumber(string expression) { return "CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(" + expression + ",0)))=1 THEN ISNULL(TRY_CONVERT(decimal(18,4)," + expression + "),0) ELSE 0 END"; }
 
         bool TableExists(string tableName)
         {
