@@ -233,7 +233,7 @@ CREATE TABLE dbo.GstSchemaProfile(SchemaVersion nvarchar(30) NOT NULL PRIMARY KE
             new CodeName("pcs","PCS"), new CodeName("pc","PCS"), new CodeName("piece","PCS"), new CodeName("pieces","PCS"),
             new CodeName("kg","KGS"), new CodeName("kgs","KGS"), new CodeName("kilogram","KGS"), new CodeName("gm","GMS"),
             new CodeName("gms","GMS"), new CodeName("gram","GMS"), new CodeName("ltr","LTR"), new CodeName("litre","LTR"),
-            new CodeName("liter","LTR"), new CodeName("ml","LTR"), new CodeName("mtr","MTR"), new CodeName("meter","MTR"),
+            new CodeName("liter","LTR"), new CodeName("ml","OTH"), new CodeName("mtr","MTR"), new CodeName("meter","MTR"),
             new CodeName("metre","MTR"), new CodeName("box","BOX"), new CodeName("bag","BAG"), new CodeName("dozen","DOZ"),
             new CodeName("set","SET"), new CodeName("pair","PRS"), new CodeName("pack","PAC"), new CodeName("unit","UNT"),
             new CodeName("units","UNT"), new CodeName("oth","OTH")
@@ -322,7 +322,7 @@ END";
 @"INSERT dbo.GstProductProfile(ProductId,HsnSac,Uqc,SupplyType,Taxability,GstRate,CessRate,EffectiveFrom,IsConfirmed)
 SELECT p.Id,LTRIM(RTRIM(ISNULL(p.HSN,N''))),m.Uqc,N'UNKNOWN',
  CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(p.GST,0)))=1 AND CONVERT(decimal(9,3),p.GST)>0 THEN N'TAXABLE' ELSE N'UNKNOWN' END,
- CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(p.GST,0)))=1 THEN CONVERT(decimal(9,3),p.GST) ELSE 0 END,
+ CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),ISNULL(p.GST,0)))=1 THEN CONVERT(decimal(9,3),ISNULL(p.GST,0)) ELSE 0 END,
  0,CONVERT(date,'2025-05-01',120),0
 FROM dbo.ProductDtls p
 LEFT JOIN dbo.GstUomMapping m ON LOWER(LTRIM(RTRIM(ISNULL(p.UOM,N''))))=LOWER(m.LocalUom)
