@@ -166,7 +166,7 @@ namespace MelraRia.GSTReturns
             {
                 Add(data, GstValidationSeverity.Blocker, "INVOICE_NUMBER", section, "Bill", sid, invoice.BillNumber, "", "BillNo", "Invoice number is required and cannot exceed 16 characters.");
             }
-            if (invoice.BillDate.Date < data.Request.FromDate.Date || invoice.BillDate.Date > data.Request.ToDate.Date)
+            if (data.Request != null && (invoice.BillDate.Date < data.Request.FromDate.Date || invoice.BillDate.Date > data.Request.ToDate.Date))
             {
                 Add(data, GstValidationSeverity.Blocker, "INVOICE_DATE", section, "Bill", sid, invoice.BillNumber, "", "BillDate", "Invoice date is outside the selected return period.");
             }
@@ -180,7 +180,7 @@ namespace MelraRia.GSTReturns
             }
             // Only a valid recipient GSTIN is compared with the supplier's. The comparison ignores
             // letter case.
-            if (GstSafe.IsValidGstin(invoice.CustomerGstin) && string.Equals(invoice.CustomerGstin, data.Taxpayer.Gstin, StringComparison.OrdinalIgnoreCase))
+            if (data.Taxpayer != null && GstSafe.IsValidGstin(invoice.CustomerGstin) && string.Equals(invoice.CustomerGstin, data.Taxpayer.Gstin, StringComparison.OrdinalIgnoreCase))
             {
                 Add(data, GstValidationSeverity.Blocker, "SAME_GSTIN", section, "Bill", sid, invoice.BillNumber, "", "CustomerGSTIN", "Supplier and recipient GSTIN cannot be the same.");
             }
@@ -209,11 +209,11 @@ namespace MelraRia.GSTReturns
             }
             // These IFF section checks run after the line checks, so an invoice can collect both
             // line issues and a section issue.
-            if (data.Request.ReturnKind == GstReturnKind.Iff && !IsIffSection(section))
+            if (data.Request != null && data.Request.ReturnKind == GstReturnKind.Iff && !IsIffSection(section))
             {
                 Add(data, GstValidationSeverity.Blocker, "IFF_SECTION", section, "Bill", sid, invoice.BillNumber, "", "Section", "This supply section is not permitted in IFF. Export it in the quarterly GSTR-1.");
             }
-            if (data.Request.ReturnKind == GstReturnKind.Iff && section == "ECO" && !invoice.IsRegistered)
+            if (data.Request != null && data.Request.ReturnKind == GstReturnKind.Iff && section == "ECO" && !invoice.IsRegistered)
             {
                 Add(data, GstValidationSeverity.Blocker, "IFF_ECO_UNREGISTERED", section, "Bill", sid, invoice.BillNumber, "", "RecipientGSTIN", "IFF permits section 9(5) invoice details only for supported registered-recipient supplies. Report this unregistered supply in quarterly GSTR-1.");
             }
@@ -262,7 +262,7 @@ namespace MelraRia.GSTReturns
             {
                 ValidateLine(data, section, "SaleNote", sid, note.NoteNumber, line);
             }
-            if (data.Request.ReturnKind == GstReturnKind.Iff && section != "CDNR")
+            if (data.Request != null && data.Request.ReturnKind == GstReturnKind.Iff && section != "CDNR")
             {
                 Add(data, GstValidationSeverity.Blocker, "IFF_NOTE_SECTION", section, "SaleNote", sid, note.NoteNumber, "", "Section", "IFF permits credit/debit notes for registered recipients only. Report this note in quarterly GSTR-1.");
             }
@@ -335,7 +335,7 @@ namespace MelraRia.GSTReturns
         {
             // The same AT/ATADJ split is used again in BuildSectionSummaries.
             string section = advance.IsAdjustment ? "ATADJ" : "AT";
-            if (data.Request.ReturnKind == GstReturnKind.Iff)
+            if (data.Request != null && data.Request.ReturnKind == GstReturnKind.Iff)
             {
                 Add(data, GstValidationSeverity.Blocker, "IFF_ADVANCE", section, "Advance", advance.AdvanceId.ToString(CultureInfo.InvariantCulture), "", "", "Section", "Taxable advances and advance adjustments are not permitted in IFF. Report them in quarterly GSTR-1.");
             }
@@ -418,14 +418,14 @@ namespace MelraRia.GSTReturns
                 {
                     // An amendment that points at the period being filed is rejected, because the
                     // original must come from an earlier return.
-                    if (string.Equals(metadata.OriginalPeriod, data.Request.ReturnPeriod, StringComparison.Ordinal))
+                    if (data.Request != null && string.Equals(metadata.OriginalPeriod, data.Request.ReturnPeriod, StringComparison.Ordinal))
                     {
                         Add(data, GstValidationSeverity.Blocker, "AMENDMENT_PERIOD", "AMENDMENT", sourceType, sourceId, documentNumber, "", "OriginalPeriod", "An amendment must refer to a document filed in an earlier return period, not the selected current period.");
                     }
                     // The snapshot lookup is typed by source, so a note amendment is matched only
                     // against filed notes, and an invoice amendment only against filed sales.
                     string docType = string.Equals(sourceType, "SaleNote", StringComparison.OrdinalIgnoreCase) ? "SALE_NOTE" : "SALE";
-                    if (!repository.IsDocumentInFiledSnapshot(data.Taxpayer.Gstin, metadata.OriginalPeriod, docType, metadata.OriginalDocumentNumber))
+                    if (data.Taxpayer != null && !repository.IsDocumentInFiledSnapshot(data.Taxpayer.Gstin, metadata.OriginalPeriod, docType, metadata.OriginalDocumentNumber))
                     {
                         // A missing original counts as a blocker only when a filed snapshot exists
                         // for that period. Without any snapshot, the reference cannot be checked
