@@ -226,9 +226,8 @@ namespace MelraRia.GSTReturns
             }
 
             // Note, advance and ecommerce sections come from the whole return data, not from this
-            // batch's invoices, so they must appear in only one file. The ecommerce builder is the
-            // exception: it takes the batch's invoices, so it reports only the first part's
-            // ecommerce invoices.
+            // batch's invoices, so they must appear in only one file. The ecommerce builder takes
+            // every invoice in the return, so all ecommerce invoices are reported in this file.
             if (includeNonInvoiceSections)
             {
                 var cdnr = BuildCdnr(source);
@@ -237,7 +236,7 @@ namespace MelraRia.GSTReturns
                 var cdnura = BuildCdnura(source);
                 var advances = BuildAdvances(source, false);
                 var adjustments = BuildAdvances(source, true);
-                var eco = BuildEcommerce(source, invoices);
+                var eco = BuildEcommerce(source, source.Invoices);
 
                 if (cdnr.Count > 0)
                 {
