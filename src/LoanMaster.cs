@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
@@ -209,7 +210,7 @@ namespace MelraRia
                     }
                     else
                     {
-                        str = "Insert into LoanMaster(CustId,LoanAmt,LoanDue,LoanDate,FYearId,UserId) values('" + Cust + "',N'" + txtPaymentNow.Text.Replace("'", "''") + "',N'" + txtPaymentNow.Text.Replace("'", "''") + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                        str = "Insert into LoanMaster(CustId,LoanAmt,LoanDue,LoanDate,FYearId,UserId) values('" + Cust + "',N'" + txtPaymentNow.Text.Replace("'", "''") + "',N'" + txtPaymentNow.Text.Replace("'", "''") + "',CONVERT(DATETIME,'" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                         if (objdal.InsertUpdateDeleteData(str) > 0)
                         {
                             MessageBox.Show("Record save successfully.");
