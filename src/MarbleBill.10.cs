@@ -47,7 +47,7 @@ namespace MelraRia
                 cbReportType.Text = "STANDARD FORMATVOUCHER";
                 cbReportType.Enabled = false;
                 VoucherFlag = "True";
-                if (VoucherList.Contains(Convert.ToString(VoucherNo)))
+                if (("," + VoucherList + ",").Contains("," + Convert.ToString(VoucherNo) + ","))
                 {
                     MessageBox.Show("Details already Exit");
                     return;
@@ -603,7 +603,7 @@ namespace MelraRia
                                 }
                                 if (GstCalculation == "BillWise")
                                 {
-                                    gstrate = ((!cn.Contains("sample.traders")) ? "0" : dt.Rows[0]["GSTrate"].ToString());
+                                    gstrate = ((!cn.Contains("sample.traders")) ? "0" : dataTable.Rows[0]["GSTrate"].ToString());
                                 }
                                 else
                                 {
