@@ -175,6 +175,7 @@ namespace MelraRia
                         int templateid = objdal.GetMaxId("Tid", "ProductTemplate", "");
                         int rateid = objdal.GetMaxId("RateId", "RateMaster");
                         string PID = "";
+                        str = "";
                         foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                         {
                             if (row.Cells["ItemName"].Value != null && row.Cells["Qty"].Value != null && row.Cells["Price"].Value != null && row.Cells["Total"].Value != null && row.Cells["GSTrate"].Value != null && row.Cells["Taxableamt"].Value != null && row.Cells["FinalAmt"].Value != null)
@@ -185,7 +186,7 @@ namespace MelraRia
                                 dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + Convert.ToString(row.Cells["ItemName"].Value) + "'");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    string PidQuery = "SELECT Id FROM ProductDtls WHERE Itemname='" + Convert.ToString(row.Cells["ItemName"].Value) + "'";
+                                    string PidQuery = "SELECT Id FROM ProductDtls WHERE Itemname=N'" + Convert.ToString(row.Cells["ItemName"].Value) + "'";
                                     pid = Convert.ToInt32(objCU.getvalue(PidQuery));
                                 }
                                 else
@@ -196,6 +197,7 @@ namespace MelraRia
                                    "VALUES('" + rateid.ToString() + "','" + pid.ToString() + "','" + rate.ToString() + "','" + Custid + "','" + objdal.FYearId + "','" + objdal.UserId + "'," +
                                    "'" + templateid.ToString() + "') ";
                                 pid++;
+                                rateid++;
                             }
                         }
                         if (!string.IsNullOrEmpty(PID))
