@@ -246,7 +246,7 @@ namespace MelraRia
                 "sum(GSTamt) as Total,GSTrate as Rate,sum(taxableAmt) as Totalamt," + CommRelField + " " +
                 "FROM Bill b " +
                 "left  outer  join billdtls bd on b.BillNo=bd.BillNo" +
-                " where  b.FYearId='" + FYearId + "' and bd.FYearId='" + FYearId + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + billno + "' group by bd.BillNo, GSTrate,b.StateType,bd.Field1Value,bd.Field2Value,bd.Field3Value,bd.Field4Value,bd.Field5Value,bd.Field6Value");
+                " where  b.FYearId='" + FYearId + "' and bd.FYearId='" + FYearId + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + billno + "' group by bd.BillNo, GSTrate,b.StateType");
 
                     DataTable dt3 = objdal.GetDataTable("select * from CompanyDtls");
                     #endregion Tbl
