@@ -387,7 +387,10 @@ namespace MelraRia
                             // are still filled so the totals can run.
                             if (UnitQtyCalculation == "True")
                             {
-                                dataGridViewBillGeneration["Qty", e.RowIndex].Value = 1;
+                                if (dataGridViewBillGeneration["Qty", e.RowIndex].Value == null || Convert.ToString(dataGridViewBillGeneration["Qty", e.RowIndex].Value) == "0")
+                                {
+                                    dataGridViewBillGeneration["Qty", e.RowIndex].Value = 1;
+                                }
                                 if (dataGridViewBillGeneration["UnitQty", e.RowIndex].Value == null)
                                 {
                                     dataGridViewBillGeneration["UnitQty", e.RowIndex].Value = 0;
@@ -485,15 +488,18 @@ namespace MelraRia
 
                                 EditableTotalAmt = Taxable + Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value);
                                 dataGridViewBillGeneration["Total", e.RowIndex].Value = Math.Round(EditableTotalAmt, 2);
-                                // The unit price is the total divided by Qty. A Qty of 0 gives an
-                                // infinite or NaN price instead of an exception.
-                                dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(EditableTotalAmt / Qty, 2);
+                                // The unit price is the total divided by Qty. With a Qty of 0 the
+                                // price is left as it was.
+                                if (Qty != 0)
+                                {
+                                    dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(EditableTotalAmt / Qty, 2);
+                                }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Taxable, 2);
                             }
                         }
                     }
                 }
-                else if (Field1Label != string.Empty && Field2Label != string.Empty && Field3Label != string.Empty)
+                else if (Field1Label != string.Empty && Field2Label != string.Empty && Field3Label != string.Empty && cell.OwningColumn.Name != "SHeight")
                 {
                     if (UnitQtyCalculation == "True")
                     {
