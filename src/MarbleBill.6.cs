@@ -123,15 +123,15 @@ public partial class MarbleBill : Form
 				num5 += result8;
 				lblTotalSgst.Text = Math.Round(num5, 2).ToString();
 				// Keeps only the fractional part of the row's taxable plus GST amount as a string
-				// such as ".37". It does this by removing the integer digits, so the integer
-				// digits are also removed wherever else they appear, and a value with no decimal
-				// point keeps its whole number. Example: "1234.37" becomes ".37".
+				// such as ".37". It does this by dropping the text before the decimal point, and
+				// a value with no decimal point keeps its whole number. Example: "1234.37"
+				// becomes ".37".
 				RoundOff = Convert.ToString(Math.Round(result7 + Math.Round(result8, 2), 2));
 				int num7 = RoundOff.IndexOf(".");
 				if (num7 >= 0)
 				{
 					string text4 = RoundOff.Substring(0, num7);
-					RoundOff = RoundOff.Replace(text4, "");
+					RoundOff = RoundOff.Substring(text4.Length);
 				}
 				// A fraction of 0.05 or more rounds the row's final amount to a whole number;
 				// anything smaller keeps two decimals. Example: taxable 1000.00 plus GST 180.37
@@ -198,12 +198,11 @@ public partial class MarbleBill : Form
 					}
 					num12 = Convert.ToDouble(dataGridViewBillGeneration.Rows[i].Cells[Field3Label].Value);
 				}
-				// Leaving with return rather than continue stops processing every later row. The
-				// calculation that follows the loop also does not run, so other charges and
-				// round-off are not refreshed on this pass.
+				// A row without positive values for all three fields is skipped; later rows and
+				// the calculation after the loop still run.
 				if (!(num10 > 0.0) || !(num11 > 0.0) || !(num12 > 0.0))
 				{
-					return;
+					continue;
 				}
 				// Operators apply left to right, except that * and / take precedence when they
 				// come second. An operator pair that is not listed leaves UnitQty unchanged.
@@ -291,10 +290,8 @@ public partial class MarbleBill : Form
 				{
 					dataGridViewBillGeneration.Rows[i].Cells["UnitQty"].Value = 1;
 				}
-				// Qty is added to the running total again here, so rows that reach this point
-				// count twice in lblTotQty.
+				// Qty is read again here; the running total was already updated above.
 				double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Qty"].Value), out result);
-				num += result;
 				lblTotQty.Text = Math.Round(num, 2).ToString();
 			}
 			if (txtOtherCharges.Text == string.Empty)
@@ -313,8 +310,9 @@ public partial class MarbleBill : Form
 			// round-off of -0.37.
 			txtRoundOff.Text = Convert.ToString(Math.Round(Convert.ToDouble(lblFinalamt.Text.Trim()) - subtotal, 2));
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			MessageBox.Show(ex.Message);
 		}
 	}
 
@@ -366,7 +364,7 @@ public partial class MarbleBill : Form
 				if (num8 >= 0)
 				{
 					string text = RoundOff.Substring(0, num8);
-					RoundOff = RoundOff.Replace(text, "");
+					RoundOff = RoundOff.Substring(text.Length);
 				}
 				// The threshold here is 0.5, whereas sumOfGridColumn uses 0.05. A fraction below
 				// it keeps two decimals.
@@ -397,8 +395,9 @@ public partial class MarbleBill : Form
 			lblFinalamt.Text = Convert.ToString(Math.Round(subtotal));
 			txtRoundOff.Text = Convert.ToString(Math.Round(Convert.ToDouble(lblFinalamt.Text.Trim()) - subtotal, 2));
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			MessageBox.Show(ex.Message);
 		}
 	}
 
@@ -406,9 +405,9 @@ public partial class MarbleBill : Form
 	{
 		try
 		{
-			// Recalculation runs only once the grid has at least two rows. Column.ToString()
-			// returns type text, not the column name, so these name comparisons do not decide
-			// anything.
+			// Column.ToString() returns type text, not the column name, so this check is never
+			// true and the totals are summed when a cell is left (CellLeave). Summing here would
+			// recurse, since sumOfGridColumn writes cells and so raises this event again.
 			if (dataGridViewBillGeneration.Rows.Count >= 2 && (dataGridViewBillGeneration.Columns["Qty"].ToString() == "Qty" || dataGridViewBillGeneration.Columns["UnitQty"].ToString() == "UnitQty" || dataGridViewBillGeneration.Columns["Price"].ToString() == "Price"))
 			{
 				if (EditableAmtFlag == "True")
