@@ -45,7 +45,7 @@ namespace MelraRia
                     gstin = dt.Rows[0]["Gstinnumber"].ToString();
                     txtAdvance.Text = dt.Rows[0]["Advance"].ToString();
                     txtOpeningBal.Text = dt.Rows[0]["OpeningBal"].ToString();
-                    Plimit = Convert.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
+                    Plimit = NumericCompatibilityHelper.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
 
                     txtContactNo.Text = dt.Rows[0]["Contno"].ToString();
                     txtAddress.Text = dt.Rows[0]["Custadd"].ToString();
@@ -77,9 +77,10 @@ namespace MelraRia
                         PriceCalculation = " PricePerUnit ";
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -370,6 +371,7 @@ namespace MelraRia
                         }
                         else
                         {
+                            continue;
                             if (dataGridViewBillGeneration["Qty", i].Value == null)
                             {
                                 dataGridViewBillGeneration["Qty", i].Value = 0;
