@@ -1028,7 +1028,7 @@ namespace MelraRia
                                  gstin,
                                  mytotal);
 
-
+                        txtbarcode.Text = string.Empty;
                     }
                     else
                     {
@@ -1069,7 +1069,8 @@ namespace MelraRia
                         {
                             // A repeat scan of an item already in the grid increases that row's
                             // quantity by one instead of adding a second row. Only the Total cell
-                            // is recomputed here, from quantity times price.
+                            // is recomputed here, from quantity times price; sumOfGridColumn below
+                            // recomputes the row's taxable, GST and final amounts.
                             Double qtyincrement = 0;
                             qtyincrement = Convert.ToDouble(dataGridViewBillGeneration.Rows[firstIndex].Cells["Qty"].Value);
                             dataGridViewBillGeneration.Rows[firstIndex].Cells["Qty"].Value = Convert.ToDouble(qtyincrement + 1);
