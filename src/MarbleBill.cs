@@ -727,15 +727,26 @@ namespace MelraRia
 
         /// <summary>
         /// The grid reuses one editing TextBox for all text cells. Each time a cell enters edit
-        /// mode, another KeyPress handler is added and none are removed. After several edits one
-        /// control may carry handlers for many columns, and a key can be filtered by rules meant
-        /// for another column.
+        /// mode, the handlers added earlier are removed before the column's own handler is added,
+        /// so a key is filtered only by the rules of the cell being edited.
         /// </summary>
         public void dataGridViewBillGeneration_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             try
             {
                 int index = this.dataGridViewBillGeneration.CurrentCell.ColumnIndex;
+                if (e.Control is TextBox editBox)
+                {
+                    editBox.KeyPress -= new KeyPressEventHandler(this.ColItemName_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.Uom_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.Hsn_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.CellPrice_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.CellQty_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.KeyPress_For_Float);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.CellDiscount_KeyPress);
+                    editBox.KeyPress -= new KeyPressEventHandler(this.Field1Label_KeyPress);
+                    editBox.TextChanged -= new EventHandler(this.Cell_TextChanged);
+                }
                 if (index == this.dataGridViewBillGeneration.Columns["ItemName"].Index)
                 {
                     // Item name, unit and HSN each rebuild their autocomplete list from the
@@ -826,7 +837,7 @@ namespace MelraRia
                 else if (e.Control is TextBox textBox)
                     textBox.AutoCompleteMode = AutoCompleteMode.None;
                 // The combo handler is removed before it is added, so it is attached only once.
-                // Unlike the TextBox handlers above, it does not pile up.
+                // Like the TextBox handlers above, it does not pile up.
                 this.combo = e.Control as ComboBox;
                 if (this.combo == null)
                     return;
@@ -848,11 +859,11 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// A null SelectedItem makes this throw.
+        /// A null SelectedItem is skipped.
         /// </summary>
         private void combo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            (sender as ComboBox).SelectedItem.ToString();
+            (sender as ComboBox).SelectedItem?.ToString();
         }
 
         /// <summary>
