@@ -454,6 +454,7 @@ namespace MelraRia
                 // one entered row.
                 if (DgvMesurementSheet.Rows.Count > 1)
                 {
+                    objdal.dtTransaction.Rows.Clear();
                     StrQuery = "INSERT INTO Measurement(MesurementNo,TotalMeasurment,FYearId,UserId) " +
                                "VALUES('" + MaxNo.ToString() + "','" + txtTotalQty.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
 
