@@ -65,8 +65,9 @@ namespace MelraRia
             {
                 NonGstOustandingReport();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -205,8 +206,9 @@ namespace MelraRia
                     MessageBox.Show("No Data for printing !");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
