@@ -76,6 +76,7 @@ namespace MelraRia
                     else
                     {
                         MessageBox.Show("Please select proper date...", this.Text);
+                        return;
                     }
                 }
                 else if (rdMonthwise.Checked == true)
@@ -155,7 +156,7 @@ namespace MelraRia
                     }
                     monthWise = true;
                     s = "";
-                    s = "Select ee.eid as [Emp_Id],ee.ename AS [Ename],ee.Doj as [DOJ],ee.Eaddress as [Address],ee.Econtactno as [Contact],ee.Etype as [Emp Type],sum(at.amt) AS Salary  ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As [Total Hr], COUNT(PresentyFlag) as [Total Day] ,ss.salary as [Salary Per Day],ee.SalaryType as [Salary Type] from Attendance at inner  join employee ee on at.eid=ee.eid  left outer join salarySet  ss on " + condition + " WHERE at.flag<>'Paid' and at.date BETWEEN CONVERT(DATE,'" + dtpFrom.Text + "',103) AND CONVERT(DATE,'" + dtpTo.Text + "',103) AND  ee.SalaryType='MONTH WISE' GROUP BY at.eid,ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
+                    s = "Select ee.eid as [Emp_Id],ee.ename AS [Ename],ee.Doj as [DOJ],ee.Eaddress as [Address],ee.Econtactno as [Contact],ee.Etype as [Emp Type],sum(at.amt) AS Salary  ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As [Total Hr], COUNT(PresentyFlag) as [Total Day] ,ss.salary as [Salary Per Day],ee.SalaryType as [Salary Type] from Attendance at inner  join employee ee on at.eid=ee.eid  left outer join salarySet  ss on " + condition + " WHERE at.flag<>'Paid' and at.date BETWEEN CONVERT(DATE,'" + dtMonthWiseF + "',103) AND CONVERT(DATE,'" + dtMonthWiseL + "',103) AND  ee.SalaryType='MONTH WISE' GROUP BY at.eid,ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
                     lblpy = "Pay Slip For The Month Of";
                     textFD = dtf.Month.ToString() + "/" + dtf.Year.ToString();
                     textTD = "0";
@@ -167,14 +168,14 @@ namespace MelraRia
                 {
                     #region
                     int weekNo = Convert.ToInt32(clscom.getvalue(" SELECT DATEDIFF(WEEK, DATEADD(MONTH, DATEDIFF(MONTH, 0, convert (date,'" + dtpFrom.Text + "',103)), 0), convert (date,'" + dtpFrom.Text + "',103)) +1 as WeekNo"));
-                    StartingDate = clscom.getvalue("SELECT DATEADD(DAY, 1 - DATEPART(WEEKDAY, convert(date,'" + dtf.ToString() + "',103)), CAST(convert(date,'" + dtf.ToString() + "',103) AS DATE)) [Week_Start_Date] ");
-                    EndingDate = clscom.getvalue("Select DATEADD(DAY, 7 - DATEPART(WEEKDAY,convert(date,'" + dtf.ToString() + "',103)), CAST(convert(date,'" + dtf.ToString() + "',103) AS DATE)) [Week_End_Date] ");
-                    s = "Select ee.eid as [Emp_Id],ee.ename AS [Ename],ee.Doj as [DOJ],ee.Eaddress as [Address],ee.Econtactno as [Contact],ee.Etype as [Emp Type],sum(at.amt) AS Salary  ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As [Total Hr], COUNT(PresentyFlag) as [Total Day] ,ss.salary as [Salary Per Day],ee.SalaryType as [Salary Type] from Attendance at inner  join employee ee on at.eid=ee.eid  left outer join salarySet  ss on " + condition + " WHERE at.flag<>'Paid' AND at.date BETWEEN CONVERT(DATE,'" + StartingDate + "',103) AND CONVERT(DATE,'" + EndingDate + "',103) and ee.SalaryType='WEEK WISE' GROUP BY at.eid,ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
+                    StartingDate = clscom.getvalue("SELECT DATEADD(DAY, 1 - DATEPART(WEEKDAY, convert(date,'" + dtf.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)), CAST(convert(date,'" + dtf.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AS DATE)) [Week_Start_Date] ");
+                    EndingDate = clscom.getvalue("Select DATEADD(DAY, 7 - DATEPART(WEEKDAY,convert(date,'" + dtf.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)), CAST(convert(date,'" + dtf.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AS DATE)) [Week_End_Date] ");
+                    s = "Select ee.eid as [Emp_Id],ee.ename AS [Ename],ee.Doj as [DOJ],ee.Eaddress as [Address],ee.Econtactno as [Contact],ee.Etype as [Emp Type],sum(at.amt) AS Salary  ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As [Total Hr], COUNT(PresentyFlag) as [Total Day] ,ss.salary as [Salary Per Day],ee.SalaryType as [Salary Type] from Attendance at inner  join employee ee on at.eid=ee.eid  left outer join salarySet  ss on " + condition + " WHERE at.flag<>'Paid' AND at.date BETWEEN CONVERT(DATE,'" + Convert.ToDateTime(StartingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AND CONVERT(DATE,'" + Convert.ToDateTime(EndingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) and ee.SalaryType='WEEK WISE' GROUP BY at.eid,ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
                     lblpy = "Pay Slip For The Week Of";
                     textFD = StartingDate.ToString();
                     textTD = EndingDate.ToString();
                     lblto = "TO";
-                    PrintQuery = "Select ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,sum(at.amt) AS Salary ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As TotalHr,ss.salary AS [Salary Per Day],ee.SalaryType ,COUNT(PresentyFlag) as [Total Days],'" + textFD.Remove(11) + "' as FromDate ,'" + textTD.Remove(11) + "' as TDate,'" + lblpy + "' as LblPay,'" + lblto + "' as LblTo from Attendance at   inner  join employee ee on at.eid=ee.eid left outer join salarySet ss on " + condition + " WHERE at.flag<>'Paid'AND at.date BETWEEN CONVERT(DATE,'" + StartingDate + "',103) AND CONVERT(DATE,'" + EndingDate + "',103) AND  ee.SalaryType='WEEK WISE' GROUP BY ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
+                    PrintQuery = "Select ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,sum(at.amt) AS Salary ,RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))/60) +':'+RIGHT('0' +RTRIM(SUM(DATEDIFF(MINUTE, '00:00', CAST(TotalHr AS TIME)))%60),2) As TotalHr,ss.salary AS [Salary Per Day],ee.SalaryType ,COUNT(PresentyFlag) as [Total Days],'" + textFD.Remove(11) + "' as FromDate ,'" + textTD.Remove(11) + "' as TDate,'" + lblpy + "' as LblPay,'" + lblto + "' as LblTo from Attendance at   inner  join employee ee on at.eid=ee.eid left outer join salarySet ss on " + condition + " WHERE at.flag<>'Paid'AND at.date BETWEEN CONVERT(DATE,'" + Convert.ToDateTime(StartingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AND CONVERT(DATE,'" + Convert.ToDateTime(EndingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AND  ee.SalaryType='WEEK WISE' GROUP BY ee.eid,ee.ename,ee.Doj,ee.Eaddress,ee.Econtactno,ee.Etype,ss.salary,ee.SalaryType";
                     #endregion
                 }
                 else if (rbtDayWise.Checked == true)
@@ -282,7 +283,7 @@ namespace MelraRia
                         }
                         else if (rbtWeekWise.Checked == true)
                         {
-                            str = "Update A set flag='Paid' from  Attendance as A  inner join employee E on E.eid=A.eid where date BETWEEN  CONVERT(DATE,'" + StartingDate + "',103) AND CONVERT(DATE,'" + EndingDate + "',103)and e.SalaryType='WEEK WISE'";
+                            str = "Update A set flag='Paid' from  Attendance as A  inner join employee E on E.eid=A.eid where date BETWEEN  CONVERT(DATE,'" + Convert.ToDateTime(StartingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103) AND CONVERT(DATE,'" + Convert.ToDateTime(EndingDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)and e.SalaryType='WEEK WISE'";
                             objdal.dtTransaction.Rows.Add(str);
                         }
                         else if (rbtDayWise.Checked == true)
