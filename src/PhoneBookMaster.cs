@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using MelraRia;
@@ -103,10 +104,10 @@ namespace MelraRia
                             {
                                 maxid = (Convert.ToInt32(maxid) + 1).ToString();
                             }
-                            // The date text is formatted by the current culture and parsed with
+                            // The date text is formatted as day/month/year and parsed with
                             // style 103, which reads day/month/year. The two formats have to agree
                             // or the convert fails.
-                            str = "Insert into PhoneBookMaster(id,Name,ContactNo,Address,Date,UserId)values ('" + maxid + "',N'" + SqlText(txtName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) + "',N'" + SqlText(txtRemark.Text.Trim()) + "',convert(date,'" + DateTime.Now.ToString() + "',103),'"+ UserId +"')";
+                            str = "Insert into PhoneBookMaster(id,Name,ContactNo,Address,Date,UserId)values ('" + maxid + "',N'" + SqlText(txtName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) + "',N'" + SqlText(txtRemark.Text.Trim()) + "',convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),'"+ UserId +"')";
                             objdal.dtTransaction.Rows.Add(str);
                             if (objdal.InsertUpdateDeleteData(objdal.dtTransaction) > 0)
                             {
@@ -133,7 +134,7 @@ namespace MelraRia
                         {
                             // Rewrites the name, contact, remark and date for the Id in Eid.
                             // UserId keeps the value written at insert.
-                            str = "update PhoneBookMaster set Name=N'" + SqlText(txtName.Text.Trim()) + "',ContactNo=N'" + SqlText(txtcontactno.Text.Trim()) + "',Address=N'" + SqlText(txtRemark.Text.Trim()) + "',Date=convert(date,'" + DateTime.Now.ToString() + "',103) where Id=" + Eid.ToString() + " ";
+                            str = "update PhoneBookMaster set Name=N'" + SqlText(txtName.Text.Trim()) + "',ContactNo=N'" + SqlText(txtcontactno.Text.Trim()) + "',Address=N'" + SqlText(txtRemark.Text.Trim()) + "',Date=convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) where Id=" + Eid.ToString() + " ";
                             objdal.dtTransaction.Rows.Add(str);
                             if (objdal.InsertUpdateDeleteData(objdal.dtTransaction) >0)
                             {
