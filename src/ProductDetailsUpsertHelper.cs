@@ -56,7 +56,7 @@ namespace MelraRia
         {
             Dictionary<string, bool> columns = GetProductColumns(objdal);
             string item = SqlText(info.ItemName);
-            string activeNameWhere = Has(columns, "Flag") ? " AND Flag='A'" : string.Empty;
+            string activeNameWhere = Has(columns, "Flag") ? " AND ISNULL(Flag,'A')='A'" : string.Empty;
             // ISNULL(Flag,'A') counts a NULL flag as active, so this matches only rows whose flag
             // is set to something other than 'A'.
             string anyNameWhere = Has(columns, "Flag") ? " AND ISNULL(Flag,'A')<>'A'" : string.Empty;
@@ -248,7 +248,7 @@ namespace MelraRia
             if (string.IsNullOrWhiteSpace(barcode) || barcode == "0")
             {
                 string flagWhere = Has(columns, "Flag") ? " AND Flag='A'" : string.Empty;
-                vals.Add("CONVERT(nvarchar(50),(SELECT ISNULL(MAX(CASE WHEN ISNUMERIC(CONVERT(nvarchar(100),Barcode))=1 THEN CONVERT(int,Barcode) ELSE 10000 END),10000)+1 FROM ProductDtls WHERE LEN(CONVERT(nvarchar(50),Barcode))=5" + flagWhere + "))");
+                vals.Add("CONVERT(nvarchar(50),(SELECT ISNULL(MAX(CASE WHEN CONVERT(nvarchar(100),Barcode) NOT LIKE N'%[^0-9]%' THEN CONVERT(int,Barcode) ELSE 10000 END),10000)+1 FROM ProductDtls WHERE LEN(CONVERT(nvarchar(50),Barcode))=5" + flagWhere + "))");
             }
             else vals.Add("N'" + barcode + "'");
         }
