@@ -689,7 +689,7 @@ namespace MelraRia
                         else
                         {
                             str = "INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)" +
-                                "VALUES(N'" + cbTemplateName.Text.Replace("'", "''") + "','" + custid.ToString() + "',N'" + barcodes + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103)) ";
+                                "VALUES(N'" + cbTemplateName.Text.Replace("'", "''") + "','" + custid.ToString() + "',N'" + barcodes + "',CONVERT(DATETIME,'" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "',103)) ";
                         }
 
                         if (objdal.InsertUpdateDeleteData(str) > 0)
