@@ -564,6 +564,7 @@ namespace MelraRia
         /// </summary>
         private void cbLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
+            objdal.dtTransaction.Clear();
             // The comparison is exact, so the text must match the designer items "ENGLISH" and
             // "MARATHI".
             if (cbLanguage.Text == "ENGLISH")
@@ -590,6 +591,7 @@ namespace MelraRia
         /// </summary>
         private void btnRestore_Click(object sender, EventArgs e)
         {
+            objdal.dtTransaction.Clear();
             str = "update ProductLabelMaster set lblProdName=N'PRODUCT NAME',lblstock=N'STOCK',lblHsn=N'HSN CODE',lblUom=N'UOM',lblGName=N'GROUP NAME',lblCName=N'COMAPANY NAME',lblIncludeGstPrice=N'PRICE (INCLUDE GST)',lblGstRate=N'GST RATE %',lblWithoutGstPrice=N'PRICE',lblMinQtyLim=N'SET MIN QTY LIMIT',lblFormHeader=N'PRODUCT DETAILS',lblDisMin=N'SET DIS LIMIT: MIN',lblDisMax=N'MAX',lblPriceMin=N'SET PRICE LIMIT: MIN',lblPriceMax=N'MAX',lblProductDesc=N'PRODUCT DESC',lblSearchBy=N'SEARCH BY',lblSearchProduct=N'SEARCH PRODUCT',lblBarcode=N'BARCODE', Field1Label=N'" + SqlText(txtFieldLabel1.Text) + "',Field2Label=N'" + SqlText(txtFieldLabel2.Text) + "',Field3Label=N'" + SqlText(txtFieldLabel3.Text) + "',Field4Label=N'" + SqlText(txtFieldLabel4.Text) + "',Field5Label=N'" + SqlText(txtFieldLabel5.Text) + "',Field6Label=N'" + SqlText(txtFieldLabel6.Text) + "' where PId='1' ";
             objdal.dtTransaction.Rows.Add(str);
             objdal.InsertUpdateDeleteData(objdal.dtTransaction);
