@@ -5,6 +5,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace MelraRia
@@ -164,7 +165,7 @@ namespace MelraRia
 
                     str = "SELECT TemplateName from ProductTemplate where Custid='" + CustId + "'";
                     string TemplateName = objCU.getvalue(str);
-                    if (!string.IsNullOrEmpty(TemplateName))
+                    if (!string.IsNullOrEmpty(TemplateName) && (cbTemplateName.Text == "--Select--" || cbTemplateName.Text == string.Empty))
                     {
                         cbTemplateName.Text = TemplateName;
                     }
@@ -408,6 +409,10 @@ namespace MelraRia
                         {
                             restult = cbCustomerName.Text;
                         }
+                        else
+                        {
+                            restult = cbTemplateName.Text;
+                        }
                         str = "SELECT * FROM ProductTemplate WHERE CustId='" + CustId + "' and TemplateName=N'" + sTemplateName + "'";
                         WhereCondition = " WHERE CustId='" + CustId + "' and TemplateName=N'" + sTemplateName + "' ";
                     }
@@ -441,7 +446,7 @@ namespace MelraRia
                         else if (result.ToString() == "No")
                         {
                             string sPidCollection = Convert.ToString(dtTemName.Rows[0]["PidCollection"]);
-                            str = "Delete from RateMaster where Custid=" + CustId + " and Tid=(select Tid from ProductTemplate where TemplateName='" + sTemplateName + "') and Id in (" + sPidCollection + ")";
+                            str = "Delete from RateMaster where Custid=" + CustId + " and Tid=(select Tid from ProductTemplate where TemplateName='" + sTemplateName + "') and Id in (" + sPidCollection + ") and Id not in (" + CheckedIDs + ")";
                             
                             str = str + " UPDATE ProductTemplate SET  PidCollection=N'" + CheckedIDs + "' " + WhereCondition;
                         }
@@ -463,7 +468,7 @@ namespace MelraRia
 
                         str = "INSERT INTO ProductTemplate(TemplateName,CustId,"
                             + "PidCollection,TransDate)VALUES(N'" + restult.Replace("'", "''") + "','" + CustId + "',N'" + CheckedIDs + "'," +
-                            "CONVERT(DATETIME,'" + System.DateTime.Now.ToString() + "',103)) ";
+                            "CONVERT(DATETIME,'" + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "',103)) ";
                     }
                     objdal.dtTransaction.Rows.Add(str);
                 
