@@ -6,6 +6,7 @@ namespace MelraRia
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
 
     /// <summary>
@@ -172,13 +173,13 @@ namespace MelraRia
                 // "--Select--" counts as no product chosen, the same as empty text.
                 if (txtCustomerName.Text != String.Empty && txtCustomerName.Text != "--Select--")
                 {
-                    // Dates go in as DateTime text in the current culture and are read back with
-                    // SQL style 103 (dd/mm/yyyy), so the machine must format dates day-first.
+                    // Dates go in as invariant dd/MM/yyyy text and are read back with
+                    // SQL style 103 (dd/mm/yyyy).
                     // BETWEEN is inclusive and billdate is cast to date, so equal from and to
                     // dates return that one whole day.
                     sqlQuery = "select bd.Itemname AS PRODUCT_NAME,bd.qty AS QTY, bd.UOM,bd.PricePerUnit AS RATE from bill b inner join billdtls bd on b.BillNo=bd.BillNo " +
-                                  " where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) " +
-                                  "and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' and Bd.Flag='A' " +
+                                  " where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),121) " +
+                                  "and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),121) AND b.flag='A' and Bd.Flag='A' " +
                                   " and bd.itemname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
                 }
                 else
@@ -189,8 +190,8 @@ namespace MelraRia
             }
             else if (rbtd.Checked == true)
             {
-                sqlQuery = " select bd.Itemname AS PRODUCT_NAME,bd.qty AS QTY, bd.UOM,bd.PricePerUnit AS RATE from bill b inner join billdtls bd on b.BillNo=bd.BillNo where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121)" +
-                                    " and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' and Bd.Flag='A'  " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
+                sqlQuery = " select bd.Itemname AS PRODUCT_NAME,bd.qty AS QTY, bd.UOM,bd.PricePerUnit AS RATE from bill b inner join billdtls bd on b.BillNo=bd.BillNo where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),121)" +
+                                    " and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103),121) AND b.flag='A' and Bd.Flag='A'  " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
             }
             else
             if (txtCustomerName.Text != String.Empty && txtCustomerName.Text != "--Select--")
@@ -258,7 +259,7 @@ namespace MelraRia
                         // from the grid. If the filters change after Generate, the report shows
                         // the new filters' rows.
                         sqlQuery = "select bd.Itemname AS PRODUCT_NAME,bd.qty AS QTY, bd.UOM,bd.PricePerUnit AS RATE from bill b inner join billdtls bd on b.BillNo=bd.BillNo " +
-                                     "where cast( b.Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) AND b.flag='A' and Bd.Flag='A' " +
+                                     "where cast( b.Billdate as date) between Convert(date,'" + fdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and Convert(date,'" + tdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND b.flag='A' and Bd.Flag='A' " +
                                      "and bd.itemname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
                         }
                         else
@@ -271,7 +272,7 @@ namespace MelraRia
                     if (rbtd.Checked == true)
                     {
                         sqlQuery = " select bd.Itemname AS PRODUCT_NAME,bd.qty AS QTY, bd.UOM,bd.PricePerUnit AS RATE from bill b inner join billdtls bd on b.BillNo=bd.BillNo " +
-                                        "where cast( b.Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) AND b.flag='A' and Bd.Flag='A' " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
+                                        "where cast( b.Billdate as date) between Convert(date,'" + fdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and Convert(date,'" + tdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) AND b.flag='A' and Bd.Flag='A' " + DataAccessLayer.DataAccessClass.FyearIdValue + "";
                     }
                     else
                     if (txtCustomerName.Text != String.Empty && txtCustomerName.Text != "--Select--")
