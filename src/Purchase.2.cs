@@ -23,6 +23,24 @@ namespace MelraRia
             try
             {
                 TextBox ColItemName = e.Control as TextBox;
+                if (ColItemName != null)
+                {
+                    ColItemName.KeyPress -= new KeyPressEventHandler(ColItemName_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Hsn_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(CellQty_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Uom_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(CellPrice_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(KeyPress_For_Float);
+                    ColItemName.TextChanged -= new EventHandler(Cell_TextChanged);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(SellPrice_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(ColItemDesc_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field1Label_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field2Label_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field3Label_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field4Label_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field5Label_KeyPress);
+                    ColItemName.KeyPress -= new KeyPressEventHandler(Field6Label_KeyPress);
+                }
 
                 int index = dataGridViewBillGeneration.CurrentCell.ColumnIndex;
 
@@ -403,7 +421,7 @@ namespace MelraRia
                 ms = new MemoryStream();
                 pbFileImage.Image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
                 ms.Position = 0;
-                ms.Read(barrImg, 0, barrImg.Length);
+                barrImg = ms.ToArray();
                 cmd.Parameters.AddWithValue("@photo", barrImg);
             }
         }
