@@ -256,5 +256,24 @@ namespace MelraRia.Tests
                 Assert.Equal("1", Q("SELECT COUNT(*) FROM BillWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
             });
         }
+
+        // 4.28 + 18% GST = 5.05: the line's decimals ".05" decide its rounding, not "5.05" with every "5" removed.
+        [Fact]
+        public void ALineWhoseWholeDigitsRecurAfterThePointIsRoundedByItsDecimals()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("HARI AGENCIES");
+                Data.Product("GST CLIP", 50, 4.28);
+                var bill = Open<Bill>("GST BILL");
+                Fill(bill, "HARI AGENCIES", "CASH", "GST CLIP", 1);
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Ui.Click(bill, "btnSaveOnly");
+                Assert.All(Ui.Messages, m => Assert.Contains("Save And Print Bill?", m));
+                Close(bill);
+                Assert.Equal("5", Q("SELECT TotalAmt FROM BillDtls WHERE BillNo='" + no + "' AND Itemname='GST CLIP'"));
+            });
+        }
     }
 }
