@@ -275,5 +275,26 @@ namespace MelraRia.Tests
                 Assert.Equal("5", Q("SELECT TotalAmt FROM BillDtls WHERE BillNo='" + no + "' AND Itemname='GST CLIP'"));
             });
         }
+
+        // An advance of 100.50 against a bill of 59 leaves 41.50: the bill is saved and takes over the advance receipt.
+        [Fact]
+        public void ABillAgainstAnAdvanceWithPaiseLeftOverIsSaved()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("PAISE TRADERS");
+                string fy = new DataAccessLayer.DataAccessClass().FYearId;
+                Ui.Exec("UPDATE CustomerOpening SET Advance=100.5 WHERE CustId=" + cust);
+                Ui.Exec("INSERT INTO SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,FYearId,UserId) SELECT ISNULL(MAX(SaleRecId),0)+1,'-1'," + cust + ",100.5," + fy + ",1 FROM SaleReceiptDtls");
+                Data.Product("PAISE PEN", 50, 10);
+                var bill = Open<Bill>("GST BILL");
+                Fill(bill, "PAISE TRADERS", "CREDIT", "PAISE PEN", 5);
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Ui.Click(bill, "btnSaveOnly");
+                Close(bill);
+                Assert.Equal("59", Q("SELECT Finalbillamt FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+            });
+        }
     }
 }
