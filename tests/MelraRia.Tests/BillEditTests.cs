@@ -144,5 +144,23 @@ namespace MelraRia.Tests
                 f.Close();
             });
         }
+
+        [Fact]
+        public void CancellingABillWhosePaidAmountEqualsTheOpeningBalanceClearsTheOpeningBalance()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("OPENING BALANCE BUYER");
+                Data.Product("OPENING PAD", 100, 10);
+                string bill = Data.SaveGstBill("OPENING BALANCE BUYER", "OPENING PAD", 2, "CREDIT", "15");
+                Ui.Exec("UPDATE CustomerOpening SET OpeningBal=15 WHERE CustId=" + cust);
+                Form f = Find(bill, false);
+                Ui.Click(f, "btnCancel");
+                f.Close();
+                Assert.Equal("R", Ui.Scalar("SELECT Flag FROM Bill WHERE BillNo='" + bill + "'"));
+                Assert.Equal("0", Ui.Scalar("SELECT OpeningBal FROM CustomerOpening WHERE CustId=" + cust));
+            });
+        }
     }
 }
