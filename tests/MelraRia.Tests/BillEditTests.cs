@@ -162,5 +162,32 @@ namespace MelraRia.Tests
                 Assert.Equal("0", Ui.Scalar("SELECT OpeningBal FROM CustomerOpening WHERE CustId=" + cust));
             });
         }
+
+        [Fact]
+        public void ABillDiscountPercentLeftTwiceIsTakenOnceOffTheSavedFinalAmount()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("DISCOUNT CUSTOMER");
+                Data.Product("DISCOUNT FILE", 100, 100);
+                string bill = Data.SaveGstBill("DISCOUNT CUSTOMER", "DISCOUNT FILE", 10, "CREDIT");
+                double before = Convert.ToDouble(Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+                string flag = DataAccessLayer.DataAccessClass.BillDiscount;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.BillDiscount = "True";
+                    Form f = Find(bill, false);
+                    Ui.Find<TextBox>(f, "txtDisPercent").Text = "10";
+                    var leave = f.GetType().GetMethod("txtDisPercent_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    leave.Invoke(f, new object[] { f, EventArgs.Empty });
+                    leave.Invoke(f, new object[] { f, EventArgs.Empty });
+                    Ui.Click(f, "btnUpdate");
+                    f.Close();
+                }
+                finally { DataAccessLayer.DataAccessClass.BillDiscount = flag; }
+                Assert.Equal(Math.Round(before * 0.9, MidpointRounding.AwayFromZero).ToString(), Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+            });
+        }
     }
 }
