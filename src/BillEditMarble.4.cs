@@ -512,21 +512,24 @@ namespace MelraRia
                                 // derived. In the 1180 example that is 1000, and it becomes
                                 // Taxableamt below.
                                 ptotal = subtotal - gstamount;
-                                if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
+                                if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty && Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) < 100)
                                 {
-                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = System.Math.Round(Convert.ToDouble(ptotal * (Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value)) / 100), 2);
+                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = System.Math.Round(Convert.ToDouble(ptotal * (Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value)) / (100 - Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value))), 2);
                                 }
 
                                 // Adds the line discount back onto the pre-tax amount to rebuild
-                                // the gross Total. With a 10 percent discount on 1000 the discount
-                                // is 100, so Total is 1100.
+                                // the gross Total, so the discount is the stated percent of the
+                                // gross. With 900 at 10 percent the discount is 100, so Total is
+                                // 1000.
                                 discAmt = ptotal + Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value);
 
                                 dataGridViewBillGeneration["Total", e.RowIndex].Value = System.Math.Round(discAmt, 2);
-                                // Unit price is Total divided by Qty. A zero Qty makes this an
-                                // infinity rather than an exception, and that value is written to
-                                // the cell as it is.
-                                dataGridViewBillGeneration["Price", e.RowIndex].Value = System.Math.Round(discAmt / qty, 2);
+                                // Unit price is Total divided by Qty. A zero Qty leaves the Price
+                                // as it was.
+                                if (qty != 0)
+                                {
+                                    dataGridViewBillGeneration["Price", e.RowIndex].Value = System.Math.Round(discAmt / qty, 2);
+                                }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = System.Math.Round(ptotal, 2);
 
                             }
