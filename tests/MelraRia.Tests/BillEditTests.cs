@@ -118,6 +118,28 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void AMarbleBillUpdatedWithUnitSizeCalculationKeepsItsBillTotal()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("UNIT CUSTOMER");
+                Data.Product("UNIT SLAB", 100, 120);
+                string bill = Data.SaveGstBill("UNIT CUSTOMER", "UNIT SLAB", 5, "CREDIT", null, true);
+                string before = Ui.Scalar("SELECT Totalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'");
+                DataAccessLayer.DataAccessClass.CalculationByUnitSize = "True";
+                try
+                {
+                    Form f = Find(bill, true);
+                    Ui.Click(f, "btnUpdate");
+                    f.Close();
+                }
+                finally { DataAccessLayer.DataAccessClass.CalculationByUnitSize = ""; }
+                Assert.Equal(before, Ui.Scalar("SELECT Totalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+            });
+        }
+
+        [Fact]
         public void EnterAfterABillNoTypedInTheSearchBoxListsTheBillAndTheBoxTakesTheNextSearch()
         {
             Form f = null; string first = null, second = null;
