@@ -311,5 +311,25 @@ namespace MelraRia.Tests
                 Assert.Contains("PAY WALL", Report());
             });
         }
+
+        [Fact]
+        public void AMeasurementSheetSavedAgainAfterABadLengthIsStoredOnce()
+        {
+            Run(main =>
+            {
+                Form f = Menu(main, "MesurementSheet");
+                string no = Ui.Find<Label>(f, "lblMeasurementNo").Text;
+                DataGridView g = Ui.Find<DataGridView>(f, "DgvMesurementSheet");
+                foreach (var c in new[] { "ItemName|ONCE WALL", "No|1", "Length|2 m", "Breadth|3", "Depth|1" })
+                    Data.SetCell(g, 0, c.Split('|')[0], c.Split('|')[1]);
+                g.CurrentCell = g.Rows[0].Cells["ItemName"];
+                Ui.Click(f, "btnSaveAndPrint");
+                Data.SetCell(g, 0, "Length", "2");
+                g.CurrentCell = g.Rows[0].Cells["ItemName"];
+                Ui.Click(f, "btnSaveAndPrint");
+                Report();
+                Assert.Equal("1|1", Ui.Scalar("SELECT COUNT(*) FROM Measurement WHERE MesurementNo=" + no) + "|" + Ui.Scalar("SELECT COUNT(*) FROM MeasurementDtls WHERE Itemname='ONCE WALL'"));
+            });
+        }
     }
 }
