@@ -296,5 +296,36 @@ namespace MelraRia.Tests
                 Assert.Equal("59", Q("SELECT Finalbillamt FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
             });
         }
+
+        [Fact]
+        public void AMarbleBillForANewCustomerWithCustomerWiseRatesGivesEachRateItsOwnId()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("RATE MARBLE", 100, 70);
+                Data.Product("RATE GRANITE", 100, 30);
+                Ui.Exec("UPDATE BillConfig SET TempletType=N'CUSTOMER WISE'");
+                string rates = " FROM RateMaster r JOIN CustomerMaster c ON c.Custid=r.CustId WHERE c.Custname='NEW RATE BUILDERS'", saved;
+                try
+                {
+                    var bill = Open<MarbleBill>("MARBLE BILL");
+                    Fill(bill, "NEW RATE BUILDERS", "CASH", "RATE MARBLE", 1, "RATE GRANITE", 1);
+                    Ui.Click(bill, "btnGenerateBill");
+                    Close(bill);
+                    saved = Q("SELECT COUNT(*)" + rates) + "|" + Q("SELECT COUNT(DISTINCT RateId)" + rates);
+                }
+                finally
+                {
+                    // Its template would be offered to the template-wise bills of later tests; the identity goes
+                    // back with it, as the rate screen takes the next template's id as MAX(Tid)+1.
+                    Ui.Exec("UPDATE BillConfig SET TempletType=N'TEMPLATE WISE'");
+                    Ui.Exec("DELETE FROM RateMaster WHERE Tid IN (SELECT Tid FROM ProductTemplate WHERE TemplateName=N'NEW RATE BUILDERS')");
+                    Ui.Exec("DELETE FROM ProductTemplate WHERE TemplateName=N'NEW RATE BUILDERS'");
+                    Ui.Exec("DBCC CHECKIDENT('ProductTemplate', RESEED, " + Q("SELECT ISNULL(MAX(Tid),0) FROM ProductTemplate") + ")");
+                }
+                Assert.Equal("2|2", saved);
+            });
+        }
     }
 }
