@@ -268,9 +268,9 @@ namespace MelraRia
                         {
                     // Each row needs exactly ten values, in the order of addDataGridHeaders.
                     // Remove(11) keeps the first 11 characters of the culture-formatted date text.
-                    // It throws when the text is shorter, such as an empty value from a null date,
-                    // and the catch below then shows the message.
-                    dataGridViewReport.Rows.Add(new object[] { dr["Billno"].ToString(), dr["Custname"].ToString(), dr["Contno"].ToString(), dr["Finalbillamt"].ToString(), dr["Billpaid"].ToString(), dr["Billdue"].ToString(), dr["Billdate"].ToString().Remove(11), dr["NxtServieDt"].ToString().Remove(11), "PRINT", dr["FYearId"].ToString() });
+                    // A shorter next date, such as an empty value from a null date, is shown whole.
+                    // A shorter bill date throws, and the catch below then shows the message.
+                    dataGridViewReport.Rows.Add(new object[] { dr["Billno"].ToString(), dr["Custname"].ToString(), dr["Contno"].ToString(), dr["Finalbillamt"].ToString(), dr["Billpaid"].ToString(), dr["Billdue"].ToString(), dr["Billdate"].ToString().Remove(11), dr["NxtServieDt"].ToString().Length > 11 ? dr["NxtServieDt"].ToString().Remove(11) : dr["NxtServieDt"].ToString(), "PRINT", dr["FYearId"].ToString() });
                         }
                         // Counts the rows returned by this query. The paging buttons do not change
                         // it.
