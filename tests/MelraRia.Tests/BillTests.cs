@@ -327,5 +327,35 @@ namespace MelraRia.Tests
                 Assert.Equal("2|2", saved);
             });
         }
+
+        [Fact]
+        public void NonGstBillWithAFractionalDiscountWithinTheProductsRangeIsSaved()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("HALF DISCOUNT STORES");
+                Ui.Exec("INSERT INTO NonGSTCustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId,UserId) VALUES(" + cust + ",0,0,0," + new DataAccessLayer.DataAccessClass().FYearId + ",1)");
+                Data.Product("RANGED INK", 20, 40);
+                Ui.Exec("UPDATE ProductDtls SET NonGststock=Stock,MinDiscount=1,MaxDiscount=10 WHERE Itemname='RANGED INK'");
+                Ui.Exec("UPDATE BillConfigWithoutGST SET ShowDiscount=1");
+                try
+                {
+                    var bill = Open<BillWithoutGST>("NON GST BILL");
+                    var g = Fill(bill, "HALF DISCOUNT STORES", "CREDIT", "RANGED INK", 2);
+                    // Typed through SetCell the percent comes back as 0 here, so it is set as the value.
+                    g["CellDisPercent", 0].Value = "2.5"; Application.DoEvents();
+                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Ui.Click(bill, "btnSaveOnly");
+                    Close(bill);
+                    Assert.Equal("78", Q("SELECT Finalbillamt FROM BillWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+                }
+                finally
+                {
+                    Ui.Exec("UPDATE BillConfigWithoutGST SET ShowDiscount=0");
+                }
+            });
+        }
     }
 }
