@@ -116,6 +116,26 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void NonGstReceiptAboveTheDueAddsTheSurplusToTheHeldAdvance()
+        {
+            Run(main =>
+            {
+                string c = Customer("NONGST ADVANCE CUSTOMER");
+                Ui.Exec("UPDATE NonGSTCustomerOpening SET Advance=20 WHERE CustId=" + c);
+                Ui.Exec("INSERT INTO BillWithoutGST(BillNo,Custid,Finalbillamt,Billpaid,Billdue,Billdate,FYearId,UserId,Flag) VALUES(N'N8'," + c + ",100,0,100,GETDATE(),1,1,'A')");
+                Form f = Menu(main, "BillPaymentWithoutGST");
+                Ui.Find<ComboBox>(f, "dropDownSearchBy").SelectedItem = "Customer Name";
+                Set(f, "cbSearchParam", "NONGST ADVANCE CUSTOMER");
+                Ui.Click(f, "btnSearch");
+                Set(f, "txtPaymentNow", "150");
+                Ui.Click(f, "btnUpdate");
+                Assert.Equal("0", Ui.Scalar("SELECT Billdue FROM BillWithoutGST WHERE BillNo='N8'"));
+                Assert.Equal("70", Ui.Scalar("SELECT Advance FROM NonGSTCustomerOpening WHERE CustId=" + c));
+                Assert.Equal("150", Ui.Scalar("SELECT SUM(Billpaid) FROM SaleReceiptDtlsWithoutGST WHERE Custid=" + c));
+            });
+        }
+
+        [Fact]
         public void SupplierPaymentLowersThePurchaseDue()
         {
             Run(main =>
