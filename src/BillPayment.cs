@@ -211,8 +211,10 @@ namespace MelraRia
                                                 ext = Convert.ToDouble(txtpending.Text);
                                                 if (Convert.ToDouble(txtAdvance.Text) > 0)
                                                 {
-                                                    AdvRemark = txtRemark.Text + "-Adv=0";
-                                                    query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
+                                                    query = "Update CustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
+                                                    dtTransaction.Rows.Add(query);
+                                                    AdvRemark = txtRemark.Text + "-Adv=" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - valOpen - ext);
+                                                    query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - valOpen - ext) + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
                                                     dtTransaction.Rows.Add(query);
                                                 }
                                                 else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
@@ -228,9 +230,12 @@ namespace MelraRia
                                         }
                                         else if (Convert.ToDouble(txtAdvance.Text) > 0)
                                         {
-                                            AdvRemark = txtRemark.Text + "-Adv=0";
-                                            query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
+                                            query = "Update CustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
                                             dtTransaction.Rows.Add(query);
+                                            AdvRemark = txtRemark.Text + "-Adv=" + ext;
+                                            query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + ext.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
+                                            dtTransaction.Rows.Add(query);
+                                            ext = 0;
                                         }
                                         else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
                                         {
@@ -288,8 +293,10 @@ namespace MelraRia
                                 ext = Convert.ToDouble(txtpending.Text);
                                 if ((Convert.ToDouble(txtAdvance.Text)) > 0)
                                 {
-                                    AdvRemark = txtRemark.Text + "-Adv=0";
-                                    query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + 0 + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
+                                    query = "Update CustomerOpening set Advance='" + txtCurrentAdvance.Text + "' where Custid=" + Cust + " and FYearId='" + FYearId + "'";
+                                    dtTransaction.Rows.Add(query);
+                                    AdvRemark = txtRemark.Text + "-Adv=" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - ext);
+                                    query = "Insert into SaleReceiptDtls(SaleRecId,Billno,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,IntRemark) values('" + SaleId + "',-1,'" + Cust + "','" + (Convert.ToDouble(txtPaymentNow.Text.Trim()) - ext) + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "',N'" + SqlText(txtRemark.Text) + "','" + SqlText(AdvRemark) + "')";
                                     dtTransaction.Rows.Add(query);
                                 }
                                 else if (Convert.ToDouble(txtCurrentAdvance.Text) > 0)
@@ -386,9 +393,9 @@ namespace MelraRia
                                 {
                                     if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                                     {
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill Payment','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "' ,'" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill Payment','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "' ,'" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill Payment','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Credit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill Payment','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
                                     }
                                 }
@@ -396,9 +403,9 @@ namespace MelraRia
                                 {
                                     if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                                     {
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill Payment',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
                                     }
                                 }
@@ -406,9 +413,9 @@ namespace MelraRia
                                 {
                                     if (Convert.ToDouble(txtPaymentNow.Text) > 0)
                                     {
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill Payment',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'151','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill Payment',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
-                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill Payment',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                                        qry = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill Payment',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                                         dtTransaction.Rows.Add(qry);
                                     }
                                 }
@@ -535,17 +542,17 @@ namespace MelraRia
                         if (cbBillType.SelectedItem.Equals("CASH"))
                         {
 
-                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Debit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill advance return','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'143','Debit','" + txtPaymentNow.Text.Trim() + "','By Cash','By Bill advance return','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                             dtTransaction.Rows.Add(querys);
                         }
                         else if (cbBillType.SelectedItem.Equals("CHEQUE") && ddlan.SelectedIndex > 0 && txtcheque.Text.Trim() != string.Empty)
                         {
-                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Debit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill advance return',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Debit','" + txtPaymentNow.Text.Trim() + "','By Cheque','By Bill advance return',N'" + SqlText(txtBankName.Text) + "',N'" + SqlText(txtcheque.Text) + "','Bill','P',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                             dtTransaction.Rows.Add(querys);
                         }
                         else if (cbBillType.SelectedItem.Equals("BANK") && ddlan.SelectedIndex > 0)
                         {
-                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Debit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill advance return',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
+                            querys = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + Cust + ",'" + ddlan.SelectedValue + "','Debit','" + txtPaymentNow.Text.Trim() + "','By Bank','By Bill advance return',N'" + SqlText(txtBankName.Text) + "','Bill',Convert(date,'" + dtpPaymentDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "','" + SaleId + "')";
                             dtTransaction.Rows.Add(querys);
                         }
                         else
