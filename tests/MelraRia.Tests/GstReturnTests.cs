@@ -90,6 +90,13 @@ namespace MelraRia.Tests
                 Lines = { new GstInvoiceLine { ItemName = "PEN", HsnSac = "9608", Uqc = "NOS", SupplyType = "GOODS", Taxability = "TAXABLE", Quantity = 1, TaxableValue = taxable, GstRate = 18.000m, GstAmount = taxable * 0.18m, LineValue = taxable * 1.18m, ProductProfileConfirmed = true } } };
         }
 
+        // The GST tables and their seeds, as the start makes them.
+        static bool Migrate()
+        {
+            MethodInfo ensure = typeof(GstReturnRepository).Assembly.GetType("MelraRia.GSTReturns.GstReturnSchemaMigration").GetMethod("EnsureSchema");
+            return (bool)ensure.Invoke(null, new object[] { new DataAccessLayer.DataAccessClass() });
+        }
+
         static string Json(GstReturnData d)
         {
             return new Gstr1PackageBuilder(new GstReturnRepository()).Build(d).JsonFiles[0];
@@ -220,6 +227,74 @@ namespace MelraRia.Tests
                 grid.DataSource = t;
                 Application.DoEvents();
                 Assert.True(grid.Columns["Sgst"].Width > TextRenderer.MeasureText("123456.78", grid.Font).Width);
+                f.Close();
+            });
+        }
+
+        // A bill's cess (Bill.CessGstAmt) reaches the return data.
+        [Fact]
+        public void ABillsCessIsInTheReturnData()
+        {
+            Ui.Run(() =>
+            {
+                string fy = new DataAccessLayer.DataAccessClass().FYearId;
+                Ui.Exec("INSERT INTO Bill(BillNo,Custid,Finalbillamt,Billdate,StateType,FYearId,Flag,CessGstAmt) VALUES(N'CESS1',0,130,GETDATE(),N'IN STATE'," + fy + ",N'A',12)");
+                Ui.Exec("INSERT INTO BillDtls(BillNo,Itemname,qty,TaxableAmt,GSTrate,GSTamt,TotalAmt,FYearId,Flag) VALUES(N'CESS1',N'CESS PEN',1,100,18,18,118," + fy + ",N'A')");
+                GstReturnData data = new GstReturnRepository().LoadReturnData(Month().Request);
+                Assert.Equal(12.00m, data.Invoices.Single(i => i.BillNumber == "CESS1").Lines.Sum(l => l.CessAmount));
+                Ui.Exec("DELETE FROM BillDtls WHERE BillNo=N'CESS1'");
+                Ui.Exec("DELETE FROM Bill WHERE BillNo=N'CESS1'");
+            });
+        }
+
+        // A product whose GST rate is empty does not stop the start's GST profile seeding.
+        [Fact]
+        public void AProductWithNoGstRateGetsItsGstProfile()
+        {
+            Ui.Run(() =>
+            {
+                Data.Product("GSTNULL PEN", 10, 10);
+                Ui.Exec("UPDATE ProductDtls SET GST=NULL WHERE Itemname=N'GSTNULL PEN'");
+                Assert.True(Migrate());
+                Assert.Equal("0|UNKNOWN", Ui.Scalar("SELECT CONVERT(varchar,CONVERT(int,gp.GstRate))+'|'+gp.Taxability FROM GstProductProfile gp JOIN ProductDtls p ON p.Id=gp.ProductId WHERE p.Itemname=N'GSTNULL PEN'"));
+                Ui.Exec("DELETE FROM GstProductProfile WHERE ProductId IN (SELECT Id FROM ProductDtls WHERE Itemname=N'GSTNULL PEN')");
+                Ui.Exec("DELETE FROM ProductDtls WHERE Itemname=N'GSTNULL PEN'");
+            });
+        }
+
+        // With no taxpayer profile, validation reports it instead of failing.
+        [Fact]
+        public void AMissingTaxpayerProfileIsReported()
+        {
+            Ui.Run(() =>
+            {
+                GstReturnData data = Month(Invoice("T1", "27AABCR5678B1ZC", "", 100.00m));
+                data.Taxpayer = null;
+                new GstReturnValidationService(new GstReturnRepository()).Validate(data);
+                Assert.Contains(data.Issues, i => i.Severity == GstValidationSeverity.Blocker && i.Code == "TAXPAYER_MISSING");
+            });
+        }
+
+        // After a save the editor is for a new advance again: the next save adds a row.
+        [Fact]
+        public void TwoAdvancesSavedOneAfterTheOtherAreTwoRows()
+        {
+            Ui.Run(() =>
+            {
+                Migrate();
+                GstReturnData month = Month();
+                var f = (Form)Activator.CreateInstance(typeof(GstReturnRepository).Assembly.GetType("MelraRia.GSTReturns.GstAdvanceLedgerForm"), new GstReturnRepository(), month.Request, month.Taxpayer, 1);
+                f.Show();
+                Application.DoEvents();
+                foreach (string reference in new[] { "ADVANCE ONE", "ADVANCE TWO" })
+                {
+                    Ui.Find<TextBox>(f, "txtTaxable").Text = "1000";
+                    Ui.Find<TextBox>(f, "txtReference").Text = reference;
+                    Click(f, "CALCULATE TAX");
+                    Assert.Contains("GST advance/adjustment saved.", Click(f, "SAVE"));
+                }
+                Assert.Equal("2", Ui.Scalar("SELECT COUNT(*) FROM GstAdvanceLedger WHERE Reference IN (N'ADVANCE ONE',N'ADVANCE TWO')"));
+                Ui.Exec("DELETE FROM GstAdvanceLedger WHERE Reference IN (N'ADVANCE ONE',N'ADVANCE TWO')");
                 f.Close();
             });
         }
