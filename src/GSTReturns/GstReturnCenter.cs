@@ -247,7 +247,7 @@ namespace MelraRia
         {
             var row = Current(gridProducts); if (row == null) { Warn("Select a product first."); return; }
             decimal cess;
-            if (cboRate.SelectedValue == null || !decimal.TryParse(txtCess.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out cess)) { Warn("Select the GST rate and enter a valid cess rate."); return; }
+            if (cboRate.SelectedValue == null || !(decimal.TryParse(txtCess.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out cess) || decimal.TryParse(txtCess.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out cess))) { Warn("Select the GST rate and enter a valid cess rate."); return; }
             Run("Products", () =>
             {
                 repository.SaveProductProfile(new GstProductProfile { ProductId = GstSafe.Integer(row["ProductId"]), HsnSac = txtHsn.Text.Trim(), Uqc = Convert.ToString(cboUqc.SelectedValue, CultureInfo.InvariantCulture),
