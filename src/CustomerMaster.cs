@@ -953,12 +953,18 @@ namespace MelraRia
                                 DataTable dt2 = new DataTable();
                                 // A ledger head under MainId 2 is created only when no active head
                                 // with the customer's name exists. Its SubId is read before the
-                                // insert so that the DayBook entry below can refer to it.
-                                if (objdal.GetDataTable(strQry).Rows.Count <= 0)
+                                // insert so that the DayBook entry below can refer to it; otherwise
+                                // the entry refers to the existing head.
+                                dt2 = objdal.GetDataTable(strQry);
+                                if (dt2.Rows.Count <= 0)
                                 {
                                     subid = Convert.ToString(objdal.GetMaxIdWithOutFinancialYear("SubId", "Subhead"));
                                     str = "INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal)VALUES(2,N'" + EscapeSql(txtCustName.Text.Trim()) + "','P&L','Debit',CONVERT(DATE,'" + System.DateTime.Now.ToString() + "',103),'ON','" + EscapeSql(txtopeningbal.Text.Trim()) + "','0','" + EscapeSql(txtopeningbal.Text.Trim()) + "')";
                                     objdal.dtTransactionForImage.Rows.Add(str, pic, false);
+                                }
+                                else
+                                {
+                                    subid = Convert.ToString(dt2.Compute("MAX(SubId)", ""));
                                 }
                             }
                             // An empty box counts as zero, so the conversion below gets a number.
