@@ -1031,11 +1031,10 @@ namespace MelraRia
                                 dob = ",CustDOB=convert(date,'" + dtpCustoDOB.Text + "',103)";
                             }
                             string strWithImage = "";
-                            // A fresh fingerprint capture, or a picture chosen through
-                            // btnBrowse_Click (flag 1), adds CustImg to the update. It also
+                            // A fresh fingerprint capture adds CustImg to the update. It also
                             // repeats the duplicate check, this time excluding the customer being
                             // edited.
-                            if (flagForLTI == "Yes" || flag == 1)
+                            if (flagForLTI == "Yes")
                             {
                                 conv_photo();
                                 strWithImage = " ,CustImg=@ImageData ";
