@@ -1059,7 +1059,7 @@ namespace MelraRia
                                 string ST = "SELECT * FROM ProductTemplate WHERE Custid=" + Eid.ToString() + "";
                                 if (objdal.GetDataTable(ST).Rows.Count > 0)
                                 {
-                                    str = str + "Update ProductTemplate set TemplateName='" + EscapeSql(txtCustName.Text.Trim()) + "' where Custid=" + Eid.ToString() + " ";
+                                    str = str + "Update ProductTemplate set TemplateName=N'" + EscapeSql(txtCustName.Text.Trim()) + "' where Custid=" + Eid.ToString() + " ";
                                 }
                                 else
                                 {
