@@ -246,7 +246,7 @@ namespace MelraRia
                         }
                         foreach (DataGridViewRow dr in itemsDataGridView.Rows)
                         {
-                            if (dr.Cells["Product Name"].Value != null)
+                            if (dr.Cells["Product Name"].Value != null && dr.Cells["Product Name"].Value != DBNull.Value)
                             {
                                 string pName = dr.Cells["Product Name"].Value.ToString();
                                 int len = 0;
@@ -313,7 +313,7 @@ namespace MelraRia
                                     HSN = "";
                                 }
 
-                                if (dr.Cells["Stock"].Value != null)
+                                if (dr.Cells["Stock"].Value != null && dr.Cells["Stock"].Value != DBNull.Value)
                                 {
                                     Stock = dr.Cells["Stock"].Value.ToString();
                                 }
@@ -333,7 +333,7 @@ namespace MelraRia
                                     UOM = "";
                                 }
 
-                                if (dr.Cells["Price/Unit"].Value != null)
+                                if (dr.Cells["Price/Unit"].Value != null && dr.Cells["Price/Unit"].Value != DBNull.Value)
                                 {
                                     // Text that is not a number throws here. The outer catch shows
                                     // the message, and nothing queued is sent.
@@ -344,7 +344,7 @@ namespace MelraRia
                                     Price = 0;
                                 }
 
-                                if (dr.Cells["GST"].Value != null)
+                                if (dr.Cells["GST"].Value != null && dr.Cells["GST"].Value != DBNull.Value)
                                 {
                                     GSTp = Convert.ToDouble(dr.Cells["GST"].Value);
                                 }
@@ -353,7 +353,7 @@ namespace MelraRia
                                     GSTp = 0;
                                 }
 
-                                if (dr.Cells["SalePrice"].Value != null)
+                                if (dr.Cells["SalePrice"].Value != null && dr.Cells["SalePrice"].Value != DBNull.Value)
                                 {
                                     SalePrice = Convert.ToDouble(dr.Cells["SalePrice"].Value);
                                 }
@@ -361,7 +361,7 @@ namespace MelraRia
                                 {
                                     SalePrice = 0;
                                 }
-                                if (dr.Cells["MRP"].Value != null)
+                                if (dr.Cells["MRP"].Value != null && dr.Cells["MRP"].Value != DBNull.Value)
                                 {
                                     MRP = Convert.ToDouble(dr.Cells["MRP"].Value);
                                 }
