@@ -429,9 +429,8 @@ namespace MelraRia
         }
         /// <summary>
         /// Runs each time a grid cell goes into edit mode and wires handlers to the editing control
-        /// for that column. The grid reuses the same TextBox between cells, so every += here adds
-        /// one more subscription on each edit. Repeated edits therefore stack handlers, for example
-        /// five edits give the same KeyPress check five times.
+        /// for that column. The grid reuses the same TextBox between cells, so the key filters and
+        /// zero-filling TextChanged handlers of an earlier edit are removed first.
         /// </summary>
         public void dataGridViewBillGeneration_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -443,6 +442,24 @@ namespace MelraRia
                 // Columns[...] throws and the catch shows the message.
                 int columnIndex = dataGridViewBillGeneration.CurrentCell.ColumnIndex;
                 TextBox autoname = e.Control as TextBox;
+                if (autoname != null)
+                {
+                    autoname.KeyPress -= new KeyPressEventHandler(ColItemName_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(Hsn_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(CellPrice_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(CellStock_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(Uom_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(CellQty_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(KeyPress_For_Float);
+                    autoname.KeyPress -= new KeyPressEventHandler(SellPrice_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(ColItemDesc_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(ColProComName_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(ColProGroupName_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(ColItemLocation_KeyPress);
+                    autoname.KeyPress -= new KeyPressEventHandler(Field1Label_KeyPress);
+                    autoname.TextChanged -= new EventHandler(tbStock_TextChanged);
+                    autoname.TextChanged -= new EventHandler(Cell_TextChanged);
+                }
 
                 // Item name suggestions are rebuilt from the database on every edit start, so
                 // masters added meanwhile appear without reopening the form.
