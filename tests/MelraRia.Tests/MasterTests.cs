@@ -496,5 +496,36 @@ namespace MelraRia.Tests
                 v.Close();
             });
         }
+
+        [Fact]
+        public void OpeningBalanceDayBookEntryRefersToTheExistingLedgerHead()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Action,OpeningBal,Advance,OpenBal) VALUES(2,N'HEAD FIRST CUSTOMER','P&L','Debit','ON','0','0','0')");
+                var f = Open<CustomerMaster>();
+                Set(f, "txtCustName", "HEAD FIRST CUSTOMER"); Set(f, "txtcontactno", "61"); Set(f, "txtopeningbal", "300"); Set(f, "ddlAccType", "Debit");
+                Assert.Contains("saved", Click(f, "btnEdit"));
+                Assert.Equal(Ui.Scalar("SELECT SubId FROM SubHead WHERE Subhead='HEAD FIRST CUSTOMER'"), Ui.Scalar("SELECT d.SubId FROM DayBook d JOIN CustomerMaster c ON c.Custid=d.Custid WHERE c.Custname='HEAD FIRST CUSTOMER'"));
+                Set(f, "txtCustName", "HEAD LATER CUSTOMER"); Set(f, "txtcontactno", "62"); Set(f, "txtopeningbal", "0");
+                Assert.Contains("saved", Click(f, "btnEdit"));
+                ClickCell(f, "CUSTOMER NAME", "HEAD LATER CUSTOMER", "CUSTOMER NAME");
+                Set(f, "txtopeningbal", "400"); Set(f, "ddlAccType", "Debit");
+                Assert.Contains("updated", Click(f, "btnEdit"));
+                Assert.Equal(Ui.Scalar("SELECT MAX(SubId) FROM SubHead WHERE Subhead='HEAD LATER CUSTOMER'"), Ui.Scalar("SELECT d.SubId FROM DayBook d JOIN CustomerMaster c ON c.Custid=d.Custid WHERE c.Custname='HEAD LATER CUSTOMER'"));
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void ExcelUploadProductListTakesEmptyStockAndMrpCellsAsZero()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<ExcelUploadProductList>();
+                Assert.Contains("uploaded successfully", Upload(f, new object[] { 1, "SPONGE", System.DBNull.Value, "PCS", 25, "9603", 18, 30, System.DBNull.Value }));
+                Assert.Equal("0|0", Ui.Scalar("SELECT CAST(Stock AS varchar(10))+'|'+CAST(MRP AS varchar(10)) FROM ProductDtls WHERE Itemname='SPONGE'"));
+            });
+        }
     }
 }
