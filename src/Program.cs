@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using DataAccessLayer;
@@ -13,6 +14,9 @@ namespace MelraRia
         [STAThread]
         static void Main()
         {
+            // The program's SQL reads the date text it builds as day/month/year (style 103) and its numbers
+            // with a point, so that text is made in a day-first culture whatever the machine's is.
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             FreshInstallConfigRepairHelper.EnsureFreshInstallConfig();
