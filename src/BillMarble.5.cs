@@ -39,7 +39,7 @@ namespace MelraRia
                     gstin = dt.Rows[0]["Gstinnumber"].ToString();
                     txtAdvance.Text = dt.Rows[0]["Advance"].ToString();
                     txtOpeningBal.Text = dt.Rows[0]["OpeningBal"].ToString();
-                    Plimit = Convert.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
+                    Plimit = NumericCompatibilityHelper.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
                     txtContactNo.Text = dt.Rows[0]["Contno"].ToString();
                     txtAddress.Text = dt.Rows[0]["Custadd"].ToString();
                     txtGstin.Text = dt.Rows[0]["Gstinnumber"].ToString();
