@@ -640,6 +640,16 @@ namespace MelraRia
             try
             {
                 pnlEstAndGSt.Visible = false;
+                // Fields that an earlier format hid are shown again first; each format below hides
+                // its own.
+                lblDestination.Visible = true;
+                txtDestination.Visible = true;
+                lblOrderDate.Visible = true;
+                dtpOrderDate.Visible = true;
+                lblDispatch.Visible = true;
+                txtDispatchThrough.Visible = true;
+                lblPaymentTerms.Visible = true;
+                txtPaymentTerms.Visible = true;
                 if (cbReportType.Text == "TRANSPORT FORMAT"  || cbReportType.Text == "TRANSPORT FORMAT2" )
                 {
                     pnlTransport.Visible = true;
@@ -864,7 +874,7 @@ namespace MelraRia
                         if (dataGridViewBillGeneration.Rows.Count <= 1)
                         {
                           dataGridViewBillGeneration.Rows.Add(0, itemname1, ItemDesc1, Stock, HSN, Field1Value, 0, UOM, Rate,totalamt,0,0, taxabletotalamt,GSTrate.ToString(), gstamt, Total);
-
+                          txtbarcode.Text = string.Empty;
                         }
                     else
                     {
