@@ -279,7 +279,7 @@ namespace MelraRia
                         " where  b.Flag='A' and bd.Flag='A' and b.BillNo='" + billno + "'  and bd.fYearId='" + FYearId + "' and b.fYearId='" + FYearId + "' AND CI.CUSTID='" + CustId + "' and  bc.FYearID='" + FYearId + "'");
 
                     System.Data.DataTable dt7 = objdal.GetDataTable("SELECT distinct bd.BillNo, case WHEN b.StateType='IN STATE' THEN GSTrate/2 END AS CGSTrate,case WHEN b.StateType='IN STATE' THEN sum(bd.GSTamt)/2 END AS CGSTamt,case WHEN b.StateType='IN STATE' THEN GSTrate/2 END AS SGSTrate,case WHEN b.StateType='IN STATE' THEN sum(bd.GSTamt)/2 END AS SGSTamt ,case WHEN b.StateType='OUT STATE' THEN isnull(GSTrate,0) END AS IGSTrate,case WHEN b.StateType='OUT STATE' THEN sum(bd.GSTamt) END AS IGSTamt,sum(GSTamt) as Total,GSTrate as Rate,sum(taxableAmt) as Totalamt," + BillFlag + " FROM Bill b left  outer  join billdtls bd on b.BillNo=bd.BillNo " +
-                        " where  b.FYearId='" + FYearId + "' and bd.FYearId='" + FYearId + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + billno + "' group by bd.BillNo, GSTrate,b.StateType,bd.Field1Value,bd.Field2Value,bd.Field3Value,bd.Field4Value,bd.Field5Value,bd.Field6Value");
+                        " where  b.FYearId='" + FYearId + "' and bd.FYearId='" + FYearId + "' and b.Flag='A' and bd.Flag='A' and bd.BillNo='" + billno + "' group by bd.BillNo, GSTrate,b.StateType");
                     System.Data.DataTable dt8 = objdal.GetDataTable("select * from CompanyDtls");
 
 
