@@ -777,8 +777,7 @@ namespace MelraRia
                 }
                 else
                 {
-                    // This count is not filtered by financial year, unlike the counts above.
-                    getcount = objCU.getvalue("select count(BillNo) as billno from bill");
+                    getcount = objCU.getvalue("select count(BillNo) as billno from bill WHERE FYearId=" + FYearId + "");
                     if (Convert.ToDouble(getcount) == 0)
                     {
                         if (Billno == string.Empty)
