@@ -54,7 +54,7 @@ namespace MelraRia
                     return;
                 }
 
-                DataTable dtgrid = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(" + voucherNoList + ") and VoucherType='Invoice'");
+                DataTable dtgrid = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(select VoucherNo from Voucher where VoucherNo in(" + voucherNoList + ")AND BillId IS NULL and VoucherType='Invoice') and VoucherType='Invoice'");
                 if (dtgrid.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtgrid.Rows)
