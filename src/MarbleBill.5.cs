@@ -479,11 +479,12 @@ namespace MelraRia
                                 Taxable = Amt - cgstamt;
                                 if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
                                 {
-                                    // The discount is the discount percent of the taxable amount
-                                    // worked out here. It is added back to give the total before
-                                    // discount, for example 1000 at 10% gives a discount of 100
-                                    // and a total of 1100.
-                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round((((Taxable)) * Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value)) / 100, 2);
+                                    // The discount percent is taken of the total before discount,
+                                    // which is the taxable amount worked out here plus the
+                                    // discount, for example 900 at 10% gives a discount of 100
+                                    // and a total of 1000.
+                                    double disPercent = Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value);
+                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(Taxable * disPercent / (100 - disPercent), 2);
                                 }
 
                                 EditableTotalAmt = Taxable + Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value);
