@@ -466,9 +466,9 @@ public partial class MarbleBill : Form
 				// latest bill number and the configured suffix. Example: "125AB" against "AB"
 				// gives 3.
 				num2 = ((Convert.ToInt32(text2) <= Convert.ToInt32(text)) ? (Convert.ToInt32(text) - Convert.ToInt32(text2)) : (Convert.ToInt32(text2) - Convert.ToInt32(text)));
-				string text3 = "Select isnull(Max(BillNo),0) from bill WHERE FYearId=" + FYearId + " ";
+				string text3 = "Select isnull(Max(BillNo),0) from bill WHERE FYearId=" + FYearId + " and billid=(select max(billid) from Bill WHERE FYearId=" + FYearId + ") ";
 				text3 = objCU.getvalue(text3);
-				// Cuts the leading counter digits off the highest bill number in SQL. The
+				// Cuts the leading counter digits off the latest bill number in SQL. The
 				// quote-doubling keeps the inlined value inside its literal.
 				str = "SELECT SUBSTRING('" + (text3 ?? string.Empty).Replace("'", "''") + "', 1, " + num2 + ") AS ExtractString";
 				SubStrBillNo = objCU.getvalue(str);
@@ -553,8 +553,8 @@ public partial class MarbleBill : Form
 				}
 				return;
 			}
-			// This count is not limited to the current financial year, unlike the counts above.
-			getcount = objCU.getvalue("select count(BillNo) as billno from bill");
+			// Like the counts above, this count is limited to the current financial year.
+			getcount = objCU.getvalue("select count(BillNo) as billno from bill WHERE FYearId=" + FYearId);
 			if (Convert.ToDouble(getcount) == 0.0)
 			{
 				if (Billno == string.Empty)
