@@ -69,7 +69,7 @@ namespace MelraRia
                     MessageBox.Show("Record Not Found");
                     return;
                 }
-                DataTable dataTable2 = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(" + VoucherNo + ") and VoucherType='Invoice'");
+                DataTable dataTable2 = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(select VoucherNo from Voucher where VoucherNo in(" + VoucherNo + ") AND BillId IS NULL and VoucherType='Invoice') and VoucherType='Invoice'");
                 if (dataTable2.Rows.Count > 0)
                 {
                     foreach (DataRow row in dataTable2.Rows)
