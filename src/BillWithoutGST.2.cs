@@ -736,7 +736,7 @@ namespace MelraRia
                     txtAdvance.Text = dt.Rows[0]["Advance"].ToString();
                     txtOpeningBal.Text = dt.Rows[0]["OpeningBal"].ToString();
 
-                    Plimit = Convert.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
+                    Plimit = NumericCompatibilityHelper.ToDouble(dt.Rows[0]["PendingAmtlimit"]);
 
                 }
                 else
@@ -753,9 +753,10 @@ namespace MelraRia
                     Plimit = 0;
                 }
             }
-            catch (Exception )
+            catch (Exception ep)
             {
-
+                DataAccessClass.SendExcepToDB(ep);
+                MessageBox.Show(ep.Message);
             }
 
         }
