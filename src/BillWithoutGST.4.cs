@@ -431,7 +431,7 @@ namespace MelraRia
             {
             try
             {
-                if ((txtRoundOff.Text.Trim() != "-") && (txtRoundOff.Text.Trim() != ".-") && (txtRoundOff.Text.Trim() != "-."))
+                if ((txtRoundOff.Text.Trim() != "") && (txtRoundOff.Text.Trim() != "-") && (txtRoundOff.Text.Trim() != ".-") && (txtRoundOff.Text.Trim() != "-."))
                 {
                     lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
                 }
@@ -910,6 +910,7 @@ namespace MelraRia
                     if (dataGridViewBillGeneration.Rows.Count <= 1)
                     {
                         dataGridViewBillGeneration.Rows.Add(0, barcodee, Stockk, HSNCode, QTy, 0, UNitOfMeasurment, PricePerUnitPrice, 0, total, 0, 0, taxcal);
+                        txtbarcode.Text = string.Empty;
                     }
                     else
                     {
