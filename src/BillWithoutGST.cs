@@ -432,9 +432,9 @@ namespace MelraRia
         }
         /// <summary>
         /// The grid reuses its editing TextBox across columns. Each entry here first removes the
-        /// numeric key handlers, then adds the handler for the column; other handlers are not
-        /// removed and keep running. For example, after the price column, the quote check
-        /// from the item column can still fire.
+        /// numeric key handlers and the zero-fill handler, then adds the handler for the column;
+        /// other handlers are not removed and keep running. For example, after the price column,
+        /// the quote check from the item column can still fire.
         /// </summary>
         public void dataGridViewBillGeneration_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -450,6 +450,7 @@ namespace MelraRia
                     editTb.KeyPress -= CellQty_KeyPress;
                     editTb.KeyPress -= CellDiscount_KeyPress;
                     editTb.KeyPress -= KeyPress_For_Float;
+                    editTb.TextChanged -= Cell_TextChanged;
                 }
                 if (cIndex == dataGridViewBillGeneration.Columns["ItemName"].Index)
                 {
