@@ -176,11 +176,11 @@ namespace MelraRia
                     {
                         // Names are matched as Unicode (N'') with quotes doubled, so a name
                         // containing an apostrophe still forms a valid literal.
-                        qry = sQry + "  where flag='A' and ci.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is not null Or  BillId=0) and BillNo is  null order by DeliveryNo";
+                        qry = sQry + "  where flag='A' and ci.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is  null Or  BillId=0) and BillNo is  null order by DeliveryNo";
                     }
                     else
                     {
-                        qry = sQry + "  where flag='A'  " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is not null Or  BillId=0) and BillNo is  null     order by DeliveryNo";
+                        qry = sQry + "  where flag='A'  " + DataAccessLayer.DataAccessClass.FyearIdValue + "  and (billid is  null Or  BillId=0) and BillNo is  null     order by DeliveryNo";
                     }
                 }
 
