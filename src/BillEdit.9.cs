@@ -187,6 +187,7 @@ namespace MelraRia
                 #endregion ends here old date stock update
 
                 #region ReSave Billdetails
+                int rateIdOffset = 0;
                 dtForLinq.Clear();
                 foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                 {
@@ -413,7 +414,7 @@ namespace MelraRia
                             string prdStr = "";
                             string existingRate = "";
                             string prdId = "";
-                            int rateId = objdal.GetMaxId("RateId", "RateMaster");
+                            int rateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
                             prdStr = "Select id From ProductDtls Where Itemname=N'" + EscapeSqlText(itemName) + "' and Flag='A'";
                             prdId = Convert.ToString(objCU.getvalue(prdStr));
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + EscapeSqlText(cbCustName.Text) + "'";
@@ -440,6 +441,7 @@ namespace MelraRia
                                 else
                                 {
                                     str = " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + rateId + "','" + prdId + "','" + price + "','" + CustId + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + customerId + "') ";
+                                    rateIdOffset++;
                                     objdal.dtTransaction.Rows.Add(str);
                                     str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + prdId + "'  where TemplateName=N'" + EscapeSqlText(cbCustName.Text) + "' and Custid='" + CustId + "' and Tid='" + customerId + "' ";
                                     objdal.dtTransaction.Rows.Add(str);
