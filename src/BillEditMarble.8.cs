@@ -179,6 +179,7 @@ namespace MelraRia
                     str = "delete from billDtls where billno='" + billNo + "' AND FYearId='" + FYearId + "' AND flag='A'";
                     objdal.dtTransaction.Rows.Add(str);
                 }
+                int rateIdOffset = 0;
                 dtForLinq.Clear();
                 foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                 {
@@ -456,9 +457,9 @@ namespace MelraRia
                             int tCustCode = 0;
                             string sql1 = "";
                             string itemid1 = "";
-                            int Maxid_rate = objdal.GetMaxId("RateId", "RateMaster");
+                            int Maxid_rate = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
 
-                            sql1 = "Select id From ProductDtls Where Itemname='" + itemName.Replace("'", "''") + "' and Flag='A'";
+                            sql1 = "Select id From ProductDtls Where Itemname=N'" + itemName.Replace("'", "''") + "' and Flag='A'";
                             itemid1 = Convert.ToString(objCU.getvalue(sql1));
 
 
@@ -469,7 +470,8 @@ namespace MelraRia
                                 tCustCode = Convert.ToInt32(dt31.Rows[0]["Tid"]);
                             }
 
-                            if (tCustCode != 0 && Convert.ToInt32(itemid1) != 0)
+                            int itemid1Value;
+                            if (tCustCode != 0 && int.TryParse(itemid1, out itemid1Value) && itemid1Value != 0)
                             {
                                 query = " select * from RateMaster where Tid=" + tCustCode + " and id=" + itemid1 + " and CustId=" + CustId + " ";
 
@@ -496,6 +498,7 @@ namespace MelraRia
                                 else
                                 {
                                     str = " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + Maxid_rate + "','" + itemid1 + "','" + rate + "','" + CustId + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + tCustCode + "') ";
+                                    rateIdOffset++;
                                     objdal.dtTransaction.Rows.Add(str);
 
 
