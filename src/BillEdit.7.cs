@@ -438,7 +438,7 @@ namespace MelraRia
                     }
                     else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER NAME"))
                     {
-                        strQuery = strBillInformation + " where ci.Custname='" + cbSearchParam.Text.Trim().Replace("'", "''") + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";                 
+                        strQuery = strBillInformation + " where ci.Custname=N'" + cbSearchParam.Text.Trim().Replace("'", "''") + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";                 
                     }
                     else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER CONTACT"))
                     {
