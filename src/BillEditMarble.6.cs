@@ -378,7 +378,7 @@ namespace MelraRia
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER NAME"))
                         {
-                            str = strr + " where ci.Custname='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = strr + " where ci.Custname=N'" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER CONTACT"))
                         {
