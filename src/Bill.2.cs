@@ -205,7 +205,7 @@ namespace MelraRia
                                 dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + Convert.ToString(ir.Cells["ItemName"].Value) + "' and flag='A'");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    string productIdQuery = "SELECT Id FROM ProductDtls WHERE Itemname='" + Convert.ToString(ir.Cells["ItemName"].Value) + "' and flag='A'";
+                                    string productIdQuery = "SELECT Id FROM ProductDtls WHERE Itemname=N'" + Convert.ToString(ir.Cells["ItemName"].Value) + "' and flag='A'";
                                     productId = Convert.ToInt32(objCU.getvalue(productIdQuery));
                                 }
                                 else
@@ -759,7 +759,7 @@ namespace MelraRia
                             string pid = "";
                             string currentprcie = "";
                             int RateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
-                            pidQuery = "Select id From ProductDtls Where Itemname='" + pname + "' and Flag='A'";
+                            pidQuery = "Select id From ProductDtls Where Itemname=N'" + pname + "' and Flag='A'";
                             pid = Convert.ToString(objCU.getvalue(pidQuery));
 
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text + "'";
