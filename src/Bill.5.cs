@@ -802,18 +802,21 @@ namespace MelraRia
 
                                 if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
                                 {
-                                    // The discount percent is applied to the post-tax net, and the
-                                    // discount is added back to form the gross Total. With net 100
-                                    // at 10%, the discount is 10 and Total is 110.
-                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(amttotal * Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) / 100, 2);
+                                    // The discount percent is taken of the gross Total, which is the
+                                    // post-tax net plus the discount. With net 90 at 10%, the
+                                    // discount is 10 and Total is 100.
+                                    double disPercent = Convert.ToDouble(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value);
+                                    dataGridViewBillGeneration["Discount", e.RowIndex].Value = Math.Round(amttotal * disPercent / (100 - disPercent), 2);
                                 }
 
                                 amt1Total = amttotal + Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value);
                                 dataGridViewBillGeneration["Total", e.RowIndex].Value = Math.Round(amt1Total, 2);
                                 // The unit price is Total divided by quantity, for example 110 / 2
-                                // = 55.00. A quantity of 0 makes the price Infinity or NaN instead
-                                // of throwing.
-                                dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(amt1Total / qty1, 2);
+                                // = 55.00. With a quantity of 0 the price cell is left as it is.
+                                if (qty1 != 0)
+                                {
+                                    dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(amt1Total / qty1, 2);
+                                }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(amttotal, 2);
                             }
 
