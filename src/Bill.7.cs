@@ -479,15 +479,7 @@ public partial class Bill : Form {
                         }
                         else
                         {
-                            if (dataGridViewBillGeneration["Qty", i].Value == null)
-                            {
-                                dataGridViewBillGeneration["Qty", i].Value = 0;
-                            }
-                            dataGridViewBillGeneration["Discount", i].Value = 0;
-                            dataGridViewBillGeneration["GSTrate", i].Value = "0";
-                            dataGridViewBillGeneration["MinDis", i].Value = 0;
-                            dataGridViewBillGeneration["MaxDis", i].Value = 0;
-                            dataGridViewBillGeneration["CellDisPercent", i].Value = 0;
+                            continue;
                         }
                         i++;
                         sumOfGridColumn();
