@@ -120,7 +120,7 @@ namespace MelraRia
                 return;
             }
             cbCustName.Text = dtCust.Rows[0]["Custname"].ToString();
-            DataTable dtDTL = Rows("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(" + ids + ") and VoucherType='Invoice'", nos);
+            DataTable dtDTL = Rows("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(select VoucherNo from Voucher where VoucherNo in(" + ids + ") AND BillId IS NULL and VoucherType='Invoice') and VoucherType='Invoice'", nos);
             if (dtDTL.Rows.Count == 0)
             {
                 MessageBox.Show("Voucher details Not available");
