@@ -557,8 +557,8 @@ namespace MelraRia
                 // refused.
                 VoucherFlag = "True";
                 // VoucherList holds every earlier selection joined by commas. The load stops when
-                // the current selection text occurs anywhere in it.
-                if (VoucherList.Contains(Convert.ToString(VoucherNo)))
+                // the current selection matches whole entries (or a whole comma list) of it.
+                if (("," + VoucherList + ",").Contains("," + Convert.ToString(VoucherNo) + ","))
                 {
                     MessageBox.Show("Details already Exit");
                     return;
@@ -580,8 +580,9 @@ namespace MelraRia
                     MessageBox.Show("Record Not Found");
                     return;
                 }
-                // Lines come from every selected voucher at once, one bill line per detail row.
-                DataTable voucherdt = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(" + voucherInList + ") and VoucherType='PostPurchase'");
+                // Lines come from every selected unconverted voucher at once, one bill line per
+                // detail row.
+                DataTable voucherdt = objdal.GetDataTable("select MaterialName as ItemName,Qty as Qty,PricePerUnit as PricePerUnit from Voucherdtls where VoucherNo in(select VoucherNo from Voucher where VoucherNo in(" + voucherInList + ")AND Ppid IS NULL and VoucherType='PostPurchase') and VoucherType='PostPurchase'");
                 if (voucherdt.Rows.Count > 0)
                 {
 
