@@ -499,13 +499,14 @@ namespace MelraRia
                         if (Convert.ToDouble(txtDisPercent.Text) != 0)
                         {
                             // For a connection string holding this name the percent is applied to
-                            // the sub total; otherwise it is applied to the total that already
-                            // includes other charges. Sub total 1000 at 5 percent gives 50.00,
-                            // rounded to two places.
+                            // the sub total; otherwise it is applied to the sub total plus other
+                            // charges, service amount and calculation field, before any bill
+                            // discount. Sub total 1000 at 5 percent gives 50.00, rounded to two
+                            // places.
                             if (cn.Contains("k.t.resins"))
                                 disAmt = Math.Round((Convert.ToDouble(txtSubTotal.Text) * Convert.ToDouble(txtDisPercent.Text) / 100), 2);
                             else
-                                disAmt = Math.Round((Convert.ToDouble(txtOtherPlusTot.Text) * Convert.ToDouble(txtDisPercent.Text) / 100), 2);
+                                disAmt = Math.Round((Math.Round(Convert.ToDouble(txtOtherCharges.Text) + Convert.ToDouble(txtSubTotal.Text) + Convert.ToDouble(lblTotalServiceAmt.Text) + Convert.ToDouble(txtCalculationField.Text), 2) * Convert.ToDouble(txtDisPercent.Text) / 100), 2);
                         }
                         else
                         {
