@@ -357,5 +357,33 @@ namespace MelraRia.Tests
                 }
             });
         }
+
+        // A bill discount of 10 percent, the percent field left twice: 1180 less 118 is saved, not less 10 percent of 1062.
+        [Fact]
+        public void ABillDiscountPercentLeftTwiceIsTakenOnceOffTheSavedBill()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("TWICE DISCOUNT TRADERS");
+                Data.Product("TWICE FILE", 100, 100);
+                string flag = DataAccessLayer.DataAccessClass.BillDiscount;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.BillDiscount = "True";
+                    var bill = Open<Bill>("GST BILL");
+                    Fill(bill, "TWICE DISCOUNT TRADERS", "CREDIT", "TWICE FILE", 10);
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Ui.Find<TextBox>(bill, "txtDisPercent").Text = "10";
+                    var leave = bill.GetType().GetMethod("txtDisPercent_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    leave.Invoke(bill, new object[] { bill, EventArgs.Empty });
+                    leave.Invoke(bill, new object[] { bill, EventArgs.Empty });
+                    Ui.Click(bill, "btnSaveOnly");
+                    Close(bill);
+                    Assert.Equal("1062", Q("SELECT Finalbillamt FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+                }
+                finally { DataAccessLayer.DataAccessClass.BillDiscount = flag; }
+            });
+        }
     }
 }
