@@ -329,8 +329,8 @@ namespace MelraRia
                             }
                             else if (LPPrice == "True")
                             {
-                                string columnName = dataGridViewBillGeneration.CurrentCell.EditedFormattedValue.ToString();
-                                // The lookup matches on the current cell text as an item name.
+                                string columnName = Convert.ToString(Item);
+                                // The lookup matches on the picked product's item name.
                                 str = @" SELECT PricePerUnit FROM PurchaseProductDtls WHERE Flag='A' AND PPDID=( SELECT MAX(PPDID) FROM PurchaseProductDtls WHERE Itemname=N'" + SqlText(columnName.TrimStart(new char[] { })) + "')";
                                 string Price = clsUti.getvalue(str);
                                 // No earlier purchase gives "0" rather than an empty cell.
@@ -425,7 +425,7 @@ namespace MelraRia
                         }
                         // The taxable amount is only set when the price cell holds a nonzero
                         // number. Example: Total 500 less discount 50 gives 450.00.
-                        if (Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value) != 0 && dataGridViewBillGeneration["Price", e.RowIndex].Value.ToString() != String.Empty)
+                        if (Convert.ToString(dataGridViewBillGeneration["Price", e.RowIndex].Value) != String.Empty && Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value) != 0)
                         {
                             dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Convert.ToDouble(dataGridViewBillGeneration["Total", e.RowIndex].Value) - Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value), 2);
                         }
@@ -451,12 +451,12 @@ namespace MelraRia
                                 UOM = DataAccessLayer.DataAccessClass.UnitId;
                                 UNITSIZE = DataAccessLayer.DataAccessClass.UnitSize;
                             }
-                            // As above, the unit id is read from the static DataAccessClass fields
-                            // after the dialog closes. UNITSIZE is written to FreeUpcQty as it
-                            // stands at this point.
+                            // As above, the unit id and size are read from the static DataAccessClass
+                            // fields after the dialog closes. UNITSIZE is then written to FreeUpcQty.
                             up.Dispose();
 
                             UOM = DataAccessLayer.DataAccessClass.UnitId;
+                            UNITSIZE = DataAccessLayer.DataAccessClass.UnitSize;
                             dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                             dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
                             dataGridViewBillGeneration["FreeUpcQty", e.RowIndex].Value = UNITSIZE;  //value populate based on selection 
@@ -611,8 +611,8 @@ namespace MelraRia
                     {
                         ItemPriceGstCalculation = gstCal;
                     }
-                    // The rate is recomputed from the row's Price cell, using GSTrat from the last
-                    // product looked up, not from this row's GSTrate cell.
+                    // The rate is recomputed from the row's Price cell, using this row's GSTrate
+                    // cell.
                     proprice = Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value);
                     if (ItemPriceGstCalculation == "IncludedGst")
                     {
@@ -620,8 +620,8 @@ namespace MelraRia
                     }
                     else
                     {
-                        // Example: Price 236 at GSTrat 18 gives 236 / 118 * 100 = 200.00.
-                        rate = Math.Round(Convert.ToDouble(proprice) / (Convert.ToDouble(GSTrat) + 100) * 100, 2);
+                        // Example: Price 236 at GST rate 18 gives 236 / 118 * 100 = 200.00.
+                        rate = Math.Round(Convert.ToDouble(proprice) / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2);
                     }
                 }
                 else if (dgvCell.OwningColumn.Name == "ProComName")
@@ -630,9 +630,9 @@ namespace MelraRia
                     strGroupName = System.Convert.ToString(dataGridViewBillGeneration["ProGrpName", e.RowIndex].Value);
                     if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                     {
-                        // Any brand text containing "NA" (case-sensitive) is treated as no brand
+                        // Brand text "NA" (case-sensitive) is treated as no brand
                         // when the name is rebuilt.
-                        if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                        if (strComName == string.Empty || strComName == null || strComName == "NA")
                         {
                             strComName = "";
                         }
@@ -650,8 +650,8 @@ namespace MelraRia
                     strGroupName = System.Convert.ToString(dataGridViewBillGeneration.CurrentCell.EditedFormattedValue);
                     if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                     {
-                        // Any group text containing "NA" (case-sensitive) is treated as no group.
-                        if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                        // Group text "NA" (case-sensitive) is treated as no group.
+                        if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                         {
                             strGroupName = "";
                         }
@@ -683,11 +683,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration[Field6Label, e.RowIndex].Value);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
@@ -718,11 +718,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration[Field6Label, e.RowIndex].Value);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
@@ -751,11 +751,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration[Field6Label, e.RowIndex].Value);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
@@ -784,11 +784,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration[Field6Label, e.RowIndex].Value);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
@@ -817,11 +817,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration[Field6Label, e.RowIndex].Value);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
@@ -850,11 +850,11 @@ namespace MelraRia
                             ProdField6Value = System.Convert.ToString(dataGridViewBillGeneration.CurrentCell.EditedFormattedValue);
                         if (DataAccessLayer.DataAccessClass.SetProductName == "True")
                         {
-                            if (strComName == string.Empty || strComName == null || strComName.Contains("NA"))
+                            if (strComName == string.Empty || strComName == null || strComName == "NA")
                             {
                                 strComName = "";
                             }
-                            if (strGroupName == string.Empty || strGroupName == null || strGroupName.Contains("NA"))
+                            if (strGroupName == string.Empty || strGroupName == null || strGroupName == "NA")
                             {
                                 strGroupName = "";
                             }
