@@ -518,7 +518,7 @@ namespace MelraRia
                 {
                     if (dblGstPer != 0)
                     {
-                        dblGstAmt = Math.Round((otherPlusTot * dblGstPer) / 100, 2);
+                        dblGstAmt = Math.Round((ddlfinalamt * dblGstPer) / 100, 2);
                         ddlfinalamt = ddlfinalamt + dblGstAmt;
                     }
                     else
