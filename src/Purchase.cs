@@ -333,9 +333,11 @@ namespace MelraRia
             if (keyData == (Keys.P | Keys.Alt))
             {
                 ProductNameSearch Pn = new ProductNameSearch();
+                // The dialog closes on a pick without setting DialogResult, so a pick returns
+                // Cancel too; whether a product was picked is read from ProductName (empty when not).
                 if (Pn.ShowDialog() != DialogResult.OK)
                 {
-                    if (DataAccessLayer.DataAccessClass.ProductName != string.Empty || DataAccessLayer.DataAccessClass.ProductName == "")
+                    if (!string.IsNullOrEmpty(DataAccessLayer.DataAccessClass.ProductName))
                     {
                         query = "select Barcode, Itemname ,ItemDesc,Stock as Stock, HSN as HSNcode, PricePerUnit as PricePerUnit,NonGststock,  UOM as UOM,GST as GSTrate,MinQty,ISNULL(MinDiscount,0)as MinDiscount,ISNULL(MaxDiscount,0)as MaxDiscount,ISNULL(MinPrice,0)as MinPrice,ISNULL(MaxPrice,0) as MaxPrice,Isnull(MRP,0) As MRP,p.RmId,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,SalePrice,ProGroupName,ProComName,isnull (WHolesalePrice,0) as WHolesalePrice from ProductDtls p inner join ProGroupMaster pg on p.ProGroupId=pg.ProGroupId inner join ProComMaster pc on p.ProComId=pc.ProComId  where Itemname=N'" + (DataAccessLayer.DataAccessClass.ProductName ?? "").Replace("'", "''") + "' and p.flag='A'";
                         AddItemsInGridOnBarTextChange(query, true, false);
@@ -620,8 +622,7 @@ namespace MelraRia
                         {
                             // When LPPrice is "True", the last purchase price is looked up by the
                             // highest PPDID for this item name, and 0 is used if there is none.
-                            // The next statement then sets ProdField2Value from Field2Value either
-                            // way.
+                            // Otherwise ProdField2Value is set from Field2Value.
                             if (LPPrice == "True")
                             {
                                 str = " SELECT PricePerUnit FROM " + PurchaseProductDtlsTbl + " WHERE Flag='A' AND PPDID=( SELECT MAX(PPDID) FROM " + PurchaseProductDtlsTbl + " WHERE Itemname=N'" + ItemName.Replace("'", "''") + "')";
@@ -632,7 +633,8 @@ namespace MelraRia
                                 }
                                 ProdField2Value = LastPurPrice;
                             }
-                            ProdField2Value = Convert.ToString(dtAdditemgrid.Rows[0]["Field2Value"]);
+                            else
+                                ProdField2Value = Convert.ToString(dtAdditemgrid.Rows[0]["Field2Value"]);
                             dataGridViewBillGeneration.Rows[newRow].Cells[Field2Label].Value = ProdField2Value;
                         }
 
