@@ -129,7 +129,7 @@ namespace MelraRia
                 }
                 else if (cbSearchCriteria.Text == "DATE SUPLLIER AND PRODUCT NAME")
                 {
-                    conditionentry = strQuery + "where pp.purdate between Convert(date,'" + fromdate + "',103) and Convert(date,'" + todate + "',103) AND  pd.ItemName=N'" + productName + "' AND sm.StoreName=N'" + custName + "'";
+                    conditionentry = strQuery + "where pp.purdate between Convert(date,'" + fromdate + "',103) and Convert(date,'" + todate + "',103) AND pp.flag='A' AND  pd.ItemName=N'" + productName + "' AND sm.StoreName=N'" + custName + "'";
                 }
                 else if (cbSearchCriteria.Text == "PRODUCT NAME")
                 {
@@ -407,7 +407,7 @@ namespace MelraRia
         {
             try
             {
-                if (cbSearchCriteria.Text == "DATE AND SUPPLIER NAME" || cbSearchCriteria.Text == "DATE SUPLLIER AND PRODUCT NAME" || cbSearchCriteria.Text == "SUPPLIER NAME" || cbSearchCriteria.Text == "SUPPLIER NAME")
+                if (cbSearchCriteria.Text == "DATE AND SUPPLIER NAME" || cbSearchCriteria.Text == "SUPPLIER NAME" || cbSearchCriteria.Text == "SUPPLIER NAME")
                 {
                     objdal.bindComboBox(cbCustName, "StoreId", "StoreName", "SupplierMaster");
                     objdal.AutoComplete(cbCustName, "select Distinct StoreName from SupplierMaster");
