@@ -39,7 +39,7 @@ namespace MelraRia
                 double BillPending = Convert.ToDouble(objCU.getvalue(sql));
                 sql = "SELECT  ISNULL(OpeningBal,0) FROM SupplierOpening WHERE StoreId=" + StoreID + " AND FYearId=" + FYearId + " ";
                 double OpeningBalAmt = Convert.ToDouble(objCU.getvalue(sql));
-                string query24 = "select * from PurReceiptDtls where PurPaid='" + EscapeSqlLiteral(txtAdvance.Text) + "' and PPId='0' and StoreId='" + StoreID + "' and FYearId='" + FYearId + "' ";
+                string query24 = "select * from PurReceiptDtls where PurPaid='" + EscapeSqlLiteral(txtAdvance.Text) + "' and PPId='-1' and StoreId='" + StoreID + "' and FYearId='" + FYearId + "' ";
                 DataTable dt24 = objdal.GetDataTable(query24);
                 if (dt24.Rows.Count > 0)
                 {
@@ -95,7 +95,7 @@ namespace MelraRia
                     // an advance. Example: a surplus of 500 against an opening balance of 300
                     // subtracts 300 and adds 200 to the advance. A surplus of 200 against 300
                     // leaves an opening balance of 100 and adds no advance.
-                    if (prepaidAmt >= OpeningBalAmt)
+                    if (prepaidAmt > OpeningBalAmt)
                     {
                         SubFromOB = OpeningBalAmt;
                         prepaidAmt = prepaidAmt - OpeningBalAmt;
@@ -122,10 +122,9 @@ namespace MelraRia
                             objdal.dtTransaction.Rows.Add(st2);
                             str = "Update SupplierOpening set Advance=Advance+'" + prepaidAmt.ToString() + "' where StoreID='" + StoreID + "' AND FYearId=" + FYearId;
                             objdal.dtTransaction.Rows.Add(str);
-                            // This branch tests txtAdvance for "0", while the other two advance
-                            // branches test for an empty string. A field holding neither value
-                            // takes the update path.
-                            if (txtAdvance.Text == "0")
+                            // This branch treats an empty txtAdvance or "0" as no advance receipt.
+                            // A field holding neither value takes the update path.
+                            if (txtAdvance.Text == string.Empty || txtAdvance.Text == "0")
                             {
                                 str = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,ApproveType) values('" + ReceiptId + "','-1','" + StoreID + "','" + prepaidAmt.ToString() + "','" + objCU.todaysDate() + "','" + EscapeSqlLiteral(cbBillType.Text) + "','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','" + EscapeSqlLiteral(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "','Approve')";
                                 objdal.dtTransaction.Rows.Add(str);
@@ -281,7 +280,7 @@ namespace MelraRia
                 else if (BillPending > 0 && OpeningBalAmt > 0)
                 {
                     #region Sub From OB n Bills
-                    double bal, pur;
+                    double bal, pur, SubFromOB;
                     // In this branch the prompt comes before the split is computed, so it shows
                     // the whole surplus rather than the separate parts.
                     result = MessageBox.Show("Are you sure you want to subtract Rs." + prepaidAmt.ToString() + " from Opening Balance and  from Other Bills ?", "Close", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
@@ -292,12 +291,14 @@ namespace MelraRia
                         // goes to the advance.
                         if (prepaidAmt > OpeningBalAmt)
                         {
+                            SubFromOB = OpeningBalAmt;
                             prepaidAmt = prepaidAmt - OpeningBalAmt;
                             bal = prepaidAmt;
                             BillPending = prepaidAmt;
                         }
                         else
                         {
+                            SubFromOB = prepaidAmt;
                             OpeningBalAmt = OpeningBalAmt - prepaidAmt;
                             prepaidAmt = 0;
                             bal = 0;
@@ -316,7 +317,7 @@ namespace MelraRia
                             string st2 = "Update supplierOpening set OpeningBal='" + OpeningBalAmt.ToString() + "' where StoreID='" + StoreID + "' AND FYearId='" + FYearId + "'";
                             objdal.dtTransaction.Rows.Add(st2);
                         }
-                        str = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + ReceiptId + "','0','" + StoreID + "','" + OpeningBalAmt.ToString() + "','" + objCU.todaysDate() + "','" + EscapeSqlLiteral(cbBillType.Text) + "','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','" + EscapeSqlLiteral(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                        str = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + ReceiptId + "','0','" + StoreID + "','" + SubFromOB.ToString() + "','" + objCU.todaysDate() + "','" + EscapeSqlLiteral(cbBillType.Text) + "','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','" + EscapeSqlLiteral(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                         objdal.dtTransaction.Rows.Add(str);
 
                         DataTable dtItem = objdal.GetDataTable("select * from PurchaseProduct where StoreId='" + StoreID + "' and PurDue>0 and flag='A' AND PPID!=" + PPId + " AND FYearId=" + FYearId);
