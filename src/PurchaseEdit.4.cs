@@ -331,11 +331,11 @@ namespace MelraRia
 
                             combo = new ComboBox();
 
-                            // A null GST cell gets "0". Only a cell that already holds a value
-                            // takes the product's GST rate.
+                            // The GST cell takes the product's GST rate whether or not it
+                            // already holds a value.
                             if (dataGridViewBillGeneration["GSTrate", e.RowIndex].Value == null)
                             {
-                                dataGridViewBillGeneration["GSTrate", e.RowIndex].Value = "0";
+                                dataGridViewBillGeneration["GSTrate", e.RowIndex].Value = GSTrat;
                             }
                             else
                             {
@@ -532,9 +532,8 @@ namespace MelraRia
                     string SplName = Convert.ToString(dataGridViewBillGeneration["ProGrpName", e.RowIndex].Value);
                     if (DataAccessClass.SetProductName == "True")
                     {
-                        // The check uses Contains, so any name with "NA" anywhere in it, not only
-                        // "NA" itself, is treated as no company.
-                        if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                        // Only the name "NA" itself is treated as no company.
+                        if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                         {
                             CmpName = "";
                         }
@@ -550,7 +549,7 @@ namespace MelraRia
                     string SplName = Convert.ToString(dataGridViewBillGeneration.CurrentCell.EditedFormattedValue);
                     if (DataAccessClass.SetProductName == "True")
                     {
-                        if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                        if (SplName == string.Empty || SplName == null || SplName == "NA")
                         {
                             SplName = "";
                         }
@@ -594,11 +593,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {                            
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
@@ -643,11 +642,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
@@ -690,11 +689,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
@@ -737,11 +736,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
@@ -784,11 +783,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
@@ -831,11 +830,11 @@ namespace MelraRia
 
                         if (DataAccessClass.SetProductName == "True")
                         {
-                            if (CmpName == string.Empty || CmpName == null || CmpName.Contains("NA"))
+                            if (CmpName == string.Empty || CmpName == null || CmpName == "NA")
                             {
                                 CmpName = "";
                             }
-                            if (SplName == string.Empty || SplName == null || SplName.Contains("NA"))
+                            if (SplName == string.Empty || SplName == null || SplName == "NA")
                             {
                                 SplName = "";
                             }
