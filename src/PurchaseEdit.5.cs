@@ -351,9 +351,9 @@ namespace MelraRia
             {
                 if (gstrate != 0)//added for gst bill wise
                 {
-                    // Bill-wise GST is charged on the subtotal plus other charges before the
-                    // discount. For example, 1000 at 5% gives 50 even when there is a discount.
-                    gstAmt = Math.Round(otherBillCharges * gstrate / 100, 2);
+                    // Bill-wise GST is charged on the subtotal plus other charges after the
+                    // discount. For example, 1000 with a discount of 100 at 5% gives 45.
+                    gstAmt = Math.Round(billFinalAmt * gstrate / 100, 2);
                     billFinalAmt = billFinalAmt + gstAmt;
                 }
                 else { billFinalAmt = billFinalAmt + gstAmt; gstAmt = 0; }
