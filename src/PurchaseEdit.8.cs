@@ -50,6 +50,7 @@ namespace MelraRia
                         txtOtherCharges.Text = "0";
                     }
                     PendingAmt = Convert.ToDouble(lblPendingAmt.Text.Trim());
+                    double advanceBefore = Advance;
 
                     if (dataGridViewBillGeneration.Rows.Count > 1 &&  Convert.ToDouble(SubTotalg.Text.Trim()) > 0 )
                     {
@@ -191,6 +192,8 @@ namespace MelraRia
                                     if (itmcnt > 1)
                                     {
                                         MessageBox.Show(@"Some product already exists. Delete this record");
+                                        objdal.dtTransaction.Rows.Clear();
+                                        Advance = advanceBefore;
                                         return;
                                     }
                                 }
@@ -209,6 +212,8 @@ namespace MelraRia
                                 {
                                     row.Selected = true;
                                     MessageBox.Show(@"Product  :" + itemName + @"'s   Qty should be greater than zero. Otherwise delete this record");
+                                    objdal.dtTransaction.Rows.Clear();
+                                    Advance = advanceBefore;
                                     return;
                                 }
                                 string uom;
@@ -250,6 +255,8 @@ namespace MelraRia
                                 {
                                     row.Selected = true;
                                     MessageBox.Show(@"Product  :" + itemName + @"'s   Price should be greater than zero. Otherwise delete this record");
+                                    objdal.dtTransaction.Rows.Clear();
+                                    Advance = advanceBefore;
                                     return;
                                 }
 
@@ -570,6 +577,8 @@ namespace MelraRia
                         else
                         {
                             MessageBox.Show("Please enter current amount less then or equal to pending amount...");
+                            objdal.dtTransaction.Rows.Clear();
+                            Advance = advanceBefore;
                             return;
                         }
                     }
@@ -657,7 +666,12 @@ namespace MelraRia
                         else
                         {
                             MessageBox.Show("Please fill all manadatory fields..");
-
+                            if (drAmt > 0)
+                            {
+                                objdal.dtTransaction.Rows.Clear();
+                                Advance = advanceBefore;
+                                return;
+                            }
                         }
                     }
 
@@ -786,7 +800,9 @@ namespace MelraRia
                         else
                         {
                             MessageBox.Show("Please fill all manadatory fields..");
-
+                            objdal.dtTransaction.Rows.Clear();
+                            Advance = advanceBefore;
+                            return;
                         }
                     }
 
