@@ -652,7 +652,7 @@ namespace MelraRia
                     if (Field1Label != string.Empty)
                     {
                         // The Field1 column gets float-only entry only when FreeQtyCalculation is
-                        // "True"; otherwise it keeps no special key filter.
+                        // "True"; otherwise it gets the Field1 label key filter.
                         if (columnIndex == dataGridViewBillGeneration.Columns[Field1Label].Index)
                         {
                             if (FreeQtyCalculation == "True")
@@ -660,12 +660,12 @@ namespace MelraRia
                                 tbGrdFld1 = e.Control as TextBox;
                                 tbGrdFld1.KeyPress += new KeyPressEventHandler(KeyPress_For_Float);
                             }
-                        }
-                        else
-                        {
-                            tbGrdFld1 = e.Control as TextBox;
-                            tbGrdFld1.KeyPress += new KeyPressEventHandler(Field1Label_KeyPress);
+                            else
+                            {
+                                tbGrdFld1 = e.Control as TextBox;
+                                tbGrdFld1.KeyPress += new KeyPressEventHandler(Field1Label_KeyPress);
 
+                            }
                         }
                     }
 
