@@ -139,11 +139,11 @@ namespace MelraRia
             str1 = dateTimePickerToDate.Text;
             str8 = dateTimePickerDuedate.Text;
             // From and To show dd-MM-yyyy (see setDateFormats), while the due-date picker keeps
-            // its default format. All three texts are parsed back with the current culture, and a
-            // text that culture cannot read throws here, outside any try block.
-            DateTime dt1 = Convert.ToDateTime(str);
-            DateTime dt2 = Convert.ToDateTime(str1);
-            DateTime dt3 = Convert.ToDateTime(str8);
+            // its default format. The pickers' values are read, not their texts, so no culture
+            // has to read those texts back.
+            DateTime dt1 = dateTimePickerFromDate.Value.Date;
+            DateTime dt2 = dateTimePickerToDate.Value.Date;
+            DateTime dt3 = dateTimePickerDuedate.Value.Date;
             // This range check runs in every mode, including supplier and due date, where the
             // From/To pickers are hidden.
             if (dt1 > dt2)
@@ -266,8 +266,8 @@ namespace MelraRia
                     // The indexes follow the SELECT list: 0 PPId, 1 StoreName, 2 Contno, 6
                     // FinalPurAmt, 7 PurPaid, 8 PurDue, 10 PurDate, 9 NxtServieDt. Reordering the
                     // columns in any query above shifts these cells. Remove(11) keeps the first 11
-                    // characters, so "25/03/2024 00:00:00" becomes "25/03/2024 ". An empty value,
-                    // as from a NULL date, makes Remove throw.
+                    // characters, so "25/03/2024 00:00:00" becomes "25/03/2024 ". A shorter value,
+                    // as the empty text of a NULL date, is shown as it is.
                     dataGridViewReport.Rows.Add(new Object[] {
                                                               dr[0].ToString(),
                                                               dr[1].ToString(),
@@ -275,8 +275,8 @@ namespace MelraRia
                                                               dr[6].ToString(),
                                                               dr[7].ToString(),
                                                               dr[8].ToString(), 
-                                                              dr[10].ToString().Remove(11),
-                                                              dr[9].ToString().Remove(11)});
+                                                              dr[10].ToString().Length > 11 ? dr[10].ToString().Remove(11) : dr[10].ToString(),
+                                                              dr[9].ToString().Length > 11 ? dr[9].ToString().Remove(11) : dr[9].ToString()});
                 }
                 // Updated only when rows are found. On an empty result the grid is cleared but the
                 // label keeps the previous count.
