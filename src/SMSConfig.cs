@@ -333,6 +333,8 @@ namespace MelraRia
                         else
                         {
                             Message = "Record all ready exist ";
+                            MessageBox.Show(Message);
+                            return;
                         }
                     }
                     else
