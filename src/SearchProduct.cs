@@ -265,12 +265,9 @@ namespace MelraRia
             {
                 itemsDataGridView.Refresh();
                 dt = objdal.GetDataTable(Qry);
-                // The grid is only rebound when rows come back, so a search with no matches leaves
-                // the previous results on screen.
-                if (dt.Rows.Count > 0)
-                {
-                    itemsDataGridView.DataSource = dt;
-                }
+                // The grid is rebound on every search, so a search with no matches shows an empty
+                // grid.
+                itemsDataGridView.DataSource = dt;
 
             }
             catch (Exception ex)
