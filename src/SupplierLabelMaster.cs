@@ -45,12 +45,12 @@ namespace MelraRia
             if (DataAccessLayer.DataAccessClass._IsActive == "True")
             {
                 InitializeComponent();
+                objdal.SetGridViewFontSize(itemsDataGridView);
             }
             else
             {
                 MessageBox.Show(MsgListClass.previousYear);
             }
-            objdal.SetGridViewFontSize(itemsDataGridView);
         }
         /// <summary>
         /// Escape closes the form from whichever control has focus, and the key is still passed on
@@ -109,7 +109,6 @@ namespace MelraRia
                     reference = lblRef.Text;
                 if (ddlAccType.Text == string.Empty)
                     ddl = lblAccountName.Text;
-                ddl = lblAccountName.Text;
 
                 // Single quotes are doubled so each value can sit inside an N'...' literal in the
                 // statements below.
