@@ -609,7 +609,7 @@ namespace MelraRia
             DataTable dt = objdal.GetDataTable(query);
             if (dt.Rows.Count == 0 || dt.Columns.Count == 0)
                 return "";
-            return Convert.ToString(dt.Rows[0][0]);
+            return Convert.ToString(dt.Rows[0][0], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace MelraRia
             double result;
             // Tries the invariant culture first, then the current culture. Unparseable text gives
             // 0 rather than an error.
-            return double.TryParse(Convert.ToString(value), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result) || double.TryParse(Convert.ToString(value), out result) ? result : 0;
+            return double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result) || double.TryParse(Convert.ToString(value), out result) ? result : 0;
         }
 
         private static string SqlText(string value)
