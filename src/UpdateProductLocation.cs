@@ -302,12 +302,12 @@ namespace MelraRia
                 this.itemsDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 if (e.RowIndex >= 0 && e.ColumnIndex == 0)
                 {
-                    bool flag = false;
+                    bool flag = true;
                     foreach (DataGridViewRow row in this.itemsDataGridView.Rows)
                     {
                         if (!Convert.ToBoolean(row.Cells["checkBoxColumn"].EditedFormattedValue))
                         {
-                            flag = true;
+                            flag = false;
                             break;
                         }
                     }
