@@ -4,6 +4,7 @@ namespace MelraRia
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
     using DataAccessLayer;
 
@@ -98,7 +99,7 @@ namespace MelraRia
                         {
                             MessageBox.Show("Vehicle details already exist.");
                         }
-                        else if (this.objdal.InsertUpdateDeleteData(string.Concat(new object[] { "Insert into VehicleDtls(VehcName,VehcNo,OwnerContact,OwnerAdd,OwnerName,TransDate,FYearId ,UserId,Flag )values(N'", SqlText(this.txtVehicleName.Text.Trim()), "', N'", SqlText(this.txtVeNo.Text.Trim()), "','", SqlText(this.txtcontactno.Text.Trim()), "',N'", SqlText(this.txtadd.Text.Trim()), "',N'", SqlText(this.txtOwnerName.Text.Trim()), "',convert(date,'", DateTime.Now.ToString(), "',103),'", SqlText(this.FYearId), "','", SqlText(this.UserId), "','Free')" })) > 0)
+                        else if (this.objdal.InsertUpdateDeleteData(string.Concat(new object[] { "Insert into VehicleDtls(VehcName,VehcNo,OwnerContact,OwnerAdd,OwnerName,TransDate,FYearId ,UserId,Flag )values(N'", SqlText(this.txtVehicleName.Text.Trim()), "', N'", SqlText(this.txtVeNo.Text.Trim()), "','", SqlText(this.txtcontactno.Text.Trim()), "',N'", SqlText(this.txtadd.Text.Trim()), "',N'", SqlText(this.txtOwnerName.Text.Trim()), "',convert(date,'", DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "',103),'", SqlText(this.FYearId), "','", SqlText(this.UserId), "','Free')" })) > 0)
                         {
                             MessageBox.Show("Vehicle details added successfully!");
                             this.DisplayData();
@@ -126,7 +127,7 @@ namespace MelraRia
                         {
                             MessageBox.Show("Vehicle details already exist.");
                         }
-                        else if (this.objdal.InsertUpdateDeleteData(string.Concat(new object[] { "update VehicleDtls set VehcName=N'", SqlText(this.txtVehicleName.Text.Trim()), "', OwnerContact='", SqlText(this.txtcontactno.Text.Trim()), "', OwnerName=N'", SqlText(this.txtOwnerName.Text.Trim()), "', OwnerAdd=N'", SqlText(this.txtadd.Text.Trim()), "' where Vid=", this.Eid.ToString(), " " })) > 0)
+                        else if (this.objdal.InsertUpdateDeleteData(string.Concat(new object[] { "update VehicleDtls set VehcName=N'", SqlText(this.txtVehicleName.Text.Trim()), "', VehcNo=N'", SqlText(this.txtVeNo.Text.Trim()), "', OwnerContact='", SqlText(this.txtcontactno.Text.Trim()), "', OwnerName=N'", SqlText(this.txtOwnerName.Text.Trim()), "', OwnerAdd=N'", SqlText(this.txtadd.Text.Trim()), "' where Vid=", this.Eid.ToString(), " " })) > 0)
                         {
                             MessageBox.Show("Record updated successfully");
                             // The grid reloads before the fields are cleared, so the new row is
