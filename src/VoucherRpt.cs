@@ -915,9 +915,12 @@ namespace MelraRia
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
+                // A cancel can fail after the voucher was flagged, so the grid is reloaded as GENERATE REPORT does.
+                btnGenerateReport_Click(sender, EventArgs.Empty);
             }
         }
         #endregion
