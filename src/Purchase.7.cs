@@ -415,9 +415,11 @@ namespace MelraRia
             try
             {
                 // Both grids are cleared, so lines converted from earlier vouchers are dropped
-                // before the list reloads.
+                // before the list reloads; the loaded-voucher list and flag are reset with them.
                 dgvVoucherDtls.Rows.Clear();
                 dataGridViewBillGeneration.Rows.Clear();
+                VoucherList = "";
+                VoucherFlag = "False";
                 FillGrid();
             }
             catch (Exception ex)
