@@ -153,6 +153,43 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void BillWiseGstIsTakenOnTheDiscountedAmount()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Supplier("BWGST SUPPLIER");
+                Product("BWGST TILE", 10, 100);
+                Ui.Exec("UPDATE ProductDtls SET GST=0 WHERE Itemname=N'BWGST TILE'");
+                Ui.Exec("UPDATE PurchaseConfig SET GstProductOrBillWise=N'BillWise'");
+                try
+                {
+                    Form f = Open("PURCHASE");
+                    var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+                    sup.SelectedIndex = sup.FindStringExact("BWGST SUPPLIER"); Application.DoEvents();
+                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                    Data.SetCell(g, 0, "ItemName", "BWGST TILE");
+                    Data.SetCell(g, 0, "Qty", 10);
+                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                    var dis = Ui.Find<TextBox>(f, "txtDisPercent");
+                    dis.Text = "10";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dis, new object[] { EventArgs.Empty });
+                    Ui.Find<ComboBox>(f, "cbBillGstPer").SelectedItem = "18";
+                    Application.DoEvents();
+                    Assert.Equal("1000", Ui.Find<TextBox>(f, "txtOtherPlusTot").Text);
+                    Assert.Equal("100", Ui.Find<TextBox>(f, "txtDisAmt").Text);
+                    Assert.Equal("162", Ui.Find<TextBox>(f, "txtBillGstAmt").Text);
+                    Assert.Equal("1062", Ui.Find<Label>(f, "lblFinalamt").Text);
+                    f.Close();
+                }
+                finally
+                {
+                    Ui.Exec("UPDATE PurchaseConfig SET GstProductOrBillWise=N'ProductWise'");
+                }
+            });
+        }
+
+        [Fact]
         public void PurchaseEditShowsTheSavedRoundedFinalAmount()
         {
             Ui.Run(() =>
