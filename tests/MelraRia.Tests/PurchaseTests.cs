@@ -190,6 +190,43 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void AVoucherConvertedAgainAfterGetVoucherFillsTheGridAgain()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string store = Supplier("REVOC SUPPLIER"), fy = new DataAccessClass().FYearId;
+                Product("REVOC SAND", 10, 50);
+                string no = Ui.Scalar("SELECT ISNULL(MAX(CONVERT(int,VoucherNo)),0)+1 FROM Voucher");
+                Ui.Exec("INSERT INTO Voucher(VoucherNo,VoucherType,Vdate,StoreId,VehcNo,AllMaterialName,TotalQty,TotalVocAmt,VoucherPaid,VoucherPending,Flag,FYearId) VALUES(" + no + ",'PostPurchase',GETDATE()," + store + ",'',N'REVOC SAND',2,100,0,100,'A'," + fy + ")");
+                Ui.Exec("INSERT INTO VoucherDtls(VoucherNo,VoucherType,MaterialName,Qty,PricePerUnit,Total,Flag,FYearId) VALUES(" + no + ",'PostPurchase',N'REVOC SAND',2,50,100,'A'," + fy + ")");
+                try
+                {
+                    Form f = Open("PURCHASE");
+                    var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+                    sup.SelectedIndex = sup.FindStringExact("REVOC SUPPLIER"); Application.DoEvents();
+                    var v = Ui.Find<DataGridView>(f, "dgvVoucherDtls");
+                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Ui.Click(f, "btngetdtls");
+                        v.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["VOUCHER NO"].Value) == no).Cells["chk_column"].Value = true;
+                        Ui.Messages.Clear();
+                        Ui.Click(f, "btnConvert");
+                        Assert.Empty(Ui.Messages);
+                        Assert.Single(g.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["ItemName"].Value) == "REVOC SAND");
+                    }
+                    f.Close();
+                }
+                finally
+                {
+                    Ui.Exec("DELETE FROM VoucherDtls WHERE VoucherNo=" + no);
+                    Ui.Exec("DELETE FROM Voucher WHERE VoucherNo=" + no);
+                }
+            });
+        }
+
+        [Fact]
         public void PurchaseEditShowsTheSavedRoundedFinalAmount()
         {
             Ui.Run(() =>
