@@ -254,7 +254,7 @@ namespace MelraRia
                                             str = "Insert into " + DayBookTbl + "(storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID, UserID)values('" + StoreID + "','152','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Purchase Invoice Return','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','Purchase Return',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')"; objdal.dtTransaction.Rows.Add(str);
                                         }
 
-                                        else { MessageBox.Show("Please fill bank detials..."); return; }
+                                        else { MessageBox.Show("Please fill bank detials..."); objdal.dtTransaction.Rows.Clear(); return; }
 
                                     }
                                     //payments made but pending amount is also there.
@@ -290,7 +290,7 @@ namespace MelraRia
                                             str = "Insert into " + DayBookTbl + "(storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID, UserID)values('" + StoreID + "','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Purchase Invoice Return','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','Purchase Return',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')"; objdal.dtTransaction.Rows.Add(str);
                                         }
 
-                                        else { MessageBox.Show("Please fill bank detials..."); return; }
+                                        else { MessageBox.Show("Please fill bank detials..."); objdal.dtTransaction.Rows.Clear(); return; }
                                     }
                                 }
                                 else
