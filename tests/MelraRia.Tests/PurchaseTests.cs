@@ -241,5 +241,69 @@ namespace MelraRia.Tests
                 f.Close();
             });
         }
+
+        [Fact]
+        public void AnEditsSurplusBelowTheOpeningBalanceIsWhatIsTakenOffIt()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string store = Supplier("OBPART SUPPLIER");
+                Ui.Exec("UPDATE supplierOpening SET OpenBal=250,OpeningBal=250 WHERE StoreId=" + store);
+                Product("OBPART NAIL", 10, 100);
+                Product("OBPART TILE", 10, 118);
+                Buy("OBPART SUPPLIER", "OBPART-1", "OBPART NAIL", 1).Close();
+                Buy("OBPART SUPPLIER", "OBPART-2", "OBPART TILE", 3).Close();
+                // OBPART-2 was paid in full in cash.
+                Ui.Exec("UPDATE PurchaseProduct SET PaymentMode='CASH',PurPaid=FinalPurAmt,PurDue=0 WHERE InvoiceNo='OBPART-2'");
+                Ui.Exec("INSERT INTO PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,PaymentMode,FYearId,UserId,ApproveType) SELECT (SELECT ISNULL(MAX(PurRecId),0)+1 FROM PurReceiptDtls),PPId,StoreId,FinalPurAmt,'CASH',FYearId,1,'Approve' FROM PurchaseProduct WHERE InvoiceNo='OBPART-2'");
+
+                // 2 of the 3 came: the 118 paid over goes off the opening balance of 250.
+                Form f = Find("OBPART-2");
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 0, "Qty", "2");
+                g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("118", Ui.Scalar("SELECT SUM(PurPaid) FROM PurReceiptDtls WHERE PPId=0 AND Flag='A' AND StoreId=" + store));
+                Assert.Equal("132", Ui.Scalar("SELECT OpeningBal FROM supplierOpening WHERE StoreId=" + store));
+            });
+        }
+
+        [Fact]
+        public void AnEditRefusedForAZeroQtyLeavesNothingBehindForTheRetry()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                // Two like bills: the first is updated at once, the second after a refused try.
+                string[] end = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    string s = "RETRY" + i;
+                    string store = Supplier(s + " SUPPLIER");
+                    Product(s + " NUT", 10, 100);
+                    Product(s + " WASHER", 10, 100);
+                    Buy(s + " SUPPLIER", s + "-1", s + " NUT", 1, s + " WASHER", 1).Close();
+                    Ui.Exec("UPDATE supplierOpening SET Advance=500 WHERE StoreId=" + store);
+                    Form f = Find(s + "-1");
+                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                    if (i == 1)
+                    {
+                        Data.SetCell(g, 0, "Qty", "0");
+                        g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                        Ui.Messages.Clear();
+                        Ui.Click(f, "btnUpdate");
+                        Assert.Contains(Ui.Messages, m => m.Contains("Qty should be greater than zero"));
+                    }
+                    Data.SetCell(g, 0, "Qty", "2");
+                    g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                    Ui.Click(f, "btnUpdate");
+                    f.Close();
+                    end[i] = Ui.Scalar("SELECT Advance FROM supplierOpening WHERE StoreId=" + store) + " " + Ui.Scalar("SELECT PurDue FROM PurchaseProduct WHERE Flag='A' AND InvoiceNo='" + s + "-1'");
+                }
+                Assert.Equal(end[0], end[1]);
+            });
+        }
     }
 }
