@@ -290,6 +290,27 @@ namespace MelraRia.Tests
             });
         }
 
+        // A number changed on an edited row is stored, not only reported as updated.
+        [Fact]
+        public void VehicleDetailsUpdateStoresTheChangedVehicleNumber()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<VehicleDetails>();
+                string n = Ui.Scalar("SELECT ISNULL(MAX(Vid),0)+1 FROM VehicleDtls");
+                foreach (var no in new[] { "MH31VA" + n, "MH31VB" + n })
+                {
+                    Set(f, "txtVehicleName", "TRUCK"); Set(f, "txtVeNo", no); Set(f, "txtOwnerName", "MOHAN");
+                    Assert.Contains("added", Click(f, "btnEdit"));
+                }
+                ClickCell(f, "VEHICLE NO", "MH31VB" + n, "VEHICLE NO");
+                Set(f, "txtVeNo", "MH31VC" + n);
+                Assert.Contains("updated", Click(f, "btnEdit"));
+                Assert.Equal("0|1", Ui.Scalar("SELECT CAST(SUM(CASE WHEN VehcNo='MH31VB" + n + "' THEN 1 ELSE 0 END) AS varchar)+'|'+CAST(SUM(CASE WHEN VehcNo='MH31VC" + n + "' THEN 1 ELSE 0 END) AS varchar) FROM VehicleDtls"));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ProductRateCustWiseSavesATemplateRate()
         {

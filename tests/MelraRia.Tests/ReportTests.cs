@@ -312,6 +312,45 @@ namespace MelraRia.Tests
             });
         }
 
+        // "DATE SUPLLIER AND PRODUCT NAME" offers the products and leaves out the cancelled P-3.
+        [Fact]
+        public void PurchaseAnalysisByDateSupplierAndProductCountsActivePurchasesOnly()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PurchaseAndSalesAnalysisDtls", "DATE SUPLLIER AND PRODUCT NAME");
+                Ui.Find<ComboBox>(f, "cbCustName").Text = "KIRAN SUPPLIES";
+                Ui.Find<ComboBox>(f, "cbProductName").Text = "STEEL ROD";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { "1500" }, Col(Grid(f, "dgvPurchaseAnalysis"), "TOTAL PUR AMT"));
+                Assert.Equal("1500", Text(f, "lblPurTotalSum"));
+                f.Close();
+            });
+        }
+
+        // A pending purchase with no next date (NULL) is listed with that date empty.
+        [Fact]
+        public void PurchasePendingReportListsAPurchaseWithNoNextDate()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PurchasePendingRpt");
+                Ui.Exec("INSERT INTO PurchaseProduct(StoreId,InvoiceNo,TotalPurAmt,PurDiscount,FinalPurAmt,PurPaid,PurDue,NxtServieDt,PurDate,FYearId,UserId,Flag) SELECT StoreId,'P-NONEXT',500,0,500,0,500,NULL,CONVERT(date,'05/12/2026',103),'" + new DataAccessClass().FYearId + "',1,'A' FROM SupplierMaster WHERE StoreName=N'KIRAN SUPPLIES'");
+                try
+                {
+                    Ui.Click(f, "btnGenerateReport");
+                    string[] due = Col(Grid(f), "PENDING AMOUNT");
+                    Assert.Equal(2, due.Length);
+                    Assert.Equal("", Col(Grid(f), "NEXT DATE")[Array.IndexOf(due, "500")]);
+                }
+                finally
+                {
+                    Ui.Exec("DELETE FROM PurchaseProduct WHERE InvoiceNo='P-NONEXT'");
+                }
+                f.Close();
+            });
+        }
+
         [Fact]
         public void PurchaseOrderReportKeepsToTheChosenYear()
         {
