@@ -30,7 +30,7 @@ namespace MelraRia
         {
             if (value == null || value == DBNull.Value) return 0;
             double parsed;
-            if (double.TryParse(Convert.ToString(value), NumberStyles.Any, CultureInfo.InvariantCulture, out parsed)) return parsed;
+            if (double.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out parsed)) return parsed;
             if (double.TryParse(Convert.ToString(value), NumberStyles.Any, CultureInfo.CurrentCulture, out parsed)) return parsed;
             return 0;
         }
