@@ -918,7 +918,7 @@ namespace MelraRia
 
                 #region For Advance Condition
 
-                string advquery = "select * from PurReceiptDtls where PurPaid='" + txtAdvance.Text + "' and PPId='0' and StoreId='" + StoreID + "' and FYearId='" + FYearId + "' ";
+                string advquery = "select * from PurReceiptDtls where PurPaid='" + txtAdvance.Text + "' and PPId='-1' and StoreId='" + StoreID + "' and FYearId='" + FYearId + "' ";
                 DataTable dtadv = objdal.GetDataTable(advquery);
                 if (dtadv.Rows.Count > 0)
                 {
