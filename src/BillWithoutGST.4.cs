@@ -1019,8 +1019,17 @@ namespace MelraRia
             try
             {
                 pnlVoucherDtls.Visible = true;
+                // The converted lines are dropped, so what a voucher load set is reset with them:
+                // the loaded-voucher list and flag, and the format it locked (as at load; New Bill unlocks it).
                 dgvVoucherDtls.Rows.Clear();
                 dataGridViewBillGeneration.Rows.Clear();
+                if (VoucherFlag == "True")
+                {
+                    cbReportType.SelectedIndex = 0;
+                    cbReportType.Enabled = true;
+                }
+                VoucherList = "";
+                VoucherFlag = "False";
                 FillGrid();
             }
             catch (Exception ex)
