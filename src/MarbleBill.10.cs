@@ -133,8 +133,17 @@ namespace MelraRia
         {
             try
             {
+                // The converted lines are dropped, so what a voucher load set is reset with them:
+                // the loaded-voucher list and flag, and the format it locked, as New Bill does.
                 dgvVoucherDtls.Rows.Clear();
                 dataGridViewBillGeneration.Rows.Clear();
+                if (VoucherFlag == "True")
+                {
+                    ReportType();
+                    cbReportType.Enabled = true;
+                }
+                VoucherList = "";
+                VoucherFlag = "False";
                 FillGrid();
             }
             catch (Exception ex)
