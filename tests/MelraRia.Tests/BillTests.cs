@@ -385,5 +385,51 @@ namespace MelraRia.Tests
                 finally { DataAccessLayer.DataAccessClass.BillDiscount = flag; }
             });
         }
+
+        // A voucher converted, GET DETAILS pressed (the lines are dropped) and the same voucher converted again: its line
+        // comes back, and the save bills the voucher with that line.
+        [Fact]
+        public void ANonGstBillConvertsAVoucherAgainAfterGetDetailsAndBillsItsLine()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string fy = new DataAccessLayer.DataAccessClass().FYearId;
+                string cust = Data.Customer("REVOC STORES");
+                Ui.Exec("INSERT INTO NonGSTCustomerOpening(CustId,OpeningBal,Advance,OpenBal,FYearId,UserId) VALUES(" + cust + ",0,0,0," + fy + ",1)");
+                Data.Product("REVOC BRICK", 100, 10);
+                Ui.Exec("UPDATE ProductDtls SET NonGststock=Stock WHERE Itemname='REVOC BRICK'");
+                string v = Q("SELECT ISNULL(MAX(CONVERT(int,VoucherNo)),0)+1 FROM Voucher");
+                Ui.Exec("INSERT INTO Voucher(VoucherNo,VoucherType,Vdate,Custid,StoreId,VehcNo,AllMaterialName,TotalQty,TotalVocAmt,VoucherPaid,VoucherPending,Flag,FYearId) VALUES(" + v + ",'Invoice',GETDATE()," + cust + ",0,'',N'REVOC BRICK',3,30,0,30,'A'," + fy + ")");
+                Ui.Exec("INSERT INTO VoucherDtls(VoucherNo,VoucherType,MaterialName,Qty,PricePerUnit,Total,Flag,FYearId) VALUES(" + v + ",'Invoice',N'REVOC BRICK',3,10,30,'A'," + fy + ")");
+                try
+                {
+                    var bill = Open<BillWithoutGST>("NON GST BILL");
+                    Ui.Find<ComboBox>(bill, "cbCustName").Text = "REVOC STORES"; Application.DoEvents();
+                    var vg = Ui.Find<DataGridView>(bill, "dgvVoucherDtls");
+                    var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Ui.Click(bill, "btngetdtls");
+                        vg.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["VOUCHER NO"].Value) == v).Cells["chk_column"].Value = true;
+                        Ui.Messages.Clear();
+                        Ui.Click(bill, "btnConvert");
+                        Assert.DoesNotContain(Ui.Messages, m => m.Contains("already"));
+                        Assert.Single(g.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["ItemName"].Value) == "REVOC BRICK");
+                    }
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Ui.Click(bill, "btnSaveOnly");
+                    Close(bill);
+                    Assert.Equal(no, Q("SELECT BillNo FROM Voucher WHERE VoucherNo=" + v));
+                    Assert.Equal(Q("SELECT Billid FROM BillWithoutGST WHERE BillNo='" + no + "' AND Flag='A'"), Q("SELECT billid FROM Voucher WHERE VoucherNo=" + v));
+                    Assert.Equal("1|30", Q("SELECT COUNT(*) FROM BillDtlsWithoutGST WHERE BillNo='" + no + "' AND Itemname='REVOC BRICK'") + "|" + Q("SELECT Finalbillamt FROM BillWithoutGST WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+                }
+                finally
+                {
+                    Ui.Exec("DELETE FROM VoucherDtls WHERE VoucherNo=" + v);
+                    Ui.Exec("DELETE FROM Voucher WHERE VoucherNo=" + v);
+                }
+            });
+        }
     }
 }
