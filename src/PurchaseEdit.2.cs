@@ -131,6 +131,9 @@ namespace MelraRia
                     return;
                 }
 
+                // Statements left queued by a refused try are dropped, as the purchase save does.
+                objdal.dtTransaction.Clear();
+
                 txtPaidamt.Text = "0";
                 fillGrid2();
 
@@ -254,7 +257,7 @@ namespace MelraRia
                                             str = "Insert into " + DayBookTbl + "(storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID, UserID)values('" + StoreID + "','152','Debit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Purchase Invoice Return','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','Purchase Return',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')"; objdal.dtTransaction.Rows.Add(str);
                                         }
 
-                                        else { MessageBox.Show("Please fill bank detials..."); objdal.dtTransaction.Rows.Clear(); return; }
+                                        else { MessageBox.Show("Please fill bank detials..."); return; }
 
                                     }
                                     //payments made but pending amount is also there.
@@ -290,7 +293,7 @@ namespace MelraRia
                                             str = "Insert into " + DayBookTbl + "(storeid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID, UserID)values('" + StoreID + "','" + ddlan.SelectedValue?.ToString() + "','Credit','" + txtPrePaidAmt.Text.Trim() + "','By Bank','By Purchase Invoice Return','" + EscapeSqlLiteral(txtBankname.Text.Trim()) + "','Purchase Return',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')"; objdal.dtTransaction.Rows.Add(str);
                                         }
 
-                                        else { MessageBox.Show("Please fill bank detials..."); objdal.dtTransaction.Rows.Clear(); return; }
+                                        else { MessageBox.Show("Please fill bank detials..."); return; }
                                     }
                                 }
                                 else

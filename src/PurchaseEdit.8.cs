@@ -39,6 +39,8 @@ namespace MelraRia
                 {
                     return;
                 }
+                // Statements left queued by a refused try are dropped, as the purchase save does.
+                objdal.dtTransaction.Clear();
                 if (lblBillno.Text.Trim() != "0" && lblBillno.Text.Trim() != string.Empty)
                 {
                     if (txtPaidamt.Text == string.Empty || txtPaidamt.Text == "")
@@ -192,7 +194,6 @@ namespace MelraRia
                                     if (itmcnt > 1)
                                     {
                                         MessageBox.Show(@"Some product already exists. Delete this record");
-                                        objdal.dtTransaction.Rows.Clear();
                                         Advance = advanceBefore;
                                         return;
                                     }
@@ -212,7 +213,6 @@ namespace MelraRia
                                 {
                                     row.Selected = true;
                                     MessageBox.Show(@"Product  :" + itemName + @"'s   Qty should be greater than zero. Otherwise delete this record");
-                                    objdal.dtTransaction.Rows.Clear();
                                     Advance = advanceBefore;
                                     return;
                                 }
@@ -255,7 +255,6 @@ namespace MelraRia
                                 {
                                     row.Selected = true;
                                     MessageBox.Show(@"Product  :" + itemName + @"'s   Price should be greater than zero. Otherwise delete this record");
-                                    objdal.dtTransaction.Rows.Clear();
                                     Advance = advanceBefore;
                                     return;
                                 }
@@ -577,7 +576,6 @@ namespace MelraRia
                         else
                         {
                             MessageBox.Show("Please enter current amount less then or equal to pending amount...");
-                            objdal.dtTransaction.Rows.Clear();
                             Advance = advanceBefore;
                             return;
                         }
@@ -668,7 +666,6 @@ namespace MelraRia
                             MessageBox.Show("Please fill all manadatory fields..");
                             if (drAmt > 0)
                             {
-                                objdal.dtTransaction.Rows.Clear();
                                 Advance = advanceBefore;
                                 return;
                             }
@@ -800,7 +797,6 @@ namespace MelraRia
                         else
                         {
                             MessageBox.Show("Please fill all manadatory fields..");
-                            objdal.dtTransaction.Rows.Clear();
                             Advance = advanceBefore;
                             return;
                         }
