@@ -128,6 +128,22 @@ namespace MelraRia.Tests
             });
         }
 
+        // PURCHASE for the supplier with 10 of the product in the grid, and DIS % 10 entered and left.
+        static Form TenWithTenPercentOff(string supplier, string product)
+        {
+            Form f = Open("PURCHASE");
+            var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+            sup.SelectedIndex = sup.FindStringExact(supplier); Application.DoEvents();
+            var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+            Data.SetCell(g, 0, "ItemName", product);
+            Data.SetCell(g, 0, "Qty", 10);
+            g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+            var dis = Ui.Find<TextBox>(f, "txtDisPercent");
+            dis.Text = "10";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dis, new object[] { EventArgs.Empty });
+            return f;
+        }
+
         [Fact]
         public void ThePercentDiscountIsTakenOnTheBillsSubtotal()
         {
@@ -136,16 +152,7 @@ namespace MelraRia.Tests
                 Ui.LogIn();
                 Supplier("DIS SUPPLIER");
                 Product("DIS TILE", 10, 118);
-                Form f = Open("PURCHASE");
-                var sup = Ui.Find<ComboBox>(f, "cbStoreName");
-                sup.SelectedIndex = sup.FindStringExact("DIS SUPPLIER"); Application.DoEvents();
-                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
-                Data.SetCell(g, 0, "ItemName", "DIS TILE");
-                Data.SetCell(g, 0, "Qty", 10);
-                g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
-                var dis = Ui.Find<TextBox>(f, "txtDisPercent");
-                dis.Text = "10";
-                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dis, new object[] { EventArgs.Empty });
+                Form f = TenWithTenPercentOff("DIS SUPPLIER", "DIS TILE");
                 Assert.Equal("1180", Ui.Find<TextBox>(f, "txtOtherPlusTot").Text);
                 Assert.Equal("118", Ui.Find<TextBox>(f, "txtDisAmt").Text);
                 f.Close();
@@ -164,16 +171,7 @@ namespace MelraRia.Tests
                 Ui.Exec("UPDATE PurchaseConfig SET GstProductOrBillWise=N'BillWise'");
                 try
                 {
-                    Form f = Open("PURCHASE");
-                    var sup = Ui.Find<ComboBox>(f, "cbStoreName");
-                    sup.SelectedIndex = sup.FindStringExact("BWGST SUPPLIER"); Application.DoEvents();
-                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
-                    Data.SetCell(g, 0, "ItemName", "BWGST TILE");
-                    Data.SetCell(g, 0, "Qty", 10);
-                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
-                    var dis = Ui.Find<TextBox>(f, "txtDisPercent");
-                    dis.Text = "10";
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dis, new object[] { EventArgs.Empty });
+                    Form f = TenWithTenPercentOff("BWGST SUPPLIER", "BWGST TILE");
                     Ui.Find<ComboBox>(f, "cbBillGstPer").SelectedItem = "18";
                     Application.DoEvents();
                     Assert.Equal("1000", Ui.Find<TextBox>(f, "txtOtherPlusTot").Text);
