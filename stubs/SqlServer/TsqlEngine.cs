@@ -834,7 +834,6 @@ namespace SqlServerStandIn
                 object v = x.IsConst ? x.Val : Scalar("SELECT " + x.Sql, args);
                 return new KeyValuePair<string, Var>(p.Variable?.Name, new Var { T = x.T, V = v });
             }).ToList();
-            var savedOut = output;
             RunProc(name, given);
             if (spec.Variable != null && vars.TryGetValue(spec.Variable.Name, out Var rv) && output.LastOrDefault() is ReturnStatusResult rr) rv.V = (long)rr.Value;
         }

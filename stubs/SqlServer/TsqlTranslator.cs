@@ -642,7 +642,7 @@ namespace SqlServerStandIn
                 {
                     if (!vars.TryGetValue(sv.Variable.Name, out Var vr)) throw new TsqlError(137, "Must declare the scalar variable \"" + sv.Variable.Name + "\".");
                     Tx x = E(sv.Expression, sc);
-                    if (sv.AssignmentKind != AssignmentKind.Equals) x = new Tx(Arg(vr.V), vr.T) is Tx cur ? Bin(sv.AssignmentKind, cur, x) : x;
+                    if (sv.AssignmentKind != AssignmentKind.Equals) x = Bin(sv.AssignmentKind, new Tx(Arg(vr.V), vr.T), x);
                     selectVars = selectVars ?? new List<KeyValuePair<string, Tx>>();
                     selectVars.Add(new KeyValuePair<string, Tx>(sv.Variable.Name, x));
                     items.Add(x.Sql);
