@@ -45,7 +45,7 @@ namespace SqlServerStandIn
     {
         sealed class Meta
         {
-            public byte T, P, S;
+            public byte Type, Precision, Scale;
             public int Len;
             public bool Plp, Fixed;
         }
@@ -367,7 +367,7 @@ namespace SqlServerStandIn
                 r.ReadUInt32();
                 int flags = r.ReadUInt16();
                 Meta m = metas[i] = ReadType(r);
-                cols.Add(new ColumnInfo { Name = Str(r, r.ReadByte()), Type = TypeOf(m), MaxLength = m.Plp ? -1 : m.T == 0xE7 || m.T == 0xEF ? m.Len / 2 : m.Len, Precision = m.P, Scale = m.S, Nullable = (flags & 1) != 0 });
+                cols.Add(new ColumnInfo { Name = Str(r, r.ReadByte()), Type = TypeOf(m), MaxLength = m.Plp ? -1 : m.Type == 0xE7 || m.Type == 0xEF ? m.Len / 2 : m.Len, Precision = m.Precision, Scale = m.Scale, Nullable = (flags & 1) != 0 });
             }
             var rows = new List<object[]>();
             while (r.ReadByte() == 0xD1)
@@ -590,24 +590,24 @@ namespace SqlServerStandIn
 
         static Meta ReadType(BinaryReader r)
         {
-            var m = new Meta { T = r.ReadByte() };
-            switch (m.T)
+            var m = new Meta { Type = r.ReadByte() };
+            switch (m.Type)
             {
                 case 0x1F: case 0x30: case 0x32: case 0x34: case 0x38: case 0x3A: case 0x3B: case 0x3C: case 0x3D: case 0x3E: case 0x7A: case 0x7F:
                     m.Fixed = true;
-                    m.Len = m.T == 0x1F ? 0 : m.T == 0x30 || m.T == 0x32 ? 1 : m.T == 0x34 ? 2 : m.T == 0x3C || m.T == 0x3D || m.T == 0x3E || m.T == 0x7F ? 8 : 4;
+                    m.Len = m.Type == 0x1F ? 0 : m.Type == 0x30 || m.Type == 0x32 ? 1 : m.Type == 0x34 ? 2 : m.Type == 0x3C || m.Type == 0x3D || m.Type == 0x3E || m.Type == 0x7F ? 8 : 4;
                     break;
                 case 0x24: case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: m.Len = r.ReadByte(); break;
-                case 0x37: case 0x3F: case 0x6A: case 0x6C: m.Len = r.ReadByte(); m.P = r.ReadByte(); m.S = r.ReadByte(); break;
+                case 0x37: case 0x3F: case 0x6A: case 0x6C: m.Len = r.ReadByte(); m.Precision = r.ReadByte(); m.Scale = r.ReadByte(); break;
                 case 0x28: break;
-                case 0x29: case 0x2A: case 0x2B: m.S = r.ReadByte(); break;
+                case 0x29: case 0x2A: case 0x2B: m.Scale = r.ReadByte(); break;
                 case 0xA5: case 0xAD: m.Len = r.ReadUInt16(); break;
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF: m.Len = r.ReadUInt16(); r.ReadBytes(5); break;
                 case 0x22: m.Len = r.ReadInt32(); break;
                 case 0x23: case 0x63: m.Len = r.ReadInt32(); r.ReadBytes(5); break;
-                default: throw new NotSupportedException("TDS type 0x" + m.T.ToString("X2") + " is not supported.");
+                default: throw new NotSupportedException("TDS type 0x" + m.Type.ToString("X2") + " is not supported.");
             }
-            m.Plp = m.T >= 0xA5 && m.Len == 0xFFFF;
+            m.Plp = m.Type >= 0xA5 && m.Len == 0xFFFF;
             return m;
         }
 
@@ -625,13 +625,13 @@ namespace SqlServerStandIn
                 }
             }
             else if (m.Fixed)
-                b = m.T == 0x1F ? null : r.ReadBytes(m.Len);
-            else if (m.T >= 0xA5)
+                b = m.Type == 0x1F ? null : r.ReadBytes(m.Len);
+            else if (m.Type >= 0xA5)
             {
                 int n = r.ReadUInt16();
                 b = n == 0xFFFF ? null : r.ReadBytes(n);
             }
-            else if (m.T == 0x22 || m.T == 0x23 || m.T == 0x63)
+            else if (m.Type == 0x22 || m.Type == 0x23 || m.Type == 0x63)
             {
                 int n = r.ReadInt32();
                 b = n < 0 ? null : r.ReadBytes(n);
@@ -646,7 +646,7 @@ namespace SqlServerStandIn
 
         static object Decode(Meta m, byte[] b)
         {
-            switch (m.T)
+            switch (m.Type)
             {
                 case 0x30: case 0x34: case 0x38: case 0x7F: case 0x26:
                     return b.Length == 1 ? b[0] : b.Length == 2 ? BitConverter.ToInt16(b, 0) : b.Length == 4 ? BitConverter.ToInt32(b, 0) : (object)BitConverter.ToInt64(b, 0);
@@ -662,18 +662,18 @@ namespace SqlServerStandIn
                     return Epoch.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds((int)(BitConverter.ToUInt32(b, 4) * 10.0 / 3 + 0.5));
                 case 0x37: case 0x3F: case 0x6A: case 0x6C:
                     {
-                        string s = new BigInteger(b.AsSpan(1), true).ToString(Inv).PadLeft(m.S + 1, '0');
-                        decimal d = decimal.Parse(m.S > 0 ? s.Insert(s.Length - m.S, ".") : s, Inv);
+                        string s = new BigInteger(b.AsSpan(1), true).ToString(Inv).PadLeft(m.Scale + 1, '0');
+                        decimal d = decimal.Parse(m.Scale > 0 ? s.Insert(s.Length - m.Scale, ".") : s, Inv);
                         return b[0] == 0 ? -d : d;
                     }
                 case 0x28:
                     return DateTime.MinValue.AddDays(Int3(b, 0));
                 case 0x29:
-                    return new TimeSpan(Scaled(b, b.Length, m.S));
+                    return new TimeSpan(Scaled(b, b.Length, m.Scale));
                 case 0x2A:
-                    return DateTime.MinValue.AddDays(Int3(b, b.Length - 3)).AddTicks(Scaled(b, b.Length - 3, m.S));
+                    return DateTime.MinValue.AddDays(Int3(b, b.Length - 3)).AddTicks(Scaled(b, b.Length - 3, m.Scale));
                 case 0x2B:
-                    return DateTime.MinValue.AddDays(Int3(b, b.Length - 5)).AddTicks(Scaled(b, b.Length - 5, m.S)).AddMinutes(BitConverter.ToInt16(b, b.Length - 2));
+                    return DateTime.MinValue.AddDays(Int3(b, b.Length - 5)).AddTicks(Scaled(b, b.Length - 5, m.Scale)).AddMinutes(BitConverter.ToInt16(b, b.Length - 2));
                 case 0x24:
                     return new Guid(b);
                 case 0xA7: case 0xAF: case 0x23:
@@ -702,7 +702,7 @@ namespace SqlServerStandIn
 
         static SqlType TypeOf(Meta m)
         {
-            switch (m.T)
+            switch (m.Type)
             {
                 case 0x30: return SqlType.TinyInt;
                 case 0x34: return SqlType.SmallInt;
