@@ -510,7 +510,7 @@ namespace SqlServerStandIn
             ColumnInfo ty = Tsql.Ty(t);
             if (t == SqlType.Decimal && v is decimal m) ty = Tsql.Ty(SqlType.Decimal, 0, 38, (byte)((decimal.GetBits(m)[3] >> 16) & 0xFF));
             object s = Tsql.FromClr(v, null);
-            if (s != null && (Tsql.IsDate(ty) || t == SqlType.UniqueIdentifier || t == SqlType.Bit)) s = Tsql.Convert0(s, ty);
+            if (s != null && (Tsql.IsDate(ty) || t == SqlType.UniqueIdentifier || t == SqlType.Bit)) s = Tsql.ConvertValue(s, ty);
             return new Var { T = ty, V = s };
         }
 
@@ -570,7 +570,7 @@ namespace SqlServerStandIn
                     int k = given.FindIndex(g => g.Key != null && g.Key.Length > 0 && (g.Key.StartsWith("@") ? g.Key : "@" + g.Key).Equals(pn, StringComparison.OrdinalIgnoreCase));
                     if (k < 0 && pos < given.Count && string.IsNullOrEmpty(given[pos].Key)) k = pos;
                     pos++;
-                    if (k >= 0) vars[pn] = new Var { T = t, V = given[k].Value.V == null ? null : Tsql.Convert0(given[k].Value.V, t, -1, given[k].Value.T) };
+                    if (k >= 0) vars[pn] = new Var { T = t, V = given[k].Value.V == null ? null : Tsql.ConvertValue(given[k].Value.V, t, -1, given[k].Value.T) };
                     else if (pp.Value != null) vars[pn] = new Var { T = t, V = Eval(pp.Value, t) };
                     else throw new TsqlError(201, "Procedure or function '" + name + "' expects parameter '" + pn + "', which was not supplied.");
                 }
@@ -743,7 +743,7 @@ namespace SqlServerStandIn
                     for (int i = 0; i < vs.Count; i++)
                     {
                         Var v = vars[vs[i].Key];
-                        v.V = last[i] == null ? null : Tsql.Convert0(last[i], v.T, -1, vs[i].Value.T);
+                        v.V = last[i] == null ? null : Tsql.ConvertValue(last[i], v.T, -1, vs[i].Value.T);
                     }
                 }
                 rowCount = r0.Data.Count;

@@ -163,7 +163,7 @@ namespace SqlServerStandIn
             return n is long l ? l : n is double d ? d : 0;
         }
 
-        public static object Convert0(object v, ColumnInfo to, int style = -1, ColumnInfo from = null, bool tryOnly = false)
+        public static object ConvertValue(object v, ColumnInfo to, int style = -1, ColumnInfo from = null, bool tryOnly = false)
         {
             if (v == null || v is DBNull) return null;
             try { return Conv(v, to, style, from); }
@@ -474,7 +474,7 @@ namespace SqlServerStandIn
                 case char[] ch: s = new string(ch); break;
                 default: s = Convert.ToString(v, Inv); break;
             }
-            return t == null ? s : Convert0(s, t);
+            return t == null ? s : ConvertValue(s, t);
         }
 
         // ---- collation: case-insensitive, trailing spaces ignored ----
@@ -492,7 +492,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < a.Length; i++) if (a[i] is DBNull) a[i] = null;
             switch (f)
             {
-                case "cv": return Convert0(a[0], ParseType((string)a[1]), a[2] == null ? -1 : I(a[2]), a[3] == null ? null : ParseType((string)a[3]), a[4] != null && I(a[4]) != 0);
+                case "cv": return ConvertValue(a[0], ParseType((string)a[1]), a[2] == null ? -1 : I(a[2]), a[3] == null ? null : ParseType((string)a[3]), a[4] != null && I(a[4]) != 0);
                 case "num": return a[0] == null ? null : Num(a[0]);
                 case "add":
                     if (a[0] == null || a[1] == null) return null;

@@ -102,7 +102,7 @@ namespace SqlServerStandIn
         {
             if (x.IsConst)
             {
-                try { return Tx.Const(Tsql.Convert0(x.Val, to, style, x.T, tryIt), to); }
+                try { return Tx.Const(Tsql.ConvertValue(x.Val, to, style, x.T, tryIt), to); }
                 catch (TsqlError) { }
             }
             return new Tx("t_cv(" + x.Sql + ",'" + Tsql.TypeName(to) + "'," + (style < 0 ? "NULL" : style.ToString()) + "," + (x.T == null ? "NULL" : "'" + Tsql.TypeName(x.T) + "'") + "," + (tryIt ? 1 : 0) + ")", to);
