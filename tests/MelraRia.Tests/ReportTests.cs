@@ -442,7 +442,7 @@ namespace MelraRia.Tests
         {
             Ui.Run(() =>
             {
-                // Mono's font scales the first-commit window past a 1366 px screen; its panel must scroll.
+                // Mono's font scales the window as laid out past a 1366 px screen; its panel must scroll.
                 Form m = Ui.LogIn();
                 m.WindowState = FormWindowState.Normal;
                 m.Bounds = new System.Drawing.Rectangle(0, 0, 1366, 768);

@@ -82,8 +82,7 @@ namespace MelraRia.Tests
         public static T Open<T>() where T : Form
         {
             Start();
-            T f = (T)Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is T);
-            return f;
+            return (T)Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is T);
         }
 
         // The main window's menu item that opens the screen its tag names.
