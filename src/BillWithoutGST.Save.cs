@@ -55,7 +55,7 @@ namespace MelraRia
                 }
 
                 sumOfCurrentOpenAndSumOfBillDueAndCurrentPending = Math.Round((Convert.ToDouble(txtCurrentOpenBal.Text) + Convert.ToDouble(txtPreBillPendingAmt.Text) + Convert.ToDouble(lblPendingAmt.Text)), 2);
-                if (Convert.ToDouble(Plimit) != 0 && (Convert.ToDouble(Plimit) < sumOfCurrentOpenAndSumOfBillDueAndCurrentPending))
+                if (Plimit != 0 && (Plimit < sumOfCurrentOpenAndSumOfBillDueAndCurrentPending))
                 {
                     System.Windows.Forms.DialogResult dialogResult = MessageBox.Show("Your Credit limit Exceed,are you sure you want to Continue ?", "Continue", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
                     if (dialogResult.ToString() != "Yes")

@@ -229,7 +229,7 @@ namespace MelraRia
                                         expiry = Convert.ToString(currentRow.Cells[Field5Label].Value);
 
                                         MessageBox.Show("ItemName : " + dtPrdDesc.Rows[0]["ItemName"] + "\nMRP : " + Convert.ToString(dtPrdDesc.Rows[0]["MRP"]) + "\nPurchase Price : " + dtPrdDesc.Rows[0]["PricePerUnit"] + "\nSP : "
-                                           + Convert.ToString(dtPrdDesc.Rows[0]["SalePrice"]) + "\nStock : " + Convert.ToString(dtPrdDesc.Rows[0]["Stock"]) + "\nLP Price :" + Convert.ToString(LPPrice) + "\nBatchNo :" + BatchNo +
+                                           + Convert.ToString(dtPrdDesc.Rows[0]["SalePrice"]) + "\nStock : " + Convert.ToString(dtPrdDesc.Rows[0]["Stock"]) + "\nLP Price :" + LPPrice + "\nBatchNo :" + BatchNo +
                                            "\nMFD:" + mfd + "\nExpiry :" + expiry + "\n\nCust_Type : " + CustomerType
                                            , "Item Details");
                                     }
@@ -980,7 +980,7 @@ namespace MelraRia
                     //item must be actual sales price and all calculation will be perform on the basis of itemPriceGstCalculation condition
                     if (ItemPriceGstCalculation == "IncludedGst")
                     {
-                        salesPrice = Math.Round(Convert.ToDouble(salesPrice), 2); //Included gst
+                        salesPrice = Math.Round(salesPrice, 2); //Included gst
                     }
                     else
                     {
@@ -988,7 +988,7 @@ namespace MelraRia
                         // tax-inclusive and the tax is backed out. For example, 118.00 at an 18%
                         // rate gives 118 / 118 * 100 = 100.00, and the GST column then adds 18.00
                         // back.
-                        salesPrice = Math.Round(Convert.ToDouble(salesPrice) / (Convert.ToDouble(myTax) + 100) * 100, 2);//Excluding gst
+                        salesPrice = Math.Round(salesPrice / (myTax + 100) * 100, 2);//Excluding gst
                     }
 
                     // The line amount is the price times the quantity, rounded to paise.
@@ -1073,8 +1073,8 @@ namespace MelraRia
                             // recomputes the row's taxable, GST and final amounts.
                             Double qtyincrement = 0;
                             qtyincrement = Convert.ToDouble(dataGridViewBillGeneration.Rows[firstIndex].Cells["Qty"].Value);
-                            dataGridViewBillGeneration.Rows[firstIndex].Cells["Qty"].Value = Convert.ToDouble(qtyincrement + 1);
-                            dataGridViewBillGeneration.Rows[firstIndex].Cells["Total"].Value = Convert.ToDouble(((qtyincrement + 1) * Convert.ToDouble(salesPrice))).ToString("#######0.00");
+                            dataGridViewBillGeneration.Rows[firstIndex].Cells["Qty"].Value = qtyincrement + 1;
+                            dataGridViewBillGeneration.Rows[firstIndex].Cells["Total"].Value = ((qtyincrement + 1) * salesPrice).ToString("#######0.00");
                             countRow = 1;
                         }
                         txtbarcode.Text = string.Empty;

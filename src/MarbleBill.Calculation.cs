@@ -306,7 +306,7 @@ namespace MelraRia
         {
             MaxBillid();
 
-            dtquo = objdal.GetDataTable("select * from Estimation e inner join CustomerMaster ci on e.Custid=ci.Custid where QuoNo='" + Convert.ToString(QID).Replace("'", "''") + "' and e.Flag='A' AND Fyearid='" + FYearId + "'");
+            dtquo = objdal.GetDataTable("select * from Estimation e inner join CustomerMaster ci on e.Custid=ci.Custid where QuoNo='" + QID.Replace("'", "''") + "' and e.Flag='A' AND Fyearid='" + FYearId + "'");
 
             if (dtquo.Rows.Count > 0)
             {
@@ -328,12 +328,12 @@ namespace MelraRia
                 dt.Clear();
                 if (QID != "")
                 {
-                    str = "Select QuoNo,Itemname " + ItemDescr + ",(2-2) AS Stock ,HSN,qty,UOM,PricePerUnit, total,ISNULL (Discountper,0)as Dis,discount,taxableAmt, GSTrate,GSTamt,TotalAmt from EstimationDtls where QuoNo='" + Convert.ToString(QID).Replace("'", "''") + "' and Flag='A' AND Fyearid='" + FYearId + "'";
+                    str = "Select QuoNo,Itemname " + ItemDescr + ",(2-2) AS Stock ,HSN,qty,UOM,PricePerUnit, total,ISNULL (Discountper,0)as Dis,discount,taxableAmt, GSTrate,GSTamt,TotalAmt from EstimationDtls where QuoNo='" + QID.Replace("'", "''") + "' and Flag='A' AND Fyearid='" + FYearId + "'";
 
 
                 }
                 dataGridViewBillGeneration.Columns[16].Width = 68;
-                dt = objdal.GetDataTable(Convert.ToString(str));
+                dt = objdal.GetDataTable(str);
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dt.Rows.Count > 0)
@@ -362,14 +362,14 @@ namespace MelraRia
                             DiscPercentDtls = Convert.ToDouble(dr["GSTrate"]);
 
                         }
-                        mrp = Math.Round(Convert.ToDouble(mrp), 2);
+                        mrp = Math.Round(mrp, 2);
 
                         disAmt = Math.Round(mrp * Convert.ToDouble(qty), 2);
                         gstAmt = Math.Round(Convert.ToDouble(disAmt * DiscPercentDtls) / 100, 2);
                         string stock = Convert.ToString(dr["Stock"]);
 
                         double taxableAmt = disAmt;
-                        double total = Math.Round(taxableAmt + Convert.ToDouble(gstAmt), 2);
+                        double total = Math.Round(taxableAmt + gstAmt, 2);
                         dataGridViewBillGeneration.Rows.Add(0, desc, Itemdesc, stock, HSN, qty, 0, UOM, mrp, disAmt, 0, 0, taxableAmt, DiscPercentDtls.ToString(), gstAmt, total);
                     }
                     else

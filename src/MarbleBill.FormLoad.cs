@@ -157,8 +157,8 @@ namespace MelraRia
                 pnlVoucherPrePaid.Visible = false;
                 if (VOCHERID != string.Empty)
                 {
-                    VoucherNo = Convert.ToString(VOCHERID);
-                    bindVoucherCustDtls(Convert.ToString(VoucherNo));
+                    VoucherNo = VOCHERID;
+                    bindVoucherCustDtls(VoucherNo);
                     VoucherList = VoucherList + "," + VoucherNo;
 
                     if (Convert.ToDouble(FrmVoucherPaid) > 0)
@@ -169,9 +169,9 @@ namespace MelraRia
                 }
                 if (DeliveryID != string.Empty)
                 {
-                    DeliveryNo = Convert.ToString(DeliveryID);
+                    DeliveryNo = DeliveryID;
 
-                    bindDCCustDtls(Convert.ToString(DeliveryNo));
+                    bindDCCustDtls(DeliveryNo);
                 }
 
                 pnlFieldLocation();

@@ -111,7 +111,7 @@ namespace MelraRia
                             // product's own price is used only when that lookup returns nothing.
                             if (CustWiseProductRate == "True")
                             {
-                                str = "SELECT ISNULL(Rate,0) FROM RateMaster r INNER JOIN ProductDtls p on r.Id=p.Id WHERE CustId='" + Convert.ToString(CustId).Replace("'", "''") + "' and ItemName='" + productname.Replace("'", "''") + "'";
+                                str = "SELECT ISNULL(Rate,0) FROM RateMaster r INNER JOIN ProductDtls p on r.Id=p.Id WHERE CustId='" + CustId.Replace("'", "''") + "' and ItemName='" + productname.Replace("'", "''") + "'";
                                 var Crate = objCU.getvalue(str);
                                 if (!string.IsNullOrEmpty(Crate))
                                 {

@@ -615,7 +615,7 @@ namespace MelraRia
                                                ",Serialno,ItemDesc,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value," +
                                                "Field6Value,SalePrice,mrp,BoxSize,WholesaleStock,WholesaleUnit,Uid)" +
                                                "values(N'" + itemname + "','" + (-qty).ToString() + "','" + PPU.ToString() + "',N'" + uom + "',N'" + Hsn + "','" + cgstrate.ToString() + "','" + FYearId + "',N'" + barcode + "' " +
-                                               ",'" + SRN + "',N'" + itemdesc + "',N'" + fld1 + "',N'" + fld2 + "',N'" + fld3 + "',N'" + fld4 + "',N'" + fld5 + "',N'" + fld6 + "','" + PPU.ToString() + "','" + PPU.ToString() + "','" + boxSize.ToString() + "','" + (-Convert.ToDouble(sgstAmt)) + "','" + WholeSaleUnit + "','" + uid + "')";
+                                               ",'" + SRN + "',N'" + itemdesc + "',N'" + fld1 + "',N'" + fld2 + "',N'" + fld3 + "',N'" + fld4 + "',N'" + fld5 + "',N'" + fld6 + "','" + PPU.ToString() + "','" + PPU.ToString() + "','" + boxSize.ToString() + "','" + (-sgstAmt) + "','" + WholeSaleUnit + "','" + uid + "')";
                                     objdal.InsertUpdateDeleteData(str);
                                     count++;
                                 }

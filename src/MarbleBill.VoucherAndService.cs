@@ -47,7 +47,7 @@ namespace MelraRia
                 cbReportType.Text = "STANDARD FORMATVOUCHER";
                 cbReportType.Enabled = false;
                 VoucherFlag = "True";
-                if (("," + VoucherList + ",").Contains("," + Convert.ToString(VoucherNo) + ","))
+                if (("," + VoucherList + ",").Contains("," + VoucherNo + ","))
                 {
                     MessageBox.Show("Details already Exit");
                     return;
@@ -161,7 +161,7 @@ namespace MelraRia
             if (e.KeyCode == Keys.Return && txtVoucherNo.Text != string.Empty)
             {
                 VoucherNo = txtVoucherNo.Text.Trim();
-                bindVoucherCustDtls(Convert.ToString(VoucherNo));
+                bindVoucherCustDtls(VoucherNo);
                 str = "Select ISNULL(VoucherPaid,0) AS VoucherPaid FROM Voucher where VoucherNo='" + SqlText(VoucherNo) + "' and FyearId='" + SqlText(FYearId) + "' and VoucherType='Invoice'";
                 string value = objCU.getvalue(str);
                 if (Convert.ToDouble(value) > 0.0)
