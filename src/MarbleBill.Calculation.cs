@@ -549,7 +549,7 @@ namespace MelraRia
                 double prependingamt = 0;
                 double subTotal = 0;
                 double newbal = 0;
-                double spRivers = 0;
+                double CalculationFieldAmt = 0;
                 double finalbalamt = 0;
                 double totsumAmt = 0;
                 double totBillGstAmt = 0;
@@ -562,9 +562,9 @@ namespace MelraRia
                 prependingamt = Convert.ToDouble(txtPreBillPendingAmt.Text);
                 subTotal = Convert.ToDouble(txtSubTotal.Text);
                 double otherCharge = Convert.ToDouble(txtOtherCharges.Text);
-                spRivers = Convert.ToDouble(txtCalculationField.Text);
+                CalculationFieldAmt = Convert.ToDouble(txtCalculationField.Text);
                 totsumAmt = Convert.ToDouble(lblTotalServiceAmt.Text);
-                newbal = Math.Round((otherCharge + subTotal + totsumAmt + spRivers), 2);
+                newbal = Math.Round((otherCharge + subTotal + totsumAmt + CalculationFieldAmt), 2);
                 double discountPer = Convert.ToDouble(txtDisPercent.Text);
                 double totBillGstPer = Convert.ToDouble(cbBillGstPer.Text);
                 txtOtherPlusTot.Text = Convert.ToString(newbal);
