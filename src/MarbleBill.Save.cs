@@ -18,9 +18,7 @@ namespace MelraRia
             {
                 DataTable dt6 = new DataTable();
                 dt6.Clear();
-                string iv3 = "";
-                iv3 = "Select * from Bill where billno='" + cmbBillno.Text + "' and Flag='A' and Fyearid='" + objdal.FYearId + "'";
-                dt6 = objdal.GetDataTable(iv3);
+                dt6 = objdal.GetDataTable("Select * from Bill where billno='" + cmbBillno.Text + "' and Flag='A' and Fyearid='" + objdal.FYearId + "'");
                 if (dt6.Rows.Count > 0)
                 {
                     MessageBox.Show("Bill No Already Exit.Please Refresh Bill No");
@@ -46,8 +44,7 @@ namespace MelraRia
                 if (PrePendingAmtFlag > 0)
                 {
                     double z = Convert.ToDouble(txtOpeningBal.Text) + Convert.ToDouble(lblFinalamt.Text);
-                    string diyal = z.ToString();
-                    MessageBox.Show("Please enter PAID AMOUNT (RUPEES) less than or equal to " + diyal);
+                    MessageBox.Show("Please enter PAID AMOUNT (RUPEES) less than or equal to " + z);
                     txtPaidamt.Select();
                     return;
                 }
@@ -56,13 +53,11 @@ namespace MelraRia
 
                 if (Plimit != 0 && Plimit < sumOfCurrentOpenAndSumOfBillDueAndCurrentPending)
                 {
-                    string diyal = "";
                     DialogResult ds;
                     ds = MessageBox.Show("Your Credit limit Exceed,are you sure you want to Continue ?",
                                    "Continue", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk,
                                     MessageBoxDefaultButton.Button2);
-                    diyal = ds.ToString();
-                    if (diyal != "Yes")
+                    if (ds.ToString() != "Yes")
                     {
                         return;
                     }
