@@ -73,7 +73,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -95,16 +95,16 @@ namespace MelraRia
                 if (this.dtSupplierOutstanding.Rows.Count > 0)
                 {
                     int num = 1;
-                    foreach (DataRow row in (InternalDataCollectionBase)this.dtSupplierOutstanding.Rows)
+                    foreach (DataRow row in this.dtSupplierOutstanding.Rows)
                     {
-                        this.dataGridViewReport.Rows.Add((object)num, (object)row["StoreName"].ToString(), (object)row["StoreAdd"].ToString(), (object)row["Contno"].ToString(), (object)row["PurDue"].ToString(), (object)row["OpeningBal"].ToString(), (object)row["Advance"].ToString(), (object)row["total"].ToString(), (object)"WhatsApp");
+                        this.dataGridViewReport.Rows.Add(num, row["StoreName"].ToString(), row["StoreAdd"].ToString(), row["Contno"].ToString(), row["PurDue"].ToString(), row["OpeningBal"].ToString(), row["Advance"].ToString(), row["total"].ToString(), "WhatsApp");
                         num++;
                     }
                     this.lblTotalRecords.Text = Convert.ToString(this.dtSupplierOutstanding.Rows.Count);
                 }
                 else
                 {
-                    int num1 = (int)MessageBox.Show("No Records Found");
+                    MessageBox.Show("No Records Found");
                 }
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace MelraRia
                 }
                 else
                 {
-                    int num = (int)MessageBox.Show("No Data for printing !");
+                    MessageBox.Show("No Data for printing !");
                 }
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -182,7 +182,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -194,7 +194,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -206,7 +206,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -223,9 +223,9 @@ namespace MelraRia
                 }
                 else
                 {
-                    string str1 = this.cbFinancialYear.Text.Substring(0, 4);
-                    string str2 = this.cbFinancialYear.Text.Substring(7, 4);
-                    this.str = " select fyearid from FinancialYear where StartDate like '%" + str1 + "%' and EndDate like '%" + str2 + "%'";
+                    string startYear = this.cbFinancialYear.Text.Substring(0, 4);
+                    string endYear = this.cbFinancialYear.Text.Substring(7, 4);
+                    this.str = " select fyearid from FinancialYear where StartDate like '%" + startYear + "%' and EndDate like '%" + endYear + "%'";
                     this.isActiveYear = Convert.ToInt32(this.objCU.getvalue(this.str));
                     this.FYearId = " and pp.FYearId='" + this.isActiveYear.ToString() + "' AND so.FYearId='" + this.isActiveYear.ToString() + "' ";
                     this.FyearIdAnd = " FYearId='" + this.isActiveYear.ToString() + "' ";
@@ -233,7 +233,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -255,18 +255,18 @@ namespace MelraRia
                 if (this.dataGridViewReport.Columns[e.ColumnIndex].Name == "SEND ON")
                 {
                     string Number = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["CONTACT"].Value);
-                    string str1 = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["STORE NAME"].Value);
-                    string str2 = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["OPENING BALANCE"].Value);
-                    string str3 = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["ADVANCE"].Value);
-                    string str4 = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["BILL DUE"].Value);
-                    this.objdal.SendSmsOnWhatsApp(this.browserName, Number, "Dear " + str1 + " Pending Amt is " + str4 + ",Opening Balance " + str2 + " and Advance Amt " + str3 + " From," + this.CpName);
+                    string storeName = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["STORE NAME"].Value);
+                    string openingBalance = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["OPENING BALANCE"].Value);
+                    string advance = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["ADVANCE"].Value);
+                    string billDue = Convert.ToString(this.dataGridViewReport.Rows[e.RowIndex].Cells["BILL DUE"].Value);
+                    this.objdal.SendSmsOnWhatsApp(this.browserName, Number, "Dear " + storeName + " Pending Amt is " + billDue + ",Opening Balance " + openingBalance + " and Advance Amt " + advance + " From," + this.CpName);
                 }
                 this.dataGridViewReport.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             }
             catch (Exception ex)
             {
                 DataAccessClass.SendExcepToDB(ex);
-                int num = (int)MessageBox.Show(ex.Message, this.Text);
+                MessageBox.Show(ex.Message, this.Text);
             }
         }
 
