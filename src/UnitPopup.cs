@@ -30,7 +30,7 @@ namespace MelraRia
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private void RatePopup_Load(object sender, EventArgs e)
+        private void UnitPopup_Load(object sender, EventArgs e)
         {
 
             this.Location = new Point(450, 380);
@@ -54,7 +54,7 @@ namespace MelraRia
 
         }
 
-        private void cbRate_KeyDown(object sender, KeyEventArgs e)
+        private void cbUom_KeyDown(object sender, KeyEventArgs e)
         {
 
             try
@@ -62,7 +62,7 @@ namespace MelraRia
                 // Escape stores the current choice just as Enter does, rather than cancelling.
                 if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
                 {
-                    DataAccessLayer.DataAccessClass.UnitId = Convert.ToString(cbUom.Text);
+                    DataAccessLayer.DataAccessClass.UnitId = cbUom.Text;
                     // An empty unit, such as Escape with nothing chosen, is stored with size 1, so
                     // the sale entry always gets a size.
                     if (string.IsNullOrEmpty(DataAccessLayer.DataAccessClass.UnitId))
@@ -116,7 +116,7 @@ namespace MelraRia
             this.cbUom.Name = "cbUom";
             this.cbUom.Size = new Size(152, 39);
             this.cbUom.TabIndex = 202;
-            this.cbUom.KeyDown += new KeyEventHandler(this.cbRate_KeyDown);
+            this.cbUom.KeyDown += new KeyEventHandler(this.cbUom_KeyDown);
             // 
             // label15
             // 
@@ -139,7 +139,7 @@ namespace MelraRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "UnitPopup";
             this.Text = "RatePopup";
-            this.Load += new EventHandler(this.RatePopup_Load);
+            this.Load += new EventHandler(this.UnitPopup_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
