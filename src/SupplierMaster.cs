@@ -725,9 +725,9 @@ namespace MelraRia
         {
             // The new Purchase form opens under this form's MDI parent. This form is hidden, not
             // closed.
-            Purchase school = new Purchase();
-            school.MdiParent = this.ParentForm;
-            school.Show();
+            Purchase purchaseForm = new Purchase();
+            purchaseForm.MdiParent = this.ParentForm;
+            purchaseForm.Show();
             this.Hide();
         }
 
