@@ -415,9 +415,9 @@ namespace MelraRia
             
             try
             {
-                double NU;
-                NU = Convert.ToDouble(txtpending.Text) + Convert.ToDouble(txtopening.Text);
-                txtBillDue.Text = Convert.ToString(NU);
+                double billDue;
+                billDue = Convert.ToDouble(txtpending.Text) + Convert.ToDouble(txtopening.Text);
+                txtBillDue.Text = Convert.ToString(billDue);
             }
             catch (Exception)
             {
@@ -496,8 +496,8 @@ namespace MelraRia
             {
                 objdal.dtTransaction.Clear();
                 objCU.todaysDate();
-                double pp = 0;
-                double pp2 = 0;
+                double paymentLeft = 0;
+                double openingLeft = 0;
                 
                
               
@@ -521,7 +521,7 @@ namespace MelraRia
                     isAdvanceReturning = false;
                     if (txtPaymentNow.Text != string.Empty)
                     {
-                        pp = Convert.ToDouble(txtPaymentNow.Text.Trim());
+                        paymentLeft = Convert.ToDouble(txtPaymentNow.Text.Trim());
                         string remark = txtRemark.Text.Replace("'", "''");
                         string bankName = txtBankName.Text.Trim().Replace("'", "''");
                         string chequeDtls = txtcheque.Text.Trim().Replace("'", "''");
@@ -535,37 +535,37 @@ namespace MelraRia
                         {
                             purchaseType = "SupplierWiseDebit";
                         }
-                        sql = "Insert into PurchaseProductCreditDebitNote (StoreId,PPId,InvoiceNo,TotalPurAmt,FinalPurAmt,PurPaid,PurDue,NxtServieDt,PurDate,BankName,Chequekdtls,CreditDebitAmount,Remark,ReasonForIssuingNote,CrDrDate,FYearId,UserId,CrDrType) values('" + StoreId + "','" + PPID + "','" + InvoiceNo + "','" + txtFinalBillAmount.Text + "','" + txtFinalBillAmount.Text + "','" + txtBillPaid.Text + "','" + txtBillDue.Text + "',CONVERT(DATE,'" + DateTime.Now.ToString() + "',103),Convert(date,'" + dtpPaymentDate.Text + "',103),'" + bankName + "','" + chequeDtls + "','" + pp.ToString() + "',N'" + remark + "','" + cbReason.SelectedItem + "',CONVERT(DATE, '" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + purchaseType + "')";
+                        sql = "Insert into PurchaseProductCreditDebitNote (StoreId,PPId,InvoiceNo,TotalPurAmt,FinalPurAmt,PurPaid,PurDue,NxtServieDt,PurDate,BankName,Chequekdtls,CreditDebitAmount,Remark,ReasonForIssuingNote,CrDrDate,FYearId,UserId,CrDrType) values('" + StoreId + "','" + PPID + "','" + InvoiceNo + "','" + txtFinalBillAmount.Text + "','" + txtFinalBillAmount.Text + "','" + txtBillPaid.Text + "','" + txtBillDue.Text + "',CONVERT(DATE,'" + DateTime.Now.ToString() + "',103),Convert(date,'" + dtpPaymentDate.Text + "',103),'" + bankName + "','" + chequeDtls + "','" + paymentLeft.ToString() + "',N'" + remark + "','" + cbReason.SelectedItem + "',CONVERT(DATE, '" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + purchaseType + "')";
                         objdal.dtTransaction.Rows.Add(sql);
 
                       if(cbReason.Text == "SUPPLIER WISE CREDIT NOTE")
                       {
-                            sql = "Insert into PurchaseProduct (StoreId,InvoiceNo,TotalPurAmt,PurDiscount,FinalPurAmt,PurPaid,PurDue,NxtServieDt,PurDate,BankName,Chequekdtls,OtherCharges,RoundOffValue,FYearId,UserId,Remark,PurchaseType,ApproveType) values('" + StoreId + "','" + InvoiceNo + "','" + pp.ToString() + "','0','" + pp.ToString() + "','0','" + pp.ToString() + "',CONVERT(DATE,'"+DateTime.Now.ToString()+"',103),Convert(date,'" + System.DateTime.Today.ToString()+ "',103),'" + bankName + "','" + chequeDtls + "','0','0','" + FYearId + "','" + UserId + "','"+ remark + "','"+ purchaseType + "','Approve')";
+                            sql = "Insert into PurchaseProduct (StoreId,InvoiceNo,TotalPurAmt,PurDiscount,FinalPurAmt,PurPaid,PurDue,NxtServieDt,PurDate,BankName,Chequekdtls,OtherCharges,RoundOffValue,FYearId,UserId,Remark,PurchaseType,ApproveType) values('" + StoreId + "','" + InvoiceNo + "','" + paymentLeft.ToString() + "','0','" + paymentLeft.ToString() + "','0','" + paymentLeft.ToString() + "',CONVERT(DATE,'"+DateTime.Now.ToString()+"',103),Convert(date,'" + System.DateTime.Today.ToString()+ "',103),'" + bankName + "','" + chequeDtls + "','0','0','" + FYearId + "','" + UserId + "','"+ remark + "','"+ purchaseType + "','Approve')";
                             objdal.dtTransaction.Rows.Add(sql);
                         }
-                        if (pp > 0)
+                        if (paymentLeft > 0)
                         {
                             if (cbReason.Text == "SUPPLIER WISE DEBIT NOTE")
                             {
                                 if (Convert.ToDouble(txtopening.Text) > 0)
                                 {
                                     string opening = objCU.getvalue("Select OpeningBal from SupplierOpening where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "' ");
-                                    if (pp > Convert.ToDouble(opening))
+                                    if (paymentLeft > Convert.ToDouble(opening))
                                     {
-                                        pp = pp - Convert.ToDouble(opening);
+                                        paymentLeft = paymentLeft - Convert.ToDouble(opening);
                                         sql = "Update SupplierOpening set OpeningBal=0 where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "'";
                                         objdal.dtTransaction.Rows.Add(sql);
                                         purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + opening + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                         objdal.dtTransaction.Rows.Add(purrec);
 
-                                        if (pp > 0)
+                                        if (paymentLeft > 0)
                                         {
                                             if (Convert.ToDouble(txtpending.Text) > 0)
                                             {
-                                                if (pp > Convert.ToDouble(txtpending.Text))
+                                                if (paymentLeft > Convert.ToDouble(txtpending.Text))
                                                 {
 
-                                                    pp = Convert.ToDouble(txtpending.Text);
+                                                    paymentLeft = Convert.ToDouble(txtpending.Text);
                                                     
 
                                                     if (Convert.ToDouble(txtAdvance.Text) > 0)
@@ -595,7 +595,7 @@ namespace MelraRia
                                                 objdal.dtTransaction.Rows.Add(sql);
                                                 purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + txtCurrentAdvance.Text + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                                 objdal.dtTransaction.Rows.Add(purrec);
-                                                pp = 0;
+                                                paymentLeft = 0;
                                             }
 
 
@@ -606,45 +606,45 @@ namespace MelraRia
                                     }
                                     else
                                     {
-                                        pp2 = Convert.ToDouble(opening) - pp;
-                                        sql = "Update SupplierOpening set OpeningBal='" + pp2.ToString() + "' where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "'";
+                                        openingLeft = Convert.ToDouble(opening) - paymentLeft;
+                                        sql = "Update SupplierOpening set OpeningBal='" + openingLeft.ToString() + "' where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "'";
                                         objdal.dtTransaction.Rows.Add(sql);
 
                                         if (Convert.ToDouble(txtAdvance.Text) > 0)
                                         {
                                             purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + 0.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                             objdal.dtTransaction.Rows.Add(purrec);
-                                            pp = 0;
+                                            paymentLeft = 0;
                                         }
                                         else
                                         {
-                                            purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + pp.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
+                                            purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + paymentLeft.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                             objdal.dtTransaction.Rows.Add(purrec);
-                                            pp = 0;
+                                            paymentLeft = 0;
                                         }
                                     }
                                 }
                                 else if (Convert.ToDouble(txtopening.Text) == 0 && Convert.ToDouble(txtpending.Text) == 0)
                                 {
-                                    if (pp > 0)
+                                    if (paymentLeft > 0)
                                     {
                                         sql = "Update SupplierOpening set Advance='" + txtCurrentAdvance.Text + "' where StoreId=" + StoreId + " AND FYearId='" + FYearId + "'";
                                         objdal.dtTransaction.Rows.Add(sql);
-                                        purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + pp.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
+                                        purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "',0,'" + StoreId + "','" + paymentLeft.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                         objdal.dtTransaction.Rows.Add(purrec);
-                                        pp = 0;
+                                        paymentLeft = 0;
                                     }
                                     
                                      
                                     
                                 }
-                                else if (Convert.ToDouble(txtopening.Text) == 0 && Convert.ToDouble(txtpending.Text) > 0 && pp > 0)
+                                else if (Convert.ToDouble(txtopening.Text) == 0 && Convert.ToDouble(txtpending.Text) > 0 && paymentLeft > 0)
                                 {
 
-                                    if (pp > Convert.ToDouble(txtpending.Text))
+                                    if (paymentLeft > Convert.ToDouble(txtpending.Text))
                                     {
 
-                                        pp = Convert.ToDouble(txtpending.Text);
+                                        paymentLeft = Convert.ToDouble(txtpending.Text);
                                         
 
                                         if (Convert.ToDouble(txtAdvance.Text) > 0)
@@ -673,12 +673,12 @@ namespace MelraRia
                                 {
                                     double PP2 = 0;
 
-                                    if (pp > 0)
+                                    if (paymentLeft > 0)
                                     {
 
-                                        if (pp > Convert.ToDouble(r1["PurDue"]))
+                                        if (paymentLeft > Convert.ToDouble(r1["PurDue"]))
                                         {
-                                            pp = pp - Convert.ToDouble(r1["PurDue"]);
+                                            paymentLeft = paymentLeft - Convert.ToDouble(r1["PurDue"]);
 
                                             purrec = "update PurchaseProduct set PurPaid=" + Convert.ToDouble(r1["PurPaid"]).ToString() + "+" + Convert.ToDouble(r1["PurDue"]).ToString() + ",PurDue='0',RemainDrAmt='0' where PPid=" + r1["PPid"] + " ";
                                             objdal.dtTransaction.Rows.Add(purrec);
@@ -689,12 +689,12 @@ namespace MelraRia
                                         }
                                         else
                                         {
-                                            PP2 = Convert.ToDouble(r1["PurDue"]) - pp;
-                                            purrec = "update PurchaseProduct set PurPaid=" + Convert.ToDouble(r1["PurPaid"]).ToString() + "+" + pp.ToString() + ",PurDue='" + PP2.ToString() + "',RemainDrAmt='0' where PPid=" + r1["PPId"] + " ";
+                                            PP2 = Convert.ToDouble(r1["PurDue"]) - paymentLeft;
+                                            purrec = "update PurchaseProduct set PurPaid=" + Convert.ToDouble(r1["PurPaid"]).ToString() + "+" + paymentLeft.ToString() + ",PurDue='" + PP2.ToString() + "',RemainDrAmt='0' where PPid=" + r1["PPId"] + " ";
                                             objdal.dtTransaction.Rows.Add(purrec);
-                                            purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "','" + r1["PPid"] + "','" + StoreId + "','" + pp.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
+                                            purrec = "Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Remark,ApproveType) values('" + PurId + "','" + r1["PPid"] + "','" + StoreId + "','" + paymentLeft.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + bankName + "','" + chequeDtls + "','" + FYearId + "','" + UserId + "','" + remark + "','Approve')";
                                             objdal.dtTransaction.Rows.Add(purrec);
-                                            pp = 0;
+                                            paymentLeft = 0;
                                         }
 
                                     }
