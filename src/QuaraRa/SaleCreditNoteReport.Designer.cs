@@ -412,7 +412,7 @@ namespace QuaraRa
             this.ShowIcon = false;
             this.Text = "BILL REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.PurchaseDebitNoteReport_Load);
+            this.Load += new System.EventHandler(this.SaleCreditNoteReport_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

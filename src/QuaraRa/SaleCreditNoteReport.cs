@@ -22,7 +22,7 @@ namespace QuaraRa
             objdal.SetGridViewFontSize(dataGridViewReport);
         }
 
-        private void PurchaseDebitNoteReport_Load(object sender, EventArgs e)
+        private void SaleCreditNoteReport_Load(object sender, EventArgs e)
         {
             try
             {
