@@ -248,19 +248,15 @@ namespace MelraRia
 
                 if (objdal.dtTransaction.Rows.Count > 0)
                 {
-                    string displayMsg = "";
-                    string bugMsg = "";
-                    displayMsg = "Record updated successfully";
-                    bugMsg = "Something went wrong. Try again.";
                     if (objdal.InsertUpdateDeleteData(objdal.dtTransaction) > 0)
                     {
-                        MessageBox.Show(displayMsg);
+                        MessageBox.Show("Record updated successfully");
                         DisplayData(Qry);
                         clearFormFields();
                     }
                     else
                     {
-                        MessageBox.Show(bugMsg);
+                        MessageBox.Show("Something went wrong. Try again.");
                     }
                 }
                 else

@@ -241,22 +241,22 @@ namespace MelraRia
                     // The id list is seeded with "0" so the IN list is never empty. If ids 7 and
                     // 12 are ticked it becomes "0,7,12", and a value still equal to "0" means no
                     // row was ticked.
-                    string str = "0";
+                    string idList = "0";
                     for (int i = 0; i < this.itemsDataGridView.Rows.Count; i++)
                     {
                         // Rows never ticked since the last load hold a null Value, so the null
                         // check must come before the bool cast.
                         if ((this.itemsDataGridView.Rows[i].Cells[this.checkBoxColIndex].Value != null) && ((bool) this.itemsDataGridView.Rows[i].Cells[this.checkBoxColIndex].Value))
                         {
-                            string str2 = this.itemsDataGridView.Rows[i].Cells[this.idColIndex].Value.ToString();
-                            str = str + "," + str2;
+                            string id = this.itemsDataGridView.Rows[i].Cells[this.idColIndex].Value.ToString();
+                            idList = idList + "," + id;
                         }
                     }
-                    if (str != string.Empty)
+                    if (idList != string.Empty)
                     {
-                        this.str = "Update productdtls set Rmid='" + this.cbLocationAddr.SelectedValue?.ToString() + "' where Id in (" + str + ") ";
+                        this.str = "Update productdtls set Rmid='" + this.cbLocationAddr.SelectedValue?.ToString() + "' where Id in (" + idList + ") ";
                     }
-                    if (str == "0")
+                    if (idList == "0")
                     {
                         MessageBox.Show("Please check or uncheck items");
                     }
@@ -265,21 +265,17 @@ namespace MelraRia
                         this.objdal.dtTransaction.Rows.Add(new object[] { this.str });
                         if (this.objdal.dtTransaction.Rows.Count > 0)
                         {
-                            string str3 = "";
-                            string str4 = "";
-                            str3 = "Record updated successfully";
-                            str4 = "Something went wrong. Try again.";
                             // Only a result greater than zero counts as success. After success the
                             // grid is reloaded without the search filter.
                             if (this.objdal.InsertUpdateDeleteData(this.objdal.dtTransaction) > 0)
                             {
-                                MessageBox.Show(str3);
+                                MessageBox.Show("Record updated successfully");
                                 this.DisplayData(this.Qry);
                                 this.clearFormFields();
                             }
                             else
                             {
-                                MessageBox.Show(str4);
+                                MessageBox.Show("Something went wrong. Try again.");
                             }
                         }
                         else
