@@ -474,7 +474,7 @@ namespace MelraRia
                 {
                     dtTransaction.Clear();
                     /*  This query can be replaced with any other query as it is only for the user back up  */
-                    string str22 = String.Empty;
+                    string saveQuery = String.Empty;
 
                     // The button caption decides the mode. "&SUBMIT" inserts and "&UPDATE" updates
                     // the row in Eid. clearFormFields and CellClick switch the caption.
@@ -536,7 +536,7 @@ namespace MelraRia
                                     return;
                                 }
                                 ExtraFieldVisibilty();
-                                str22 = "Insert into ThirdPartyMaster(Tname,TContno,TEmail,Tadd,TRefdtls,TGstinnumber,TPendingAmtlimit,Transdate," + sql + "UserId" +
+                                saveQuery = "Insert into ThirdPartyMaster(Tname,TContno,TEmail,Tadd,TRefdtls,TGstinnumber,TPendingAmtlimit,Transdate," + sql + "UserId" +
                                     ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ",TImg" + ",lblOpeningBal" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
                                     "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) +
                                     "',N'" + SqlText(txtref.Text.Trim()) +
@@ -548,11 +548,11 @@ namespace MelraRia
 
                                 // The third value is true only for statements that carry the
                                 // @ImageData parameter, which takes pic.
-                                objdal.dtTransactionForImage.Rows.Add(str22, pic, true);
+                                objdal.dtTransactionForImage.Rows.Add(saveQuery, pic, true);
                             }
                             else
                             {
-                                str22 = "Insert into ThirdPartyMaster(Tname,TContno,TEmail,Tadd,TRefdtls,TGstinnumber,TPendingAmtlimit,Transdate," + sql + "UserId" +
+                                saveQuery = "Insert into ThirdPartyMaster(Tname,TContno,TEmail,Tadd,TRefdtls,TGstinnumber,TPendingAmtlimit,Transdate," + sql + "UserId" +
                                   ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
                                   "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) +
                                   "',N'" + SqlText(txtref.Text.Trim()) +
@@ -561,7 +561,7 @@ namespace MelraRia
                                   "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) +
                                   "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "')";
 
-                                objdal.dtTransactionForImage.Rows.Add(str22, pic, false);
+                                objdal.dtTransactionForImage.Rows.Add(saveQuery, pic, false);
                             }
                             // A result above 0 is taken as the statement having changed a row.
                             int result = 0;
@@ -630,7 +630,7 @@ namespace MelraRia
 
                             // Eid comes from a grid click or a fingerprint match. It is never 0
                             // here, because a 0 Eid goes with the "&SUBMIT" caption.
-                            str22 = "update ThirdPartyMaster set " +
+                            saveQuery = "update ThirdPartyMaster set " +
                                 "Tname=N'" + SqlText(txtPartyName.Text.Trim()) + "'," +
                                 "TGstinnumber=N'" + SqlText(txtGstNo.Text.Trim()) + "'," +
                                 " TContno=N'" + SqlText(txtcontactno.Text.Trim()) + "'," +
@@ -647,14 +647,14 @@ namespace MelraRia
                             int result = 0;
                             if (flagForLTI == "Yes")
                             {
-                                objdal.dtTransactionForImage.Rows.Add(str22, pic, true);
+                                objdal.dtTransactionForImage.Rows.Add(saveQuery, pic, true);
                                 result = objdal.InsertUpdateDeleteData(objdal.dtTransactionForImage, true);
                             }
                             else
                             {
                                 // Without a print the row carries only the statement, with no
                                 // image value.
-                                objdal.dtTransactionForImage.Rows.Add(str22);
+                                objdal.dtTransactionForImage.Rows.Add(saveQuery);
                                 result = objdal.InsertUpdateDeleteData(objdal.dtTransactionForImage);
                             }
                             /*  If Value is Greater than 0 that means the value of Result is not null so message will be display  */
