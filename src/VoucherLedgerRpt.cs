@@ -419,14 +419,14 @@ namespace MelraRia
                 }
                 else
                 {
-                    string s = ""; string e1 = "";
+                    string startYear = ""; string endYear = "";
 
                     // Expects text such as "2023 - 2024": the start year is taken from characters
                     // 0-3 and the end year from characters 7-10. Text shorter than 11 characters
                     // throws, and the catch below shows the message.
-                    s = cbFinancialYear.Text.Substring(0, 4);
-                    e1 = cbFinancialYear.Text.Substring(7, 4);
-                    str = " select fyearid from FinancialYear where StartDate like '%" + s + "%' and EndDate like '%" + e1 + "%'";
+                    startYear = cbFinancialYear.Text.Substring(0, 4);
+                    endYear = cbFinancialYear.Text.Substring(7, 4);
+                    str = " select fyearid from FinancialYear where StartDate like '%" + startYear + "%' and EndDate like '%" + endYear + "%'";
                     // The looked-up year id is kept in isActiveYear and written into every
                     // fragment as a quoted literal.
                     isActiveYear = Convert.ToInt32(objCU.getvalue(str));
