@@ -464,9 +464,9 @@ namespace MelraRia
             StrQuerySum = StrQuerySum + whereCon + " AND (b.PaymentMode='CASH' OR  b.PaymentMode='PARTIAL PAYMENT') ";
 
 
-            var portNo = objCu.getvalue(StrQuerySum);
-            if (portNo == "") portNo = "0";
-            lblTotalAmtCash.Text = portNo;
+            var cashTotal = objCu.getvalue(StrQuerySum);
+            if (cashTotal == "") cashTotal = "0";
+            lblTotalAmtCash.Text = cashTotal;
 
             string StrQuerySum1 = "select sum(s.billpaid)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   inner join SaleReceiptDtls s on b.BillNo=s.BillNo   ";
             // CREDIT PAID sums receipt rows from SaleReceiptDtls for CREDIT bills, while CREDIT
@@ -475,68 +475,68 @@ namespace MelraRia
             StrQuerySum1 = StrQuerySum1 + StrCredit + "  and s.Flag='A' AND b.PaymentMode='CREDIT'";
 
 
-            var portNo1 = objCu.getvalue(StrQuerySum1);
-            if (portNo1 == "") portNo1 = "0";
-            lblTotalAmtCredit.Text = portNo1;
+            var creditPaidTotal = objCu.getvalue(StrQuerySum1);
+            if (creditPaidTotal == "") creditPaidTotal = "0";
+            lblTotalAmtCredit.Text = creditPaidTotal;
 
             string StrQuerySum2C = "select sum(FinalBillamt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
             StrQuerySum2C = StrQuerySum2C + whereCon + " AND b.PaymentMode='CREDIT'";
-            var portNo2C = objCu.getvalue(StrQuerySum2C);
-            if (portNo2C == "") portNo2C = "0";
-            lblTotalCreditIssue.Text = portNo2C;
+            var creditIssueTotal = objCu.getvalue(StrQuerySum2C);
+            if (creditIssueTotal == "") creditIssueTotal = "0";
+            lblTotalCreditIssue.Text = creditIssueTotal;
             string StrQuerySum2 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum2 = StrQuerySum2 + whereCon + " AND (b.PaymentMode='CHEQUE' OR  b.PaymentMode='PARTIAL PAYMENT')";
-            var portNo2 = objCu.getvalue(StrQuerySum2);
-            if (portNo2 == "") portNo2 = "0";
-            lblTotalAmtCheque.Text = portNo2;
+            var chequeTotal = objCu.getvalue(StrQuerySum2);
+            if (chequeTotal == "") chequeTotal = "0";
+            lblTotalAmtCheque.Text = chequeTotal;
 
             string StrQuerySum6 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
             StrQuerySum6 = StrQuerySum6 + whereCon + " AND (b.PaymentMode='NEFT/IMPS' OR  b.PaymentMode='PARTIAL PAYMENT')";
-            var portNo6 = objCu.getvalue(StrQuerySum6);
-            if (portNo6 == "") portNo6 = "0";
-            lblTotalAmtNEFT_IMPS.Text = portNo6;
+            var neftImpsTotal = objCu.getvalue(StrQuerySum6);
+            if (neftImpsTotal == "") neftImpsTotal = "0";
+            lblTotalAmtNEFT_IMPS.Text = neftImpsTotal;
 
             string StrQuerySum3 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum3 = StrQuerySum3 + whereCon + " AND (b.PaymentMode='CARD PAYMENT' OR  b.PaymentMode='PARTIAL PAYMENT')";
-            var portNo3 = objCu.getvalue(StrQuerySum3);
-            if (portNo3 == "") portNo3 = "0";
-            lblTotalAmtCARD_PAYMENT.Text = portNo3;
+            var cardPaymentTotal = objCu.getvalue(StrQuerySum3);
+            if (cardPaymentTotal == "") cardPaymentTotal = "0";
+            lblTotalAmtCARD_PAYMENT.Text = cardPaymentTotal;
 
             string StrQuerySum13 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum13 = StrQuerySum13 + whereCon + " AND (b.PaymentMode='PARTIAL PAYMENT' or b.PaymentMode='PHONE PE')";
-            var portNo13 = objCu.getvalue(StrQuerySum13);
-            if (portNo13 == "") portNo13 = "0";
-            lblTotalAmtPHONEPE.Text = portNo13;
+            var phonePeTotal = objCu.getvalue(StrQuerySum13);
+            if (phonePeTotal == "") phonePeTotal = "0";
+            lblTotalAmtPHONEPE.Text = phonePeTotal;
 
             string StrQuerySum14 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum14 = StrQuerySum14 + whereCon + " AND (b.PaymentMode='PARTIAL PAYMENT' or b.PaymentMode='PAYTM')";
-            var portNo14 = objCu.getvalue(StrQuerySum14);
-            if (portNo14 == "") portNo14 = "0";
-            lblTotalPAYTMPAID.Text = portNo14;
+            var paytmTotal = objCu.getvalue(StrQuerySum14);
+            if (paytmTotal == "") paytmTotal = "0";
+            lblTotalPAYTMPAID.Text = paytmTotal;
 
             string StrQuerySum7 = "select sum(billDue)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid    ";
             StrQuerySum7 = StrQuerySum7 + whereCon + " ";
-            var portNo7 = objCu.getvalue(StrQuerySum7);
-            if (portNo7 == "") portNo7 = "0";
-            lblBillDue.Text = portNo7;
+            var billDueTotal = objCu.getvalue(StrQuerySum7);
+            if (billDueTotal == "") billDueTotal = "0";
+            lblBillDue.Text = billDueTotal;
 
             string StrQuerySum4 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum4 = StrQuerySum4 + whereCon + " ";
-            var portNo4 = objCu.getvalue(StrQuerySum4);
-            if (portNo4 == "") portNo4 = "0";
-            lblTotalAmt.Text = portNo4;
+            var billAmountTotal = objCu.getvalue(StrQuerySum4);
+            if (billAmountTotal == "") billAmountTotal = "0";
+            lblTotalAmt.Text = billAmountTotal;
 
             string StrQuerySum5 = "select sum(billdiscount)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum5 = StrQuerySum5 + whereCon + " ";
-            var portNo5 = objCu.getvalue(StrQuerySum5);
-            if (portNo5 == "") portNo5 = "0";
-            lblDis.Text = portNo5;
+            var billDiscountTotal = objCu.getvalue(StrQuerySum5);
+            if (billDiscountTotal == "") billDiscountTotal = "0";
+            lblDis.Text = billDiscountTotal;
 
             string StrQuerySum15 = "select sum(discountamt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid    ";
             StrQuerySum15 = StrQuerySum15 + whereCon + " ";
-            var portNo15 = objCu.getvalue(StrQuerySum15);
-            if (portNo15 == "") portNo15 = "0";
-            lblProductWiseDis.Text = portNo15;
+            var productDiscountTotal = objCu.getvalue(StrQuerySum15);
+            if (productDiscountTotal == "") productDiscountTotal = "0";
+            lblProductWiseDis.Text = productDiscountTotal;
 
             // Total discount adds the bill-level sum to the line-level sum. For example, 50 of
             // bill discount and 30 of product discount shows 80. Both labels were set to at least
@@ -545,15 +545,15 @@ namespace MelraRia
 
             string StrQuerySum6t = "select sum(finalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid     ";
             StrQuerySum6t = StrQuerySum6t + whereCon + " ";
-            var portNo6t = objCu.getvalue(StrQuerySum6t);
-            if (portNo6t == "") portNo6t = "0";
-            lblFinal.Text = portNo6t;
+            var finalAmountTotal = objCu.getvalue(StrQuerySum6t);
+            if (finalAmountTotal == "") finalAmountTotal = "0";
+            lblFinal.Text = finalAmountTotal;
 
             string StrQuerySum6GP = "select sum(finalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   ";
             StrQuerySum6GP = StrQuerySum6GP + whereCon + " AND (b.PaymentMode='PARTIAL PAYMENT' or b.PaymentMode='GOOGLE PAY')";
-            var portNo6GP = objCu.getvalue(StrQuerySum6GP);
-            if (portNo6GP == "") portNo6GP = "0";
-            lblTotalGPayAmt.Text = portNo6GP;
+            var googlePayTotal = objCu.getvalue(StrQuerySum6GP);
+            if (googlePayTotal == "") googlePayTotal = "0";
+            lblTotalGPayAmt.Text = googlePayTotal;
 
             String strOpenBalQuery;
             String strOpenBalPaidQuery;
