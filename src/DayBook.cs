@@ -213,8 +213,8 @@ namespace MelraRia
                 this.txtChequeDtls.Text = string.Empty;
                 this.bindaccountname();
                 this.bindacctype();
-                this.bindan();
-                this.bindat();
+                this.bindAccountName();
+                this.bindAccountType();
                 this.ddlaccname.Text = "--Select--";
                 this.ddlPaymode.Text = "Other";
                 this.btnAddCust.Text = "&SUBMIT";
@@ -356,7 +356,7 @@ namespace MelraRia
         #endregion
 
         #region BIND DDL REASON
-        private void bindan()
+        private void bindAccountName()
         {
             try
             {
@@ -473,7 +473,7 @@ namespace MelraRia
         #endregion
 
         #region  AT
-        private void bindat()
+        private void bindAccountType()
         {
             try
             {
@@ -513,8 +513,8 @@ namespace MelraRia
         {
             try
             {
-                bindat();
-                bindan();
+                bindAccountType();
+                bindAccountName();
                 if (ddlPaymode.Text == "By Cheque")
                 {
                     this.pnlcheque.Visible = true;
@@ -664,8 +664,8 @@ namespace MelraRia
         {
             try
             {
-                bindat();
-                bindan();
+                bindAccountType();
+                bindAccountName();
                 if (ddlPaymode.Text == "By Cheque")
                 {
                     this.pnlcheque.Visible = true;
@@ -816,7 +816,7 @@ namespace MelraRia
                     }
 
                     DisplayData();
-                    bindan();
+                    bindAccountName();
                 }
             }
             catch (Exception ex)

@@ -535,8 +535,8 @@ namespace MelraRia
 
                     rd.Load(strPrint);
 
-                    DataSet ddd = objdal.GetDataSet(objdal.dtTransactionForDataSet);
-                    rd.SetDataSource(ddd);
+                    DataSet reportData = objdal.GetDataSet(objdal.dtTransactionForDataSet);
+                    rd.SetDataSource(reportData);
 
                     foreach (ReportObject repObj in rd.ReportDefinition.ReportObjects)
                     {
@@ -547,9 +547,9 @@ namespace MelraRia
 
                             if (subRepName == "CgstRt")
                             {
-                                if (ddd.Tables.Contains("dtbilldtls"))
+                                if (reportData.Tables.Contains("dtbilldtls"))
                                 {
-                                    DataTable dtDSs = ddd.Tables["dtbilldtls"];
+                                    DataTable dtDSs = reportData.Tables["dtbilldtls"];
                                     subRepDoc.SetDataSource(dtDSs);
                                 }
                             }
