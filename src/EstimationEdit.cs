@@ -748,13 +748,13 @@ namespace MelraRia
                 double price = 0;
                 double tot = 0;
                 double dis = 0;
-                double disrate = 0;
+                double taxableTotal = 0;
                 double Taxableamt = 0;
-                double tota = 0;
-                double gstra = 0;
+                double gstTotal = 0;
+                double gstRate = 0;
                 double gstamt = 0;
-                double tot1 = 0;
-                double F_Tot12 = 0;
+                double estimateTotal = 0;
+                double finalTotal = 0;
                 double alldis = 0;
                 double finaltot = 0;
                 double Qty = 0;
@@ -770,11 +770,11 @@ namespace MelraRia
                     lblTotQty.Text = Math.Round(QtyTot, 2).ToString();
 
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["Price"].Value), out price);
-                    dataGridViewEstimationEdit.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(Convert.ToDouble(Qty * price), 2));
+                    dataGridViewEstimationEdit.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(Qty * price, 2));
 
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["Total"].Value), out tot);
-                    tot1 = tot1 + tot;
-                    lblEstimateTotal.Text = Math.Round(tot1, 2).ToString();
+                    estimateTotal = estimateTotal + tot;
+                    lblEstimateTotal.Text = Math.Round(estimateTotal, 2).ToString();
 
                     // A non-empty DIS % always overrides a discount amount typed into the line,
                     // because the amount is recalculated from the percent.
@@ -785,7 +785,7 @@ namespace MelraRia
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["Discount"].Value), out dis);
                     alldis = alldis + dis;
                     lblDisTot.Text = Math.Round(alldis, 2).ToString();
-                    double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["GSTrate"].Value), out gstra);
+                    double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["GSTrate"].Value), out gstRate);
 
                     double thisTaxable;
                     // With IncludedGst the line total already holds GST, so the taxable part is
@@ -793,25 +793,25 @@ namespace MelraRia
                     // amount is simply total minus discount.
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        thisTaxable = Math.Round(Convert.ToDouble((Math.Round(Convert.ToDouble(tot - dis), 2)) / (Convert.ToDouble(gstra) + 100) * 100), 2);
+                        thisTaxable = Math.Round((Math.Round(tot - dis, 2)) / (gstRate + 100) * 100, 2);
                     }
                     else
                     {
-                        thisTaxable = Math.Round(Convert.ToDouble(tot - dis), 2);
+                        thisTaxable = Math.Round(tot - dis, 2);
                     }
                     dataGridViewEstimationEdit.Rows[i].Cells["Taxableamt"].Value = Convert.ToString(thisTaxable);
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["Taxableamt"].Value), out Taxableamt);
-                    disrate = disrate + Taxableamt;
-                    lblTotalTaxableAmt.Text = Math.Round(disrate, 2).ToString();
+                    taxableTotal = taxableTotal + Taxableamt;
+                    lblTotalTaxableAmt.Text = Math.Round(taxableTotal, 2).ToString();
 
-                    dataGridViewEstimationEdit.Rows[i].Cells["GSTamt"].Value = Convert.ToString(Math.Round(Convert.ToDouble(Taxableamt * gstra / 100), 2));
+                    dataGridViewEstimationEdit.Rows[i].Cells["GSTamt"].Value = Convert.ToString(Math.Round(Taxableamt * gstRate / 100, 2));
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["GSTamt"].Value), out gstamt);
-                    tota = tota + gstamt;
-                    lblTotalSgst.Text = Math.Round(tota, 2).ToString();
+                    gstTotal = gstTotal + gstamt;
+                    lblTotalSgst.Text = Math.Round(gstTotal, 2).ToString();
                     dataGridViewEstimationEdit.Rows[i].Cells["FinalAmt"].Value = Convert.ToString(Math.Round(Taxableamt + gstamt, 2));
                     double.TryParse(Convert.ToString(dataGridViewEstimationEdit.Rows[i].Cells["FinalAmt"].Value), out finaltot);
-                    F_Tot12 = F_Tot12 + finaltot;
-                    txtSubTotal.Text = Math.Round(F_Tot12, 2).ToString();
+                    finalTotal = finalTotal + finaltot;
+                    txtSubTotal.Text = Math.Round(finalTotal, 2).ToString();
                     // This value is replaced after the loop, so txtSubTotal is what carries the
                     // line sum on to cal.
                     lblFinalamt.Text = Math.Round(Convert.ToDouble(txtSubTotal.Text)).ToString();
