@@ -723,23 +723,23 @@ namespace MelraRia
                 // Every copy of a repeated name is listed, including the first. For example,
                 // "Bolt" on rows 2 and 5 adds both rows to the duplicate grid, and only row 2 is
                 // then kept in the upload grid.
-                foreach(DataRow v1 in dtResults.Rows)
+                foreach(DataRow excelRow in dtResults.Rows)
                 {
-                    string v = "";
-                    v = v1["Product Name"].ToString();
+                    string productName = "";
+                    productName = excelRow["Product Name"].ToString();
                     int cnt = 0;
-                    foreach (DataGridViewRow r3 in itemsDataGridView.Rows)
+                    foreach (DataGridViewRow gridRow in itemsDataGridView.Rows)
                     {
-                        string v3 = "";
-                        v3 = r3.Cells["Product Name"].Value.ToString();
-                        if (v == v3)
+                        string gridProductName = "";
+                        gridProductName = gridRow.Cells["Product Name"].Value.ToString();
+                        if (productName == gridProductName)
                         {
                             cnt = cnt + 1;
                         }
                     }
                     if(cnt>1)
                     {
-                        dgvCheckDuplicateInExelGrid.Rows.Add(v1["SrNo"], v1[Field1lblValue], v1[Field2lblValue], v1[Field3lblValue], v1[Field4lblValue], v1[Field5lblValue], v1[Field6lblValue], v1["Product Name"], v1["Product Desc"], v1["Stock"], v1["UOM"], v1["Price/Unit"], v1["HSN"], v1["GST"], v1["SalePrice"], v1["MRP"], v1["CompanyName"], v1["GroupName"]);
+                        dgvCheckDuplicateInExelGrid.Rows.Add(excelRow["SrNo"], excelRow[Field1lblValue], excelRow[Field2lblValue], excelRow[Field3lblValue], excelRow[Field4lblValue], excelRow[Field5lblValue], excelRow[Field6lblValue], excelRow["Product Name"], excelRow["Product Desc"], excelRow["Stock"], excelRow["UOM"], excelRow["Price/Unit"], excelRow["HSN"], excelRow["GST"], excelRow["SalePrice"], excelRow["MRP"], excelRow["CompanyName"], excelRow["GroupName"]);
                     }
                 }
 
@@ -823,16 +823,16 @@ namespace MelraRia
                 }
                 dgvCheckDuplicateInProductDtls.Rows.Clear();
                 dgvCheckDuplicateInProductDtls.Refresh();
-                foreach (DataGridViewRow v3 in itemsDataGridView.Rows)
+                foreach (DataGridViewRow gridRow in itemsDataGridView.Rows)
                 {
-                    string v = "";
-                    v = Convert.ToString(v3.Cells["Product Name"].Value);
-                    if(objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + EscapeSql(v) + "'").Rows.Count > 0)
+                    string productName = "";
+                    productName = Convert.ToString(gridRow.Cells["Product Name"].Value);
+                    if(objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + EscapeSql(productName) + "'").Rows.Count > 0)
                     {
-                            dgvCheckDuplicateInProductDtls.Rows.Add(v3.Cells["SrNo"].Value, v3.Cells[Field1lblValue].Value, v3.Cells[Field2lblValue].Value,
-                                v3.Cells[Field3lblValue].Value, v3.Cells[Field4lblValue].Value, v3.Cells[Field5lblValue].Value, v3.Cells[Field6lblValue].Value,
-                                v3.Cells["Product Name"].Value, v3.Cells["Product Desc"].Value, v3.Cells["Stock"].Value, v3.Cells["UOM"].Value, v3.Cells["Price/Unit"].Value,
-                                v3.Cells["HSN"].Value, v3.Cells["GST"].Value, v3.Cells["SalePrice"].Value, v3.Cells["MRP"].Value, v3.Cells["CompanyName"].Value, v3.Cells["GroupName"].Value);
+                            dgvCheckDuplicateInProductDtls.Rows.Add(gridRow.Cells["SrNo"].Value, gridRow.Cells[Field1lblValue].Value, gridRow.Cells[Field2lblValue].Value,
+                                gridRow.Cells[Field3lblValue].Value, gridRow.Cells[Field4lblValue].Value, gridRow.Cells[Field5lblValue].Value, gridRow.Cells[Field6lblValue].Value,
+                                gridRow.Cells["Product Name"].Value, gridRow.Cells["Product Desc"].Value, gridRow.Cells["Stock"].Value, gridRow.Cells["UOM"].Value, gridRow.Cells["Price/Unit"].Value,
+                                gridRow.Cells["HSN"].Value, gridRow.Cells["GST"].Value, gridRow.Cells["SalePrice"].Value, gridRow.Cells["MRP"].Value, gridRow.Cells["CompanyName"].Value, gridRow.Cells["GroupName"].Value);
                     }
                 }
                 // The upload button becomes visible only here, which enforces the check order.
