@@ -1081,7 +1081,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
+                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "'";
 
                                 }
                                 else
@@ -1093,7 +1093,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "'";
+                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "'";
                                 }
                                 else
                                 {
@@ -1120,7 +1120,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
@@ -1131,7 +1131,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
@@ -1157,7 +1157,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
@@ -1168,7 +1168,7 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text.ToString()) + "' ";
+                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {

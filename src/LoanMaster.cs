@@ -223,7 +223,7 @@ namespace MelraRia
                     if (Convert.ToDouble(txtFinalBillAmount.Text) < Convert.ToDouble(txtPaymentNow.Text))
                     {
                         txtPaymentNow.SelectAll();
-                        MessageBox.Show("Please enter Pay Amt less than or equal to Total Loan Amt " + txtFinalBillAmount.Text.ToString() + ".");
+                        MessageBox.Show("Please enter Pay Amt less than or equal to Total Loan Amt " + txtFinalBillAmount.Text + ".");
                         return;
                     }
                     else
