@@ -334,8 +334,8 @@ namespace MelraRia
                                         {
                                             ext3 = ext;
                                         }
-                                        double Billpaid = Convert.ToDouble(txtBillPaid.Text.Trim()) + Convert.ToDouble(ext3);
-                                        double Due = Convert.ToDouble(txtpending.Text.Trim()) - Convert.ToDouble(ext3);
+                                        double Billpaid = Convert.ToDouble(txtBillPaid.Text.Trim()) + ext3;
+                                        double Due = Convert.ToDouble(txtpending.Text.Trim()) - ext3;
                                         if (Due < 0)
                                         {
                                             Due = 0;

@@ -404,8 +404,8 @@ namespace MelraRia
                                 {
                                     temp = curPayment;
                                 }
-                                double update_paid = Convert.ToDouble(txtBillPaid.Text.Trim()) + Convert.ToDouble(temp);
-                                double update_pending = Convert.ToDouble(txtpending.Text.Trim()) - Convert.ToDouble(temp);
+                                double update_paid = Convert.ToDouble(txtBillPaid.Text.Trim()) + temp;
+                                double update_pending = Convert.ToDouble(txtpending.Text.Trim()) - temp;
                                 if (update_pending < 0)
                                 {
                                     update_pending = 0;

@@ -567,7 +567,7 @@ namespace MelraRia
             strOpenBalPaidQuery = "select ISNULL(sum (Billpaid),0) as OpenBal from CustomerMaster cm inner join CustomerOpening co on co.CustId=cm.Custid inner join SaleReceiptDtls sr on sr.Custid=cm.Custid  " + StrOpenBal + "   ";
             lblOpenBalPaidText = objCu.getvalue(strOpenBalPaidQuery);
             lblOpenBalPaidText = (lblOpenBalPaidText == "" ? "0" : lblOpenBalPaidText);
-            lblTotalOpenBalPaid.Text = Convert.ToString(lblOpenBalPaidText);
+            lblTotalOpenBalPaid.Text = lblOpenBalPaidText;
         }
 
         private void addDataGridHeaders()

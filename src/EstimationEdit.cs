@@ -471,7 +471,7 @@ namespace MelraRia
                     // str holds the select list and str2 the FROM and WHERE part. str is a shared
                     // field, so the select list must be set just before this join.
                     str2 = str + str2;
-                    dt = objdal.GetDataTable(Convert.ToString(str2));
+                    dt = objdal.GetDataTable(str2);
                     // Hidden columns still carry the values that the row click copies into the
                     // edit panel.
                     if (dt.Rows.Count > 0)
@@ -689,7 +689,7 @@ namespace MelraRia
                     // Stock is a constant 0 here, not the product's stock.
                     str2 = "select Itemname,ItemDesc,(2-2) as Stock,HSN,Qty,UOM,PricePerUnit,Total,ISNULL(DiscountPer,0)as dis,Discount,TaxableAmt,GSTrate,GSTamt,TotalAmt from EstimationDtls where QuoNo='" + QuoNo.Replace("'", "''") + "' and Flag='A' and FYearId='" + FYearId + "'";
                 }
-                dt = objdal.GetDataTable(Convert.ToString(str2));
+                dt = objdal.GetDataTable(str2);
                 if (dt.Rows.Count > 0)
                 {
                     // Rows are appended without clearing. The grid is emptied by Back, which is
@@ -973,11 +973,11 @@ namespace MelraRia
                             // of "0" the price is unchanged.
                             if (ItemRateGstCalculation == "IncludedGst")
                             {
-                                rate = Math.Round(Convert.ToDouble(itmRate), 2);
+                                rate = Math.Round(itmRate, 2);
                             }
                             else
                             {
-                                rate = Math.Round(Convert.ToDouble(itmRate) / (Convert.ToDouble(gstrate) + 100) * 100, 2);
+                                rate = Math.Round(itmRate / (Convert.ToDouble(gstrate) + 100) * 100, 2);
                             }
                             int colIndx = dataGridViewEstimationEdit.CurrentCell.ColumnIndex;
                             dataGridViewEstimationEdit["Stock", e.RowIndex].Value = stk;
