@@ -213,8 +213,8 @@ namespace MelraRia
                 this.txtChequeDtls.Text = string.Empty;
                 this.bindaccountname();
                 this.bindacctype();
-                this.bindAccountName();
-                this.bindAccountType();
+                this.bindContraAccountName();
+                this.bindContraAccountType();
                 this.ddlaccname.Text = "--Select--";
                 this.ddlPaymode.Text = "Other";
                 this.btnAddCust.Text = "&SUBMIT";
@@ -356,7 +356,7 @@ namespace MelraRia
         #endregion
 
         #region BIND DDL REASON
-        private void bindAccountName()
+        private void bindContraAccountName()
         {
             try
             {
@@ -473,7 +473,7 @@ namespace MelraRia
         #endregion
 
         #region  AT
-        private void bindAccountType()
+        private void bindContraAccountType()
         {
             try
             {
@@ -513,8 +513,8 @@ namespace MelraRia
         {
             try
             {
-                bindAccountType();
-                bindAccountName();
+                bindContraAccountType();
+                bindContraAccountName();
                 if (ddlPaymode.Text == "By Cheque")
                 {
                     this.pnlcheque.Visible = true;
@@ -664,8 +664,8 @@ namespace MelraRia
         {
             try
             {
-                bindAccountType();
-                bindAccountName();
+                bindContraAccountType();
+                bindContraAccountName();
                 if (ddlPaymode.Text == "By Cheque")
                 {
                     this.pnlcheque.Visible = true;
@@ -816,7 +816,7 @@ namespace MelraRia
                     }
 
                     DisplayData();
-                    bindAccountName();
+                    bindContraAccountName();
                 }
             }
             catch (Exception ex)
