@@ -91,7 +91,7 @@ public class CommonUtility
     /// </summary>
     public static int getmaxid(string ColName, string TblName)
     {
-        int pub_id = 0;
+        int nextId = 0;
 
         using (SqlConnection connection = new SqlConnection(sDecrpt))
         {
@@ -102,10 +102,10 @@ public class CommonUtility
 
                 while (reader.Read())
                 {
-                    pub_id = Convert.ToInt32(reader["Id"]);
+                    nextId = Convert.ToInt32(reader["Id"]);
                 }
                 connection.Close();
-                return pub_id;
+                return nextId;
             }
         }
     }
@@ -128,13 +128,13 @@ public class CommonUtility
         cnn.Open();
 
 
-        int recAffected = Convert.ToInt32(command.ExecuteScalar());
+        int result = Convert.ToInt32(command.ExecuteScalar());
 
 
         cnn.Close();
 
 
-        return recAffected;
+        return result;
     }
 
 
@@ -155,13 +155,13 @@ public class CommonUtility
 
 
 
-        string recAffected = Convert.ToString(command.ExecuteScalar());
+        string result = Convert.ToString(command.ExecuteScalar());
 
 
         cnn.Close();
 
 
-        return recAffected;
+        return result;
     }
 
     /// <summary>
@@ -174,9 +174,9 @@ public class CommonUtility
         cnn.Close();
         SqlCommand command = new SqlCommand(str, cnn);
         cnn.Open();
-        string recAffected = Convert.ToString(command.ExecuteScalar());
+        string result = Convert.ToString(command.ExecuteScalar());
         cnn.Close();
-        return recAffected;
+        return result;
     }
 
     /// <summary>
@@ -210,11 +210,11 @@ public class CommonUtility
 
 
         cnn.Open();
-        int recAffected = Convert.ToInt32(Convert.ToString(command.ExecuteScalar()));
+        int result = Convert.ToInt32(Convert.ToString(command.ExecuteScalar()));
         cnn.Close();
 
 
-        return recAffected;
+        return result;
 
     }
 
