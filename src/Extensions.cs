@@ -43,11 +43,11 @@ namespace MelraRia
                             // Single quotes are doubled so the menu name fits inside the SQL
                             // string literal.
                             int MenuID = Convert.ToInt32(CommonUtility.getvalue("Select Menuid  from MenuMaster  where Manuname='" + mnuName.Replace("'", "''") + "'", ""));
-                            string MenuMasterMenuID = "  Insert into UserAccess(Menuid,Userid,Access,CreationId,AccessDate)values" +
+                            string accessInsertQuery = "  Insert into UserAccess(Menuid,Userid,Access,CreationId,AccessDate)values" +
                                              "('" + MenuID.ToString() + "', '" + FavouriteMenuAccess.UserIdForAccess + "','" + "Yes" + "','" + FavouriteMenuAccess.CreationId + "',CONVERT(DATE, '" + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) ) ";
                             // Each highlighted button appends one INSERT to the shared static
                             // string, so repeated calls keep adding to it.
-                            StrQryMain += MenuMasterMenuID;
+                            StrQryMain += accessInsertQuery;
 
                             // With no underscore, IndexOf gives -1 and the whole name is kept. For
                             // example, "mnu_12" yields "12".
