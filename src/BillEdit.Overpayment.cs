@@ -21,11 +21,11 @@ namespace MelraRia
             // Default is "continue". Only a Cancel press in one of the dialogs below flips it to
             // false.
             CancelDialogClicked = true;
-            Double a = PrepaidAmtGreaterThanZeroOrPendingAmtLessThanZeor;//Parameter
-            if (a > 0)
+            Double amount = PrepaidAmtGreaterThanZeroOrPendingAmtLessThanZeor;//Parameter
+            if (amount > 0)
             {//Prepaid
 
-                returningAmt = a;
+                returningAmt = amount;
                 // Every receipt row queued in this call shares this one SaleRecId, so a single
                 // overpayment stays grouped as one receipt spread over several targets.
                 SaleId = objCU.getvalue("select max(SaleRecId)+1 from SaleReceiptDtls where FYearId=" + FYearId);
@@ -82,34 +82,34 @@ namespace MelraRia
                     // Clears the opening balance first and sends the rest to advance. For example,
                     // surplus 500 with opening 300 gives 300 off opening and 200 to advance.
                     // Surplus 200 with opening 300 gives 200 off and leaves 100 owed.
-                    if (a >= amtLeft)
+                    if (amount >= amtLeft)
                     {
                         returningAmt1 = amtLeft;
-                        a = a - amtLeft;
-                        returningAmt2 = a;
+                        amount = amount - amtLeft;
+                        returningAmt2 = amount;
                         amtLeft = 0;
                     }
                     else
                     {
-                        returningAmt1 = a;
-                        amtLeft = amtLeft - a;
-                        a = 0;
+                        returningAmt1 = amount;
+                        amtLeft = amtLeft - amount;
+                        amount = 0;
                         returningAmt2 = 0;
                     }
 
                     result2 = MessageBox.Show("Are you sure you want to add Rs." + returningAmt2 + " in Advace and subtract Rs. " + returningAmt1 + " from Opening Balance ?", "Close", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button3);
                     if (result2.ToString() == "Yes")
                     {
-                        // When a is above zero, the opening balance was fully covered, so it is
+                        // When amount is above zero, the opening balance was fully covered, so it is
                         // zeroed outright. Otherwise the reduced amtLeft is written back.
-                        if (a > 0)
+                        if (amount > 0)
                         {
                             string q1 = "Update CustomerOpening set OpeningBal=0 where CustId='" + CustId + "' AND FYearId='" + FYearId + "'";
                             this.objdal.dtTransaction.Rows.Add(q1);
-                            str = "Update CustomerOpening set Advance=Advance+'" + a + "' where CustId='" + CustId + "' AND FYearId=" + FYearId + "";
+                            str = "Update CustomerOpening set Advance=Advance+'" + amount + "' where CustId='" + CustId + "' AND FYearId=" + FYearId + "";
                             this.objdal.dtTransaction.Rows.Add(str);
 
-                            str = "Insert into SaleReceiptDtls(SaleRecId,Billno,CustId,BillPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + SaleId + "','-1','" + CustId + "','" + a + "','" + objCU.todaysDate() + "','" + EscapeSqlText(cbBillType.Text) + "','" + EscapeSqlText(txtBankname.Text.Trim()) + "','" + EscapeSqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                            str = "Insert into SaleReceiptDtls(SaleRecId,Billno,CustId,BillPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + SaleId + "','-1','" + CustId + "','" + amount + "','" + objCU.todaysDate() + "','" + EscapeSqlText(cbBillType.Text) + "','" + EscapeSqlText(txtBankname.Text.Trim()) + "','" + EscapeSqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                             this.objdal.dtTransaction.Rows.Add(str);
                         }
                         else
@@ -148,32 +148,32 @@ namespace MelraRia
                         // Surplus at least equal to the total due on other bills clears them all
                         // and leaves the rest for advance. For example, 500 against 300 due gives
                         // 300 to bills and 200 to advance.
-                        if (a >= Billduetop)
+                        if (amount >= Billduetop)
                         {
                             returningAmt1 = Billduetop;
-                            a = a - Billduetop;
-                            returningAmt2 = a;
+                            amount = amount - Billduetop;
+                            returningAmt2 = amount;
                         }
                         else
                         {
-                            returningAmt1 = a;
+                            returningAmt1 = amount;
                             // Billduetop is reused from here on as the amount still to spread
                             // across bills. When the surplus is smaller than the total due, only
                             // the surplus is handed out.
-                            Billduetop = a;
-                            a = 0;
+                            Billduetop = amount;
+                            amount = 0;
                             returningAmt2 = 0;
                         }
 
                         result2 = MessageBox.Show("Are you sure you want to add Rs." + returningAmt2 + " in Advace and subtract Rs. " + returningAmt1 + " from Other Bills ?", "Close", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button3);
                         if (result2.ToString() == "Yes")
                         {
-                            if (a > 0)
+                            if (amount > 0)
                             {
-                                str = "Update CustomerOpening set Advance=Advance+'" + a + "' where CustId='" + CustId + "' AND FYearId=" + FYearId + "";
+                                str = "Update CustomerOpening set Advance=Advance+'" + amount + "' where CustId='" + CustId + "' AND FYearId=" + FYearId + "";
                                 this.objdal.dtTransaction.Rows.Add(str);
 
-                                str = "Insert into SaleReceiptDtls(SaleRecId,Billno,CustId,BillPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + SaleId + "','-1','" + CustId + "','" + a + "','" + objCU.todaysDate() + "','" + EscapeSqlText(cbBillType.Text) + "','" + EscapeSqlText(txtBankname.Text.Trim()) + "','" + EscapeSqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
+                                str = "Insert into SaleReceiptDtls(SaleRecId,Billno,CustId,BillPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) values('" + SaleId + "','-1','" + CustId + "','" + amount + "','" + objCU.todaysDate() + "','" + EscapeSqlText(cbBillType.Text) + "','" + EscapeSqlText(txtBankname.Text.Trim()) + "','" + EscapeSqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "')";
                                 this.objdal.dtTransaction.Rows.Add(str);
 
                                 // Spreads Billduetop over the other bills that are still due. A
@@ -275,31 +275,31 @@ namespace MelraRia
 
                         // This prompt shows the whole surplus without a breakdown. The split
                         // between opening balance, bills and advance is worked out only after Yes.
-                        result2 = MessageBox.Show("Are you sure you want to subtract Rs." + a + " from Opening Balance , from Other Bills and add to Advance ?", "Close", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button3);
+                        result2 = MessageBox.Show("Are you sure you want to subtract Rs." + amount + " from Opening Balance , from Other Bills and add to Advance ?", "Close", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button3);
                         if (result2.ToString() == "Yes")
                         {
                             double opening = 0;
 
                             // The opening balance takes what it can first. For example, surplus
                             // 500 with opening 300 gives opening 300, and 200 passes on to bills.
-                            opening = a >= amtLeft ? amtLeft : a;
+                            opening = amount >= amtLeft ? amtLeft : amount;
                             // When the surplus exactly equals the opening balance, the else path
                             // runs. amtLeft becomes 0, and nothing passes on to bills.
-                            if (a > amtLeft)
+                            if (amount > amtLeft)
                             {
-                                a = a - amtLeft;
+                                amount = amount - amtLeft;
                                 // From here Billduetop holds the money left after the opening
                                 // balance, not the total bill due. The loop below spends it, and
                                 // whatever remains after the loop goes to advance.
-                                Billduetop = a;
+                                Billduetop = amount;
                             }
                             else
                             {
-                                amtLeft = amtLeft - a;
-                                a = 0;
-                                Billduetop = a;
+                                amtLeft = amtLeft - amount;
+                                amount = 0;
+                                Billduetop = amount;
                             }
-                            if (a > 0)
+                            if (amount > 0)
                             {
                                 string q1 = "Update CustomerOpening set OpeningBal=0 where CustId='" + CustId + "' AND FYearId='" + FYearId + "'";
                                 this.objdal.dtTransaction.Rows.Add(q1);
