@@ -124,45 +124,45 @@ namespace MelraRia
             // The bill must belong to CustomerId and match InvoiceNo. If no row matches, none of
             // the fields below change.
             string strcustdtls = "select * from Bill b inner join CustomerMaster cm on cm.Custid=b.Custid where cm.Custid=" + CustomerId.ToString() + " and b.BillNo='" + EscapeSqlLiteral(InvoiceNo) + "'";
-            dttt = objdal.GetDataTable(strcustdtls);
-            if (dttt.Rows.Count > 0)
+            dtBill = objdal.GetDataTable(strcustdtls);
+            if (dtBill.Rows.Count > 0)
             {
-                lblBillno.Text = Convert.ToString(dttt.Rows[0]["BillNo"]);
-                txtCustomerName.Text = Convert.ToString(dttt.Rows[0]["Custname"]);
-                txtCustomerPhone.Text = Convert.ToString(dttt.Rows[0]["Contno"]);
-                lblBillTotal.Text = Convert.ToString(dttt.Rows[0]["Totalbillamt"]);
-                lblFinalamt.Text = Convert.ToString(dttt.Rows[0]["Finalbillamt"]);
-                txtPrePaidAmt.Text = Convert.ToString(dttt.Rows[0]["Billpaid"]);
-                lblPendingAmt.Text = Convert.ToString(dttt.Rows[0]["Billdue"]);
+                lblBillno.Text = Convert.ToString(dtBill.Rows[0]["BillNo"]);
+                txtCustomerName.Text = Convert.ToString(dtBill.Rows[0]["Custname"]);
+                txtCustomerPhone.Text = Convert.ToString(dtBill.Rows[0]["Contno"]);
+                lblBillTotal.Text = Convert.ToString(dtBill.Rows[0]["Totalbillamt"]);
+                lblFinalamt.Text = Convert.ToString(dtBill.Rows[0]["Finalbillamt"]);
+                txtPrePaidAmt.Text = Convert.ToString(dtBill.Rows[0]["Billpaid"]);
+                lblPendingAmt.Text = Convert.ToString(dtBill.Rows[0]["Billdue"]);
                 PrePaidAmtFromBEdit = Convert.ToDouble(txtPrePaidAmt.Text);
-                txtOtherCharges.Text = Convert.ToString(dttt.Rows[0]["OtherCharges"]);
-                txtCalculationField.Text = Convert.ToString(dttt.Rows[0]["CalculationFieldValue"]);
+                txtOtherCharges.Text = Convert.ToString(dtBill.Rows[0]["OtherCharges"]);
+                txtCalculationField.Text = Convert.ToString(dtBill.Rows[0]["CalculationFieldValue"]);
               
-                txtRoundOff.Text = Convert.ToString(dttt.Rows[0]["RoundOffValue"]);
-                txtNextDt.Text = Convert.ToString(dttt.Rows[0]["NxtServieDt"]);
-                txtcheque.Text = Convert.ToString(dttt.Rows[0]["Chequekdtls"]);
-                txtBankname.Text = Convert.ToString(dttt.Rows[0]["BankName"]);
+                txtRoundOff.Text = Convert.ToString(dtBill.Rows[0]["RoundOffValue"]);
+                txtNextDt.Text = Convert.ToString(dtBill.Rows[0]["NxtServieDt"]);
+                txtcheque.Text = Convert.ToString(dtBill.Rows[0]["Chequekdtls"]);
+                txtBankname.Text = Convert.ToString(dtBill.Rows[0]["BankName"]);
                 if (txtDynamicRemark != null)
                 {
-                    txtDynamicRemark.Text = Convert.ToString(dttt.Rows[0]["Remark"]);
+                    txtDynamicRemark.Text = Convert.ToString(dtBill.Rows[0]["Remark"]);
                 }
                 // A chained assignment passes on the right-hand value, so PaymentModeBE gets the
                 // stored payment mode even if the combo box does not accept that text.
-                PaymentModeBE = cbBillType.Text = Convert.ToString(dttt.Rows[0]["PaymentMode"]);
-                cbStateType.Text = NormalizeBillStateType(Convert.ToString(dttt.Rows[0]["StateType"]));
-                CustId = Convert.ToString(dttt.Rows[0]["Custid"]);
-                finalbillAmt = Convert.ToDouble(dttt.Rows[0]["Finalbillamt"]);
+                PaymentModeBE = cbBillType.Text = Convert.ToString(dtBill.Rows[0]["PaymentMode"]);
+                cbStateType.Text = NormalizeBillStateType(Convert.ToString(dtBill.Rows[0]["StateType"]));
+                CustId = Convert.ToString(dtBill.Rows[0]["Custid"]);
+                finalbillAmt = Convert.ToDouble(dtBill.Rows[0]["Finalbillamt"]);
                 // BILL EDIT ADD EXTRA FIELDS
 
-                txtFieldValue1.Text = Convert.ToString(dttt.Rows[0]["Field1Value"]);
-                txtFieldValue2.Text = Convert.ToString(dttt.Rows[0]["Field2Value"]);
-                txtFieldValue3.Text = Convert.ToString(dttt.Rows[0]["Field3Value"]);
-                txtFieldValue4.Text = Convert.ToString(dttt.Rows[0]["Field4Value"]);
-                txtFieldValue5.Text = Convert.ToString(dttt.Rows[0]["Field5Value"]);
-                txtFieldValue6.Text = Convert.ToString(dttt.Rows[0]["Field6Value"]);
-                ItemRateGstCalculation = Convert.ToString(dttt.Rows[0]["ItemRateGstCalculation"]);
-                txtDisPercent.Text = Convert.ToString(dttt.Rows[0]["DiscountSlab"]);
-                BillId = Convert.ToString(dttt.Rows[0]["Billid"]);
+                txtFieldValue1.Text = Convert.ToString(dtBill.Rows[0]["Field1Value"]);
+                txtFieldValue2.Text = Convert.ToString(dtBill.Rows[0]["Field2Value"]);
+                txtFieldValue3.Text = Convert.ToString(dtBill.Rows[0]["Field3Value"]);
+                txtFieldValue4.Text = Convert.ToString(dtBill.Rows[0]["Field4Value"]);
+                txtFieldValue5.Text = Convert.ToString(dtBill.Rows[0]["Field5Value"]);
+                txtFieldValue6.Text = Convert.ToString(dtBill.Rows[0]["Field6Value"]);
+                ItemRateGstCalculation = Convert.ToString(dtBill.Rows[0]["ItemRateGstCalculation"]);
+                txtDisPercent.Text = Convert.ToString(dtBill.Rows[0]["DiscountSlab"]);
+                BillId = Convert.ToString(dtBill.Rows[0]["Billid"]);
                 // BILL EDIT ADD EXTRA FIELDS END
                 billNo = Convert.ToString(InvoiceNo);
                 // fillGrid2 reads the billNo field set on the line above, not only its argument,
@@ -170,7 +170,7 @@ namespace MelraRia
                 fillGrid2(billNo);
                 // The bill-wise discount is written after the item grid loads. The totals
                 // therefore use it only in the sumOfGridColumn call at the end of this method.
-                txtDisAmtBillWise.Text = Convert.ToString(dttt.Rows[0]["Discountamt"]);
+                txtDisAmtBillWise.Text = Convert.ToString(dtBill.Rows[0]["Discountamt"]);
                
                 // This sums the customer's open dues for the active financial year, leaving out
                 // the current bill (billid != BillId). The bill being edited is therefore not

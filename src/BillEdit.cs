@@ -25,7 +25,7 @@ namespace MelraRia
         private CommonUtility objCU = new CommonUtility();
 
         private DataTable dt = new DataTable();
-        DataTable dttt = new DataTable();
+        DataTable dtBill = new DataTable();
 
         String billNo = "";
         string PriceCalculation = " PricePerUnit ";
@@ -172,9 +172,9 @@ namespace MelraRia
             {
                 // DISTINCT lists each HSN code once. Rows are read from the "hsn" column, so param
                 // must select that column.
-                DataTable dttt = objdal.GetDataTable("Select DISTINCT " + param + " from ProductDtls where flag='A'");
-                List<string> _plist1 = new List<string>(dttt.Rows.Count);
-                foreach (DataRow dr1 in dttt.Rows)
+                DataTable dtValues = objdal.GetDataTable("Select DISTINCT " + param + " from ProductDtls where flag='A'");
+                List<string> _plist1 = new List<string>(dtValues.Rows.Count);
+                foreach (DataRow dr1 in dtValues.Rows)
                 {
                     col.Add((string)dr1["hsn"]);
                 }
@@ -256,11 +256,11 @@ namespace MelraRia
 
                 // DISTINCT lists each unit once. Rows are read from the "uom" column, so param
                 // must select that column.
-                DataTable dttt = objdal.GetDataTable("Select DISTINCT " + param + " from ProductDtls where flag='A'");
+                DataTable dtValues = objdal.GetDataTable("Select DISTINCT " + param + " from ProductDtls where flag='A'");
 
-                List<string> _plist1 = new List<string>(dttt.Rows.Count);
+                List<string> _plist1 = new List<string>(dtValues.Rows.Count);
 
-                foreach (DataRow dr1 in dttt.Rows)
+                foreach (DataRow dr1 in dtValues.Rows)
                 {
                     col.Add((string)dr1["uom"]);
                 }

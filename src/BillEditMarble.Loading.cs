@@ -21,39 +21,39 @@ namespace MelraRia
         {
             String str1;
             str1 = "select * from Bill b inner join CustomerMaster cm on cm.Custid=b.Custid where cm.Custid=" + CustomerId + " and b.BillNo='" + InvoiceNo + "'";
-            dttt = objdal.GetDataTable(str1);
-            if (dttt.Rows.Count > 0)
+            dtBill = objdal.GetDataTable(str1);
+            if (dtBill.Rows.Count > 0)
             {
-                lblBillno.Text = Convert.ToString(dttt.Rows[0]["BillNo"]);
-                txtCustomerName.Text = Convert.ToString(dttt.Rows[0]["Custname"]);
-                txtCustomerPhone.Text = Convert.ToString(dttt.Rows[0]["Contno"]);
+                lblBillno.Text = Convert.ToString(dtBill.Rows[0]["BillNo"]);
+                txtCustomerName.Text = Convert.ToString(dtBill.Rows[0]["Custname"]);
+                txtCustomerPhone.Text = Convert.ToString(dtBill.Rows[0]["Contno"]);
 
-                lblBillTotal.Text = Convert.ToString(dttt.Rows[0]["Totalbillamt"]);
-                lblFinalamt.Text = Convert.ToString(dttt.Rows[0]["Finalbillamt"]);
-                txtPrePaidAmt.Text = Convert.ToString(dttt.Rows[0]["Billpaid"]);
-                lblPendingAmt.Text = Convert.ToString(dttt.Rows[0]["Billdue"]);
-                txtOtherCharges.Text = Convert.ToString(dttt.Rows[0]["OtherCharges"]);
-                txtCalculationField.Text = Convert.ToString(dttt.Rows[0]["CalculationFieldValue"]);
-                txtRoundOff.Text = Convert.ToString(dttt.Rows[0]["RoundOffValue"]);
-                txtNextDt.Text = Convert.ToString(dttt.Rows[0]["NxtServieDt"]);
-                txtcheque.Text = Convert.ToString(dttt.Rows[0]["Chequekdtls"]);
-                txtBankname.Text = Convert.ToString(dttt.Rows[0]["BankName"]);
-                CustId = Convert.ToString(dttt.Rows[0]["Custid"]);
-                finalbillAmt = Convert.ToDouble(dttt.Rows[0]["Finalbillamt"]);
-                txtFieldValue1.Text = Convert.ToString(dttt.Rows[0]["Field1Value"]);
-                txtFieldValue2.Text = Convert.ToString(dttt.Rows[0]["Field2Value"]);
-                txtFieldValue3.Text = Convert.ToString(dttt.Rows[0]["Field3Value"]);
-                txtFieldValue4.Text = Convert.ToString(dttt.Rows[0]["Field4Value"]);
-                txtFieldValue5.Text = Convert.ToString(dttt.Rows[0]["Field5Value"]);
-                txtFieldValue6.Text = Convert.ToString(dttt.Rows[0]["Field6Value"]);
-                ItemRateGstCalculation = Convert.ToString(dttt.Rows[0]["ItemRateGstCalculation"]);
-                txtDisPercent.Text = Convert.ToString(dttt.Rows[0]["DiscountSlab"]);
-                BillId = Convert.ToString(dttt.Rows[0]["Billid"]);
+                lblBillTotal.Text = Convert.ToString(dtBill.Rows[0]["Totalbillamt"]);
+                lblFinalamt.Text = Convert.ToString(dtBill.Rows[0]["Finalbillamt"]);
+                txtPrePaidAmt.Text = Convert.ToString(dtBill.Rows[0]["Billpaid"]);
+                lblPendingAmt.Text = Convert.ToString(dtBill.Rows[0]["Billdue"]);
+                txtOtherCharges.Text = Convert.ToString(dtBill.Rows[0]["OtherCharges"]);
+                txtCalculationField.Text = Convert.ToString(dtBill.Rows[0]["CalculationFieldValue"]);
+                txtRoundOff.Text = Convert.ToString(dtBill.Rows[0]["RoundOffValue"]);
+                txtNextDt.Text = Convert.ToString(dtBill.Rows[0]["NxtServieDt"]);
+                txtcheque.Text = Convert.ToString(dtBill.Rows[0]["Chequekdtls"]);
+                txtBankname.Text = Convert.ToString(dtBill.Rows[0]["BankName"]);
+                CustId = Convert.ToString(dtBill.Rows[0]["Custid"]);
+                finalbillAmt = Convert.ToDouble(dtBill.Rows[0]["Finalbillamt"]);
+                txtFieldValue1.Text = Convert.ToString(dtBill.Rows[0]["Field1Value"]);
+                txtFieldValue2.Text = Convert.ToString(dtBill.Rows[0]["Field2Value"]);
+                txtFieldValue3.Text = Convert.ToString(dtBill.Rows[0]["Field3Value"]);
+                txtFieldValue4.Text = Convert.ToString(dtBill.Rows[0]["Field4Value"]);
+                txtFieldValue5.Text = Convert.ToString(dtBill.Rows[0]["Field5Value"]);
+                txtFieldValue6.Text = Convert.ToString(dtBill.Rows[0]["Field6Value"]);
+                ItemRateGstCalculation = Convert.ToString(dtBill.Rows[0]["ItemRateGstCalculation"]);
+                txtDisPercent.Text = Convert.ToString(dtBill.Rows[0]["DiscountSlab"]);
+                BillId = Convert.ToString(dtBill.Rows[0]["Billid"]);
                 billNo = Convert.ToString(InvoiceNo);
                 fillGrid2(billNo);
 
                 /////////////////// Get Bill Wise Discount Amount
-                txtDisAmtBillWise.Text = Convert.ToString(dttt.Rows[0]["Discountamt"]);
+                txtDisAmtBillWise.Text = Convert.ToString(dtBill.Rows[0]["Discountamt"]);
 
                 //////////////////// Get Pending amount of previous bill
                 txtPreBillPendingAmt.Text = objCU.getvalue("SELECT ISNULL( SUM(billDue),0)" +

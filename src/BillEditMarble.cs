@@ -28,7 +28,7 @@ namespace MelraRia
         }
         DataAccessClass objdal = new DataAccessClass();
         CommonUtility objCU = new CommonUtility();
-        DataTable dttt = new DataTable();
+        DataTable dtBill = new DataTable();
         DataTable dt = new DataTable();
         string billNo = "";
         /// <summary>
