@@ -201,10 +201,10 @@ namespace MelraRia
 
         private void Resolution()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
             // Positions and sizes are changed only when the working area is 1100 pixels wide or
             // less. Wider screens keep the designer layout.
-            if (x <= 1100)
+            if (screenWidth <= 1100)
             {
 
                 mainPanel.Location = new Point(0, 0);

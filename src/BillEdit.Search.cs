@@ -425,8 +425,8 @@ public partial class BillEdit : Form
 
 	private void pnlVisibility()
 	{
-		x = Screen.PrimaryScreen.WorkingArea.Width;
-		if (x <= 1100)
+		screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+		if (screenWidth <= 1100)
 		{
 			if (pnlName == "BillSearch")
 			{

@@ -94,7 +94,7 @@ namespace MelraRia
         public string FYearId = null;
         public string UserId;
         public string CustTypeRateAmt = null;
-        int x;
+        int screenWidth;
         TextBox tbQty, tbPrice, tbDiscount, tbCell, tbGrdFld1;
         double finalbillAmt, PrePaidAmtFromBEdit = 0,returingAtm,disAmt;
         private bool CancelDialogClicked = false;

@@ -81,8 +81,8 @@ namespace MelraRia
         //This function modify form controls location and size for differnt monitors size
         private void Resolution()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1100)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1100)
             {
                 mainPanel.Location = new Point(0, 0);
                 pnlBillSearch.Location = new Point(20, 32);

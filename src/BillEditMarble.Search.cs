@@ -511,8 +511,8 @@ namespace MelraRia
         /// </summary>
         private void pnlVisibility()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1100)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1100)
             {
 
                 if (pnlName == "BillSearch")

@@ -125,7 +125,7 @@ namespace MelraRia
         double subtotalvalue;
         string cn;
         public string FYearId, UserId, CustTypeRateAmt;
-        int x;
+        int screenWidth;
         double finalbillAmt;
         string CustId = "";
         string NewCustID = "";
