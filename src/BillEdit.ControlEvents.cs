@@ -104,7 +104,7 @@ namespace MelraRia
                     // shown total becomes the discounted figure. With total 1000, discount 100 and
                     // 18%, tax is 162 and the bill is 900 + 162 = 1062. In other cases tax is
                     // taken on the undiscounted 1000, giving 900 + 180 = 1080.
-                    if (cn.Contains("x.y.traders"))
+                    if (companyName.Contains("x.y.traders"))
                     {
                         totalAmount -= Convert.ToDouble(txtDisAmtBillWise.Text);
                         txtOtherPlusTot.Text = Convert.ToString(totalAmount);
@@ -127,7 +127,7 @@ namespace MelraRia
 
             // For everyone except "x.y.traders", the shown total has the discount taken off here,
             // after tax was worked out on the full amount.
-            if (!cn.Contains("x.y.traders"))
+            if (!companyName.Contains("x.y.traders"))
                 txtOtherPlusTot.Text = Convert.ToString(totalAmount - disBillWise);
 
             txtDisAmtBillWise.Text = disBillWise.ToString();
@@ -505,11 +505,11 @@ namespace MelraRia
                         if (Convert.ToDouble(txtDisPercent.Text) != 0)
                         {
                             
-                            // The percentage base depends on cn. For "x.y.traders" it is
+                            // The percentage base depends on companyName. For "x.y.traders" it is
                             // SubTotalg; otherwise it is SubTotalg plus other charges and the
                             // calculation field, before any bill discount. For example, 5% of
                             // 1040.25 is 52.0125, stored as 52.01.
-                            if (cn.Contains("x.y.traders"))
+                            if (companyName.Contains("x.y.traders"))
                                 disAmt = Math.Round(Convert.ToDouble(SubTotalg.Text) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
                             else
                                 disAmt = Math.Round(Math.Round(Convert.ToDouble(SubTotalg.Text.Trim()) + Convert.ToDouble(txtOtherCharges.Text.Trim()) + Convert.ToDouble(txtCalculationField.Text.Trim()), 2) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);

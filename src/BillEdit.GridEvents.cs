@@ -146,7 +146,7 @@ namespace MelraRia
                             // product's own rate is kept.
                             if (DataAccessLayer.DataAccessClass.GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("sample.industries"))
+                                if (companyName.Contains("sample.industries"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -12,7 +12,7 @@ namespace MelraRia
         {
             try
             {
-                cn = DataAccessLayer.DataAccessClass._CName.ToLower();
+                companyName = DataAccessLayer.DataAccessClass._CName.ToLower();
                 str = "select EndDate from FinancialYear where IsActive='true'";
                 enddate = objCU.getvalue(str);
                 // Both dates are compared as dd-MM-yyyy text, so only the calendar day counts and

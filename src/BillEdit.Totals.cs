@@ -145,9 +145,9 @@ namespace MelraRia
                     RestoreProductGstRateIfNeeded(i);
 
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out taxPer);
-                    // For a cn containing this fixed text, the rate is forced to 0. The taxable
+                    // For a companyName containing this fixed text, the rate is forced to 0. The taxable
                     // amount then equals the net line amount, and GST is 0.
-                    if (cn.Contains("s.p.polymer"))
+                    if (companyName.Contains("s.p.polymer"))
                     {
                         taxPer = 0;
                     }

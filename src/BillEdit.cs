@@ -90,7 +90,7 @@ namespace MelraRia
         double profitLoss = 0;
         double Minqty = 0, mindis = 0, maxdis = 0, minprice = 0, maxprice = 0, WPrice = 0;
         double subtotalvalue = 0;
-        string cn;
+        string companyName;
         public string FYearId = null;
         public string UserId;
         public string CustTypeRateAmt = null;

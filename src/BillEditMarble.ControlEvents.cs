@@ -109,9 +109,9 @@ namespace MelraRia
             {
                 if (gstPer != 0)
                 {
-                    // Only when cn contains "prirotor": the discount comes off the taxable base
+                    // Only when companyName contains "prirotor": the discount comes off the taxable base
                     // before tax, and that reduced base is written back at once.
-                    if (cn.Contains("prirotor"))
+                    if (companyName.Contains("prirotor"))
                     {
                         otherPlusTotal -= Convert.ToDouble(this.txtDisAmtBillWise.Text);
                         this.txtOtherPlusTot.Text = Convert.ToString(otherPlusTotal);
@@ -131,7 +131,7 @@ namespace MelraRia
             }
             // In the "prirotor" case this box is written only inside the tax branch above. With a
             // zero rate or item-wise tax it keeps the value it was read with.
-            if (!cn.Contains("prirotor"))
+            if (!companyName.Contains("prirotor"))
             {
                 this.txtOtherPlusTot.Text = Convert.ToString(otherPlusTotal);
             }
@@ -512,10 +512,10 @@ namespace MelraRia
                     {
                         if (Convert.ToDouble(txtDisPercent.Text) != 0)
                         {
-                            // The percent applies to SubTotalg when cn contains "prirotor".
+                            // The percent applies to SubTotalg when companyName contains "prirotor".
                             // Otherwise it applies to the total that already includes other
                             // charges. Example: 10% of 1000 gives 100.
-                            if (cn.Contains("prirotor"))
+                            if (companyName.Contains("prirotor"))
                             {
                                 disAmt = Math.Round(Convert.ToDouble(SubTotalg.Text) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
 

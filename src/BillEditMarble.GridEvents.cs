@@ -161,7 +161,7 @@ namespace MelraRia
                             // rate 0 on the line.
                             if (DataAccessClass.GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("sample.trader"))
+                                if (companyName.Contains("sample.trader"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -155,7 +155,7 @@ namespace MelraRia {
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out GST);
                     // Rows are tax-free when the lower-cased company name contains this text. The
                     // name is set on load, so this depends on BillEdit_Load having run first.
-                    if (cn.Contains("a.b.industries")) {
+                    if (companyName.Contains("a.b.industries")) {
                         GST = 0;
                     }
 
@@ -708,14 +708,14 @@ namespace MelraRia {
         }
 
         /// <summary>
-        /// Load order matters. cn must be set before any recalculation uses the company-name check,
+        /// Load order matters. companyName must be set before any recalculation uses the company-name check,
         /// and the edit branch loads the customer bill before the round-off mode and rate are read
         /// below. Calculations triggered inside GetCustomerDtls therefore see the earlier
         /// CustomRoundOff and CustTypeRateAmt values.
         /// </summary>
         private void BillEdit_Load(object sender, EventArgs e) {
             try {
-                cn = DataAccessClass._CName.ToLower();
+                companyName = DataAccessClass._CName.ToLower();
                 objdal.DateRange(dtpBilldate);
                 objdal.DateRange(txtNextDt);
                 objdal.bindboBox(cbReportType, "PrintFormatName", "Bid", "PrintFormat where Form='Bill'", true);

@@ -123,7 +123,7 @@ namespace MelraRia
         double WPrice;
 
         double subtotalvalue;
-        string cn;
+        string companyName;
         public string FYearId, UserId, CustTypeRateAmt;
         int screenWidth;
         double finalbillAmt;
