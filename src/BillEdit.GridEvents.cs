@@ -233,7 +233,7 @@ namespace MelraRia
                                 dataGridViewBillGeneration["GSTCal", e.RowIndex].Value = ItemRateGstCalculation;
                             }
 
-                            rate = Math.Round(Convert.ToDouble(total), 2);
+                            rate = Math.Round(total, 2);
 
                             string boxsize = Convert.ToString(dt.Rows[0]["BoxSize"]);
 
@@ -448,7 +448,7 @@ namespace MelraRia
                     // stripped from the price.
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        rate = Math.Round(Convert.ToDouble(total), 2);
+                        rate = Math.Round(total, 2);
                     }
                     else
                     {
@@ -456,7 +456,7 @@ namespace MelraRia
                         // share. Example: a price of 118 at 18 gives 118 / 118 * 100 = 100.00.
                         // This uses the form-level gstrate last set by an ItemName lookup, not the
                         // row's GSTrate cell.
-                        rate = Math.Round(Convert.ToDouble(total) / (Convert.ToDouble(gstrate) + 100) * 100, 2);
+                        rate = Math.Round(total / (Convert.ToDouble(gstrate) + 100) * 100, 2);
                     }
                 }
                 else if (cell.OwningColumn.Name == "subtotal")

@@ -164,7 +164,7 @@ namespace MelraRia
                 txtDisPercent.Text = Convert.ToString(dtBill.Rows[0]["DiscountSlab"]);
                 BillId = Convert.ToString(dtBill.Rows[0]["Billid"]);
                 // BILL EDIT ADD EXTRA FIELDS END
-                billNo = Convert.ToString(InvoiceNo);
+                billNo = InvoiceNo;
                 // fillGrid2 reads the billNo field set on the line above, not only its argument,
                 // so this assignment must come first.
                 fillGrid2(billNo);
@@ -453,7 +453,7 @@ namespace MelraRia
                         strQuery = strBillInformation + " where b.VehicleName ='" + cbSearchParam.Text.Trim().Replace("'", "''") + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                     }
                 }
-                dt = objdal.GetDataTable(Convert.ToString(strQuery));
+                dt = objdal.GetDataTable(strQuery);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -603,7 +603,7 @@ namespace MelraRia
                     // Lines are limited to active rows of the current financial year.
                     strQuery = "Select Itemname,ItemDesc,(2-2) AS Stock ,HSN,qty,ISNULL(UnitQty,0) as UnitQty,UOM, PricePerUnit as PricePerUnit, total,ISNULL (DiscountPer,0) as dis,discount,taxableAmt,GSTrate,GSTamt,TotalAmt ,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,boxSize,GSTCalculator,ISNULL(PcsPrice,0) AS PcsPrice from billDtls where billno='" + EscapeSqlLiteral(billno) + "' and Flag='A' and FYearId='" + FYearId + "'";
                 }
-                dt = objdal.GetDataTable(Convert.ToString(strQuery));
+                dt = objdal.GetDataTable(strQuery);
 
                 if (dt.Rows.Count > 0)
                 {

@@ -48,7 +48,7 @@ namespace MelraRia
                 // opening balance, only other bills, or both.
                 if (Billduetop == 0 && amtLeft == 0)
                 {
-                    q = "SELECT " + NumericCompatibilityHelper.SqlSum("BillPaid") + " FROM SaleReceiptDtls WHERE BillNo='" + EscapeSqlText(Convert.ToString(billNo)) + "' AND FYearId=" + FYearId + " AND flag='A' AND custid=" + CustId + "";
+                    q = "SELECT " + NumericCompatibilityHelper.SqlSum("BillPaid") + " FROM SaleReceiptDtls WHERE BillNo='" + EscapeSqlText(billNo) + "' AND FYearId=" + FYearId + " AND flag='A' AND custid=" + CustId + "";
                     double ReceiptAmt = Convert.ToDouble(objCU.getvalue(q));
 
 

@@ -170,7 +170,7 @@ namespace MelraRia
                     // taxable.
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        taxableAmt = Math.Round((Convert.ToDouble(Math.Round(Convert.ToDouble(total - cellDisAmt), 2))) / (Convert.ToDouble(taxPer) + 100) * 100, 2);
+                        taxableAmt = Math.Round((Math.Round(total - cellDisAmt, 2)) / (taxPer + 100) * 100, 2);
                     }
                     else
                     {
@@ -414,7 +414,7 @@ namespace MelraRia
 
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        taxableAmt = Math.Round((Convert.ToDouble(Math.Round(Convert.ToDouble(total - cellDisAmt), 2))) / (Convert.ToDouble(taxPer) + 100) * 100, 2);
+                        taxableAmt = Math.Round((Math.Round(total - cellDisAmt, 2)) / (taxPer + 100) * 100, 2);
                     }
                     else
                     {
@@ -733,7 +733,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 

@@ -52,7 +52,7 @@ namespace MelraRia
                 else
                 {
                     balanceamt = billDiff;
-                    if (Advance >= Convert.ToDouble(balanceamt))
+                    if (Advance >= balanceamt)
                     {
                        paidamt = Convert.ToDouble(lblFinalamt.Text.Trim());
                        Advance = Advance - balanceamt;
@@ -416,7 +416,7 @@ namespace MelraRia
                             string prdId = "";
                             int rateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
                             prdStr = "Select id From ProductDtls Where Itemname=N'" + EscapeSqlText(itemName) + "' and Flag='A'";
-                            prdId = Convert.ToString(objCU.getvalue(prdStr));
+                            prdId = objCU.getvalue(prdStr);
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + EscapeSqlText(cbCustName.Text) + "'";
                             DataTable dt3 = objdal.GetDataTable(str);
                             if (dt3.Rows.Count > 0)
@@ -432,7 +432,7 @@ namespace MelraRia
                                 if (ratedt.Rows.Count > 0)
                                 {
                                     existingRate = Convert.ToString(ratedt.Rows[0]["Rate"]);
-                                    if (Convert.ToDouble(price) != Convert.ToDouble(existingRate))
+                                    if (price != Convert.ToDouble(existingRate))
                                     {
                                         str = "UPDATE RateMaster SET Rate='" + price + "'   where Tid=" + customerId + " and id=" + prdId + " and CustId=" + CustId + "  ";
                                         objdal.dtTransaction.Rows.Add(str);
@@ -677,7 +677,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -178,7 +178,7 @@ namespace MelraRia
                             if (DataAccessClass.CustWiseProductRate == "True")
                             {
                                 double CustomerProductRate=0;
-                                str = "SELECT ISNULL(Rate,0) FROM RateMaster r INNER JOIN ProductDtls p on r.Id=p.Id WHERE CustId='" + Convert.ToString(CustId).Replace("'", "''") + "' and ItemName='" + productname.Replace("'", "''") + "' and p.flag='A'";
+                                str = "SELECT ISNULL(Rate,0) FROM RateMaster r INNER JOIN ProductDtls p on r.Id=p.Id WHERE CustId='" + CustId.Replace("'", "''") + "' and ItemName='" + productname.Replace("'", "''") + "' and p.flag='A'";
                                 string CustomerProductValue = objCU.getvalue(str);
                                 // A customer-specific rate takes priority over the product price.
                                 // When none is found, pricing falls back to the same unit-based or
@@ -236,7 +236,7 @@ namespace MelraRia
                             {
                                 // With tax-inclusive pricing the looked-up price is kept as the
                                 // rate, rounded to two places.
-                                rate = System.Math.Round(System.Convert.ToDouble(mrp), 2);
+                                rate = System.Math.Round(mrp, 2);
                             }
                             else
                            {
@@ -244,7 +244,7 @@ namespace MelraRia
                                 // Example: mrp 118 at rate 18 gives 118 / 118 * 100 = 100. The tax
                                 // rate must already be set above this line, or the parse throws
                                 // and the empty catch drops the rest of the row fill.
-                                rate = System.Math.Round(System.Convert.ToDouble(mrp) / (System.Convert.ToDouble(gstrate) + 100) * 100, 2);
+                                rate = System.Math.Round(mrp / (System.Convert.ToDouble(gstrate) + 100) * 100, 2);
                             }
                             // Height and width default to 1 so any area product built from them
                             // does not become zero.
@@ -466,14 +466,14 @@ namespace MelraRia
                     mrp = Convert.ToDouble(dataGridViewBillGeneration["Price",e.RowIndex].Value);
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        rate = System.Math.Round(System.Convert.ToDouble(mrp), 2);
+                        rate = System.Math.Round(mrp, 2);
                     }
                     else
                     {
                         // Repeats the inclusive/exclusive rule on the Price already in the row. It
                         // uses the tax rate left by the last item lookup, not the row's GSTrate
                         // cell.
-                        rate = System.Math.Round(System.Convert.ToDouble(mrp) / (System.Convert.ToDouble(gstrate) + 100) * 100, 2);
+                        rate = System.Math.Round(mrp / (System.Convert.ToDouble(gstrate) + 100) * 100, 2);
                     }
                    
 
@@ -505,7 +505,7 @@ namespace MelraRia
                                 // part is rounded first, then the rate is applied to it. Example:
                                 // subtotal 1180 at rate 18 gives 1180 / 118 * 100 = 1000, and 1000
                                 // * 18 / 100 = 180.
-                                gstamount = System.Math.Round(System.Math.Round(Convert.ToDouble(subtotal) / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2) * Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) / 100, 2);
+                                gstamount = System.Math.Round(System.Math.Round(subtotal / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2) * Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) / 100, 2);
                                 dataGridViewBillGeneration["GSTamt", e.RowIndex].Value = gstamount;
 
                                 // The pre-tax amount is the edited final amount less the tax just

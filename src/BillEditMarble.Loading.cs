@@ -49,7 +49,7 @@ namespace MelraRia
                 ItemRateGstCalculation = Convert.ToString(dtBill.Rows[0]["ItemRateGstCalculation"]);
                 txtDisPercent.Text = Convert.ToString(dtBill.Rows[0]["DiscountSlab"]);
                 BillId = Convert.ToString(dtBill.Rows[0]["Billid"]);
-                billNo = Convert.ToString(InvoiceNo);
+                billNo = InvoiceNo;
                 fillGrid2(billNo);
 
                 /////////////////// Get Bill Wise Discount Amount
@@ -393,7 +393,7 @@ namespace MelraRia
                             str = strr + " where b.VehicleName ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                     }
-                    dt = (objdal.GetDataTable(Convert.ToString(str)));
+                    dt = (objdal.GetDataTable(str));
                     if (dt.Rows.Count > 0)
                     {
                         dataGridViewBillDetails.DataSource = dt;
@@ -544,7 +544,7 @@ namespace MelraRia
                         + "taxableAmt,GSTrate,GSTamt,TotalAmt ,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,boxSize,GSTCalculator,ISNULL(PcsPrice,0) AS PcsPrice,Height,Width from billDtls where billno='" + billno + "' and Flag='A' and FYearId='" + FYearId + "'";
                 }
 
-                dt = (objdal.GetDataTable(Convert.ToString(str)));
+                dt = (objdal.GetDataTable(str));
                 if (dt.Rows.Count > 0)
                 {
                     foreach (DataRow r in dt.Rows)

@@ -173,7 +173,7 @@ namespace MelraRia {
                     if (ItemRateGstCalculation == "IncludedGst") {
                         // For a price that already includes tax, the tax is taken back out: 1180
                         // net at 18% gives 1180 / 118 * 100 = 1000.00 taxable.
-                        TaxableAmt = Math.Round(((Convert.ToDouble(Math.Round(Convert.ToDouble(Total - discount), 2)) / (Convert.ToDouble(GST) + 100)) * 100), 2);
+                        TaxableAmt = Math.Round(((Math.Round(Total - discount, 2) / (GST + 100)) * 100), 2);
                     } else {
                         TaxableAmt = Math.Round(Convert.ToDouble(Total - discount), 2);
                     }
@@ -439,7 +439,7 @@ namespace MelraRia {
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out GST);
 
                     if (ItemRateGstCalculation == "IncludedGst") {
-                        TaxableAmt = Math.Round(((Convert.ToDouble(Math.Round(Convert.ToDouble(Total - discount), 2)) / (Convert.ToDouble(GST) + 100)) * 100), 2);
+                        TaxableAmt = Math.Round(((Math.Round(Total - discount, 2) / (GST + 100)) * 100), 2);
                     } else {
                         TaxableAmt = Math.Round(Convert.ToDouble(Total - discount), 2);
                     }
@@ -703,7 +703,7 @@ namespace MelraRia {
                 objdal.AutoComplete(cbCustName, "select Distinct Custname from CustomerMaster");
             }
             catch (Exception ex) {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

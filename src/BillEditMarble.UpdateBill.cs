@@ -46,7 +46,7 @@ namespace MelraRia
                 {
                     NewBill = billDue;
 
-                    if (Advance >= Convert.ToDouble(NewBill))
+                    if (Advance >= NewBill)
                     {
                         BillPaid = Convert.ToDouble(lblFinalamt.Text.Trim());
                         Advance = Advance - NewBill;
@@ -428,13 +428,13 @@ namespace MelraRia
                         {
                             if (DataAccessLayer.DataAccessClass.CalculationByUnitSize == "True")
                             {
-                                str = objdal.UpdateProductStock(Convert.ToDouble(qty), "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
+                                str = objdal.UpdateProductStock(qty, "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
                                 objdal.dtTransaction.Rows.Add(str);
                                 whStockQty = Convert.ToDouble(DataAccessLayer.DataAccessClass.WhStock);
                             }
                             else
                             {
-                                str = objdal.UpdateProductStock(Convert.ToDouble(qty), "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
+                                str = objdal.UpdateProductStock(qty, "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
                                 objdal.dtTransaction.Rows.Add(str);
                             }
                         }
@@ -442,12 +442,12 @@ namespace MelraRia
                         {
                             if (DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit == "True")
                             {
-                                str = objdal.UpdateProductStock(Convert.ToDouble(qty), "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
+                                str = objdal.UpdateProductStock(qty, "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
                                 objdal.dtTransaction.Rows.Add(str);
                                 whStockQty = Convert.ToDouble(DataAccessLayer.DataAccessClass.WhStock);
                             }
 
-                            str = "Insert into ProductDtls(Itemname,Stock,PricePerUnit,UOM,HSN,GST,FYearID,SalePrice,mrp,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,WholesaleStock,WholesaleUnit,Uid)values(N'" + itemName + "','" + -qty + "','" + rate + "',N'" + uid + "',N'" + cid + "','" + rgstper + "','" + FYearId + "','" + rate + "','" + rate + "',N'" + field1value + "',N'" + field2value + "',N'" + field3value + "',N'" + field4value + "',N'" + field5value + "',N'" + field6value + "'," + boxSize + ",'" + (-Convert.ToDouble(whStockQty)) + "','" + WholesaleUnit + "','" + uomchart + "')";
+                            str = "Insert into ProductDtls(Itemname,Stock,PricePerUnit,UOM,HSN,GST,FYearID,SalePrice,mrp,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,WholesaleStock,WholesaleUnit,Uid)values(N'" + itemName + "','" + -qty + "','" + rate + "',N'" + uid + "',N'" + cid + "','" + rgstper + "','" + FYearId + "','" + rate + "','" + rate + "',N'" + field1value + "',N'" + field2value + "',N'" + field3value + "',N'" + field4value + "',N'" + field5value + "',N'" + field6value + "'," + boxSize + ",'" + (-whStockQty) + "','" + WholesaleUnit + "','" + uomchart + "')";
                             objdal.InsertUpdateDeleteData(str);
                         }
 
@@ -460,7 +460,7 @@ namespace MelraRia
                             int Maxid_rate = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
 
                             sql1 = "Select id From ProductDtls Where Itemname=N'" + itemName.Replace("'", "''") + "' and Flag='A'";
-                            itemid1 = Convert.ToString(objCU.getvalue(sql1));
+                            itemid1 = objCU.getvalue(sql1);
 
 
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text.Replace("'", "''") + "'";
@@ -486,7 +486,7 @@ namespace MelraRia
                                     ratencustomerlist = Convert.ToString(dt.Rows[0]["Rate"]);
                                     rate1 = Convert.ToDouble(ratencustomerlist);
 
-                                    if (Convert.ToDouble(rate) != Convert.ToDouble(rate1))
+                                    if (rate != rate1)
                                     {
 
                                         str = "UPDATE RateMaster SET Rate='" + rate + "'   where Tid=" + tCustCode + " and id=" + itemid1 + " and CustId=" + CustId + "  ";
@@ -763,7 +763,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
     }
