@@ -28,10 +28,10 @@ namespace MelraRia
         {
             try
             {
-                double total = 0, cgmnt, Taxable_amt, perPcsPrice = 0;
+                double total = 0, gstAmt, Taxable_amt, perPcsPrice = 0;
                 string fetchquery;
                 string ItemUOM = ""; string wholesale_uom = "";
-                double BS = 0;
+                double boxSize = 0;
                 bool unitFromPopup = false;
                 DataGridViewCell cell = dataGridViewBillGeneration[e.ColumnIndex, e.RowIndex];
 
@@ -89,7 +89,7 @@ namespace MelraRia
                                     if (frm.ShowDialog() != DialogResult.OK)
                                     {
                                         UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                        BS = DataAccessLayer.DataAccessClass.UnitSize;
+                                        boxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                         fetchquery = "Select * from Unitmaster where Uom='" + EscapeSqlLiteral(UOM) + "' or WholesaleUnit='" + EscapeSqlLiteral(UOM) + "'";
                                         DataTable ds = new DataTable();
                                         ds = objdal.GetDataTable(fetchquery);
@@ -101,11 +101,11 @@ namespace MelraRia
                                     }
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                    BS = DataAccessLayer.DataAccessClass.UnitSize;
+                                    boxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     unitFromPopup = true;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -113,10 +113,10 @@ namespace MelraRia
                                 }
                                 else if (DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit == "WholesaleUnit")
                                 {
-                                    BS = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
+                                    boxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["WholesaleUnit"]);
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -124,10 +124,10 @@ namespace MelraRia
                                 }
                                 else if (DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit == "RetailUnit")
                                 {
-                                    BS = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
+                                    boxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["UOM"]);
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -348,12 +348,12 @@ namespace MelraRia
                                     // item, meaning the highest PPDID. A missing purchase shows 0,
                                     // and the cell is locked because the value is looked up.
                                     str = " SELECT PricePerUnit FROM PurchaseProductDtls WHERE Flag='A' AND PPDID=( SELECT MAX(PPDID) FROM PurchaseProductDtls WHERE Itemname=N'" + EscapeSqlLiteral(productsearch.TrimStart()) + "')";
-                                    var Welvalue = objCU.getvalue(str);
-                                    if (string.IsNullOrEmpty(Welvalue))
+                                    var lastPurchasePrice = objCU.getvalue(str);
+                                    if (string.IsNullOrEmpty(lastPurchasePrice))
                                     {
-                                        Welvalue = "0";
+                                        lastPurchasePrice = "0";
                                     }
-                                    dataGridViewBillGeneration[Field2Label, e.RowIndex].Value = Welvalue;
+                                    dataGridViewBillGeneration[Field2Label, e.RowIndex].Value = lastPurchasePrice;
                                     dataGridViewBillGeneration[Field2Label, e.RowIndex].ReadOnly = true;
                                 }
                                 else
@@ -406,14 +406,14 @@ namespace MelraRia
                                     if (frm.ShowDialog() != DialogResult.OK)
                                     {
                                         UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                        BS = DataAccessLayer.DataAccessClass.UnitSize;
+                                        boxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     }
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                    BS = DataAccessLayer.DataAccessClass.UnitSize;
+                                    boxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BS;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                 }
                             }
@@ -488,13 +488,13 @@ namespace MelraRia
                                 // base is 1180 / 118 * 100 = 1000.00 and the tax is 1000.00 * 18 /
                                 // 100 = 180.00. With a gstPercent of -100 the divisor is zero, so
                                 // the result is infinity or NaN rather than an exception.
-                                cgmnt = Math.Round(Math.Round(finalAmt / (gstPercent + 100) * 100, 2) * gstPercent / 100, 2);
-                                dataGridViewBillGeneration["GSTamt", e.RowIndex].Value = cgmnt;
+                                gstAmt = Math.Round(Math.Round(finalAmt / (gstPercent + 100) * 100, 2) * gstPercent / 100, 2);
+                                dataGridViewBillGeneration["GSTamt", e.RowIndex].Value = gstAmt;
 
                                 // The taxable amount is whatever remains after the rounded tax, so
                                 // tax plus taxable value always adds back to exactly finalAmt. In
                                 // the example above it is 1180 - 180 = 1000.
-                                Taxable_amt = finalAmt - cgmnt;
+                                Taxable_amt = finalAmt - gstAmt;
                                 if (Convert.ToString(dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value) != string.Empty)
                                 {
                                     // The discount percent is taken of the gross, which is the

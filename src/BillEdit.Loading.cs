@@ -177,12 +177,12 @@ namespace MelraRia
                 // counted twice alongside its own pending amount.
                 txtPreBillPendingAmt.Text = (objCU.getvalue("SELECT " + NumericCompatibilityHelper.SqlSum("billDue") + " FROM bill WHERE custid='" + EscapeSqlLiteral(CustId) + "' AND " + NumericCompatibilityHelper.SqlNumber("billDue") + ">0 AND flag='A'  AND FYearId='" + FYearId + "' AND billid!=" + BillId));
 
-                DataTable dtot = new DataTable();
-                dtot = objdal.GetDataTable("SELECT * FROM  CustomerOpening WHERE CustId='" + EscapeSqlLiteral(CustId) + "' AND FYearId='" + FYearId + "'");
-                if (dtot.Rows.Count > 0)
+                DataTable dtOpening = new DataTable();
+                dtOpening = objdal.GetDataTable("SELECT * FROM  CustomerOpening WHERE CustId='" + EscapeSqlLiteral(CustId) + "' AND FYearId='" + FYearId + "'");
+                if (dtOpening.Rows.Count > 0)
                 {
-                    txtAdvance.Text = dtot.Rows[0]["Advance"].ToString();
-                    txtOpeningBal.Text = dtot.Rows[0]["OpeningBal"].ToString();
+                    txtAdvance.Text = dtOpening.Rows[0]["Advance"].ToString();
+                    txtOpeningBal.Text = dtOpening.Rows[0]["OpeningBal"].ToString();
 
                 }
                 else

@@ -83,15 +83,15 @@ namespace MelraRia
                 #endregion
 
 
-                string subl1l2 = "";
+                string subId = "";
 
                 if (cbBillType.Text == "CHEQUE" || cbBillType.Text == "BANK")
                 {
-                    subl1l2 = Convert.ToString(ddlan.SelectedValue);
+                    subId = Convert.ToString(ddlan.SelectedValue);
                 }
                 else
                 {
-                    subl1l2 = "";
+                    subId = "";
                 }
 
                 if (cbBillType.Text == "CASH")
@@ -131,7 +131,7 @@ namespace MelraRia
               "',BuyerOrderNo='" + EscapeSqlText(txtOrderNo.Text.Trim()) + "',OrderDate=convert(date,'" + dtpOrderDate.Text + "',103),DispatchedThrough='" + EscapeSqlText(txtDispatchThrough.Text) + "',PaymentTerms='" + EscapeSqlText(txtPaymentTerms.Text) + "'," +
               "Destination='" + EscapeSqlText(txtDestination.Text) + "',CalculationFieldValue='" + EscapeSqlText(txtCalculationField.Text) + "',TotalBillGstSlab='" + EscapeSqlText(cbBillGstPer.Text) + "',TotalBillGstAmt='" + EscapeSqlText(txtBillGstAmt.Text) + "'" +
 
-               ",PaymentMode='" + EscapeSqlText(cbBillType.Text.Trim()) + "',VehicleName='" + EscapeSqlText(txtDestination.Text) + "',Remark=N'" + EscapeSqlText(txtDynamicRemark?.Text ?? string.Empty) + "',BillDate=Convert(DATETIME,'" + dtpBilldate.Text + "',103),SubId='" + subl1l2 + "' where Billid='" + BillId + "' AND FYearId='" + FYearId + "'";
+               ",PaymentMode='" + EscapeSqlText(cbBillType.Text.Trim()) + "',VehicleName='" + EscapeSqlText(txtDestination.Text) + "',Remark=N'" + EscapeSqlText(txtDynamicRemark?.Text ?? string.Empty) + "',BillDate=Convert(DATETIME,'" + dtpBilldate.Text + "',103),SubId='" + subId + "' where Billid='" + BillId + "' AND FYearId='" + FYearId + "'";
                 objdal.dtTransaction.Rows.Add(str);
 
                 var billItemsForReconciliation = StockReconciliationHelper.MergeItems(new string[][] {
@@ -150,14 +150,14 @@ namespace MelraRia
                         itemName = Convert.ToString(row["ItemName"]);
                         string qtySTK = Convert.ToString(NumericCompatibilityHelper.ToDouble(row["qty"]));
                         UOM = Convert.ToString(row["Uom"]);
-                        string PrductIdd = "";
-                        string Qty1 = "";
+                        string productUid = "";
+                        string productUidWhenNoFreeQty = "";
                         if (objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + EscapeSqlText(itemName) + "' and flag='A'").Rows.Count > 0)
                         {
 
                             if (DataAccessLayer.DataAccessClass.CalculationByUnitSize == "True")
                             {
-                                PrductIdd = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                productUid = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                             }
 
                             if (!string.IsNullOrEmpty(Field1Label))
@@ -169,12 +169,12 @@ namespace MelraRia
                                 }
                                 else
                                 {
-                                    Qty1 = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                    productUidWhenNoFreeQty = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                                 }
                             }
                             else
                             {
-                                PrductIdd = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                productUid = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                             }
                         }
                     }

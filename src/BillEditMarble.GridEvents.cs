@@ -256,7 +256,7 @@ namespace MelraRia
                             {
                                 dataGridViewBillGeneration["SWidth", e.RowIndex].Value = 1;
                             }
-                            string Cal = System.Convert.ToString(dt.Rows[0]["BoxSize"]);
+                            string boxSize = System.Convert.ToString(dt.Rows[0]["BoxSize"]);
                             dataGridViewBillGeneration["WholesalePrice", e.RowIndex].Value = WPrice;
 
 
@@ -309,7 +309,7 @@ namespace MelraRia
                             // already chose one.
                             if (!((DataAccessClass.CalculationByWholesaleUnit == "True" || DataAccessClass.CalculationByUnitSize == "True") && DataAccessClass.OnlyDisplayWholesaleUnit == ""))
                             {
-                                dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = Cal;
+                                dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
                             }
                             // In unit-quantity mode Qty is forced to 1 and UnitQty drives the
                             // amount. Otherwise Qty defaults to 0 for template-wise billing and to

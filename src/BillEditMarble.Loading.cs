@@ -370,27 +370,27 @@ namespace MelraRia
                     if (dropDownSearchBy.SelectedItem.ToString() != "--Select--" && cbSearchParam.Text != String.Empty)
                     {
                         string searchText = cbSearchParam.Text.Trim().Replace("'", "''");
-                        string strr = "select b.BillNo AS BILLNO,ci.Custname AS CUSTOMER_NAME,ci.Contno AS CONTACT,ci.Custadd as ADDRESSS,b.Totalbillamt AS TOTAL_BILLAMT,b.Billdiscount AS BILL_DISCOUNT,b.Finalbillamt AS FINAL_BILLAMT,b.Billpaid AS BILL_PAID,b.Billdue AS BILL_DUE,b.OtherCharges,b.RoundOffValue,b.NxtServieDt,b.Billdate AS DATE,b.Chequekdtls,b.BankName,b.Flag,ci.custid,b.billid,b.discountslab AS [Dis Per],b.discountAmt AS [Dis Amt],b.Field1Value,b.Field2Value,b.Field3Value,b.Field4Value,b.Field5Value,b.Field6Value,ItemRateGstCalculation,PaymentTerms,BuyerOrderNo,OrderDate,DispatchedThrough,Destination,CustType,CalculationFieldValue,TotalBillGstSlab,TotalBillGstAmt,PaymentMode,VehicleName,Subid  from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
+                        string searchQuery = "select b.BillNo AS BILLNO,ci.Custname AS CUSTOMER_NAME,ci.Contno AS CONTACT,ci.Custadd as ADDRESSS,b.Totalbillamt AS TOTAL_BILLAMT,b.Billdiscount AS BILL_DISCOUNT,b.Finalbillamt AS FINAL_BILLAMT,b.Billpaid AS BILL_PAID,b.Billdue AS BILL_DUE,b.OtherCharges,b.RoundOffValue,b.NxtServieDt,b.Billdate AS DATE,b.Chequekdtls,b.BankName,b.Flag,ci.custid,b.billid,b.discountslab AS [Dis Per],b.discountAmt AS [Dis Amt],b.Field1Value,b.Field2Value,b.Field3Value,b.Field4Value,b.Field5Value,b.Field6Value,ItemRateGstCalculation,PaymentTerms,BuyerOrderNo,OrderDate,DispatchedThrough,Destination,CustType,CalculationFieldValue,TotalBillGstSlab,TotalBillGstAmt,PaymentMode,VehicleName,Subid  from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
 
                         if (dropDownSearchBy.SelectedItem.Equals("BILL NO"))
                         {
-                            str = strr + " where BillNo='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = searchQuery + " where BillNo='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER NAME"))
                         {
-                            str = strr + " where ci.Custname=N'" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = searchQuery + " where ci.Custname=N'" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("CUSTOMER CONTACT"))
                         {
-                            str = strr + " where ci.Contno ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = searchQuery + " where ci.Contno ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("VEHICLE NO"))
                         {
-                            str = strr + " where b.Field1Value ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = searchQuery + " where b.Field1Value ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                         else if (dropDownSearchBy.SelectedItem.Equals("VEHICLE NAME"))
                         {
-                            str = strr + " where b.VehicleName ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
+                            str = searchQuery + " where b.VehicleName ='" + searchText + "' AND  Flag='A' And b.FYearId='" + FYearId + "' order by ci.Custname asc";
                         }
                     }
                     dt = (objdal.GetDataTable(str));
@@ -436,21 +436,21 @@ namespace MelraRia
         {
             try
             {
-                DataTable dttlab = new DataTable();
+                DataTable dtLabels = new DataTable();
 
                 str = "Select * from ProductLabelMaster";
-                dttlab = objdal.GetDataTable(str);
-                if (dttlab.Rows.Count > 0)
+                dtLabels = objdal.GetDataTable(str);
+                if (dtLabels.Rows.Count > 0)
                 {
-                    Field1Label = Convert.ToString(dttlab.Rows[0]["Field1Label"]);
-                    Field2Label = Convert.ToString(dttlab.Rows[0]["Field2Label"]);
-                    Field3Label = Convert.ToString(dttlab.Rows[0]["Field3Label"]);
-                    Field4Label = Convert.ToString(dttlab.Rows[0]["Field4Label"]);
-                    Field5Label = Convert.ToString(dttlab.Rows[0]["Field5Label"]);
-                    Field6Label = Convert.ToString(dttlab.Rows[0]["Field6Label"]);
-                    Operator1 = Convert.ToString(dttlab.Rows[0]["Operator1"]);
-                    Operator2 = Convert.ToString(dttlab.Rows[0]["Operator2"]);
-                    CalculationUnit = Convert.ToString(dttlab.Rows[0]["CalculationUnit"]);
+                    Field1Label = Convert.ToString(dtLabels.Rows[0]["Field1Label"]);
+                    Field2Label = Convert.ToString(dtLabels.Rows[0]["Field2Label"]);
+                    Field3Label = Convert.ToString(dtLabels.Rows[0]["Field3Label"]);
+                    Field4Label = Convert.ToString(dtLabels.Rows[0]["Field4Label"]);
+                    Field5Label = Convert.ToString(dtLabels.Rows[0]["Field5Label"]);
+                    Field6Label = Convert.ToString(dtLabels.Rows[0]["Field6Label"]);
+                    Operator1 = Convert.ToString(dtLabels.Rows[0]["Operator1"]);
+                    Operator2 = Convert.ToString(dtLabels.Rows[0]["Operator2"]);
+                    CalculationUnit = Convert.ToString(dtLabels.Rows[0]["CalculationUnit"]);
                 }
                 if (string.IsNullOrEmpty(CalculationUnit))
                 {

@@ -137,7 +137,7 @@ namespace MelraRia
                         string qty;
                         qty = Convert.ToString(dr2.Field<Double>(1));
                         UOM = Convert.ToString(dr2.Field<string>(4));
-                        string sn2;
+                        string freeQty;
                         string uid2;
 
                         if (objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + itemName + "' and flag='A'").Rows.Count > 0)
@@ -157,8 +157,8 @@ namespace MelraRia
                             {
                                 if (DataAccessLayer.DataAccessClass.FreeQtyCalculation == "True")
                                 {
-                                    sn2 = Convert.ToString(dr2["Field1Value"]);
-                                    qty = Convert.ToString(Convert.ToDouble(qty) + Convert.ToDouble(sn2));
+                                    freeQty = Convert.ToString(dr2["Field1Value"]);
+                                    qty = Convert.ToString(Convert.ToDouble(qty) + Convert.ToDouble(freeQty));
                                     str = "Update ProductDtls set stock=stock+'" + qty + "' where ItemName=N'" + itemName + "' and flag='A'";
                                     objdal.dtTransaction.Rows.Add(str);
                                 }
