@@ -1,4 +1,4 @@
-// Purchase's window: the InitializeComponent its constructor calls (Purchase.Designer.cs holds helpers, not the designer).
+// Purchase's window: the InitializeComponent its constructor calls.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;

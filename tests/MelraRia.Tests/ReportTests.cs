@@ -692,7 +692,7 @@ namespace MelraRia.Tests
                 X("INSERT INTO SaleReceiptDtlsWithoutGST(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,Flag) VALUES('" + no + "','" + no + "','" + cust + "','" + paid + "'," + D(date) + ",'CASH','','','{fy}','1','" + flag + "')");
         }
 
-        // Purchase.3.cs: the purchase, its line, and the receipt of what was paid.
+        // Purchase.Save.cs: the purchase, its line, and the receipt of what was paid.
         static void Purchase(string inv, string date, string item, double qty, double rate, double final, double paid, string flag)
         {
             double taxable = qty * rate;
