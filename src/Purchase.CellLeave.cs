@@ -226,7 +226,7 @@ namespace MelraRia
                         // In "IncludedGst" mode, the stored price is used unchanged as the rate.
                         if (ItemPriceGstCalculation == "IncludedGst")
                         {
-                            rate = Math.Round(Convert.ToDouble(proprice), 2);
+                            rate = Math.Round(proprice, 2);
                         }
                         else
                         {
@@ -234,7 +234,7 @@ namespace MelraRia
                             // Example: price 118 at GST 18 gives 118 / 118 * 100 = 100.00. If
                             // GSTrate is not numeric, Convert throws and the catch below ends the
                             // handler.
-                            rate = Math.Round(Convert.ToDouble(proprice) / (Convert.ToDouble(GSTrat) + 100) * 100, 2);
+                            rate = Math.Round(proprice / (Convert.ToDouble(GSTrat) + 100) * 100, 2);
                         }
                         ProdField1Value = Convert.ToString(dt.Rows[0]["Field1Value"]);
                         ProdField2Value = Convert.ToString(dt.Rows[0]["Field2Value"]);
@@ -616,12 +616,12 @@ namespace MelraRia
                     proprice = Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value);
                     if (ItemPriceGstCalculation == "IncludedGst")
                     {
-                        rate = Math.Round(Convert.ToDouble(proprice), 2);
+                        rate = Math.Round(proprice, 2);
                     }
                     else
                     {
                         // Example: Price 236 at GST rate 18 gives 236 / 118 * 100 = 200.00.
-                        rate = Math.Round(Convert.ToDouble(proprice) / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2);
+                        rate = Math.Round(proprice / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2);
                     }
                 }
                 else if (dgvCell.OwningColumn.Name == "ProComName")

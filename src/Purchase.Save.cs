@@ -593,7 +593,7 @@ namespace MelraRia
                         }
                         else
                         {
-                            WholeSalePrice = Convert.ToDouble(0);
+                            WholeSalePrice = 0;
                         }
 
                         if (!string.IsNullOrEmpty(Field1Label))

@@ -49,7 +49,7 @@ namespace MelraRia
                     // the last row, and they keep their old values when the grid has no rows.
                     lblTotQty.Text = Math.Round(totalQty, 2).ToString();
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Price"].Value), out itemPrice);
-                    dataGridViewBillGeneration.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round((Convert.ToDouble(qty * itemPrice)), 2));
+                    dataGridViewBillGeneration.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(qty * itemPrice, 2));
                     double amt;
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value), out amt);
                     totalAmt += amt;
@@ -123,12 +123,12 @@ namespace MelraRia
                     if (ItemPriceGstCalculation == "IncludedGst")
                     {
                         // calculate taxable amt with amt-discamt/(gst+100)*100
-                        TaxableAmt = Math.Round(Convert.ToDouble(Math.Round(Convert.ToDouble(amt - discAmt), 2)) / (Convert.ToDouble(GSTtax) + 100) * 100, 2);
+                        TaxableAmt = Math.Round(Math.Round(amt - discAmt, 2) / (GSTtax + 100) * 100, 2);
                     }
                     else
                     {
                         // calculate taxable amt with amt-discamt
-                        TaxableAmt = Math.Round(Convert.ToDouble(amt - discAmt), 2);
+                        TaxableAmt = Math.Round(amt - discAmt, 2);
                     }
                     // Each cell is written as text and then parsed back, so the totals add up the
                     // rounded values shown in the grid rather than the unrounded doubles.
@@ -138,7 +138,7 @@ namespace MelraRia
                     totalTaxableAmt += taxAbleAmt;
                     lblTotalTaxableAmt.Text = Math.Round(totalTaxableAmt, 2).ToString();
                     // calculate GST
-                    double GSTValue = Math.Round(Convert.ToDouble(taxAbleAmt * GSTtax / 100), 2);
+                    double GSTValue = Math.Round(taxAbleAmt * GSTtax / 100, 2);
                     dataGridViewBillGeneration.Rows[i].Cells["GSTamt"].Value = Convert.ToString(GSTValue);
                     double igst;
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTamt"].Value), out igst);
@@ -165,7 +165,7 @@ namespace MelraRia
                     {
                         if (RateType == "INCREMENT IN %")
                         {
-                            saleRate1 = itemPrice + (Convert.ToDouble(itemPrice) * Convert.ToDouble(ProductTypeRate)) / 100;
+                            saleRate1 = itemPrice + (itemPrice * Convert.ToDouble(ProductTypeRate)) / 100;
                         }
                         else if (RateType == "INCREMENT IN  AMOUNT")
                         {
@@ -175,7 +175,7 @@ namespace MelraRia
                         else if (RateType == "DECREMENT IN %")
                         {
 
-                            saleRate1 = itemPrice - (Convert.ToDouble(itemPrice) * Convert.ToDouble(ProductTypeRate)) / 100;
+                            saleRate1 = itemPrice - (itemPrice * Convert.ToDouble(ProductTypeRate)) / 100;
 
                         }
                         else if (RateType == "DECREMENT IN AMOUNT")
@@ -192,7 +192,7 @@ namespace MelraRia
                     {
                         if (RateType == "INCREMENT IN %")
                         {
-                            miniMRP = (itemPrice + (Convert.ToDouble(itemPrice) * Convert.ToDouble(ProductTypeRate)) / 100);
+                            miniMRP = (itemPrice + (itemPrice * Convert.ToDouble(ProductTypeRate)) / 100);
                         }
                         else if (RateType == "INCREMENT IN  AMOUNT")
                         {
@@ -202,7 +202,7 @@ namespace MelraRia
                         else if (RateType == "DECREMENT IN %")
                         {
 
-                            miniMRP = (itemPrice - (Convert.ToDouble(itemPrice) * Convert.ToDouble(ProductTypeRate)) / 100);
+                            miniMRP = (itemPrice - (itemPrice * Convert.ToDouble(ProductTypeRate)) / 100);
 
                         }
                         else if (RateType == "DECREMENT IN AMOUNT")

@@ -631,12 +631,12 @@ namespace MelraRia
                             UOMAfterSelection = Convert.ToString(dt.Rows[0]["UOM"]);
                             igstPer = Convert.ToDouble(dt.Rows[0]["GSTrate"]);
 
-                            PricePerUnit = Math.Round(Convert.ToDouble(PricePerUnit), 2);
+                            PricePerUnit = Math.Round(PricePerUnit, 2);
 
                             // Amounts are rounded to cents at each step. Price 12.50 and quantity
                             // 4 give 50.00, an 18% rate adds 9.00, and the final amount is 59.00.
                             Taxamt = Math.Round(PricePerUnit * Convert.ToDouble(Qty), 2);
-                            igstAmt = Math.Round(Convert.ToDouble(Taxamt * igstPer / 100), 2);
+                            igstAmt = Math.Round(Taxamt * igstPer / 100, 2);
                             
                             string Stock = Convert.ToString(dt.Rows[0]["Stock"]);
 

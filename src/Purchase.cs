@@ -489,13 +489,13 @@ namespace MelraRia
                         // 100.00.
                         if (ItemPriceGstCalculation == "IncludedGst")
                         {
-                            Price = Math.Round(Convert.ToDouble(Price), 2);
+                            Price = Math.Round(Price, 2);
 
                         }
 
                         else
                         {
-                            Price = Math.Round(Convert.ToDouble(Price) / (Convert.ToDouble(GstRate) + 100) * 100, 2);
+                            Price = Math.Round(Price / (GstRate + 100) * 100, 2);
                         }
 
                         // Qty is always 1 at this point, so Total is the unit price rounded to two
@@ -506,7 +506,7 @@ namespace MelraRia
                         // on Total less that amount. Example: Total 100, MaxDiscount 10 gives
                         // ItemDisAmt 10, and at 18% GSTAmt is 90 * 18 / 100 = 16.20.
                         ItemDisAmt = Math.Round((Total / 100 * MaxDiscountPer), 2);
-                        GSTAmt = Convert.ToString(Math.Round(Convert.ToDouble(((Total - ItemDisAmt) * GstRate) / 100), 2));
+                        GSTAmt = Convert.ToString(Math.Round(((Total - ItemDisAmt) * GstRate) / 100, 2));
 
                         Stock = (dtAdditemgrid.Rows[0]["Stock"].ToString());
                         NonGststock = (dtAdditemgrid.Rows[0]["NonGststock"].ToString());
@@ -598,9 +598,9 @@ namespace MelraRia
                                 // earlier values until the bill is recalculated.
                                 double q = 0;
                                 q = Convert.ToDouble(dataGridViewBillGeneration.Rows[row].Cells["Qty"].Value);
-                                dataGridViewBillGeneration.Rows[row].Cells["Qty"].Value = Convert.ToDouble(q + 1);
+                                dataGridViewBillGeneration.Rows[row].Cells["Qty"].Value = q + 1;
 
-                                dataGridViewBillGeneration.Rows[row].Cells["Total"].Value = Convert.ToDouble(((q + 1) * Convert.ToDouble(Price))).ToString("#######0.00");
+                                dataGridViewBillGeneration.Rows[row].Cells["Total"].Value = ((q + 1) * Price).ToString("#######0.00");
                                 dataGridViewBillGeneration.Rows[row].Cells["FreeQty"].Value = 0;
                                 newRow = row;
                                 countRow = 1;

@@ -97,7 +97,7 @@ namespace MelraRia
                     // The line total is quantity times purchase price, rounded to 2 places. For
                     // example, 3 × 12.345 = 37.035, which becomes 37.04 (or 37.03 if the binary
                     // double falls just below the midpoint).
-                    dataGridViewBillGeneration.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(Convert.ToDouble(gridCellQty * gridCellPurPrice), 2));
+                    dataGridViewBillGeneration.Rows[i].Cells["Total"].Value = Convert.ToString(Math.Round(gridCellQty * gridCellPurPrice, 2));
 
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["Total"].Value), out gridCellBillAmt);
                     totBillAmount = totBillAmount + gridCellBillAmt;
@@ -158,13 +158,13 @@ namespace MelraRia
                     // (rate + 100) × 100. For example, 118 at 18% gives a taxable amount of 100.
                     if (ItemRateGstCalculation == "IncludedGst")
                     {
-                        gridCellTaxableAmt = Math.Round((Convert.ToDouble(Math.Round(Convert.ToDouble(gridCellBillAmt - gridCellDisAmt), 2)) / (Convert.ToDouble(gridCellIgstAmt) + 100)) * 100, 2);
+                        gridCellTaxableAmt = Math.Round((Math.Round(gridCellBillAmt - gridCellDisAmt, 2) / (gridCellIgstAmt + 100)) * 100, 2);
                     }
                     else
                     {
                         // Exclusive mode treats the net price as already taxable, and the tax is
                         // added on top below.
-                        gridCellTaxableAmt = Math.Round(Convert.ToDouble(gridCellBillAmt - gridCellDisAmt), 2);
+                        gridCellTaxableAmt = Math.Round(gridCellBillAmt - gridCellDisAmt, 2);
                     }
                     dataGridViewBillGeneration.Rows[i].Cells["Taxableamt"].Value = Convert.ToString(gridCellTaxableAmt);
                     // The taxable amount is read back from the cell text, so totals use the same
@@ -174,7 +174,7 @@ namespace MelraRia
                     lblTotalTaxableAmt.Text = Math.Round(totTaxAmt, 2).ToString();
 
                     // GST amount = taxable × rate / 100. For example, 100 at 18% gives 18.
-                    dataGridViewBillGeneration.Rows[i].Cells["GSTamt"].Value = Convert.ToString(Math.Round(Convert.ToDouble((gridCellSubTotal * gridCellIgstAmt) / 100), 2));
+                    dataGridViewBillGeneration.Rows[i].Cells["GSTamt"].Value = Convert.ToString(Math.Round((gridCellSubTotal * gridCellIgstAmt) / 100, 2));
                     // This reuses the rate variable to hold the amount, so the rate is no longer
                     // available after this line.
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTamt"].Value), out gridCellIgstAmt);
@@ -232,7 +232,7 @@ namespace MelraRia
                         {
                             // For example, purchase 100 with rate 10 gives 110 under INCREMENT IN
                             // % and 90 under DECREMENT IN %.
-                            gridCellSalePrice = gridCellPurPrice + Convert.ToDouble(gridCellPurPrice) * Convert.ToDouble(ProductTypeRate) / 100;
+                            gridCellSalePrice = gridCellPurPrice + gridCellPurPrice * Convert.ToDouble(ProductTypeRate) / 100;
                         }
                         else if (RateType == "INCREMENT IN  AMOUNT")//Permissible Increment/Decrement (Amount) in Purchase Value=0.00
                         {
@@ -242,7 +242,7 @@ namespace MelraRia
                         }
                         else if (RateType == "DECREMENT IN %")
                         {
-                            gridCellSalePrice = gridCellPurPrice - (Convert.ToDouble(gridCellPurPrice) * Convert.ToDouble(ProductTypeRate) / 100);
+                            gridCellSalePrice = gridCellPurPrice - (gridCellPurPrice * Convert.ToDouble(ProductTypeRate) / 100);
                         }
                         else if (RateType == "DECREMENT IN AMOUNT")
                         {
@@ -261,7 +261,7 @@ namespace MelraRia
                     {
                         if (RateType == "INCREMENT IN %")//Permissible Increment/Decrement (%) in Purchase Value=0.00
                         {
-                            gridCellMrpPrice = gridCellPurPrice + (Convert.ToDouble(gridCellPurPrice) * Convert.ToDouble(ProductTypeRate) / 100);
+                            gridCellMrpPrice = gridCellPurPrice + (gridCellPurPrice * Convert.ToDouble(ProductTypeRate) / 100);
                         }
                         else if (RateType == "INCREMENT IN  AMOUNT")//Permissible Increment/Decrement (Amount) in Purchase Value=0.00
                         {
@@ -269,7 +269,7 @@ namespace MelraRia
                         }
                         else if (RateType == "DECREMENT IN %")
                         {
-                            gridCellMrpPrice = gridCellPurPrice - (Convert.ToDouble(gridCellPurPrice) * Convert.ToDouble(ProductTypeRate) / 100);
+                            gridCellMrpPrice = gridCellPurPrice - (gridCellPurPrice * Convert.ToDouble(ProductTypeRate) / 100);
                         }
                         else if (RateType == "DECREMENT IN AMOUNT")
                         {
@@ -325,7 +325,7 @@ namespace MelraRia
             if (string.IsNullOrEmpty(SubTotalg.Text) || SubTotalg.Text == ".") SubTotalg.Text = "0";
             double roundOffAmt = 0, subtotalgDfAmt = 0, otherBillCharges = 0, finalamtAmt = 0, discAmt = 0, billFinalAmt = 0, gstAmt = 0, gstrate = 0;
             if (cbBillGstPer.Text == "")
-            { gstrate = Convert.ToDouble(0); }
+            { gstrate = 0; }
             else
             { gstrate = Convert.ToDouble(cbBillGstPer.Text); }
 
@@ -365,7 +365,7 @@ namespace MelraRia
             // example, 1234.50 becomes 1235.
             lblFinalamt.Text = Convert.ToString(Math.Round(billFinalAmt, MidpointRounding.AwayFromZero));
 
-            roundOffAmt = Convert.ToDouble(Math.Round(Convert.ToDouble(lblFinalamt.Text), 2));
+            roundOffAmt = Math.Round(Convert.ToDouble(lblFinalamt.Text), 2);
             // Round-off = rounded final − unrounded final. For example, 1235 − 1234.50 = 0.50, and
             // 1234.40 gives −0.40.
             txtRoundOff.Text = Convert.ToString(Math.Round(roundOffAmt - billFinalAmt, 2));

@@ -74,7 +74,7 @@ namespace MelraRia
                                 txtPaidamt.Text = Convert.ToString(Balanceamt);
                                 Balanceamt = 0;
                             }
-                            if (Advance >= Convert.ToDouble(Balanceamt))
+                            if (Advance >= Balanceamt)
                             {
                                 PaidAmt = Convert.ToDouble(lblFinalamt.Text.Trim());
                                 Advance = Advance - Balanceamt;
@@ -97,11 +97,11 @@ namespace MelraRia
 
                             if (PrePaidAmtFromBEdit > 0 && PaymentModeBE == "CREDIT")
                             {
-                                PaidAmt = Convert.ToDouble(PrePaidAmtFromBEdit);
+                                PaidAmt = PrePaidAmtFromBEdit;
                                 Balanceamt = 0;
                                 if (Convert.ToDouble(lblFinalamt.Text.Trim()) >= PrePaidAmtFromBEdit)
                                 {
-                                    Balanceamt = Math.Round(Convert.ToDouble(lblFinalamt.Text.Trim()) - Convert.ToDouble(PrePaidAmtFromBEdit), 2);
+                                    Balanceamt = Math.Round(Convert.ToDouble(lblFinalamt.Text.Trim()) - PrePaidAmtFromBEdit, 2);
                                 }
 
                             }
@@ -310,7 +310,7 @@ namespace MelraRia
                                 }
                                 else
                                 {
-                                    Whrate = Convert.ToDouble(0);
+                                    Whrate = 0;
                                 }
                                 FreeUpcQty = Convert.ToDouble(row.Cells["FreeUpcQty"].Value);
                                 string Field1Value = "";
@@ -393,7 +393,7 @@ namespace MelraRia
                                 {
                                     objdal.UpdateProductStock(Convert.ToDouble(qty) + FreeQty, @"+", itemName, Uid, uom, CalculationByWholesaleUnit, CalculationByUnitSize, GstQry, NQry, "-", Convert.ToDouble(GstStock));
 
-                                    WhStock = Convert.ToDouble(DataAccessClass.WhStock) + Convert.ToDouble(FreeQty);
+                                    WhStock = Convert.ToDouble(DataAccessClass.WhStock) + FreeQty;
                                 }
                                 //insert "PurchaseProductDtls"
 
