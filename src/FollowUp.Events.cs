@@ -355,13 +355,13 @@ namespace MelraRia
                     string startupPath = Application.StartupPath;
                     this.TableName = "CompanyDtls";
                     this.query = "SELECT * FROM CompanyDtls ";
-                    this.objdal.dtTransactionForDataSet.Rows.Add((object)this.TableName, (object)this.query);
+                    this.objdal.dtTransactionForDataSet.Rows.Add(this.TableName, this.query);
                     this.TableName = "CustomerInformation";
                     this.query = this.StrQrTODYSgrdview;
-                    this.objdal.dtTransactionForDataSet.Rows.Add((object)this.TableName, (object)this.query);
+                    this.objdal.dtTransactionForDataSet.Rows.Add(this.TableName, this.query);
                     this.TableName = "CustCamments";
                     this.query = "Select * from CustCamments  order by CommentDate desc";
-                    this.objdal.dtTransactionForDataSet.Rows.Add((object)this.TableName, (object)this.query);
+                    this.objdal.dtTransactionForDataSet.Rows.Add(this.TableName, this.query);
                     DataSet printDataSet = this.objdal.GetDataSet(this.objdal.dtTransactionForDataSet);
                     this.objdal.Print(printDataSet, "CostomerFollowUpRpt.rpt");
                 }
@@ -693,15 +693,15 @@ namespace MelraRia
                 }
                 if (cbIntervalType.Text == "DAYS")
                 {
-                    dateTimePickerNFdate.Text = EnqDate.AddDays(Convert.ToInt32(intervalInDays)).ToString();
+                    dateTimePickerNFdate.Text = EnqDate.AddDays(intervalInDays).ToString();
                 }
                 else if (cbIntervalType.Text == "MONTHS")
                 {
-                    dateTimePickerNFdate.Text = EnqDate.AddMonths(Convert.ToInt32(intervalInDays)).ToString();
+                    dateTimePickerNFdate.Text = EnqDate.AddMonths(intervalInDays).ToString();
                 }
                 else if (cbIntervalType.Text == "YEARS")
                 {
-                    dateTimePickerNFdate.Text = EnqDate.AddYears(Convert.ToInt32(intervalInDays)).ToString();
+                    dateTimePickerNFdate.Text = EnqDate.AddYears(intervalInDays).ToString();
                 }
                 else
                 {

@@ -80,11 +80,11 @@ public partial class FollowUp : Form {
                                     break;
                                 }
                                 if (cbIntervalType.Text == "DAYS") {
-                                    edate = dateTimePickerNFdate.Text = nfdate.AddDays(Convert.ToInt32(interval)).ToString();
+                                    edate = dateTimePickerNFdate.Text = nfdate.AddDays(interval).ToString();
                                 } else if (cbIntervalType.Text == "MONTHS") {
                                     edate = dateTimePickerNFdate.Text = nfdate.AddMonths(Convert.ToInt32(Interval)).ToString();
                                 } else if (cbIntervalType.Text == "YEARS") {
-                                    edate = dateTimePickerNFdate.Text = nfdate.AddYears(Convert.ToInt32(interval)).ToString();
+                                    edate = dateTimePickerNFdate.Text = nfdate.AddYears(interval).ToString();
                                 } else {
                                     edate = dateTimePickerNFdate.Text = nfdate.ToString();
                                 }
@@ -123,7 +123,7 @@ public partial class FollowUp : Form {
                     clsUti.getvalue("SELECT MONTH(Convert(date,'" + nfdate.ToString() + "',103)) AS Month");
                     edate = dateTimePickerNFdate.Text;
                     dtTransaction.Clear();
-                    string DateNF = Convert.ToString(Nfdate);
+                    string DateNF = Nfdate;
                     if (Nfdate != edate || nfdate <= Convert.ToDateTime(DateTime.Now.ToShortDateString()))
                         DateNF = edate;
                     if (CmbStatus.Text == "WARRANTY") {

@@ -329,7 +329,7 @@ namespace MelraRia
                             }
                             else if (LPPrice == "True")
                             {
-                                string columnName = Convert.ToString(Item);
+                                string columnName = Item;
                                 // The lookup matches on the picked product's item name.
                                 str = @" SELECT PricePerUnit FROM PurchaseProductDtls WHERE Flag='A' AND PPDID=( SELECT MAX(PPDID) FROM PurchaseProductDtls WHERE Itemname=N'" + SqlText(columnName.TrimStart(new char[] { })) + "')";
                                 string Price = clsUti.getvalue(str);

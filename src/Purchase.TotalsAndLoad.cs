@@ -452,8 +452,8 @@ namespace MelraRia
                 // comma.
                 if (VOCHERID != string.Empty)
                 {
-                    VoucherNo = Convert.ToString(VOCHERID);
-                    bindVoucherCustDtls(Convert.ToString(VoucherNo));//bind customer dtls
+                    VoucherNo = VOCHERID;
+                    bindVoucherCustDtls(VoucherNo);//bind customer dtls
                     VoucherList = VoucherList + "," + VoucherNo;
                 }
                 DayBookTbl = "DayBook";

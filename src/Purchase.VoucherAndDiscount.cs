@@ -560,7 +560,7 @@ namespace MelraRia
                 VoucherFlag = "True";
                 // VoucherList holds every earlier selection joined by commas. The load stops when
                 // the current selection matches whole entries (or a whole comma list) of it.
-                if (("," + VoucherList + ",").Contains("," + Convert.ToString(VoucherNo) + ","))
+                if (("," + VoucherList + ",").Contains("," + VoucherNo + ","))
                 {
                     MessageBox.Show("Details already Exit");
                     return;
@@ -568,7 +568,7 @@ namespace MelraRia
 
                 MaxPurId();
                 DataTable costomerdt = new DataTable();
-                string voucherInList = ToSqlInList(Convert.ToString(VoucherNo));
+                string voucherInList = ToSqlInList(VoucherNo);
                 costomerdt = objdal.GetDataTable("select * from Voucher v INNER JOIN  SupplierMaster CM ON CM.StoreId=V.StoreId where VoucherNo in(" + voucherInList + ")AND Ppid IS NULL and VoucherType='PostPurchase'");
                 if (costomerdt.Rows.Count > 0)
                 {
@@ -641,7 +641,7 @@ namespace MelraRia
                             string Stock = Convert.ToString(dt.Rows[0]["Stock"]);
 
                             double Totalamt = Taxamt;
-                            double Finalamt = Math.Round(Totalamt + Convert.ToDouble(igstAmt), 2);
+                            double Finalamt = Math.Round(Totalamt + igstAmt, 2);
                             int n1 = dataGridViewBillGeneration.Rows.Add();
                             dataGridViewBillGeneration["SrNo", n1].Value = 0;
                             dataGridViewBillGeneration["Barcode", n1].Value = barcode;

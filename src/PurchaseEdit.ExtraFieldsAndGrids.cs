@@ -299,7 +299,7 @@ namespace MelraRia
                 }
                 str2 = str2.Substring(3);
                 query = query + " ) SELECT * FROM T1 WHERE " + str2 + " " + str3 + " ORDER BY PARTY_NAME ";
-                this.dt = this.objdal.GetDataTable(Convert.ToString(query));
+                this.dt = this.objdal.GetDataTable(query);
                 if (this.dt.Rows.Count > 0)
                 {
                     this.dataGridViewBillDetails.DataSource = this.dt;
@@ -432,7 +432,7 @@ namespace MelraRia
                     }
                     query = "Select ppdid AS SrNo,pp.Itemname,rmd.LocationAddress, (2-2) as Stock,pp.HSN,qty,pp.UOM,pp.PricePerUnit,total,ISNULL (DiscountSlab,0) as dis,discount,taxableAmt,GSTrate,GSTamt,TotalAmt,pd.Itemdesc,pd.Mrp,pd.SalePrice,pgm.ProGroupName,pcm.ProComName,pp.Field1Value,pp.Field2Value ,pp.Field3Value,pp.Field4Value ,pp.Field5Value,pp.Field6Value " + str3 + " as WholesaleStock,pd.WholesaleUnit,GSTCalculator,pp.WholesalePrice,FreeQty from " + this.PurchaseProductDtlsTbl + " pp left JOIN ProductDtls pd ON pp.Itemname=pd.Itemname LEFT JOIN  ProGroupMaster pgm on pd.ProGroupId=pgm.ProGroupId left join ProComMaster pcm on pd.ProComId=pcm.ProComId left join RackMasterDtls rmd on  rmd.RmId=pd.rmid where PPId='" + this.PPId + "' and pp.FYearId='" + this.FYearId + "'   GROUP BY ppdid ,pp.Itemname,rmd.LocationAddress,pp.HSN,qty,pp.UOM,pp.PricePerUnit,total,DiscountSlab,discount,taxableAmt,GSTrate,GSTamt,TotalAmt,pd.Itemdesc,pd.Mrp,pd.SalePrice,pgm.ProGroupName,pcm.ProComName,pp.Field1Value,pp.Field2Value ,pp.Field3Value,pp.Field4Value ,pp.Field5Value,pp.Field6Value ,pp.BoxSize  ,pd.WholesaleUnit,GSTCalculator,pp.WholesalePrice,FreeQty";
                 }
-                this.dt = this.objdal.GetDataTable(Convert.ToString(query));
+                this.dt = this.objdal.GetDataTable(query);
                 if (this.dt.Rows.Count > 0)
                 {
                     int num = 1;
