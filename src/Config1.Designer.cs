@@ -1,4 +1,4 @@
-// Config1's window: its controls and InitializeComponent (the designer file is missing).
+// Config1's window: its controls and InitializeComponent.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;

@@ -1,4 +1,4 @@
-// FollowUp's window: InitializeComponent for the controls FollowUp.cs declares (the designer file is missing).
+// FollowUp's window: InitializeComponent for the controls FollowUp.cs declares.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;

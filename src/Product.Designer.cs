@@ -1,4 +1,4 @@
-// The product master's window: its controls and InitializeComponent (the designer file is missing).
+// The product master's window: its controls and InitializeComponent.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// PurchaseEdit's window: the InitializeComponent its constructor calls (the designer file is missing).
+// PurchaseEdit's window: the InitializeComponent its constructor calls.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;
