@@ -482,7 +482,7 @@ namespace MelraRia
                     txtCurrentOpenBal.Text = "0";
                 }
                 double openingbalance = 0;
-                double ttamad = 0;
+                double advanceAmt = 0;
                 double prePendingAmt;
                 double dblGstPer = 0;
                 double dblGstAmt = 0;
@@ -493,7 +493,7 @@ namespace MelraRia
                 double dbothers = 0;
                 dbpaidamt = Convert.ToDouble(txtPaidamt.Text);
                 openingbalance = Convert.ToDouble(txtOpeningBal.Text);
-                ttamad = Convert.ToDouble(txtAdvance.Text);
+                advanceAmt = Convert.ToDouble(txtAdvance.Text);
                 Convert.ToDouble(txtCurrentAdvance.Text);
                 prePendingAmt = Convert.ToDouble(txtPreBillPendingAmt.Text);
                 dbtot = Convert.ToDouble(SubTotal.Text);
@@ -555,16 +555,16 @@ namespace MelraRia
                                         if (prePendingAmt > 0)
                                         {
                                             PrePendingAmtFlag++;
-                                            if (ttamad >= 0)
+                                            if (advanceAmt >= 0)
                                             {
-                                                txtCurrentAdvance.Text = ttamad.ToString();
+                                                txtCurrentAdvance.Text = advanceAmt.ToString();
                                             }
                                         }
                                         else
                                         {
-                                            if (ttamad >= 0)
+                                            if (advanceAmt >= 0)
                                             {
-                                                txtCurrentAdvance.Text = (ttamad + dbpaidamt).ToString();
+                                                txtCurrentAdvance.Text = (advanceAmt + dbpaidamt).ToString();
                                             }
                                         }
                                     }
@@ -573,9 +573,9 @@ namespace MelraRia
                                 {
                                     txtCurrentOpenBal.Text = (openingbalance - dbpaidamt).ToString();
                                     dbpaidamt = 0;
-                                    if (dbpaidamt > 0 && ttamad >= 0)
+                                    if (dbpaidamt > 0 && advanceAmt >= 0)
                                     {
-                                        txtCurrentAdvance.Text = (ttamad + dbpaidamt).ToString();
+                                        txtCurrentAdvance.Text = (advanceAmt + dbpaidamt).ToString();
                                     }
                                 }
 
@@ -587,17 +587,17 @@ namespace MelraRia
                                     if (prePendingAmt > 0)
                                     {
                                         PrePendingAmtFlag++;
-                                        if (ttamad >= 0)
+                                        if (advanceAmt >= 0)
                                         {
-                                            txtCurrentAdvance.Text = ttamad.ToString();
+                                            txtCurrentAdvance.Text = advanceAmt.ToString();
                                         }
 
                                     }
                                     else
                                     {
-                                        if (ttamad >= 0)
+                                        if (advanceAmt >= 0)
                                         {
-                                            txtCurrentAdvance.Text = (ttamad + dbpaidamt).ToString();
+                                            txtCurrentAdvance.Text = (advanceAmt + dbpaidamt).ToString();
                                         }
                                     }
 
@@ -606,7 +606,7 @@ namespace MelraRia
                         }
                         else
                         {
-                            txtCurrentAdvance.Text = ttamad.ToString();
+                            txtCurrentAdvance.Text = advanceAmt.ToString();
                         }
                         #endregion
                     }
@@ -615,16 +615,16 @@ namespace MelraRia
 
                         openingbalance = Convert.ToDouble(txtOpeningBal.Text);
                         txtCurrentOpenBal.Text = openingbalance.ToString();
-                        ttamad = Convert.ToDouble(txtAdvance.Text);
-                        if ((ttamad + dbpaidamt) >= Convert.ToDouble(lblFinalamt.Text))
+                        advanceAmt = Convert.ToDouble(txtAdvance.Text);
+                        if ((advanceAmt + dbpaidamt) >= Convert.ToDouble(lblFinalamt.Text))
                         {
-                            txtCurrentAdvance.Text = (ttamad + dbpaidamt - Convert.ToDouble(lblFinalamt.Text)).ToString();
+                            txtCurrentAdvance.Text = (advanceAmt + dbpaidamt - Convert.ToDouble(lblFinalamt.Text)).ToString();
                             lblPendingAmt.Text = "0";
 
                         }
                         else
                         {
-                            lblPendingAmt.Text = (Convert.ToDouble(lblFinalamt.Text) - (ttamad + dbpaidamt)).ToString();
+                            lblPendingAmt.Text = (Convert.ToDouble(lblFinalamt.Text) - (advanceAmt + dbpaidamt)).ToString();
                             txtCurrentAdvance.Text = "0";
                         }
 
@@ -633,18 +633,18 @@ namespace MelraRia
                 else
                 {
                     openingbalance = Convert.ToDouble(txtOpeningBal.Text);
-                    ttamad = Convert.ToDouble(txtAdvance.Text);
+                    advanceAmt = Convert.ToDouble(txtAdvance.Text);
                     txtCurrentOpenBal.Text = openingbalance.ToString();
-                    if (ttamad >= Convert.ToDouble(lblFinalamt.Text))
+                    if (advanceAmt >= Convert.ToDouble(lblFinalamt.Text))
                     {
-                        ttamad = ttamad - Convert.ToDouble(lblFinalamt.Text);
-                        txtCurrentAdvance.Text = ttamad.ToString();
+                        advanceAmt = advanceAmt - Convert.ToDouble(lblFinalamt.Text);
+                        txtCurrentAdvance.Text = advanceAmt.ToString();
                         lblPendingAmt.Text = "0";
 
                     }
                     else
                     {
-                        lblPendingAmt.Text = (Convert.ToDouble(lblFinalamt.Text) - ttamad).ToString();
+                        lblPendingAmt.Text = (Convert.ToDouble(lblFinalamt.Text) - advanceAmt).ToString();
                         txtCurrentAdvance.Text = "0";
                     }
                 }

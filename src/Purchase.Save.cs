@@ -464,7 +464,7 @@ namespace MelraRia
                         purchase = true;
                         string PG = "", PM = "", OM = "";
                         string Field1 = "", Field2 = "", Field3 = "", Field4 = "", Field5 = "", Field6 = "";
-                        string ItemName, hsn, unit, PDisPer, pguOM, Wholeunit, ProDesc, pgOM = "", Rmid = "", GSTCal = "";
+                        string ItemName, hsn, unit, PDisPer, unitUid, Wholeunit, ProDesc, baseUom = "", Rmid = "", GSTCal = "";
                         double pqty, PricePerUnit, pTotal, pdis, ptaxableamt, pgstrate, pgstamt, pftotal, SellingPrice, Mrp, Restock = 0, PerPcsPrice = 0, NonGstQty = 0, MRPRate = 0;
                         #region Purchase Product Details
                         ItemName = drw.Cells["ItemName"].Value.ToString();
@@ -532,13 +532,13 @@ namespace MelraRia
                         DataTable dtUid = objdal.GetDataTable(str);
                         if (dtUid.Rows.Count > 0)
                         {
-                            pguOM = Convert.ToString(dtUid.Rows[0]["Uid"]);
+                            unitUid = Convert.ToString(dtUid.Rows[0]["Uid"]);
                             Wholeunit = Convert.ToString(dtUid.Rows[0]["WholesaleUnit"]);
-                            pgOM = Convert.ToString(dtUid.Rows[0]["UOM"]);
+                            baseUom = Convert.ToString(dtUid.Rows[0]["UOM"]);
                         }
                         else
                         {
-                            pguOM = "";
+                            unitUid = "";
                             Wholeunit = "";
                         }
 
@@ -659,7 +659,7 @@ namespace MelraRia
                         #region ChangeStock for Unitsize calculation
                         if (CalculationByUnitSize == "True")
                         {
-                            objdal.UpdateProductStock(pqty + FreeQty, "+", ItemName, pguOM, unit, CalculationByWholesaleUnit, CalculationByUnitSize, GstQry, NQry, "-", MRPRate);
+                            objdal.UpdateProductStock(pqty + FreeQty, "+", ItemName, unitUid, unit, CalculationByWholesaleUnit, CalculationByUnitSize, GstQry, NQry, "-", MRPRate);
                             TotalBoxSize = Convert.ToDouble(DataAccessLayer.DataAccessClass.WhStock);
                         }
                         #endregion
@@ -759,7 +759,7 @@ namespace MelraRia
                                 WholesaleUnit = Wholeunit,
                                 WholesalePrice = WholeSalePrice,
                                 PerPcsPrice = PerPcsPrice,
-                                Uid = pguOM,
+                                Uid = unitUid,
                                 MaxDiscount = NumericCompatibilityHelper.ToDouble(PDisPer),
                                 FYearId = FYearId,
                                 UserId = UserId
@@ -781,7 +781,7 @@ namespace MelraRia
                             if (CalculationByUnitSize == "True")
                             {
                                 CalculationCondition = "";
-                                unit = pgOM;
+                                unit = baseUom;
 
                             }
                             else
