@@ -1,4 +1,4 @@
-// Bill's window: the InitializeComponent its constructor calls (the designer file is missing).
+// Bill's window: the InitializeComponent its constructor calls.
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;

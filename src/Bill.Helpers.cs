@@ -1,4 +1,4 @@
-// Bill: own methods its pieces call but none defines (written from their callers).
+// Bill: adding a scanned item to the grid, loading invoice vouchers, re-pricing by customer type and the POS header layout.
 using System;
 using System.Data;
 using System.Data.SqlClient;

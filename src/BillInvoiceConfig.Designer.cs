@@ -1,4 +1,4 @@
-// BillInvoiceConfig's window: its controls and InitializeComponent (the designer file is missing).
+// BillInvoiceConfig's window: its controls and InitializeComponent.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;

@@ -665,7 +665,7 @@ namespace MelraRia.Tests
             X("INSERT INTO Attendance(eid,date,PresentyFlag,TotalHr,amt,flag) SELECT MAX(eid)," + D("02/12/2026") + ",'P','8',500,'A' FROM employee");
         }
 
-        // Bill.2.cs generateBill: the bill, its line, and the receipt of what was paid.
+        // Bill.Save.cs generateBill: the bill, its line, and the receipt of what was paid.
         static void Bill(int i, int cust, string when, string item, double qty, double rate, double final, string mode, string flag)
         {
             string no = B[i] = Next("BillNo", "Bill");
