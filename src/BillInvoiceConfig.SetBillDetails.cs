@@ -43,12 +43,12 @@ namespace MelraRia
                 if (chbRawStockMinusOnSale.Checked == true)
                 {
                     RawStockMinusOnSale = 1;
-                    DataAccessClass.RawStockMinusOnSale = Convert.ToString("True");
+                    DataAccessClass.RawStockMinusOnSale = "True";
                 }
                 else
                 {
                     RawStockMinusOnSale = 0;
-                    DataAccessClass.RawStockMinusOnSale = Convert.ToString("False");
+                    DataAccessClass.RawStockMinusOnSale = "False";
                 }
                 #endregion
 
@@ -57,12 +57,12 @@ namespace MelraRia
                 if (chbFollowupReminder.Checked == true)
                 {
                     FollowupReminder = 1;
-                    DataAccessClass.FollowupReminder = Convert.ToString("True");
+                    DataAccessClass.FollowupReminder = "True";
                 }
                 else
                 {
                     FollowupReminder = 0;
-                    DataAccessClass.FollowupReminder = Convert.ToString("False");
+                    DataAccessClass.FollowupReminder = "False";
                 }
                 #endregion
 
@@ -71,12 +71,12 @@ namespace MelraRia
                 if (chbShowSalesMan.Checked == true)
                 {
                     ShowSalesManDtls = 1;
-                    DataAccessClass.ShowSalesManDtls = Convert.ToString("True");
+                    DataAccessClass.ShowSalesManDtls = "True";
                 }
                 else
                 {
                     ShowSalesManDtls = 0;
-                    DataAccessClass.ShowSalesManDtls = Convert.ToString("False");
+                    DataAccessClass.ShowSalesManDtls = "False";
                 }
                 #endregion
 
@@ -85,12 +85,12 @@ namespace MelraRia
                 if (chbOperateMultiform.Checked == true)
                 {
                     OperateMultiform = 1;
-                    DataAccessClass.OperateMultiform = Convert.ToString("True");
+                    DataAccessClass.OperateMultiform = "True";
                 }
                 else
                 {
                     OperateMultiform = 0;
-                    DataAccessClass.OperateMultiform = Convert.ToString("False");
+                    DataAccessClass.OperateMultiform = "False";
                 }
                 #endregion
 
@@ -99,12 +99,12 @@ namespace MelraRia
                 if (chbbankdetails.Checked == true)
                 {
                     bankdetails = 1;
-                    DataAccessClass.bankdetails = Convert.ToString("True");
+                    DataAccessClass.bankdetails = "True";
                 }
                 else
                 {
                     bankdetails = 0;
-                    DataAccessClass.bankdetails = Convert.ToString("False");
+                    DataAccessClass.bankdetails = "False";
                 }
                 #endregion
 
@@ -113,12 +113,12 @@ namespace MelraRia
                 if (chbOpening.Checked == true)
                 {
                     openingbal = 1;
-                    DataAccessClass.openingbal = Convert.ToString("True");
+                    DataAccessClass.openingbal = "True";
                 }
                 else
                 {
                     openingbal = 0;
-                    DataAccessClass.openingbal = Convert.ToString("False");
+                    DataAccessClass.openingbal = "False";
                 }
                 #endregion
 
@@ -127,12 +127,12 @@ namespace MelraRia
                 if (chbpending.Checked == true)
                 {
                     pendingbal = 1;
-                    DataAccessClass.pendingbal = Convert.ToString("True");
+                    DataAccessClass.pendingbal = "True";
                 }
                 else
                 {
                     pendingbal = 0;
-                    DataAccessClass.pendingbal = Convert.ToString("False");
+                    DataAccessClass.pendingbal = "False";
                 }
                 #endregion
 
@@ -141,12 +141,12 @@ namespace MelraRia
                 if (chbBilldiscount.Checked == true)
                 {
                     billdiscount = 1;
-                    DataAccessClass.BillDiscount = Convert.ToString("True");
+                    DataAccessClass.BillDiscount = "True";
                 }
                 else
                 {
                     billdiscount = 0;
-                    DataAccessClass.BillDiscount = Convert.ToString("False");
+                    DataAccessClass.BillDiscount = "False";
                 }
                 #endregion
 
@@ -155,12 +155,12 @@ namespace MelraRia
                 if (chbprepending.Checked == true)
                 {
                     prependingbal = 1;
-                    DataAccessClass.prependingbal = Convert.ToString("True");
+                    DataAccessClass.prependingbal = "True";
                 }
                 else
                 {
                     prependingbal = 0;
-                    DataAccessClass.prependingbal = Convert.ToString("False");
+                    DataAccessClass.prependingbal = "False";
                 }
                 #endregion
 
@@ -169,12 +169,12 @@ namespace MelraRia
                 if (chbjuridition.Checked == true)
                 {
                     juridiction = 1;
-                    DataAccessClass.juridiction = Convert.ToString("True");
+                    DataAccessClass.juridiction = "True";
                 }
                 else
                 {
                     juridiction = 0;
-                    DataAccessClass.juridiction = Convert.ToString("False");
+                    DataAccessClass.juridiction = "False";
                 }
                 #endregion
 
@@ -183,12 +183,12 @@ namespace MelraRia
                 if (chblogo.Checked == true)
                 {
                     logo = 1;
-                    DataAccessClass.logo = Convert.ToString("True");
+                    DataAccessClass.logo = "True";
                 }
                 else
                 {
                     logo = 0;
-                    DataAccessClass.logo = Convert.ToString("False");
+                    DataAccessClass.logo = "False";
                 }
                 #endregion
 
@@ -199,12 +199,12 @@ namespace MelraRia
                 if (chbPurchaseDuplicateProduct.Checked == true)
                 {
                     PurchaseDuplicateProduct = 1;
-                    DataAccessClass.PurchaseDuplicateProduct = Convert.ToString("True");
+                    DataAccessClass.PurchaseDuplicateProduct = "True";
                 }
                 else
                 {
                     PurchaseDuplicateProduct = 0;
-                    DataAccessClass.PurchaseDuplicateProduct = Convert.ToString("False");
+                    DataAccessClass.PurchaseDuplicateProduct = "False";
                 }
                 #endregion
                 #endregion
@@ -216,12 +216,12 @@ namespace MelraRia
                 if (chbSaleDuplicateProduct.Checked == true)
                 {
                     SaleDuplicateProduct = 1;
-                    DataAccessClass.SaleDuplicateProduct = Convert.ToString("True");
+                    DataAccessClass.SaleDuplicateProduct = "True";
                 }
                 else
                 {
                     SaleDuplicateProduct = 0;
-                    DataAccessClass.SaleDuplicateProduct = Convert.ToString("False");
+                    DataAccessClass.SaleDuplicateProduct = "False";
                 }
                 #endregion
 
@@ -316,12 +316,12 @@ namespace MelraRia
                 if (chbShowDisPer.Checked == true)
                 {
                     ShowDiscount = 1;
-                    DataAccessClass.ShowDiscount = Convert.ToString("True");
+                    DataAccessClass.ShowDiscount = "True";
                 }
                 else
                 {
                     ShowDiscount = 0;
-                    DataAccessClass.ShowDiscount = Convert.ToString("False");
+                    DataAccessClass.ShowDiscount = "False";
                 }
                 #endregion
 
@@ -330,12 +330,12 @@ namespace MelraRia
                 if (chbShowHsnCode.Checked == true)
                 {
                     ShowHsnCode = 1;
-                    DataAccessClass.ShowHsnCode = Convert.ToString("True");
+                    DataAccessClass.ShowHsnCode = "True";
                 }
                 else
                 {
                     ShowHsnCode = 0;
-                    DataAccessClass.ShowHsnCode = Convert.ToString("False");
+                    DataAccessClass.ShowHsnCode = "False";
                 }
                 #endregion
 
@@ -344,12 +344,12 @@ namespace MelraRia
                 if (chbShowUom.Checked == true)
                 {
                     ShowUom = 1;
-                    DataAccessClass.ShowUom = Convert.ToString("True");
+                    DataAccessClass.ShowUom = "True";
                 }
                 else
                 {
                     ShowUom = 0;
-                    DataAccessClass.ShowUom = Convert.ToString("False");
+                    DataAccessClass.ShowUom = "False";
                 }
                 #endregion
 
@@ -358,12 +358,12 @@ namespace MelraRia
                 if (chbShowStock.Checked == true)
                 {
                     ShowStock = 1;
-                    DataAccessClass.ShowStock = Convert.ToString("True");
+                    DataAccessClass.ShowStock = "True";
                 }
                 else
                 {
                     ShowStock = 0;
-                    DataAccessClass.ShowStock = Convert.ToString("False");
+                    DataAccessClass.ShowStock = "False";
                 }
                 #endregion
 
@@ -372,12 +372,12 @@ namespace MelraRia
                 if (chbShowVoucherNo.Checked == true)
                 {
                     ShowVoucherNo = 1;
-                    DataAccessClass.VoucherNoVisiablity = Convert.ToString("True");
+                    DataAccessClass.VoucherNoVisiablity = "True";
                 }
                 else
                 {
                     ShowVoucherNo = 0;
-                    DataAccessClass.VoucherNoVisiablity = Convert.ToString("False");
+                    DataAccessClass.VoucherNoVisiablity = "False";
                 }
                 #endregion
 
@@ -386,12 +386,12 @@ namespace MelraRia
                 if (cbShowItemDesc.Checked == true)
                 {
                     ShowItemDesc = 1;
-                    DataAccessClass.ShowItemDesc = Convert.ToString("True");
+                    DataAccessClass.ShowItemDesc = "True";
                 }
                 else
                 {
                     ShowItemDesc = 0;
-                    DataAccessClass.ShowItemDesc = Convert.ToString("False");
+                    DataAccessClass.ShowItemDesc = "False";
                 }
                 #endregion
 
@@ -418,12 +418,12 @@ namespace MelraRia
                 if (chbEnableLTI.Checked == true)
                 {
                     EnableLTI = 1;
-                    DataAccessClass.EnableLTI = Convert.ToString("True");
+                    DataAccessClass.EnableLTI = "True";
                 }
                 else
                 {
                     EnableLTI = 0;
-                    DataAccessClass.EnableLTI = Convert.ToString("False");
+                    DataAccessClass.EnableLTI = "False";
                 }
                 #endregion
 
@@ -431,12 +431,12 @@ namespace MelraRia
                 if (chbAddServiceInBill.Checked == true)
                 {
                     AddServiceInBill = 1;
-                    DataAccessClass.AddServiceInBill = Convert.ToString("True");
+                    DataAccessClass.AddServiceInBill = "True";
                 }
                 else
                 {
                     AddServiceInBill = 0;
-                    DataAccessClass.AddServiceInBill = Convert.ToString("False");
+                    DataAccessClass.AddServiceInBill = "False";
                 }
                 #endregion
 
@@ -444,12 +444,12 @@ namespace MelraRia
                 if (chbAddMechanicInBill.Checked == true)
                 {
                     AddMechanicInBill = 1;
-                    DataAccessClass.AddMechanicInBill = Convert.ToString("True");
+                    DataAccessClass.AddMechanicInBill = "True";
                 }
                 else
                 {
                     AddMechanicInBill = 0;
-                    DataAccessClass.AddMechanicInBill = Convert.ToString("False");
+                    DataAccessClass.AddMechanicInBill = "False";
                 }
                 #endregion
 
@@ -458,12 +458,12 @@ namespace MelraRia
                 if (chbQtyCalculation.Checked == true)
                 {
                     QtyCalculation = 1;
-                    DataAccessClass.QtyCalculation = Convert.ToString("True");
+                    DataAccessClass.QtyCalculation = "True";
                 }
                 else
                 {
                     QtyCalculation = 0;
-                    DataAccessClass.QtyCalculation = Convert.ToString("False");
+                    DataAccessClass.QtyCalculation = "False";
                 }
                 #endregion
 
@@ -491,12 +491,12 @@ namespace MelraRia
                 if (chbShowVoucherTotal.Checked == true)
                 {
                     ShowVoucherTotal = 1;
-                    DataAccessClass.ShowVoucherTotal = Convert.ToString("True");
+                    DataAccessClass.ShowVoucherTotal = "True";
                 }
                 else
                 {
                     ShowVoucherTotal = 0;
-                    DataAccessClass.ShowVoucherTotal = Convert.ToString("False");
+                    DataAccessClass.ShowVoucherTotal = "False";
                 }
                 #endregion
 
@@ -505,12 +505,12 @@ namespace MelraRia
                 if (chbShowVoucherPrice.Checked == true)
                 {
                     ShowVoucherPrice = 1;
-                    DataAccessClass.ShowVoucherPrice = Convert.ToString("True");
+                    DataAccessClass.ShowVoucherPrice = "True";
                 }
                 else
                 {
                     ShowVoucherPrice = 0;
-                    DataAccessClass.ShowVoucherPrice = Convert.ToString("False");
+                    DataAccessClass.ShowVoucherPrice = "False";
                 }
                 #endregion
 
@@ -519,12 +519,12 @@ namespace MelraRia
                 if (chbShowVoucherBarcode.Checked == true)
                 {
                     ShowVoucherBarcode = 1;
-                    DataAccessClass.ShowVoucherBarcode = Convert.ToString("True");
+                    DataAccessClass.ShowVoucherBarcode = "True";
                 }
                 else
                 {
                     ShowVoucherBarcode = 0;
-                    DataAccessClass.ShowVoucherBarcode = Convert.ToString("False");
+                    DataAccessClass.ShowVoucherBarcode = "False";
                 }
                 #endregion
 
@@ -533,12 +533,12 @@ namespace MelraRia
                 if (chbEditableFinalAmount.Checked == true)
                 {
                     EditableFinalAmount = 1;
-                    DataAccessClass.EditableFinalAmount = Convert.ToString("True");
+                    DataAccessClass.EditableFinalAmount = "True";
                 }
                 else
                 {
                     EditableFinalAmount = 0;
-                    DataAccessClass.EditableFinalAmount = Convert.ToString("False");
+                    DataAccessClass.EditableFinalAmount = "False";
                 }
                 #endregion
 
@@ -547,12 +547,12 @@ namespace MelraRia
                 if (chbCustWiseProductRate.Checked == true)
                 {
                     CustWiseProductRate = 1;
-                    DataAccessClass.CustWiseProductRate = Convert.ToString("True");
+                    DataAccessClass.CustWiseProductRate = "True";
                 }
                 else
                 {
                     CustWiseProductRate = 0;
-                    DataAccessClass.CustWiseProductRate = Convert.ToString("False");
+                    DataAccessClass.CustWiseProductRate = "False";
                 }
                 #endregion
 
@@ -561,12 +561,12 @@ namespace MelraRia
                 if (chbUnitQtyCalculation.Checked == true)
                 {
                     UnitQtyCalculation = 1;
-                    DataAccessClass.UnitQtyCalculation = Convert.ToString("True");
+                    DataAccessClass.UnitQtyCalculation = "True";
                 }
                 else
                 {
                     UnitQtyCalculation = 0;
-                    DataAccessClass.UnitQtyCalculation = Convert.ToString("False");
+                    DataAccessClass.UnitQtyCalculation = "False";
                 }
                 #endregion
 
@@ -575,12 +575,12 @@ namespace MelraRia
                 if (chbCalculationBySalePrice.Checked == true)
                 {
                     CalculationBySalePrice = 1;
-                    DataAccessClass.CalculationBySalePrice = Convert.ToString("True");
+                    DataAccessClass.CalculationBySalePrice = "True";
                 }
                 else
                 {
                     CalculationBySalePrice = 0;
-                    DataAccessClass.CalculationBySalePrice = Convert.ToString("False");
+                    DataAccessClass.CalculationBySalePrice = "False";
                 }
                 #endregion
 
@@ -589,12 +589,12 @@ namespace MelraRia
                 if (chbProductTemplateCustWise.Checked == true)
                 {
                     ProductTemplateCustWise = 1;
-                    DataAccessClass.ProductTemplateCustWise = Convert.ToString("True");
+                    DataAccessClass.ProductTemplateCustWise = "True";
                 }
                 else
                 {
                     ProductTemplateCustWise = 0;
-                    DataAccessClass.ProductTemplateCustWise = Convert.ToString("False");
+                    DataAccessClass.ProductTemplateCustWise = "False";
                 }
                 #endregion
 
@@ -603,12 +603,12 @@ namespace MelraRia
                 if (chbShowAddrAndGstinOnBill.Checked == true)
                 {
                     ShowAddrAndGstinOnBill = 1;
-                    DataAccessClass.ShowAddrAndGstinOnBill = Convert.ToString("True");
+                    DataAccessClass.ShowAddrAndGstinOnBill = "True";
                 }
                 else
                 {
                     ShowAddrAndGstinOnBill = 0;
-                    DataAccessClass.ShowAddrAndGstinOnBill = Convert.ToString("False");
+                    DataAccessClass.ShowAddrAndGstinOnBill = "False";
                 }
                 #endregion
 
@@ -617,12 +617,12 @@ namespace MelraRia
                 if (ChbQtyZeroDispayOnPrint.Checked == true)
                 {
                     QtyZeroDispayOnPrint = 1;
-                    DataAccessClass.QtyZeroDispayOnPrint = Convert.ToString("True");
+                    DataAccessClass.QtyZeroDispayOnPrint = "True";
                 }
                 else
                 {
                     QtyZeroDispayOnPrint = 0;
-                    DataAccessClass.QtyZeroDispayOnPrint = Convert.ToString("False");
+                    DataAccessClass.QtyZeroDispayOnPrint = "False";
                 }
                 #endregion
 
@@ -631,12 +631,12 @@ namespace MelraRia
                 if (chbMultiLineTextBox.Checked == true)
                 {
                     MultilineTextBox = 1;
-                    DataAccessClass.MultilineTextBox = Convert.ToString("True");
+                    DataAccessClass.MultilineTextBox = "True";
                 }
                 else
                 {
                     MultilineTextBox = 0;
-                    DataAccessClass.MultilineTextBox = Convert.ToString("False");
+                    DataAccessClass.MultilineTextBox = "False";
                 }
                 #endregion
 
@@ -645,12 +645,12 @@ namespace MelraRia
                 if (ChbFreeQtyCalculation.Checked == true)
                 {
                     FreeQtyCalculation = 1;
-                    DataAccessClass.FreeQtyCalculation = Convert.ToString("True");
+                    DataAccessClass.FreeQtyCalculation = "True";
                 }
                 else
                 {
                     FreeQtyCalculation = 0;
-                    DataAccessClass.FreeQtyCalculation = Convert.ToString("False");
+                    DataAccessClass.FreeQtyCalculation = "False";
                 }
                 #endregion
 
@@ -659,12 +659,12 @@ namespace MelraRia
                 if (chbLastPurchasePrice.Checked == true)
                 {
                     LPPrice = 1;
-                    DataAccessClass.LPPrice = Convert.ToString("True");
+                    DataAccessClass.LPPrice = "True";
                 }
                 else
                 {
                     LPPrice = 0;
-                    DataAccessClass.LPPrice = Convert.ToString("False");
+                    DataAccessClass.LPPrice = "False";
                 }
                 #endregion
 
@@ -692,12 +692,12 @@ namespace MelraRia
                 if (chbCalculationByUnitSize.Checked == true)
                 {
                     CalculationByUnitSize = 1;
-                    DataAccessClass.CalculationByUnitSize = Convert.ToString("True");
+                    DataAccessClass.CalculationByUnitSize = "True";
                 }
                 else
                 {
                     CalculationByUnitSize = 0;
-                    DataAccessClass.CalculationByUnitSize = Convert.ToString("False");
+                    DataAccessClass.CalculationByUnitSize = "False";
                 }
                 #endregion
 
@@ -706,12 +706,12 @@ namespace MelraRia
                 if (chbBatteryFollowup.Checked == true)
                 {
                     BatteryFollowup = 1;
-                    DataAccessClass.BatteryFollowup = Convert.ToString("True");
+                    DataAccessClass.BatteryFollowup = "True";
                 }
                 else
                 {
                     BatteryFollowup = 0;
-                    DataAccessClass.BatteryFollowup = Convert.ToString("False");
+                    DataAccessClass.BatteryFollowup = "False";
                 }
                 #endregion
 
@@ -720,12 +720,12 @@ namespace MelraRia
                 if (chbCalByWholesaleUnit.Checked == true)
                 {
                     CalculationByWholesaleUnit = 1;
-                    DataAccessClass.CalculationByWholesaleUnit = Convert.ToString("True");
+                    DataAccessClass.CalculationByWholesaleUnit = "True";
                 }
                 else
                 {
                     CalculationByWholesaleUnit = 0;
-                    DataAccessClass.CalculationByWholesaleUnit = Convert.ToString("False");
+                    DataAccessClass.CalculationByWholesaleUnit = "False";
                 }
                 #endregion
 
@@ -734,12 +734,12 @@ namespace MelraRia
                 if (chbCustWiseFollowup.Checked == true)
                 {
                     CustomerWiseFollowup = 1;
-                    DataAccessClass.CustomerWiseFollowup = Convert.ToString("True");
+                    DataAccessClass.CustomerWiseFollowup = "True";
                 }
                 else
                 {
                     CustomerWiseFollowup = 0;
-                    DataAccessClass.CustomerWiseFollowup = Convert.ToString("False");
+                    DataAccessClass.CustomerWiseFollowup = "False";
                 }
                 #endregion
 
@@ -749,12 +749,12 @@ namespace MelraRia
                 if (chbGstInclusiveAndExclusiveCal.Checked == true)
                 {
                     ProductWiseInclusiveandExclusiveGstCalculation = 1;
-                    DataAccessClass.ProductWiseInclusiveandExclusiveGstCalculation = Convert.ToString("True");
+                    DataAccessClass.ProductWiseInclusiveandExclusiveGstCalculation = "True";
                 }
                 else
                 {
                     ProductWiseInclusiveandExclusiveGstCalculation = 0;
-                    DataAccessClass.ProductWiseInclusiveandExclusiveGstCalculation = Convert.ToString("False");
+                    DataAccessClass.ProductWiseInclusiveandExclusiveGstCalculation = "False";
                 }
                 #endregion
 
@@ -802,12 +802,12 @@ namespace MelraRia
                 if (rbtSetProductName.Checked == true)
                 {
                     SetProductName = 1;
-                    DataAccessClass.SetProductName = Convert.ToString("True");
+                    DataAccessClass.SetProductName = "True";
                 }
                 else
                 {
                     SetProductName = 0;
-                    DataAccessClass.SetProductName = Convert.ToString("False");
+                    DataAccessClass.SetProductName = "False";
                 }
                 #endregion
 
@@ -816,12 +816,12 @@ namespace MelraRia
                 if (chbSqftCalculation.Checked == true)
                 {
                     SqftCalculation = 1;
-                    DataAccessClass.SqftCalculation = Convert.ToString("True");
+                    DataAccessClass.SqftCalculation = "True";
                 }
                 else
                 {
                     SqftCalculation = 0;
-                    DataAccessClass.SqftCalculation = Convert.ToString("False");
+                    DataAccessClass.SqftCalculation = "False";
                 }
                 #endregion
 
@@ -830,12 +830,12 @@ namespace MelraRia
                 if (chbPartNo.Checked == true)
                 {
                     PartNoSearchCriteria = 1;
-                    DataAccessClass.PartNoSearchCriteria = Convert.ToString("True");
+                    DataAccessClass.PartNoSearchCriteria = "True";
                 }
                 else
                 {
                     PartNoSearchCriteria = 0;
-                    DataAccessClass.PartNoSearchCriteria = Convert.ToString("False");
+                    DataAccessClass.PartNoSearchCriteria = "False";
                 }
                 #endregion
 
@@ -889,7 +889,7 @@ namespace MelraRia
                 // This takes the keyword chosen above: "ProductWise" or "BillWise".
                 DataAccessClass.GstCalculation = GstProductOrBillWise;
                 DataAccessClass.BillByProductOrBarcode = BillByProductOrBarcode;
-                DataAccessClass.VoucherBy = Convert.ToString(VoucherBy);
+                DataAccessClass.VoucherBy = VoucherBy;
                 DataAccessClass.Field1Label = txtFieldLabel1.Text.Trim();
                 DataAccessClass.Field2Label = txtFieldLabel2.Text.Trim();
                 DataAccessClass.Field3Label = txtFieldLabel3.Text.Trim();
@@ -899,20 +899,19 @@ namespace MelraRia
                 // This is not trimmed, unlike the neighbouring combo box values, so the text is
                 // stored exactly as shown.
                 DataAccessClass.MainMenuDesign = cbMainMenuDesign.Text;
-                DataAccessClass.ItemPriceGstCalculation = Convert.ToString(ItemRateGstCalculation);
+                DataAccessClass.ItemPriceGstCalculation = ItemRateGstCalculation;
                 DataAccessClass.lblPrefixPostfix = cbPrefixPostfix.Text.Trim();
                 DataAccessClass.BillGridFont = cbGridViewFont.Text.Trim();
                 DataAccessClass.ReceiptFormat = cbReceiptFormat.Text.Trim();
                 DataAccessClass.TempletType = cbTempletType.Text.Trim();
                 DataAccessClass.CalculationFieldLabel = txtField7Label.Text.Trim();
                 DataAccessClass.OtherChargesLabel = txtOtherChargesLabel.Text.Trim();
-                DataAccessClass.ProductWiseDiscountCalculationbyPerOrAmt = Convert.ToString(ProductWiseDiscountCalculationbyPerOrAmt);
+                DataAccessClass.ProductWiseDiscountCalculationbyPerOrAmt = ProductWiseDiscountCalculationbyPerOrAmt;
                 DataAccessClass.PaymentSearch = PaymentSearch;
                 DataAccessClass.SearchBy = cbSearchBy.Text.Trim();
                 DataAccessClass.OnlyDisplayWholesaleUnit = OnlyDisplayWholesaleUnit;
-                // Convert.ToString on a string returns it unchanged. Unlike the other combo
-                // values, this one is not trimmed.
-                DataAccessClass.BarcodePaperFormat = Convert.ToString(cbPaperFormat.Text);
+                // Unlike the other combo values, this one is not trimmed.
+                DataAccessClass.BarcodePaperFormat = cbPaperFormat.Text;
                 DataAccessClass.EnableLTIValue = EnableLTIValue;
                 DataAccessClass.BillType=cbBillTYpe.Text.Trim();
             }

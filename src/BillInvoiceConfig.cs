@@ -230,7 +230,7 @@ namespace MelraRia
 
         private string NormalizePrefixPostfix(string value)
         {
-            return Convert.ToString(value).Trim().Equals("POSTFIX", StringComparison.OrdinalIgnoreCase) ? "POSTFIX" : "PREFIX";
+            return value.Trim().Equals("POSTFIX", StringComparison.OrdinalIgnoreCase) ? "POSTFIX" : "PREFIX";
         }
 
         private string FormatSeriesForMessage(string prefix, string prefixPostfix)
