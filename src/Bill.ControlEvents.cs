@@ -227,7 +227,7 @@ namespace MelraRia
                                         + "\nPurchase Price : " + dtrate.Rows[0]["PricePerUnit"]?.ToString()
                                         + "\nSP : " + Convert.ToString(dtrate.Rows[0]["SalePrice"])
                                         + "\nStock : " + Convert.ToString(dtrate.Rows[0]["Stock"])
-                                        + "\nLP Price :" + Convert.ToString(lpPrice)
+                                        + "\nLP Price :" + lpPrice
                                         + "\nBatchNo :" + batchno
                                         + "\nMFD:" + mfddt
                                         + "\nExpiry :" + expiry

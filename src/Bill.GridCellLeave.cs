@@ -433,7 +433,7 @@ namespace MelraRia
 
                             // Rate is a form field that the GSTCal path reads and overwrites
                             // later. This sets it to the line price rounded to paise.
-                            rate = Math.Round(Convert.ToDouble(rate1), 2);
+                            rate = Math.Round(rate1, 2);
 
                             ProdField1Value = Convert.ToString(dt.Rows[0]["Field1Value"]);
                             ProdField2Value = Convert.ToString(dt.Rows[0]["Field2Value"]);
@@ -762,14 +762,14 @@ namespace MelraRia
 
                     if (DataAccessClass.ItemPriceGstCalculation == "IncludedGst")
                     {
-                        rate = Math.Round(Convert.ToDouble(rate1), 2);
+                        rate = Math.Round(rate1, 2);
                     }
                     else
                     {
                         // For an exclusive price the tax is removed from the entered price using
                         // the last looked-up gstrate field, not the row's cell. For example, 118
                         // at 18% gives 118 / 118 * 100 = 100.00.
-                        rate = Math.Round(Convert.ToDouble(rate1) / (Convert.ToDouble(gstrate) + 100) * 100, 2);
+                        rate = Math.Round(rate1 / (Convert.ToDouble(gstrate) + 100) * 100, 2);
                     }
                 }
                 else if (DGVcell.OwningColumn.Name == "FinalAmt")
@@ -794,7 +794,7 @@ namespace MelraRia
                                 // GST is the rounded net amount times the rate. For example, 118
                                 // at 18% gives a net of 100.00 and GST of 18.00. Rounding the net
                                 // first keeps GST equal to what the displayed net implies.
-                                GSTamt = Math.Round((Math.Round(Convert.ToDouble(total1) / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2)) * (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) / 100), 2);
+                                GSTamt = Math.Round((Math.Round(total1 / (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) + 100) * 100, 2)) * (Convert.ToDouble(dataGridViewBillGeneration["GSTrate", e.RowIndex].Value) / 100), 2);
 
                                 dataGridViewBillGeneration["GSTamt", e.RowIndex].Value = GSTamt;
 

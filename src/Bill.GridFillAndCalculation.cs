@@ -331,7 +331,7 @@ namespace MelraRia
                     sqlstr = "Select QuoNo,Itemname " + ItemDescr + ",(2-2) AS Stock ,HSN,qty,UOM, PricePerUnit, total,ISNULL (Discountper,0)as Dis,discount,taxableAmt, GSTrate,GSTamt,TotalAmt from EstimationDtls where QuoNo='" + (QID ?? "").Replace("'", "''") + "' and Flag='A' AND Fyearid='" + FYearId + "'";
                 }
                 dataGridViewBillGeneration.Columns[16].Width = 68;
-                dt = objdal.GetDataTable(Convert.ToString(sqlstr));
+                dt = objdal.GetDataTable(sqlstr);
                 foreach (DataRow dR in dt.Rows)
                 {
                     if (dt.Rows.Count > 0)
@@ -365,10 +365,10 @@ namespace MelraRia
                             tax_per = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(itmname));
                         }
                         EnsureGstRateComboValue(NormalizeGstRateForGrid(tax_per));
-                        pri1 = Math.Round(Convert.ToDouble(pri1), 2);
+                        pri1 = Math.Round(pri1, 2);
                         dis_p = Convert.ToDouble(dR["Dis"]);
                         dis_amt = Convert.ToDouble(dR["discount"]);
-                        rate = Math.Round(Convert.ToDouble(pri1), 2);
+                        rate = Math.Round(pri1, 2);
                         amt1 = Math.Round(rate * Convert.ToDouble(qty), 2);
                         // price_amt is the row's GST: amount times rate, rounded to 2 places. For
                         // example, 500 * 18 / 100 = 90.00, so pri12 = 590.00.
@@ -377,7 +377,7 @@ namespace MelraRia
                         string gst_calulation = "IncludedGst";
                         stock = Convert.ToString(dR["Stock"]);
                         double amtttt = amt1;
-                        double pri12 = Math.Round(amtttt + Convert.ToDouble(price_amt), 2);
+                        double pri12 = Math.Round(amtttt + price_amt, 2);
                         // Values are added by position, so their order must match the grid's
                         // column order.
                         dataGridViewBillGeneration.Rows.Add(0, itmname, Itemdesc, stock, HSN, qty, 0, uom, 0, 0, 0, pri1, amt1, dis_p, dis_amt, amtttt, gst_calulation, tax_per.ToString(), price_amt, pri12);

@@ -136,7 +136,7 @@ namespace MelraRia
 
                     if (DataAccessLayer.DataAccessClass.ItemPriceGstCalculation == "IncludedGst")
                     {
-                        result8 = Math.Round(Convert.ToDouble(Math.Round(Convert.ToDouble(result5 - result2), 2)) / (Convert.ToDouble(result7) + 100.0) * 100.0, 2);
+                        result8 = Math.Round(Convert.ToDouble(Math.Round(Convert.ToDouble(result5 - result2), 2)) / (result7 + 100.0) * 100.0, 2);
                     }
                     else
                     {

@@ -105,13 +105,13 @@ namespace MelraRia
             cbReportType.Text = "STANDARD FORMATVOUCHER";
             cbReportType.Enabled = false;
             VoucherFlag = "True";
-            if (VoucherList.Contains(Convert.ToString(VoucherNo)))
+            if (VoucherList.Contains(VoucherNo))
             {
                 MessageBox.Show("Details already Exit");
                 return;
             }
             MaxBillid();
-            object[] nos = Convert.ToString(VoucherNo).Split(',').Select(v => (object)v.Trim()).ToArray();
+            object[] nos = VoucherNo.Split(',').Select(v => (object)v.Trim()).ToArray();
             string ids = string.Join(",", nos.Select((v, k) => "@p" + k));
             DataTable dtCust = Rows("select * from Voucher v inner join CustomerMaster cm on v.Custid=cm.Custid where VoucherNo in(" + ids + ") AND BillId IS NULL and VoucherType='Invoice'", nos);
             if (dtCust.Rows.Count == 0)
@@ -199,7 +199,7 @@ namespace MelraRia
             MaxX = cbReportType.Text == "POS 58" ? 280 : 400;
             LogoX = (MaxX - 100) / 2;
             SubStringLenth = MaxX / 9;
-            string cName = Convert.ToString(DataAccessClass._CName).Trim();
+            string cName = DataAccessClass._CName.Trim();
             cnLentgh = cName.Length;
             SplitLine(cName, SubStringLenth, out CFirstLine, out CSecondLine);
             CFlineX = Math.Max(0, (MaxX - CFirstLine.Length * 9) / 2);

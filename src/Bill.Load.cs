@@ -218,7 +218,7 @@ public partial class Bill : Form {
 
                 if (QID != string.Empty)
                 {
-                    EstimationNo = Convert.ToString(QID);
+                    EstimationNo = QID;
                     bindCustDetails();
                 }
                 btnDuplicate.Visible = false;
@@ -242,8 +242,8 @@ public partial class Bill : Form {
                 pnlVoucherPrePaid.Visible = false;
                 if (VOCHERID != string.Empty)
                 {
-                    VoucherNo = Convert.ToString(VOCHERID);
-                    bindVoucherCustDtls(Convert.ToString(VoucherNo));
+                    VoucherNo = VOCHERID;
+                    bindVoucherCustDtls(VoucherNo);
                     VoucherList = VoucherList + "," + VoucherNo;
                     if (Convert.ToDouble(FrmVoucherPaid) > 0)
                     {
@@ -253,8 +253,8 @@ public partial class Bill : Form {
                 }
                 if (DeliveryID != string.Empty)
                 {
-                    DeliveryNo = Convert.ToString(DeliveryID);
-                    bindDCCustDtls(Convert.ToString(DeliveryNo));
+                    DeliveryNo = DeliveryID;
+                    bindDCCustDtls(DeliveryNo);
                 }
                 objdal.bindComboBox(cbSalesManName, "Salesmanid", "Salesmanname", "SalesmanMaster where Flag='A'", "Without_Select");
                 pnlFieldLocation();
@@ -468,12 +468,12 @@ public partial class Bill : Form {
                             }
 
                             EnsureGstRateComboValue(NormalizeGstRateForGrid(GST));
-                            Price = Math.Round(Convert.ToDouble(Price), 2);
+                            Price = Math.Round(Price, 2);
                             CalAmt = Math.Round(Price * Convert.ToDouble(Qty), 2);
                             double GSTCalamt = Math.Round(Convert.ToDouble((CalAmt * GST) / 100), 2);
                             string Stock = Convert.ToString(dt.Rows[0]["Stock"]);
                             double CalAmt1 = CalAmt;
-                            double FinalAmt = Math.Round(CalAmt1 + Convert.ToDouble(GSTCalamt), 2);
+                            double FinalAmt = Math.Round(CalAmt1 + GSTCalamt, 2);
                             dataGridViewBillGeneration.Rows.Add(0, desc, Itemdesc, Stock, HSNCode, Qty, 0, UOM, 0, 0, 0, Price, CalAmt, 0, 0, CalAmt1, 0, GST.ToString(), GSTCalamt, FinalAmt);
 
                         }

@@ -1328,7 +1328,7 @@ namespace MelraRia
 
                     y = y + 15;
                     double _DisTot = Math.Round(Convert.ToDouble(txtDisAmt.Text) + Convert.ToDouble(lblDisTot.Text));
-                    if (Convert.ToDouble(_DisTot) > 0)
+                    if (_DisTot > 0)
                     {
                         if (DataAccessLayer.DataAccessClass._CName.Contains("Sample Traders") || DataAccessLayer.DataAccessClass._CName.Contains("सॅम्पल ट्रेडर्स"))
                         {
@@ -1367,11 +1367,11 @@ namespace MelraRia
                     {
                         if (cbCustName.Text != "CASH MEMO")
                         {
-                            string pos11 = "SELECT " + NumericCompatibilityHelper.SqlSum("billDue") + " FROM bill WHERE custid='" + Convert.ToString(CustId).Replace("'", "''") + "' AND BillDate< CONVERT(CHAR(23),CONVERT(DATETIME,'" + dateTimePickerBilldate.Text.Remove(11).Replace("'", "''") + " " + DateTime.Now.ToString("hh:mm:ss tt") + "',103),121) AND " + NumericCompatibilityHelper.SqlNumber("billDue") + ">0 AND flag='A'  and FYearId='" + Convert.ToString(FYearId).Replace("'", "''") + "' and Billno!='" + lblBillNo.Text.Replace("'", "''") + "' ";
+                            string pos11 = "SELECT " + NumericCompatibilityHelper.SqlSum("billDue") + " FROM bill WHERE custid='" + CustId.Replace("'", "''") + "' AND BillDate< CONVERT(CHAR(23),CONVERT(DATETIME,'" + dateTimePickerBilldate.Text.Remove(11).Replace("'", "''") + " " + DateTime.Now.ToString("hh:mm:ss tt") + "',103),121) AND " + NumericCompatibilityHelper.SqlNumber("billDue") + ">0 AND flag='A'  and FYearId='" + FYearId.Replace("'", "''") + "' and Billno!='" + lblBillNo.Text.Replace("'", "''") + "' ";
 
                             PreviousPendingAmt = Convert.ToDouble(objCU.getvalue(pos11));
 
-                            string pos1 = "SELECT ISNULL(billDue,0) FROM bill WHERE custid='" + Convert.ToString(CustId).Replace("'", "''") + "'  AND flag='A'  and FYearId='" + Convert.ToString(FYearId).Replace("'", "''") + "' and Billno='" + lblBillNo.Text.Replace("'", "''") + "'";
+                            string pos1 = "SELECT ISNULL(billDue,0) FROM bill WHERE custid='" + CustId.Replace("'", "''") + "'  AND flag='A'  and FYearId='" + FYearId.Replace("'", "''") + "' and Billno='" + lblBillNo.Text.Replace("'", "''") + "'";
 
                             CurrentPendingAmt = Convert.ToDouble(objCU.getvalue(pos1));
                             e.Graphics.DrawString("Previous PendingAmt : " + PreviousPendingAmt.ToString(), font, Brushes.Black, new Point(TotalQtyX, y));

@@ -559,7 +559,7 @@ namespace MelraRia
 
                         if (price !=0 && minp !=0 && maxp !=0)
                         {
-                            if (Convert.ToDouble(price) >= minp && Convert.ToDouble(price) <= maxp)
+                            if (price >= minp && price <= maxp)
                             { }
                             else
                             {
@@ -617,10 +617,10 @@ namespace MelraRia
 
                         str = "Insert into billDtls (BillNo,Itemname,qty,UOM,PricePerUnit,total,discount,taxableAmt,HSN,GSTrate,GSTamt,TotalAmt," +
                                 "DiscountPer,FYearId,UserId,ItemDesc,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,UnitQty,BoxSize,GSTCalculator,PcsPrice,FreeQty) " +
-                                "values('" + Convert.ToString(billno) + "',N'" + pname + "','" + Convert.ToDouble(qty) + "',N'" + Convert.ToString(uom) + "'," +
-                                "'" + Convert.ToDouble(price) + "','" + Convert.ToDouble(total) + "','" + Convert.ToDouble(discount) + "','" + Convert.ToDouble(taxableamt) + "'," +
-                                "N'" + hsn + "', '" + Convert.ToDouble(gstrt) + "','" + Convert.ToDouble(gstamt) + "','" + Convert.ToDouble(finalamt) + "'," +
-                                "'" + discountperc + "','" + FYearId + "','" + UserId + "',N'" + productdesc + "',N'"+field1+"',N'"+field2+"',N'"+field3+"',N'"+field4+"',N'"+field5+"',N'"+field6+"','" + Convert.ToDouble(unitqty) + "','" + Convert.ToDouble(BoxSize) + "','" + getGSTCalculationValue + "','" + Convert.ToDouble(PcsPrice) + "','"+freeqty+"')";
+                                "values('" + billno + "',N'" + pname + "','" + qty + "',N'" + uom + "'," +
+                                "'" + price + "','" + total + "','" + discount + "','" + taxableamt + "'," +
+                                "N'" + hsn + "', '" + gstrt + "','" + gstamt + "','" + finalamt + "'," +
+                                "'" + discountperc + "','" + FYearId + "','" + UserId + "',N'" + productdesc + "',N'"+field1+"',N'"+field2+"',N'"+field3+"',N'"+field4+"',N'"+field5+"',N'"+field6+"','" + unitqty + "','" + BoxSize + "','" + getGSTCalculationValue + "','" + PcsPrice + "','"+freeqty+"')";
                         objdal.dtTransaction.Rows.Add(str);
 
                         
@@ -743,7 +743,7 @@ namespace MelraRia
                                     {
                                         size = Convert.ToString(dr["Size"]);
                                         string qty1 = Convert.ToString(dr["Qty"]);
-                                        double temp = Math.Round(Convert.ToDouble(size) * Convert.ToDouble(qty), 2);
+                                        double temp = Math.Round(Convert.ToDouble(size) * qty, 2);
                                         totalsize = totalsize + temp;
                                     }
                                     rawQuery = " Update RawMaterial set stock=stock-'" + totalsize + "' where ItemName=N'" + rwname + "' ";
@@ -776,7 +776,7 @@ namespace MelraRia
                                 if (dtRes.Rows.Count > 0)
                                 {
                                     currentprcie = Convert.ToString(dtRes.Rows[0]["Rate"]);
-                                    if (Convert.ToDouble(price) != Convert.ToDouble(currentprcie))
+                                    if (price != Convert.ToDouble(currentprcie))
                                     {
                                         str = "UPDATE RateMaster SET Rate='" + price + "'   where Tid=" + templetid + " and id=" + pid + " and CustId=" + CustId + "  ";
                                         objdal.dtTransaction.Rows.Add(str);
@@ -872,7 +872,7 @@ namespace MelraRia
                 }
 
 
-                string advQuery = "select * from SaleReceiptDtls where Billpaid='" + Convert.ToString(txtAdvance.Text) + "' and BillNo='-1' and Custid='" + Convert.ToString(CustId) + "' and FYearId='" + FYearId + "' ";
+                string advQuery = "select * from SaleReceiptDtls where Billpaid='" + txtAdvance.Text + "' and BillNo='-1' and Custid='" + CustId + "' and FYearId='" + FYearId + "' ";
                 DataTable dtsaleid = objdal.GetDataTable(advQuery);
 
                 if (dtsaleid.Rows.Count > 0)

@@ -27,7 +27,7 @@ namespace MelraRia
         {
             try
             {
-                string customerMobile = Convert.ToString(txtContactNo.Text);
+                string customerMobile = txtContactNo.Text;
                 if (!WhatsAppInvoiceShareService.IsValidWhatsAppMobile(customerMobile))
                 {
                     MessageBox.Show(
