@@ -372,15 +372,14 @@ namespace MelraRia
                         amt1 = Math.Round(rate * Convert.ToDouble(qty), 2);
                         // price_amt is the row's GST: amount times rate, rounded to 2 places. For
                         // example, 500 * 18 / 100 = 90.00, so pri12 = 590.00.
-                        price_amt = Math.Round((Convert.ToDouble(amt1 * tax_per / 100)), 2);
+                        price_amt = Math.Round(amt1 * tax_per / 100, 2);
                         string stock;
                         string gst_calulation = "IncludedGst";
                         stock = Convert.ToString(dR["Stock"]);
-                        double amtttt = amt1;
-                        double pri12 = Math.Round(amtttt + price_amt, 2);
+                        double pri12 = Math.Round(amt1 + price_amt, 2);
                         // Values are added by position, so their order must match the grid's
                         // column order.
-                        dataGridViewBillGeneration.Rows.Add(0, itmname, Itemdesc, stock, HSN, qty, 0, uom, 0, 0, 0, pri1, amt1, dis_p, dis_amt, amtttt, gst_calulation, tax_per.ToString(), price_amt, pri12);
+                        dataGridViewBillGeneration.Rows.Add(0, itmname, Itemdesc, stock, HSN, qty, 0, uom, 0, 0, 0, pri1, amt1, dis_p, dis_amt, amt1, gst_calulation, tax_per.ToString(), price_amt, pri12);
                     }
                     else                    {
 

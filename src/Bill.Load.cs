@@ -470,11 +470,10 @@ public partial class Bill : Form {
                             EnsureGstRateComboValue(NormalizeGstRateForGrid(GST));
                             Price = Math.Round(Price, 2);
                             CalAmt = Math.Round(Price * Convert.ToDouble(Qty), 2);
-                            double GSTCalamt = Math.Round(Convert.ToDouble((CalAmt * GST) / 100), 2);
+                            double GSTCalamt = Math.Round((CalAmt * GST) / 100, 2);
                             string Stock = Convert.ToString(dt.Rows[0]["Stock"]);
-                            double CalAmt1 = CalAmt;
-                            double FinalAmt = Math.Round(CalAmt1 + GSTCalamt, 2);
-                            dataGridViewBillGeneration.Rows.Add(0, desc, Itemdesc, Stock, HSNCode, Qty, 0, UOM, 0, 0, 0, Price, CalAmt, 0, 0, CalAmt1, 0, GST.ToString(), GSTCalamt, FinalAmt);
+                            double FinalAmt = Math.Round(CalAmt + GSTCalamt, 2);
+                            dataGridViewBillGeneration.Rows.Add(0, desc, Itemdesc, Stock, HSNCode, Qty, 0, UOM, 0, 0, 0, Price, CalAmt, 0, 0, CalAmt, 0, GST.ToString(), GSTCalamt, FinalAmt);
 
                         }
                         else

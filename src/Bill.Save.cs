@@ -275,9 +275,8 @@ namespace MelraRia
                     objdal.dtTransaction.Rows.Add(str);
                 }
 
-                string tempp123 = objCU.getvalue("select max(SaleRecId)+1 from SaleReceiptDtls WHERE FYearId=" + FYearId);
-                tempp123 = tempp123 == string.Empty ? "1" : tempp123;
-                string p = tempp123;
+                string saleRecId = objCU.getvalue("select max(SaleRecId)+1 from SaleReceiptDtls WHERE FYearId=" + FYearId);
+                saleRecId = saleRecId == string.Empty ? "1" : saleRecId;
 
                 maxid = cmbBillno.Text;
 
@@ -290,7 +289,7 @@ namespace MelraRia
                     if (Convert.ToDouble(txtAdvance.Text) == Convert.ToDouble(txtCurrentAdvance.Text))
                     {
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + p + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                          "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
 
                         objdal.dtTransaction.Rows.Add(purrec);
                     }
@@ -308,24 +307,24 @@ namespace MelraRia
                         if (Convert.ToDouble(txtPaidamt.Text) > 0)
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                         "values('" + p + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                         "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(purrec);
 
 
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                               "values('" + p + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                               "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(purrec);
 
                         }
                         else
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + p + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                           "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(purrec);
 
 
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                               "values('" + p + "','" + maxid + "','" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                               "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(purrec);
                         }
 
@@ -342,11 +341,11 @@ namespace MelraRia
                         tempadv = currentadv - advance;
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + p + "'," + -1 + ",'" + CustId + "','" + tempadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                           "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + tempadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                         objdal.dtTransaction.Rows.Add(purrec);
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + p + "','" + maxid + "','" + CustId + "','" + pamt + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                           "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + pamt + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                         objdal.dtTransaction.Rows.Add(purrec);
                     }
                 }
@@ -373,20 +372,20 @@ namespace MelraRia
                         temppaid = Convert.ToDouble(txtPaidamt.Text) - advance - currentadv;
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + p + "'," + 0 + ",'" + CustId + "','" + advance + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + advance + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                         objdal.dtTransaction.Rows.Add(purrec);
 
 
                         if (currentadv > 0)
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                                     "values('" + p + "'," + -1 + ",'" + CustId + "','" + currentadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                                     "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + currentadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                             objdal.dtTransaction.Rows.Add(purrec);
 
                         }
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                                  "values('" + p + "','" + maxid + "','" + CustId + "','" + temppaid + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                                  "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + temppaid + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                         objdal.dtTransaction.Rows.Add(purrec);
                     }
 
@@ -397,7 +396,7 @@ namespace MelraRia
                 else if (Convert.ToDouble(txtOpeningBal.Text) == Convert.ToDouble(txtCurrentOpenBal.Text))
                 {
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                         "values('" + p + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                         "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                     objdal.dtTransaction.Rows.Add(purrec);
                 }
 
@@ -409,11 +408,11 @@ namespace MelraRia
 
 
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + p + "'," + 0 + ",'" + CustId + "','" + (Convert.ToDouble(txtOpeningBal.Text) - Convert.ToDouble(txtCurrentOpenBal.Text)) + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + (Convert.ToDouble(txtOpeningBal.Text) - Convert.ToDouble(txtCurrentOpenBal.Text)) + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                     objdal.dtTransaction.Rows.Add(purrec);
 
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                       "values('" + p + "','" + maxid + "','" + CustId + "','" + lblFinalamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                       "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + lblFinalamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
                     objdal.dtTransaction.Rows.Add(purrec);
                 }
                 int rowOrdinal = 1;
@@ -800,19 +799,19 @@ namespace MelraRia
                 {
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + CustId + ",'151'," +
                         "'Debit','" + lblFinalamt.Text.Trim() + "','By Cash'," +
-                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                     objdal.dtTransaction.Rows.Add(str);
 
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                     {
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + CustId + ",'143'," +
                             "'Credit','" + txtPaidamt.Text.Trim() + "','By Cash'," +
-                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "' ,'" + p + "')";
+                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "' ,'" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
 
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + CustId + ",'151'," +
                             "'Credit','" + txtPaidamt.Text.Trim() + "','By Cash'," +
-                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
                     }
                 }
@@ -820,7 +819,7 @@ namespace MelraRia
                 {
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,SaleRecId)values(" + CustId + ",'151'," +
                         "'Debit','" + lblFinalamt.Text.Trim() + "','By Credit'," +
-                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                          "'By Bill Generation','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                     objdal.dtTransaction.Rows.Add(str);
                 }
                 else if (cbBillType.Text == "CHEQUE" && ddlan.SelectedIndex > -1 && txtcheque.Text.Trim() != string.Empty)
@@ -828,7 +827,7 @@ namespace MelraRia
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID," +
                           "UserID,SaleRecId)values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Cheque'," +
                           "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
-                          "'" + UserId + "','" + p + "')";
+                          "'" + UserId + "','" + saleRecId + "')";
                     objdal.dtTransaction.Rows.Add(str);
 
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
@@ -836,13 +835,13 @@ namespace MelraRia
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                               "values(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque'," +
                              "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
-                             "'" + UserId + "','" + p + "')";
+                             "'" + UserId + "','" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
 
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)" +
                               "values(" + CustId + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque'," +
                              "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
-                             "'" + UserId + "','" + p + "')";
+                             "'" + UserId + "','" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
                     }
                 }
@@ -850,18 +849,18 @@ namespace MelraRia
                 {
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values" +
                           "(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Bank',"
-                          + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                          + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                     objdal.dtTransaction.Rows.Add(str);
 
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                     {
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values" +
                               "(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank',"
-                              + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                              + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                               "values(" + CustId + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Generation','" + txtBankname.Text + "'," +
-                              "'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + p + "')";
+                              "'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
                         objdal.dtTransaction.Rows.Add(str);
                     }
                 }
