@@ -251,12 +251,12 @@ namespace MelraRia
                                 // in settings.
                                 if (DataAccessClass.OnlyDisplayWholesaleUnit == "" || DataAccessClass.OnlyDisplayWholesaleUnit == string.Empty)
                                 {
-                                    UnitPopup fronted = new UnitPopup(foundCell);
+                                    UnitPopup unitPopup = new UnitPopup(foundCell);
 
                                     // Whatever the dialog result, UOM and UNITSIZE are taken from
                                     // DataAccessClass afterwards. The popup hands its choice back
                                     // through those shared fields.
-                                    if (fronted.ShowDialog() != DialogResult.OK)
+                                    if (unitPopup.ShowDialog() != DialogResult.OK)
                                     {
                                         UOM = DataAccessClass.UnitId;
                                         UNITSIZE = DataAccessClass.UnitSize;
@@ -277,7 +277,7 @@ namespace MelraRia
                                         }
 
                                     }
-                                    fronted.Dispose();
+                                    unitPopup.Dispose();
 
                                     UOM = DataAccessClass.UnitId;
                                     UNITSIZE = DataAccessClass.UnitSize;
@@ -730,14 +730,14 @@ namespace MelraRia
                         // Leaving an empty name cell in unit modes still asks for a unit. Only the
                         // unit and BoxSize cells are updated, and UNITSIZE changes only when the
                         // dialog is not OK.
-                        UnitPopup fronted = new UnitPopup(foundCell);
+                        UnitPopup unitPopup = new UnitPopup(foundCell);
 
-                        if (fronted.ShowDialog() != DialogResult.OK)
+                        if (unitPopup.ShowDialog() != DialogResult.OK)
                         {
                             UOM = DataAccessClass.UnitId;
                             UNITSIZE = DataAccessClass.UnitSize;
                         }
-                        fronted.Dispose();
+                        unitPopup.Dispose();
 
                         UOM = DataAccessClass.UnitId;
                         dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
