@@ -119,7 +119,7 @@ namespace MelraRia
             objdal.AutoComplete(txtBillPreStart, "SELECT DISTINCT ISNULL(BillNoIntial,'') FROM BillConfigWithoutGST where FYearId=" + FYearId);
             objdal.AutoComplete(txtBillNo, "SELECT DISTINCT ISNULL(BillNo,'') FROM BillConfigWithoutGST where FYearId=" + FYearId);
         }
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void BillInvoiceConfigWithoutGST_Load(object sender, EventArgs e)
         {
             try
             {               
@@ -1436,7 +1436,7 @@ namespace MelraRia
             this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultBounds;
             this.Text = "SALE INVOICE CONFIG";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.AddProductForm_Load);
+            this.Load += new System.EventHandler(this.BillInvoiceConfigWithoutGST_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();
