@@ -74,8 +74,8 @@ namespace MelraRia
                     string stdt = txtstartdt.Text;
                     string enddt = txtenddt.Text;
 
-                    DateTime dt1 = Convert.ToDateTime(txtstartdt.Text.ToString());
-                    DateTime dt2 = Convert.ToDateTime(txtenddt.Text.ToString());
+                    DateTime dt1 = Convert.ToDateTime(txtstartdt.Text);
+                    DateTime dt2 = Convert.ToDateTime(txtenddt.Text);
                     string stMm = dt1.Month.ToString();
                     string stYy = dt1.Year.ToString();
                     string enMm = dt2.Month.ToString();
@@ -90,27 +90,27 @@ namespace MelraRia
                     // more years reach the final else below.
                     if (Convert.ToInt32(fyFrom) <= Convert.ToInt32(fyTo))
                     {
-                        int fnst;
-                        int fnen;
+                        int fyStartYear;
+                        int fyEndYear;
                         // Month.ToString() gives "1" to "12" with no leading zero, so these
                         // comparisons against "1", "2" and "3" depend on that form. The financial
                         // year runs April to March. This branch takes a range inside April to
                         // December of one year, so May–June 2023 gives 01/04/2022 to 31/03/2023.
                         if (Convert.ToInt32(fyFrom) == Convert.ToInt32(fyTo) && startMonth != "1" && startMonth != "2" && startMonth != "3" && endMonth != "1" && endMonth != "2" && endMonth != "3")
                         {
-                            fnst = Convert.ToInt32(fyFrom) - 1;
-                            fnen = Convert.ToInt32(fyFrom);
+                            fyStartYear = Convert.ToInt32(fyFrom) - 1;
+                            fyEndYear = Convert.ToInt32(fyFrom);
                         }
                         else if (Convert.ToInt32(fyFrom) == Convert.ToInt32(fyTo) && (startMonth == "1" || startMonth == "2" || startMonth == "3") && (endMonth == "1" || endMonth == "2" || endMonth == "3"))
                         {
-                            fnst = Convert.ToInt32(fyFrom) - 1;
-                            fnen = Convert.ToInt32(fyFrom);
+                            fyStartYear = Convert.ToInt32(fyFrom) - 1;
+                            fyEndYear = Convert.ToInt32(fyFrom);
                         }
                         else if ((Convert.ToInt32(fyTo) - Convert.ToInt32(fyFrom) == 1) && (startMonth == "4" || startMonth == "5" || startMonth == "6" || startMonth == "7" || startMonth == "8" || startMonth == "9" || startMonth == "10" || startMonth == "11" || startMonth == "12") && (endMonth == "1" || endMonth == "2" || endMonth == "3"))
                         {
 
-                            fnst = Convert.ToInt32(fyFrom) - 1;
-                            fnen = Convert.ToInt32(fyFrom);
+                            fyStartYear = Convert.ToInt32(fyFrom) - 1;
+                            fyEndYear = Convert.ToInt32(fyFrom);
                         }
                         else
                         {
@@ -120,10 +120,10 @@ namespace MelraRia
                         // From here on fyFrom and fyTo hold dd/mm/yyyy strings rather than years.
                         // They bound the Pre* columns of the balance-sheet queries and are printed
                         // as-is in Text23 and Text27.
-                        fyFrom = "01/04/" + fnst;
-                        fyTo = "31/03/" + fnen;
+                        fyFrom = "01/04/" + fyStartYear;
+                        fyTo = "31/03/" + fyEndYear;
 
-                        DataTable dt2015 = new DataTable();
+                        DataTable dtProfitLoss = new DataTable();
                         // t1 lists the credit P&L sub heads and t2 the debit ones, each numbered
                         // by row_number. The full outer join on rn pairs them by position, not by
                         // account, so row n holds the nth credit head beside the nth debit head.
@@ -131,13 +131,13 @@ namespace MelraRia
                         string ss = ";with t1 as (SELECT distinct Subhead AS AccountName ,row_number() over (order by d.subid) rn, case WHEN a.Acctype='Credit' THEN sum(d.Amount) END AS Credit FROM daybook d  left  outer  join SubHead a on d.SubId=a.SubId where a.Acchead='P&L' and a.Acctype='Credit' and d.flag='A' and D.TransDt BETWEEN   Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' group by  d.SubId,A.Subhead,A.Acchead,a.Acctype),t2 as (SELECT A.Subhead AS Subhead,row_number() over (order by Subhead) rn,   \tCASE WHEN a.Acctype='Debit' THEN sum(d.Amount) END AS Debit  FROM daybook d left outer join SubHead a on d.SubId=a.SubId where a.Acchead='P&L' and a.Acctype='Debit' and d.flag='A' and D.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) group by d.SubId,A.Subhead,A.Acchead,a.Acctype)select AccountName,Credit,Subhead,Debit from t1 full outer join t2 on t1.rn = t2.rn ";
                         dt = objdal.GetDataTable(ss);
 
-                        dt2015.Columns.Add("AccountName", typeof(string));
-                        dt2015.Columns.Add("Credit", typeof(Int32));
-                        dt2015.Columns.Add("Subhead", typeof(string));
-                        dt2015.Columns.Add("Debit", typeof(Int32));
+                        dtProfitLoss.Columns.Add("AccountName", typeof(string));
+                        dtProfitLoss.Columns.Add("Credit", typeof(Int32));
+                        dtProfitLoss.Columns.Add("Subhead", typeof(string));
+                        dtProfitLoss.Columns.Add("Debit", typeof(Int32));
                         // The blank seed row means the main report always receives at least one
                         // row.
-                        dt2015.Rows.Add("", 0, "", 0);
+                        dtProfitLoss.Rows.Add("", 0, "", 0);
 
 
                         if (dt.Rows.Count > 0)
@@ -171,37 +171,37 @@ namespace MelraRia
                                         {
                                             debitAmt = "0";
                                         }
-                                        dt2015.Rows.Add("", 0, "", 0);
+                                        dtProfitLoss.Rows.Add("", 0, "", 0);
                                         // All three branches store the size of the difference with
                                         // no sign. Credit 500 and debit 800 give 300, the same as
                                         // credit 800 and debit 500. Equal sums give 0.
                                         if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
-                                            dt2015.Rows[i]["Credit"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
+                                            dtProfitLoss.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
+                                            dtProfitLoss.Rows[i]["Credit"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
 
                                         }
                                         else if (Convert.ToDouble(creditAmt) < Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
-                                            dt2015.Rows[i]["Credit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                            dtProfitLoss.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
+                                            dtProfitLoss.Rows[i]["Credit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                         }
                                         else if (Convert.ToDouble(creditAmt) == Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
-                                            dt2015.Rows[i]["Credit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                            dtProfitLoss.Rows[i]["AccountName"] = dt.Rows[i]["AccountName"];
+                                            dtProfitLoss.Rows[i]["Credit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                         }
                                     }
                                     // The debit side writes into the same row i that the credit
                                     // side used, adding it when the debit heads outnumber the credit ones.
                                     if (dt.Rows[i]["Subhead"].ToString() != String.Empty && dt.Rows[i]["Debit"].ToString() != String.Empty)
                                     {
-                                        if (dt2015.Rows.Count <= i)
+                                        if (dtProfitLoss.Rows.Count <= i)
                                         {
-                                            dt2015.Rows.Add("", 0, "", 0);
+                                            dtProfitLoss.Rows.Add("", 0, "", 0);
                                         }
                                         string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dt.Rows[i]["Subhead"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "'  GROUP BY Subhead");
                                         if (creditAmt == String.Empty)
@@ -216,27 +216,27 @@ namespace MelraRia
                                         if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
-                                            dt2015.Rows[i]["Debit"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
+                                            dtProfitLoss.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
+                                            dtProfitLoss.Rows[i]["Debit"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
 
                                         }
                                         else if (Convert.ToDouble(creditAmt) < Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
-                                            dt2015.Rows[i]["Debit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                            dtProfitLoss.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
+                                            dtProfitLoss.Rows[i]["Debit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                         }
                                         else if (Convert.ToDouble(creditAmt) == Convert.ToDouble(debitAmt))
                                         {
 
-                                            dt2015.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
-                                            dt2015.Rows[i]["Debit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                            dtProfitLoss.Rows[i]["Subhead"] = dt.Rows[i]["Subhead"];
+                                            dtProfitLoss.Rows[i]["Debit"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                         }
                                     }
 
-                                    if (dt2015.Rows.Count <= 0)
+                                    if (dtProfitLoss.Rows.Count <= 0)
                                     {
-                                        dt2015.Rows.Add("", 0, "", 0);
+                                        dtProfitLoss.Rows.Add("", 0, "", 0);
                                     }
                                 }
                             }
@@ -259,48 +259,48 @@ namespace MelraRia
                         rpt.Load(fname);
    
    
-                        rpt.SetDataSource(dt2015);
+                        rpt.SetDataSource(dtProfitLoss);
                         //---------------------------Balancesheet--------------------------------------
 
-                        DataTable dt2002 = new DataTable();
-                        dt2002.Columns.Clear();
-                        DataTable dt2012 = new DataTable();
-                        DataTable dt102 = new DataTable();
+                        DataTable dtLiabilities = new DataTable();
+                        dtLiabilities.Columns.Clear();
+                        DataTable dtLiabilityHeads = new DataTable();
+                        DataTable dtBalanceSheet = new DataTable();
 
                         // t1 is the liability total for the chosen range and year, and t2 is the
                         // total for the fyFrom to fyTo span. The union of both join directions
                         // keeps heads that appear in only one period, and drops rows that come out
                         // identical from both directions.
-                        dt2012 = objdal.GetDataTable(";with t1 as(SELECT distinct Subhead as AccountName ,row_number() over (order by subhead) rn,m.Mainhead,case WHEN a.Acctype='Liability' THEN sum(d.Amount) END AS Liability FROM daybook d left  outer  join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Liability' and d.flag='A' and D.TransDt BETWEEN CONVERT(DATE,'" + stdt + "',103) AND  CONVERT(DATE,'" + enddt + "',103) and d.FyearId='" + fyearid + "' group by  d.SubId,m.Mainhead,A.Subhead,A.Acchead,a.Acctype),t2 as(SELECT distinct   Subhead as acc ,row_number() over (order by subhead) rn, m.Mainhead as mai,case WHEN a.Acctype='Liability' THEN sum(d.Amount) END AS PreLiability FROM daybook d left outer join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Liability' and d.flag='A' and D.TransDt   BETWEEN Convert(date,'" + fyFrom + "',103) AND convert(date,'" + fyTo + "',103)group by  d.SubId,m.Mainhead,A.Subhead,A.Acchead,a.Acctype)select PreLiability,AccountName,MainHead,Liability from t1 full outer join t2 on t1.AccountName=t2.acc where AccountName is not null and Mainhead is not null union select PreLiability,acc,mai,Liability from t2 full outer join t1 on t1.AccountName=t2.acc  where Acc is not null and mai is not null");
-                        DataView dvv7 = dt2012.DefaultView;
+                        dtLiabilityHeads = objdal.GetDataTable(";with t1 as(SELECT distinct Subhead as AccountName ,row_number() over (order by subhead) rn,m.Mainhead,case WHEN a.Acctype='Liability' THEN sum(d.Amount) END AS Liability FROM daybook d left  outer  join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Liability' and d.flag='A' and D.TransDt BETWEEN CONVERT(DATE,'" + stdt + "',103) AND  CONVERT(DATE,'" + enddt + "',103) and d.FyearId='" + fyearid + "' group by  d.SubId,m.Mainhead,A.Subhead,A.Acchead,a.Acctype),t2 as(SELECT distinct   Subhead as acc ,row_number() over (order by subhead) rn, m.Mainhead as mai,case WHEN a.Acctype='Liability' THEN sum(d.Amount) END AS PreLiability FROM daybook d left outer join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Liability' and d.flag='A' and D.TransDt   BETWEEN Convert(date,'" + fyFrom + "',103) AND convert(date,'" + fyTo + "',103)group by  d.SubId,m.Mainhead,A.Subhead,A.Acchead,a.Acctype)select PreLiability,AccountName,MainHead,Liability from t1 full outer join t2 on t1.AccountName=t2.acc where AccountName is not null and Mainhead is not null union select PreLiability,acc,mai,Liability from t2 full outer join t1 on t1.AccountName=t2.acc  where Acc is not null and mai is not null");
+                        DataView liabilityView = dtLiabilityHeads.DefaultView;
                         // DataView sorting ignores case here because DataTable.CaseSensitive
                         // defaults to false.
-                        dvv7.Sort = "mainhead asc";
-                        dt2012 = dvv7.ToTable();
+                        liabilityView.Sort = "mainhead asc";
+                        dtLiabilityHeads = liabilityView.ToTable();
                         // The column names and order must match the fields of the Balrpt subreport
                         // and the positional Rows.Add calls below.
-                        dt2002.Columns.Add("PreLiability", typeof(int));
-                        dt2002.Columns.Add("AccountName", typeof(string));
-                        dt2002.Columns.Add("Mainhead", typeof(string));
-                        dt2002.Columns.Add("Liability", typeof(Int32));
+                        dtLiabilities.Columns.Add("PreLiability", typeof(int));
+                        dtLiabilities.Columns.Add("AccountName", typeof(string));
+                        dtLiabilities.Columns.Add("Mainhead", typeof(string));
+                        dtLiabilities.Columns.Add("Liability", typeof(Int32));
                         // Seeding one blank row lets row 0 exist before the first write into it.
-                        dt2002.Rows.Add(0, "", "", 0);
+                        dtLiabilities.Rows.Add(0, "", "", 0);
 
-                        if (dt2012.Rows.Count > 0 && dt2012.Rows.Count > 0)
+                        if (dtLiabilityHeads.Rows.Count > 0 && dtLiabilityHeads.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt2012.Rows.Count; i++)
+                            for (int i = 0; i < dtLiabilityHeads.Rows.Count; i++)
                             {
                                 // Heads with no amount in the chosen range have an empty Liability
                                 // and are skipped, even if they have a value in the fyFrom to fyTo
                                 // span.
-                                if (dt2012.Rows[i]["AccountName"].ToString() != String.Empty && dt2012.Rows[i]["Liability"].ToString() != String.Empty)
+                                if (dtLiabilityHeads.Rows[i]["AccountName"].ToString() != String.Empty && dtLiabilityHeads.Rows[i]["Liability"].ToString() != String.Empty)
                                 {
-                                    string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dt2012.Rows[i]["AccountName"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
+                                    string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dtLiabilityHeads.Rows[i]["AccountName"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
                                     if (creditAmt == String.Empty)
                                     {
                                         creditAmt = "0";
                                     }
-                                    string debitAmt = clscomm.getvalue("select sum(amount) as Debit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='Debit' AND Subhead=N'" + dt2012.Rows[i]["AccountName"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
+                                    string debitAmt = clscomm.getvalue("select sum(amount) as Debit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='Debit' AND Subhead=N'" + dtLiabilityHeads.Rows[i]["AccountName"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
                                     if (debitAmt == String.Empty)
                                     {
                                         debitAmt = "0";
@@ -308,96 +308,96 @@ namespace MelraRia
 
                                     // One row is added per processed head, before the values are
                                     // written by index i.
-                                    dt2002.Rows.Add(0, "", "", 0);
+                                    dtLiabilities.Rows.Add(0, "", "", 0);
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
 
-                                        dt2002.Rows[i]["AccountName"] = dt2012.Rows[i]["AccountName"];
-                                        dt2002.Rows[i]["Mainhead"] = dt2012.Rows[i]["Mainhead"];
-                                        dt2002.Rows[i]["Liability"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
+                                        dtLiabilities.Rows[i]["AccountName"] = dtLiabilityHeads.Rows[i]["AccountName"];
+                                        dtLiabilities.Rows[i]["Mainhead"] = dtLiabilityHeads.Rows[i]["Mainhead"];
+                                        dtLiabilities.Rows[i]["Liability"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
 
                                     }
                                     else if (Convert.ToDouble(creditAmt) < Convert.ToDouble(debitAmt))
                                     {
 
-                                        dt2002.Rows[i]["AccountName"] = dt2012.Rows[i]["AccountName"];
-                                        dt2002.Rows[i]["Mainhead"] = dt2012.Rows[i]["Mainhead"];
-                                        dt2002.Rows[i]["Liability"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                        dtLiabilities.Rows[i]["AccountName"] = dtLiabilityHeads.Rows[i]["AccountName"];
+                                        dtLiabilities.Rows[i]["Mainhead"] = dtLiabilityHeads.Rows[i]["Mainhead"];
+                                        dtLiabilities.Rows[i]["Liability"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                     }
                                     else if (Convert.ToDouble(creditAmt) == Convert.ToDouble(debitAmt))
                                     {
 
-                                        dt2002.Rows[i]["AccountName"] = dt2012.Rows[i]["AccountName"];
-                                        dt2002.Rows[i]["Mainhead"] = dt2012.Rows[i]["Mainhead"];
-                                        dt2002.Rows[i]["Liability"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                        dtLiabilities.Rows[i]["AccountName"] = dtLiabilityHeads.Rows[i]["AccountName"];
+                                        dtLiabilities.Rows[i]["Mainhead"] = dtLiabilityHeads.Rows[i]["Mainhead"];
+                                        dtLiabilities.Rows[i]["Liability"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                     }
                                 }
 
-                                if (dt2002.Rows.Count <= 0)
+                                if (dtLiabilities.Rows.Count <= 0)
                                 {
-                                    dt2002.Rows.Add(0, "", "", 0);
+                                    dtLiabilities.Rows.Add(0, "", "", 0);
                                 }
                             }
                         }
 
                         //---------------------------------B-S-Asset-------------------------------s
 
-                        DataTable dt20023 = new DataTable();
+                        DataTable dtAssets = new DataTable();
                         // 'Assests' is matched as a literal, so it must equal the stored Acctype
                         // text exactly. The same spelling is used for the column names that the
                         // Balrpt subreport reads.
-                        DataTable dt20123 = objdal.GetDataTable(";With t3 as (SELECT A.Subhead,row_number() over (order by Subhead) rn,m.Mainhead as Main, CASE WHEN a.Acctype='Assests' THEN sum(d.Amount) END AS Assests FROM daybook d left  outer   join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Assests' and d.flag='A' and   D.TransDt BETWEEN CONVERT(DATE,'" + stdt + "',103) AND  CONVERT(DATE,'" + enddt + "',103) and d.FyearId='" + fyearid + "' group by  d.SubId,A.Subhead, m.Mainhead,A.Acchead,a.Acctype),t4 as(SELECT A.Subhead as sub  ,row_number() over (order by Subhead) rn,m.Mainhead as Ma, CASE WHEN a.Acctype='Assests' THEN sum(d.Amount) END AS PreAssests FROM daybook d   left  outer   join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Assests' and d.flag='A' and D.TransDt   BETWEEN  convert(date,'" + fyFrom + "',103) AND convert(date,'" + fyTo + "',103) group by d.SubId,A.Subhead,m.Mainhead,A.Acchead,a.Acctype) select  PreAssests,Subhead,Main,Assests from t3 full outer join t4 on t3.Subhead=t4.sub where Subhead is not null and Main is not null union select PreAssests,sub,Ma,Assests from t4 full outer join t3 on t3.Subhead=t4.sub where sub is not null and ma is not null");
-                        DataView dvv6 = dt20123.DefaultView;
-                        dvv6.Sort = "main asc";
-                        dt20123 = dvv6.ToTable();
+                        DataTable dtAssetHeads = objdal.GetDataTable(";With t3 as (SELECT A.Subhead,row_number() over (order by Subhead) rn,m.Mainhead as Main, CASE WHEN a.Acctype='Assests' THEN sum(d.Amount) END AS Assests FROM daybook d left  outer   join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Assests' and d.flag='A' and   D.TransDt BETWEEN CONVERT(DATE,'" + stdt + "',103) AND  CONVERT(DATE,'" + enddt + "',103) and d.FyearId='" + fyearid + "' group by  d.SubId,A.Subhead, m.Mainhead,A.Acchead,a.Acctype),t4 as(SELECT A.Subhead as sub  ,row_number() over (order by Subhead) rn,m.Mainhead as Ma, CASE WHEN a.Acctype='Assests' THEN sum(d.Amount) END AS PreAssests FROM daybook d   left  outer   join SubHead a on d.SubId=a.SubId inner join MainHead m on a.MainId=m.MainId where a.Acchead='Balancesheet' and a.Acctype='Assests' and d.flag='A' and D.TransDt   BETWEEN  convert(date,'" + fyFrom + "',103) AND convert(date,'" + fyTo + "',103) group by d.SubId,A.Subhead,m.Mainhead,A.Acchead,a.Acctype) select  PreAssests,Subhead,Main,Assests from t3 full outer join t4 on t3.Subhead=t4.sub where Subhead is not null and Main is not null union select PreAssests,sub,Ma,Assests from t4 full outer join t3 on t3.Subhead=t4.sub where sub is not null and ma is not null");
+                        DataView assetView = dtAssetHeads.DefaultView;
+                        assetView.Sort = "main asc";
+                        dtAssetHeads = assetView.ToTable();
 
-                        dt20023.Columns.Add("PreAssests", typeof(int));
-                        dt20023.Columns.Add("Subhead", typeof(string));
-                        dt20023.Columns.Add("Main", typeof(string));
-                        dt20023.Columns.Add("Assests", typeof(Int32));
+                        dtAssets.Columns.Add("PreAssests", typeof(int));
+                        dtAssets.Columns.Add("Subhead", typeof(string));
+                        dtAssets.Columns.Add("Main", typeof(string));
+                        dtAssets.Columns.Add("Assests", typeof(Int32));
 
-                        dt20023.Rows.Add(0, "", "", 0);
-                        if (dt20123.Rows.Count > 0 && dt20123.Rows.Count > 0)
+                        dtAssets.Rows.Add(0, "", "", 0);
+                        if (dtAssetHeads.Rows.Count > 0 && dtAssetHeads.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt20123.Rows.Count; i++)
+                            for (int i = 0; i < dtAssetHeads.Rows.Count; i++)
                             {
-                                if (dt20123.Rows[i]["Subhead"].ToString() != String.Empty && dt20123.Rows[i]["Assests"].ToString() != String.Empty)
+                                if (dtAssetHeads.Rows[i]["Subhead"].ToString() != String.Empty && dtAssetHeads.Rows[i]["Assests"].ToString() != String.Empty)
                                 {
-                                    string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dt20123.Rows[i]["Subhead"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
+                                    string creditAmt = clscomm.getvalue("select sum(amount) as Credit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='credit' AND Subhead=N'" + dtAssetHeads.Rows[i]["Subhead"].ToString().Replace("'", "''") + "' and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
                                     if (creditAmt == String.Empty)
                                     {
                                         creditAmt = "0";
                                     }
-                                    string debitAmt = clscomm.getvalue("select sum(amount) as Debit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='Debit' AND Subhead=N'" + dt20123.Rows[i]["Subhead"].ToString().Replace("'", "''") + "'  and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
+                                    string debitAmt = clscomm.getvalue("select sum(amount) as Debit from DayBook d inner join SubHead s on d.SubId=s.SubId where flag='A' and d.acctype='Debit' AND Subhead=N'" + dtAssetHeads.Rows[i]["Subhead"].ToString().Replace("'", "''") + "'  and d.TransDt BETWEEN Convert(date,'" + stdt + "',103) AND Convert(date,'" + enddt + "',103) and d.FyearId='" + fyearid + "' GROUP BY Subhead");
                                     if (debitAmt == String.Empty)
                                     {
                                         debitAmt = "0";
                                     }
-                                    dt20023.Rows.Add(0, "", "", 0);
+                                    dtAssets.Rows.Add(0, "", "", 0);
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
-                                        dt20023.Rows[i]["Subhead"] = dt20123.Rows[i]["Subhead"];
-                                        dt20023.Rows[i]["Main"] = dt20123.Rows[i]["Main"];
-                                        dt20023.Rows[i]["Assests"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
+                                        dtAssets.Rows[i]["Subhead"] = dtAssetHeads.Rows[i]["Subhead"];
+                                        dtAssets.Rows[i]["Main"] = dtAssetHeads.Rows[i]["Main"];
+                                        dtAssets.Rows[i]["Assests"] = Convert.ToDouble(creditAmt) - Convert.ToDouble(debitAmt);
 
                                     }
                                     else if (Convert.ToDouble(creditAmt) < Convert.ToDouble(debitAmt))
                                     {
-                                        dt20023.Rows[i]["Subhead"] = dt20123.Rows[i]["Subhead"];
-                                        dt20023.Rows[i]["Main"] = dt20123.Rows[i]["Main"];
-                                        dt20023.Rows[i]["Assests"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                        dtAssets.Rows[i]["Subhead"] = dtAssetHeads.Rows[i]["Subhead"];
+                                        dtAssets.Rows[i]["Main"] = dtAssetHeads.Rows[i]["Main"];
+                                        dtAssets.Rows[i]["Assests"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                     }
                                     else if (Convert.ToDouble(creditAmt) == Convert.ToDouble(debitAmt))
                                     {
 
-                                        dt20023.Rows[i]["Subhead"] = dt20123.Rows[i]["Subhead"];
-                                        dt20023.Rows[i]["Main"] = dt20123.Rows[i]["Main"];
-                                        dt20023.Rows[i]["Assests"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
+                                        dtAssets.Rows[i]["Subhead"] = dtAssetHeads.Rows[i]["Subhead"];
+                                        dtAssets.Rows[i]["Main"] = dtAssetHeads.Rows[i]["Main"];
+                                        dtAssets.Rows[i]["Assests"] = Convert.ToDouble(debitAmt) - Convert.ToDouble(creditAmt);
                                     }
                                 }
-                                if (dt20023.Rows.Count <= 0)
+                                if (dtAssets.Rows.Count <= 0)
                                 {
-                                    dt20023.Rows.Add(0, "", "", 0);
+                                    dtAssets.Rows.Add(0, "", "", 0);
                                 }
                             }
                         }
@@ -406,80 +406,80 @@ namespace MelraRia
                         // row by row for the shorter table's length. Column order therefore
                         // depends on which side is longer; equal counts take the assets-first
                         // branch.
-                        if (dt2002.Rows.Count > dt20023.Rows.Count)
+                        if (dtLiabilities.Rows.Count > dtAssets.Rows.Count)
                         {
-                            dt102 = dt2002.Copy();
-                            dt102.Columns.Add("PreAssests", typeof(Int32));
-                            dt102.Columns.Add("Subhead", typeof(string));
-                            dt102.Columns.Add("Main", typeof(string));
-                            dt102.Columns.Add("Assests", typeof(Int32));
-                            if (dt20023.Rows.Count > 0)
+                            dtBalanceSheet = dtLiabilities.Copy();
+                            dtBalanceSheet.Columns.Add("PreAssests", typeof(Int32));
+                            dtBalanceSheet.Columns.Add("Subhead", typeof(string));
+                            dtBalanceSheet.Columns.Add("Main", typeof(string));
+                            dtBalanceSheet.Columns.Add("Assests", typeof(Int32));
+                            if (dtAssets.Rows.Count > 0)
                             {
-                                for (int i = 0; i < dt20023.Rows.Count; i++)
+                                for (int i = 0; i < dtAssets.Rows.Count; i++)
                                 {
-                                    dt102.Rows[i]["PreAssests"] = dt20023.Rows[i]["PreAssests"];
-                                    dt102.Rows[i]["Subhead"] = dt20023.Rows[i]["Subhead"];
-                                    dt102.Rows[i]["Main"] = dt20023.Rows[i]["Main"];
-                                    dt102.Rows[i]["Assests"] = dt20023.Rows[i]["Assests"];
+                                    dtBalanceSheet.Rows[i]["PreAssests"] = dtAssets.Rows[i]["PreAssests"];
+                                    dtBalanceSheet.Rows[i]["Subhead"] = dtAssets.Rows[i]["Subhead"];
+                                    dtBalanceSheet.Rows[i]["Main"] = dtAssets.Rows[i]["Main"];
+                                    dtBalanceSheet.Rows[i]["Assests"] = dtAssets.Rows[i]["Assests"];
                                 }
                             }
                         }
                         else
                         {
-                            dt102 = dt20023.Copy();
-                            dt102.Columns.Add("PreLiability", typeof(Int32));
-                            dt102.Columns.Add("AccountName", typeof(string));
-                            dt102.Columns.Add("Mainhead", typeof(string));
-                            dt102.Columns.Add("Liability", typeof(Int32));
-                            if (dt20023.Rows.Count > 0)
+                            dtBalanceSheet = dtAssets.Copy();
+                            dtBalanceSheet.Columns.Add("PreLiability", typeof(Int32));
+                            dtBalanceSheet.Columns.Add("AccountName", typeof(string));
+                            dtBalanceSheet.Columns.Add("Mainhead", typeof(string));
+                            dtBalanceSheet.Columns.Add("Liability", typeof(Int32));
+                            if (dtAssets.Rows.Count > 0)
                             {
-                                for (int i = 0; i < dt2002.Rows.Count; i++)
+                                for (int i = 0; i < dtLiabilities.Rows.Count; i++)
                                 {
-                                    dt102.Rows[i]["PreLiability"] = dt2002.Rows[i]["PreLiability"];
-                                    dt102.Rows[i]["AccountName"] = dt2002.Rows[i]["AccountName"];
-                                    dt102.Rows[i]["Mainhead"] = dt2002.Rows[i]["Mainhead"];
-                                    dt102.Rows[i]["Liability"] = dt2002.Rows[i]["Liability"];
+                                    dtBalanceSheet.Rows[i]["PreLiability"] = dtLiabilities.Rows[i]["PreLiability"];
+                                    dtBalanceSheet.Rows[i]["AccountName"] = dtLiabilities.Rows[i]["AccountName"];
+                                    dtBalanceSheet.Rows[i]["Mainhead"] = dtLiabilities.Rows[i]["Mainhead"];
+                                    dtBalanceSheet.Rows[i]["Liability"] = dtLiabilities.Rows[i]["Liability"];
                                 }
                             }
                         }
 
 
-                        if (dt102.Rows.Count <= 0)
+                        if (dtBalanceSheet.Rows.Count <= 0)
                         {
                             // A row of eight values fits either column order, since both hold four
                             // numbers and four strings in matching positions.
-                            dt102.Rows.Add(0, "", "", 0, 0, "", "", 0);
+                            dtBalanceSheet.Rows.Add(0, "", "", 0, 0, "", "", 0);
                         }
 
                         // The subreports are found by the names "ProLossrpt" and "Balrpt", which
                         // must match the names inside the .rpt file.
-                        foreach (ReportObject repd1 in rpt.ReportDefinition.ReportObjects)
+                        foreach (ReportObject reportObject in rpt.ReportDefinition.ReportObjects)
                         {
 
-                            if (repd1.Kind == ReportObjectKind.SubreportObject)
+                            if (reportObject.Kind == ReportObjectKind.SubreportObject)
                             {
-                                string subreportname = ((SubreportObject)repd1).SubreportName;
+                                string subreportname = ((SubreportObject)reportObject).SubreportName;
                                 ReportDocument subreport = rpt.Subreports[subreportname];
                                 if (subreportname == "ProLossrpt")
                                 {
 
                                     // The P&L subreport is bound to the raw query rows in dt,
-                                    // while the main report was given dt2015.
+                                    // while the main report was given dtProfitLoss.
                                     subreport.SetDataSource(dt);
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text4"] as TextObject).Text = stdt;
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text6"] as TextObject).Text = enddt;
                                 }
                                 else if (subreportname == "Balrpt")
                                 {
-                                    // dt102 always has at least one row, because both source
+                                    // dtBalanceSheet always has at least one row, because both source
                                     // tables start with a blank row.
-                                    subreport.SetDataSource(dt102);
+                                    subreport.SetDataSource(dtBalanceSheet);
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text2"] as TextObject).Text = stdt;
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text3"] as TextObject).Text = enddt;
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text20"] as TextObject).Text = enddt;
                                     (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text22"] as TextObject).Text = enddt;
-                                    (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text23"] as TextObject).Text = Convert.ToString(fyTo);
-                                    (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text27"] as TextObject).Text = Convert.ToString(fyTo);
+                                    (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text23"] as TextObject).Text = fyTo;
+                                    (subreport.ReportDefinition.Sections["ReportHeaderSection1"].ReportObjects["Text27"] as TextObject).Text = fyTo;
                                 }
                             }
                         }
