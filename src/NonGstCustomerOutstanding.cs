@@ -101,12 +101,12 @@ namespace MelraRia
             addDataGridHeadersForNonGst();
             if (dtNonGSTCustomerOutstanding.Rows.Count > 0)
             {
-                int sernOO = 1;
+                int serialNo = 1;
                 foreach (DataRow dr in dtNonGSTCustomerOutstanding.Rows)
                 {
                     // Serial numbers start at 1 and follow the helper's row order; the last cell
                     // holds the text shown in the SEND ON column.
-                    dataGridViewReport.Rows.Add(sernOO,
+                    dataGridViewReport.Rows.Add(serialNo,
                                  dr["Custname"].ToString(),      //CUSTOMERNAME                               
                                  dr["Contno"].ToString(),        //CUSTOMERCONTACT
                                  dr["Qty"].ToString(),           //QTY
@@ -115,7 +115,7 @@ namespace MelraRia
                                  dr["Advance"].ToString(),        //NONGSTADVANCE
                                  dr["total"].ToString(),         //TOTAL
                                  "WhatsApp");                    //SENDON
-                    sernOO++;
+                    serialNo++;
                 }
                 lblTotalRecords.Text = Convert.ToString(dtNonGSTCustomerOutstanding.Rows.Count);
             }

@@ -245,10 +245,10 @@ namespace MelraRia
                     // again.
                     objdal.dtTransactionForDataSet.Clear();
                     String sqlQuery;
-                    string proTxn = string.Empty;
-                    proTxn = "CompanyDtls";
+                    string tableName = string.Empty;
+                    tableName = "CompanyDtls";
                     sqlQuery = "SELECT * FROM CompanyDtls ";
-                    objdal.dtTransactionForDataSet.Rows.Add(proTxn, sqlQuery);
+                    objdal.dtTransactionForDataSet.Rows.Add(tableName, sqlQuery);
                     if (rbtdn.Checked == true)
                     {
                         // This check runs after the CompanyDtls row has been added. Returning here
@@ -286,8 +286,8 @@ namespace MelraRia
                                      "where b.flag='A' and Bd.Flag='A' " +
                                       DataAccessLayer.DataAccessClass.FyearIdValue + "";
 
-                    proTxn = "dtProduct";
-                    objdal.dtTransactionForDataSet.Rows.Add(proTxn, sqlQuery);
+                    tableName = "dtProduct";
+                    objdal.dtTransactionForDataSet.Rows.Add(tableName, sqlQuery);
 
                     // Each row pairs a name with its query: CompanyDtls first, then dtProduct.
                     // GetDataSet builds the data set passed to SaleReport.rpt from these rows.

@@ -379,18 +379,18 @@ namespace MelraRia
 
                 if (objdal.dtTransaction.Rows.Count > 0)
                 {
-                    string msg11 = "";
-                    string msg22 = "";
+                    string successMessage = "";
+                    string failureMessage = "";
                     
-                        msg11 = "Record updated successfully";
-                        msg22 = "Something went wrong. Try again.";
+                        successMessage = "Record updated successfully";
+                        failureMessage = "Something went wrong. Try again.";
                     
 
                     // All queued statements go in one call, and any positive return counts as
                     // success.
                     if (objdal.InsertUpdateDeleteData(objdal.dtTransaction) > 0)
                     {
-                        MessageBox.Show(msg11 );
+                        MessageBox.Show(successMessage );
 
                         // Reloads the unfiltered list so the new prices show; any search filter
                         // and ticks are dropped.
@@ -399,7 +399,7 @@ namespace MelraRia
                     }
                     else
                     {
-                        MessageBox.Show(msg22 );
+                        MessageBox.Show(failureMessage );
                     }
                 }
                 else
