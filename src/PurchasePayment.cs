@@ -570,7 +570,7 @@ namespace MelraRia
                             {
                                 string openigBalanceQuery = @"Select OpeningBal from SupplierOpening where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "' ";
                                 string openigBalance = objCU.getvalue(openigBalanceQuery);
-                                if (paidAmount > Convert.ToDouble(openigBalance))//付款金额大于期初余额
+                                if (paidAmount > Convert.ToDouble(openigBalance))// Payment is more than the opening balance
                                 {
                                     paidAmount = paidAmount - Convert.ToDouble(openigBalance);
                                     string openingBalance = @"Update SupplierOpening set OpeningBal=0 where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "'";
@@ -613,7 +613,7 @@ namespace MelraRia
                                         }
                                     }
                                 }
-                                else//付款金额小于期初余额
+                                else// Payment does not exceed the opening balance
                                 {
                                     Rest = Convert.ToDouble(openigBalance) - paidAmount;
                                     string openingBalance = @"Update SupplierOpening set OpeningBal='" + Rest + "' where StoreId='" + StoreId + "' AND FYearId='" + FYearId + "'";
