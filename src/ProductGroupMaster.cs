@@ -143,7 +143,7 @@ namespace MelraRia
             }
             catch (Exception exception)
             {
-                MessageBox.Show(exception.Message.ToString());
+                MessageBox.Show(exception.Message);
                 DataAccessLayer.DataAccessClass.SendExcepToDB(exception);
             }
         }
@@ -186,7 +186,7 @@ namespace MelraRia
             }
             catch (Exception exception)
             {
-                MessageBox.Show(exception.Message.ToString());
+                MessageBox.Show(exception.Message);
                 DataAccessLayer.DataAccessClass.SendExcepToDB(exception);
             }
         }
@@ -283,7 +283,7 @@ namespace MelraRia
             }
             catch (Exception exception)
             {
-                MessageBox.Show(exception.Message.ToString());
+                MessageBox.Show(exception.Message);
                 DataAccessLayer.DataAccessClass.SendExcepToDB(exception);
             }
         }

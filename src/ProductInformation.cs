@@ -332,7 +332,7 @@ namespace MelraRia
         {
             objdal.KeyPressForSingleQuoteRestriction(txtBarcode, sender, e);
         }
-        #region COMMON CODE AS GSTSAWSPLUSMasterDOUBLE-CLICKING FIND TO REPLACE
+        #region Prices With And Without GST
 
         private void btnCustomerWiseRate_Click(object sender, EventArgs e)
         {
@@ -465,9 +465,8 @@ namespace MelraRia
             {
                 string ProductName; double ppu;
                 string serialNo; double ppuWithoutTax, Gst; string barcode, Id;
-                string str1 = Query;
                 int i = 0;
-                dt = objdal.GetDataTable(str1);
+                dt = objdal.GetDataTable(Query);
                 if (dt.Rows.Count > 0)
                 {
                     ProductName = Convert.ToString(dt.Rows[0]["Itemname"]);
@@ -476,7 +475,7 @@ namespace MelraRia
                     barcode = Convert.ToString(dt.Rows[0]["Barcode"]);
                     Gst = Convert.ToDouble(dt.Rows[0]["GST"]);
                     Id = Convert.ToString(dt.Rows[0]["Id"]);
-                    ppuWithoutTax = Math.Round(Convert.ToDouble(ppu) / (Convert.ToDouble(Gst) + 100) * 100, 2);
+                    ppuWithoutTax = Math.Round(ppu / (Gst + 100) * 100, 2);
                     if (dgvTemplate.Rows.Count <= 1)
                     {
                         dgvTemplate.Rows.Add(0, ProductName, ppu, ppuWithoutTax, barcode, serialNo, Id);
@@ -510,7 +509,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         public void gridSerial()
@@ -536,7 +535,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -553,7 +552,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -570,7 +569,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -584,7 +583,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -596,7 +595,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         private void ClearTemp()
@@ -747,7 +746,7 @@ namespace MelraRia
 
         }
 
-        #region COMMON CODE AS GSTSAWSPLUSMasterDOUBLE-CLICKING FIND TO REPLACE
+        #region Unit, Field Values, Group And Company
 
         private void comprounit_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -793,7 +792,7 @@ namespace MelraRia
         {
             string Pname = "";
             Pname = cbCompanyName.Text + " " + cbGroupName.Text + " " + txtFieldValue1.Text + " " + txtFieldValue2.Text + " " + txtFieldValue4.Text + " " + txtFieldValue5.Text + " " + txtFieldValue3.Text;
-            txtItemName.Text = Convert.ToString(Pname);
+            txtItemName.Text = Pname;
         }
         private void txtFieldValue1_Leave(object sender, EventArgs e)
         {

@@ -72,7 +72,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -110,7 +110,7 @@ namespace MelraRia
             {
 
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
 
             }
         }
@@ -223,7 +223,7 @@ namespace MelraRia
             catch (Exception ex)
             {
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -411,7 +411,7 @@ namespace MelraRia
             catch (Exception ex)
             {
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -425,7 +425,7 @@ namespace MelraRia
             catch (Exception ex)
             {
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -438,7 +438,7 @@ namespace MelraRia
             catch (Exception ex)
             {
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -168,7 +168,7 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -691,7 +691,7 @@ namespace MelraRia
             {
                 // The exception is logged first, then shown to the user.
                 DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -1075,7 +1075,7 @@ namespace MelraRia
             }
             catch (Exception excep)
             {
-                MessageBox.Show(excep.Message.ToString());
+                MessageBox.Show(excep.Message);
             }
         }
 

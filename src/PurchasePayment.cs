@@ -683,7 +683,7 @@ namespace MelraRia
                                             Ramt = paidAmount;
                                         }
 
-                                        purrec = @"update PurchaseProduct set PurPaid=  '" + (Convert.ToDouble(txtBillPaid.Text.Trim()) + Convert.ToDouble(Ramt)) + "',PurDue='" + txtCurrPending.Text.Trim() + "',RemainDrAmt='0' where PPid=" + txtBillId.Text + " ";
+                                        purrec = @"update PurchaseProduct set PurPaid=  '" + (Convert.ToDouble(txtBillPaid.Text.Trim()) + Ramt) + "',PurDue='" + txtCurrPending.Text.Trim() + "',RemainDrAmt='0' where PPid=" + txtBillId.Text + " ";
                                         objdal.dtTransaction.Rows.Add(purrec);
 
                                         purrec = @"Insert into PurReceiptDtls(PurRecId,PPId,StoreId,PurPaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId,ApproveType,PaymentBy) values('" + PurId + "','" + txtBillId.Text + "','" + StoreId + "','" + Ramt.ToString() + "',Convert(date,'" + dtpPaymentDate.Text + "',103),'" + cbBillType.Text + "','" + SqlText(txtBankName.Text.Trim()) + "','" + SqlText(txtcheque.Text.Trim()) + "','" + FYearId + "','" + UserId + "' ,'Approve','By PurchaseID')";

@@ -525,7 +525,7 @@ namespace MelraRia
                             if ((Convert.ToDouble(txtCurrPending.Text) > 0))
                             {
 
-                                if (Convert.ToDouble(calpay) > Convert.ToDouble(txtPreBillPaid.Text.Trim()))
+                                if (calpay > Convert.ToDouble(txtPreBillPaid.Text.Trim()))
 
                                 {
                                     paidamt = Convert.ToDouble(txtPaymentNow.Text.Trim());
@@ -551,7 +551,7 @@ namespace MelraRia
                                     objdal.dtTransaction.Rows.Add(purrec);
                                     
                                 }
-                                else if (Convert.ToDouble(calpay) < Convert.ToDouble(txtPreBillPaid.Text.Trim()))
+                                else if (calpay < Convert.ToDouble(txtPreBillPaid.Text.Trim()))
                                 {
                                    paidamt = Convert.ToDouble(txtPaymentNow.Text.Trim());
                                     penAmt = (Convert.ToDouble(txtFinalBillAmount.Text.Trim()) - Convert.ToDouble(txtPaymentNow.Text.Trim()));
