@@ -1137,7 +1137,7 @@ namespace MelraRia
                 FunAccess = objdal.UserFunctionAccess(FunAccess);
                 if (!DataAccessClass.FunctionName.Contains(FunctionName)) { MessageBox.Show("You DoNot have Permission to Approve Payment."); return; }
 
-                double mYAmount = 0;
+                double dueAmount = 0;
                 double finalPaidAmt = 0;
 
                 FunAccess = objdal.UserFunctionAccess(FunAccess);
@@ -1151,9 +1151,9 @@ namespace MelraRia
                 }
 
                 finalPaidAmt = Convert.ToDouble(PPaidAmt) + Convert.ToDouble(txtBillPaid.Text.Trim());
-                mYAmount = Convert.ToDouble(PdueAmt) - Convert.ToDouble(txtBillPaid.Text.Trim());
+                dueAmount = Convert.ToDouble(PdueAmt) - Convert.ToDouble(txtBillPaid.Text.Trim());
 
-                purrec = "update  " + PurchaseProductTbl + "  set PurPaid=  '" + finalPaidAmt.ToString() + "',PurDue='" + mYAmount.ToString() + "',RemainDrAmt='0' where PPid=" + txtBillId.Text.Trim() + " ";
+                purrec = "update  " + PurchaseProductTbl + "  set PurPaid=  '" + finalPaidAmt.ToString() + "',PurDue='" + dueAmount.ToString() + "',RemainDrAmt='0' where PPid=" + txtBillId.Text.Trim() + " ";
                 objdal.dtTransaction.Rows.Add(purrec);
 
                 purrec = " update " + PurReceiptDtlsTbl + "  set ApproveType='Approve' where PPid=" + txtBillId.Text + " AND PurPaid=" + txtBillPaid.Text.Trim() + " AND ApproveType='UnApprove'  ";  

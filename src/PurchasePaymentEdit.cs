@@ -492,7 +492,7 @@ namespace MelraRia
                     return;
                 }
 
-                string SubCustomer = "", subCODE = "";
+                string tableName = "", tableQuery = "";
 
                 DialogResult dr;
                 if (txtBillId.Text == "" || txtCustomerName.Text == "" || txtCustomerContact.Text == "")
@@ -749,8 +749,8 @@ namespace MelraRia
 
 //--------EXECUTE THIS BLOCK TO BE ENTER TABLE VALUES ON BASIS WHICH CLASS THROUGH PAYMENT------
 
-                SubCustomer = "";
-                subCODE = "";
+                tableName = "";
+                tableQuery = "";
 
                 dr = MessageBox.Show("Do you want to Save and Print Receipt?\nYes to Print.\nNo to Save.\nCancel to return.", Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 if (dr.ToString() == "Cancel")
@@ -775,14 +775,14 @@ namespace MelraRia
                         objdal.dtTransactionForDataSet.Clear();
 
                         // Add parameter
-                        SubCustomer = "CompanyDtls"; subCODE = "SELECT * FROM CompanyDtls";
-                        objdal.dtTransactionForDataSet.Rows.Add(SubCustomer, subCODE);
+                        tableName = "CompanyDtls"; tableQuery = "SELECT * FROM CompanyDtls";
+                        objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                        SubCustomer = "SupplierMaster"; subCODE = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId;
-                        objdal.dtTransactionForDataSet.Rows.Add(SubCustomer, subCODE);
+                        tableName = "SupplierMaster"; tableQuery = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId;
+                        objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                        SubCustomer = "PurReceiptDtls"; subCODE = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid  FROM PurReceiptDtls WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
-                        objdal.dtTransactionForDataSet.Rows.Add(SubCustomer, subCODE);
+                        tableName = "PurReceiptDtls"; tableQuery = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid  FROM PurReceiptDtls WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
+                        objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
                         //// Make Dataset to inser parameter
 

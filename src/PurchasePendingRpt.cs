@@ -134,10 +134,10 @@ namespace MelraRia
         {
             dataGridViewReport.Rows.Clear();
             dataGridViewReport.Refresh();
-            string str, str1, str8;
-            str = dateTimePickerFromDate.Text;
-            str1 = dateTimePickerToDate.Text;
-            str8 = dateTimePickerDuedate.Text;
+            string fromDate, toDate, dueDate;
+            fromDate = dateTimePickerFromDate.Text;
+            toDate = dateTimePickerToDate.Text;
+            dueDate = dateTimePickerDuedate.Text;
             // From and To show dd-MM-yyyy (see setDateFormats), while the due-date picker keeps
             // its default format. The pickers' values are read, not their texts, so no culture
             // has to read those texts back.
@@ -323,14 +323,14 @@ namespace MelraRia
             // shows.
             if (dataGridViewReport.Rows.Count != 0)
             {
-                string str, str1, str8;
-                str = dateTimePickerFromDate.Text;
-                str1 = dateTimePickerToDate.Text;
-                str8 = dateTimePickerDuedate.Text;
+                string fromDate, toDate, dueDate;
+                fromDate = dateTimePickerFromDate.Text;
+                toDate = dateTimePickerToDate.Text;
+                dueDate = dateTimePickerDuedate.Text;
 
-                DateTime dt1 = Convert.ToDateTime(str);
-                DateTime dt2 = Convert.ToDateTime(str1);
-                DateTime dt3 = Convert.ToDateTime(str8);
+                DateTime dt1 = Convert.ToDateTime(fromDate);
+                DateTime dt2 = Convert.ToDateTime(toDate);
+                DateTime dt3 = Convert.ToDateTime(dueDate);
                 if (dt1 > dt2)
                 {
                     MessageBox.Show("Please enter valid dates !");
