@@ -45,7 +45,7 @@ namespace MelraRia
         /// work.
         /// </summary>
         string FYearId="",UserId="";
-        String str = "", Varlbl="";
+        String str = "", helpText="";
 
 
         public PurchaseConfig()
@@ -1064,8 +1064,8 @@ namespace MelraRia
                 objdal.GridViewAllowUserToAddRows(itemsDataGridView, false);
                 objdal.GridViewReadOnlyTrueFalse(itemsDataGridView, true);
                 objdal.GridViewColumnHeaderCellBold(itemsDataGridView);
-                Varlbl = "STOCK SETTING :- If option 1. PURCHASE ALLOWED DUPLICATE PRODUCT is checked then you can sale duplicate product in single bill.\n\nIf option 2. PURCHASE ALLOWED DUPLICATE PRODUCT is checked then you can purchase duplicate product in single purchase.\n\nIf option 3. MAINTAIN STOCK is checked then stock will be  maintained automatically.\n\nIf option 4. ALLOWED DIRECT SALES is checked then you can sale product directly.\n\n.If option 5. STOCK ALLOWED IN MINUS is checked then stock will be maintained in minus. \n\n GRID COLUMN :-\n If you check any option or all option then this field displayed on Bill grid. \n\n BILL EXTRA FIELD :-If you want any extra field on bill then you can add this field name and this field name displayed on invoice.\ni.e.FIELD 1 LABEL=VEHICLE NAME \n\nGst Calculation :- If option 1. PRODUCT WISE is checked then gst calculation will be done by Product wise.\n\nIf option 2. BILL WISE is checked then gst calculation will be done by bill wise.\n\n Item Price GST Calculation If option 1. INCLUDED GST is checked then product rate with gst displayed on Purchase grid.\n\nIf option 2. EXCLUDED GST is checked then product rate without gst displayed on purchase grid.";
-                lblHelp.Text = Varlbl;
+                helpText = "STOCK SETTING :- If option 1. PURCHASE ALLOWED DUPLICATE PRODUCT is checked then you can sale duplicate product in single bill.\n\nIf option 2. PURCHASE ALLOWED DUPLICATE PRODUCT is checked then you can purchase duplicate product in single purchase.\n\nIf option 3. MAINTAIN STOCK is checked then stock will be  maintained automatically.\n\nIf option 4. ALLOWED DIRECT SALES is checked then you can sale product directly.\n\n.If option 5. STOCK ALLOWED IN MINUS is checked then stock will be maintained in minus. \n\n GRID COLUMN :-\n If you check any option or all option then this field displayed on Bill grid. \n\n BILL EXTRA FIELD :-If you want any extra field on bill then you can add this field name and this field name displayed on invoice.\ni.e.FIELD 1 LABEL=VEHICLE NAME \n\nGst Calculation :- If option 1. PRODUCT WISE is checked then gst calculation will be done by Product wise.\n\nIf option 2. BILL WISE is checked then gst calculation will be done by bill wise.\n\n Item Price GST Calculation If option 1. INCLUDED GST is checked then product rate with gst displayed on Purchase grid.\n\nIf option 2. EXCLUDED GST is checked then product rate without gst displayed on purchase grid.";
+                lblHelp.Text = helpText;
                 pnlHelp.Visible = false;
 
                 // Runs after the stored row was loaded, so a saved bill type wins. Only an empty
