@@ -54,7 +54,7 @@ namespace MelraRia
         private CheckBox headerCheckBox = new CheckBox();
         private int idColIndex = 1;
         private string TempletType = "";
-        private string SubString = "";
+        private string filterClause = "";
 
         #region constructor
         public ProductRateCustWise()

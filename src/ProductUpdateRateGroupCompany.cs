@@ -508,46 +508,46 @@ namespace MelraRia
                     {
                         // The N prefix keeps Unicode text. The %...% pattern turns the search into
                         // a contains-match.
-                        SubString = "  and pd.ItemName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
+                        filterClause = "  and pd.ItemName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "STOCK")
                     {
-                        SubString = " and pd.STOCK=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
+                        filterClause = " and pd.STOCK=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "HSN")
                     {
-                        SubString = "  and pd.hsn LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
+                        filterClause = "  and pd.hsn LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "UOM")
                     {
-                        SubString = "  and pd.uom LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
+                        filterClause = "  and pd.uom LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "PRICE/UNIT")
                     {
-                        SubString = "   and pd.PricePerUnit=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
+                        filterClause = "   and pd.PricePerUnit=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "GST")
                     {
-                        SubString = "  and pd.GST=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
+                        filterClause = "  and pd.GST=" + SqlNumber(txtSearchBy.Text.Trim()) + "";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "GROUP NAME")
                     {
-                        SubString = "  and pgm.ProGroupName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
+                        filterClause = "  and pgm.ProGroupName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
 
                     }
                     else if (cbSearchBy.SelectedItem.ToString() == "COMPANY NAME")
                     {
-                        SubString = "  and pcm.ProComName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
+                        filterClause = "  and pcm.ProComName LIKE N'%" + SqlText(txtSearchBy.Text.Trim()) + "%'";
 
                     }
                     // Each filter begins with "and" because Qry already ends in a WHERE clause.
-                    DisplayData(Qry + SubString);
+                    DisplayData(Qry + filterClause);
                 }
             }
         }
@@ -556,11 +556,11 @@ namespace MelraRia
         {
             if (e.KeyCode == Keys.Return)
             {
-                SubString = "  and pd.PricePerUnit='" + SqlText(txtWithAllTax.Text.Trim()) + "'";
-                DisplayData(Qry + SubString);
+                filterClause = "  and pd.PricePerUnit='" + SqlText(txtWithAllTax.Text.Trim()) + "'";
+                DisplayData(Qry + filterClause);
             }
         }
-        string SubString = "";
+        string filterClause = "";
         private void cbGSTpercent_SelectedIndexChanged(object sender, EventArgs e)
         {
 
@@ -873,15 +873,15 @@ namespace MelraRia
         {
             // Filters the grid by display name so the user sees which products the company update
             // will hit.
-            SubString = "   and pcm.ProComName=N'" + SqlText(cbCompanyName.Text.Trim()) + "'";
-            DisplayData(Qry + SubString);
+            filterClause = "   and pcm.ProComName=N'" + SqlText(cbCompanyName.Text.Trim()) + "'";
+            DisplayData(Qry + filterClause);
 
         }
 
         private void cbGroupName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SubString = "   and pgm.ProGroupName= N'" + SqlText(cbGroupName.Text.Trim()) + "'";
-            DisplayData(Qry + SubString);
+            filterClause = "   and pgm.ProGroupName= N'" + SqlText(cbGroupName.Text.Trim()) + "'";
+            DisplayData(Qry + filterClause);
         }
 
         string Qry = "";
