@@ -81,33 +81,33 @@ namespace MelraRia
 
                 s = " WITH T1 AS ( select distinct b.InvoiceNo AS INVOICENO ,um.username as USER_NAME ,ci.StoreName AS STORE_NAME,ci.Contno AS CONTACTNO,b.TotalPurAmt AS TOTAL_PURAMT,b.PurDiscount AS DISCOUNT,b.FinalPurAmt AS FINAL_PURAMT,b.PurPaid  AS PURCHASE_PAID,b.PurDue AS PUCHASE_DUE,b.OtherCharges,b.RoundOffValue,b.NxtServieDt,b.PurDate AS DATE,b.Chequekdtls,b.BankName,b.Flag,ci.StoreId,b.ppid,b.StateType as [STATE TYPE],pr.PaymentMode [PAYMENT MODE],ItemRateGstCalculation,b.Remark ,b.ApproveType  from " + PurchaseProductTbl + " b inner join SupplierMaster ci on b.StoreId=ci.StoreId  full outer join " + PurReceiptDtlsTbl + " pr on pr.PPId=b.PPId   INNER JOIN UserMaster um on um.Userid=b.UserId where ";
 
-                string s1 = "", s2 = "" ;
+                string flagFilter = "", approveFilter = "" ;
                 if (cbApprove.Text == "REJECT")
                 {
-                    s1 = " b.Flag='Reject' ";
+                    flagFilter = " b.Flag='Reject' ";
                 }
                 else
                 {
-                    s1 = " b.Flag='A' ";
+                    flagFilter = " b.Flag='A' ";
                 }
 
                 if (cbSearchParam.Text == "--Select--" || cbSearchParam.Text == string.Empty)
                 {
-                    s += "      " + s1 + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' ";
+                    s += "      " + flagFilter + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' ";
                 }
                 else
                 {
-                    s += "      " + s1 + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' AND InvoiceNo=N'" + SqlText(cbSearchParam.Text.Trim()) + "'  OR ci.StoreName like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%' OR ci.Contno like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%'  ";
+                    s += "      " + flagFilter + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' AND InvoiceNo=N'" + SqlText(cbSearchParam.Text.Trim()) + "'  OR ci.StoreName like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%' OR ci.Contno like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%'  ";
                 }
 
                 if (cbApprove.Text == "UNAPPROVE")
                 {
                     s += " AND b.ApproveType='Approve' ";
-                    s2 = " and ApproveType='Approve' ";
+                    approveFilter = " and ApproveType='Approve' ";
                 }
 
-                s1 = s1.Substring(3);
-                s += " ) SELECT * FROM T1 WHERE " + s1 + " " + s2 + "  ORDER BY STORE_NAME ";
+                flagFilter = flagFilter.Substring(3);
+                s += " ) SELECT * FROM T1 WHERE " + flagFilter + " " + approveFilter + "  ORDER BY STORE_NAME ";
             }
             else if(cbApprove.Text == "APPROVE")
             {
@@ -115,33 +115,33 @@ namespace MelraRia
 
                 s = " WITH T1 AS ( select   distinct b.InvoiceNo AS INVOICENO ,um.username as USER_NAME ,ci.StoreName AS STORE_NAME,ci.Contno AS CONTACTNO,b.TotalPurAmt AS TOTAL_PURAMT,b.PurDiscount AS DISCOUNT,b.FinalPurAmt AS FINAL_PURAMT,pr.PurPaid  AS PURCHASE_PAID,b.PurDue AS PUCHASE_DUE,b.OtherCharges,b.RoundOffValue,b.NxtServieDt,b.PurDate AS DATE,b.Chequekdtls,b.BankName,b.Flag,ci.StoreId,b.ppid,b.StateType as [STATE TYPE],pr.PaymentMode [PAYMENT MODE],ItemRateGstCalculation,b.Remark ,pr.ApproveType  from " + PurchaseProductTbl + " b inner join SupplierMaster ci on b.StoreId=ci.StoreId  full outer join " + PurReceiptDtlsTbl + " pr on pr.PPId=b.PPId   INNER JOIN UserMaster um on um.Userid=b.UserId where ";
 
-                string s1 = "", s2 = "";
+                string flagFilter = "", approveFilter = "";
                 if (cbApprove.Text == "REJECT")
                 {
-                    s1 = " b.Flag='Reject' ";
+                    flagFilter = " b.Flag='Reject' ";
                 }
                 else
                 {
-                    s1 = " b.Flag='A' ";
+                    flagFilter = " b.Flag='A' ";
                 }
 
                 if (cbSearchParam.Text == "--Select--" || cbSearchParam.Text == string.Empty)
                 {
-                    s += "      " + s1 + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' ";
+                    s += "      " + flagFilter + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' ";
                 }
                 else
                 {
-                    s += "      " + s1 + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' AND InvoiceNo=N'" + SqlText(cbSearchParam.Text.Trim()) + "'  OR ci.StoreName like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%' OR ci.Contno like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%'  ";
+                    s += "      " + flagFilter + " and b.FYearId='" + FYearId + "' AND PurchaseType='Purchase' AND InvoiceNo=N'" + SqlText(cbSearchParam.Text.Trim()) + "'  OR ci.StoreName like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%' OR ci.Contno like N'%" + SqlText(cbSearchParam.Text.Trim()) + "%'  ";
                 }
 
                 if (cbApprove.Text == "APPROVE")
                 {
                     s += " AND pr.ApproveType='UnApprove' ";
-                    s2 = " and ApproveType='UnApprove' ";
+                    approveFilter = " and ApproveType='UnApprove' ";
                 }
 
-                s1 = s1.Substring(3);
-                s += " AND PR.PurPaid>0 ) SELECT * FROM T1 WHERE " + s1 + " " + s2 + "  ORDER BY STORE_NAME ";
+                flagFilter = flagFilter.Substring(3);
+                s += " AND PR.PurPaid>0 ) SELECT * FROM T1 WHERE " + flagFilter + " " + approveFilter + "  ORDER BY STORE_NAME ";
             }
         }
 
@@ -934,7 +934,7 @@ namespace MelraRia
                                 return;
                             }
                         }
-                        string s4 = "", s3 = "";
+                        string tableName = "", tableQuery = "";
 
                         if (objdal.dtTransaction.Rows.Count > 0)
                         {
@@ -959,18 +959,18 @@ namespace MelraRia
                                         adv = "1-1 AS ADVRETURN";
                                     }
 
-                                    s4 = "CompanyDtls";
-                                    s3 = "SELECT * FROM CompanyDtls";
-                                    objdal.dtTransactionForDataSet.Rows.Add(s4, s3);
+                                    tableName = "CompanyDtls";
+                                    tableQuery = "SELECT * FROM CompanyDtls";
+                                    objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                                    s4 = "SupplierMaster";
-                                    s3 = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId + "";
-                                    objdal.dtTransactionForDataSet.Rows.Add(s4, s3);
+                                    tableName = "SupplierMaster";
+                                    tableQuery = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId + "";
+                                    objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                                    s4 = "PurReceiptDtls";
-                                    s3 = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid," + adv + " FROM  " + PurReceiptDtlsTbl + "  WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
+                                    tableName = "PurReceiptDtls";
+                                    tableQuery = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid," + adv + " FROM  " + PurReceiptDtlsTbl + "  WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
 
-                                    objdal.dtTransactionForDataSet.Rows.Add(s4, s3);
+                                    objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
                                     DataSet ds = objdal.GetDataSet(objdal.dtTransactionForDataSet);
                                     if (cbReportType.SelectedIndex == 0)
