@@ -246,10 +246,10 @@ namespace MelraRia
                 objdal.CreateDtTransation();
                 objdal.CreateDtTransationForDataSet();
                 string searchquery = "Select * From BillConfig WHERE FyearId='" + objdal.FYearId + "'";
-                DataTable dta = objdal.GetDataTable(searchquery);
-                if (dta.Rows.Count > 0)
+                DataTable dtBillConfig = objdal.GetDataTable(searchquery);
+                if (dtBillConfig.Rows.Count > 0)
                 {
-                    PaymentSearch = Convert.ToString(dta.Rows[0]["PaymentSearch"]);
+                    PaymentSearch = Convert.ToString(dtBillConfig.Rows[0]["PaymentSearch"]);
                 }
                 cbReportType.SelectedIndex = 1;
                 cbBillType.SelectedIndex = 0;
@@ -832,8 +832,8 @@ namespace MelraRia
                         }
                     }
 
-                    string tblName = "";
-                    string strAccess = "";
+                    string tableName = "";
+                    string tableQuery = "";
                     DialogResult result = MessageBox.Show("Do you want to Save and Print Receipt?\nYes to Print.\nNo to Save.\nCancel to return.", this.Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                     if (result.ToString() == "Cancel")
                     {
@@ -852,26 +852,26 @@ namespace MelraRia
                                 }
                                 objdal.dtTransactionForDataSet.Clear();
 
-                                string VAR = "";
+                                string advReturnColumn = "";
                                 if (isAdvanceReturning)
                                 {
-                                    VAR = "2-1 AS ADVRETURN";
+                                    advReturnColumn = "2-1 AS ADVRETURN";
                                 }
                                 else
                                 {
-                                    VAR = "1-1 AS ADVRETURN";
+                                    advReturnColumn = "1-1 AS ADVRETURN";
                                 }
-                                tblName = "CompanyDtls";
-                                strAccess = "SELECT * FROM CompanyDtls";
-                                objdal.dtTransactionForDataSet.Rows.Add(tblName, strAccess);
+                                tableName = "CompanyDtls";
+                                tableQuery = "SELECT * FROM CompanyDtls";
+                                objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                                tblName = "SupplierMaster";
-                                strAccess = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId;
-                                objdal.dtTransactionForDataSet.Rows.Add(tblName, strAccess);
+                                tableName = "SupplierMaster";
+                                tableQuery = "SELECT * FROM SupplierMaster WHERE Storeid=" + StoreId;
+                                objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
 
-                                tblName = "PurReceiptDtls";
-                                strAccess = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid," + VAR + " FROM PurReceiptDtls WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
-                                objdal.dtTransactionForDataSet.Rows.Add(tblName, strAccess);
+                                tableName = "PurReceiptDtls";
+                                tableQuery = "SELECT PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls,SUM(PurPaid) AS PurPaid," + advReturnColumn + " FROM PurReceiptDtls WHERE PurRecId='" + PurId + "' GROUP BY PurRecId,Receptdate, PaymentMode,BankDtls, ChequeDtls";
+                                objdal.dtTransactionForDataSet.Rows.Add(tableName, tableQuery);
                                 DataSet ds = objdal.GetDataSet(objdal.dtTransactionForDataSet);
 
                                 if (cbReportType.Text == "SIMPLE FORMAT")
@@ -945,13 +945,13 @@ namespace MelraRia
                 DataTable dtAddress = new DataTable();
                 dtAddress.Clear();
 
-                string ReportID = Application.StartupPath;
+                string startupPath = Application.StartupPath;
                 DtTransactionDet = objdal.GetDataTable("SELECT pp.ItemRateGstCalculation+'-'+isnull(Remark,'') as Remark,* ,p.ItemDesc FROM PurchaseProduct pp inner join SupplierMaster sm on pp.StoreId=sm.StoreId full OUTER JOIN PurchaseProductDtls pd  on pd.PPId=pp.PPId full outer join ProductDtls p on pd.Itemname=p.Itemname where pp.PPID=N'" + txtBillId.Text + "'  AND pd.FLAG='A' AND pp.FLAG='A' AND pp.FYEARID=" + FYearId + " AND pd.FYEARID=" + FYearId + "");
                 DtCgstDet = objdal.GetDataTable("SELECT distinct  pd.PPId,case WHEN p.StateType='IN STATE' THEN GSTrate/2 END AS CGSTrate,case WHEN p.StateType='IN STATE' THEN sum(pd.GSTamt)/2 END AS CGSTamt,case WHEN p.StateType='IN STATE' THEN GSTrate/2 END AS SGSTrate,case WHEN p.StateType='IN STATE' THEN sum(pd.GSTamt)/2 END AS SGSTamt ,case WHEN p.StateType='OUT STATE' THEN isnull(GSTrate,0) END AS IGSTrate,case WHEN p.StateType='OUT STATE' THEN sum(pd.GSTamt) END AS IGSTamt,sum(GSTamt) as Total,GSTrate as Rate,sum(taxableAmt) as Totalamt FROM PurchaseProduct p left  outer  join PurchaseProductDtls pd on p.PPId=pd.PPId where  p.FYearId=" + FYearId + " and pd.FYearId=" + FYearId + " and p.Flag='A' and pd.Flag='A' and pd.PPId=N'" + txtBillId.Text + "' group by pd.PPId, GSTrate,p.StateType");
                 dtAddress = objdal.GetDataTable("Select * from Companydtls");
 
                 string ReportPath = "";
-                ReportPath = Path.Combine(ReportID, @"Report\PurchaseGenerateStandard.rpt");
+                ReportPath = Path.Combine(startupPath, @"Report\PurchaseGenerateStandard.rpt");
                 rd.Load(ReportPath);
 
                 foreach (ReportObject ro in rd.ReportDefinition.ReportObjects)
