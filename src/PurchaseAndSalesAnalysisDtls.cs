@@ -247,27 +247,27 @@ namespace MelraRia
         {
             try
             {
-                double b, c = 0, d = 0;
-                double tot1;
+                double lineQty, qtySum = 0, amtSum = 0;
+                double lineAmt;
                 // The labels are rewritten on every row, so only the values after the last row
                 // remain. With no rows the loop never runs, and the labels keep their previous
                 // text.
                 for (int i = 0; i < dgvPurchaseAnalysis.Rows.Count; i++)
                 {
-                    // A cell that fails to parse sets b to 0, so it adds nothing. The names "QTY"
+                    // A cell that fails to parse sets lineQty to 0, so it adds nothing. The names "QTY"
                     // and "TOTAL PUR AMT" must match the column aliases in the purchase query.
-                    double.TryParse(Convert.ToString(dgvPurchaseAnalysis.Rows[i].Cells["QTY"].Value), out b);
-                    c += b;
+                    double.TryParse(Convert.ToString(dgvPurchaseAnalysis.Rows[i].Cells["QTY"].Value), out lineQty);
+                    qtySum += lineQty;
 
-                    lblPurQtySum.Text = Math.Round(c, 2).ToString();
-                    double.TryParse(Convert.ToString(dgvPurchaseAnalysis.Rows[i].Cells["TOTAL PUR AMT"].Value), out tot1);
-                    d += tot1;
-                    lblPurTotalSum.Text = Math.Round(d, 2).ToString();
+                    lblPurQtySum.Text = Math.Round(qtySum, 2).ToString();
+                    double.TryParse(Convert.ToString(dgvPurchaseAnalysis.Rows[i].Cells["TOTAL PUR AMT"].Value), out lineAmt);
+                    amtSum += lineAmt;
+                    lblPurTotalSum.Text = Math.Round(amtSum, 2).ToString();
                     // Average price is weighted by quantity: total amount divided by total
                     // quantity. For example, lines of 2 for 100 and 3 for 210 give 310 / 5 = 62.
                     // When the quantities sum to zero, double division gives NaN or Infinity
                     // instead of throwing, and that text is shown.
-                    txtAvgPurPrice.Text = Convert.ToString(Math.Round(Convert.ToDouble(d / c), 2));
+                    txtAvgPurPrice.Text = Convert.ToString(Math.Round(amtSum / qtySum, 2));
                 }
             }
             catch (Exception ex)
@@ -280,22 +280,22 @@ namespace MelraRia
         {
             try
             {
-                double b, c = 0, d = 0;
-                double tot1;
+                double lineQty, qtySum = 0, amtSum = 0;
+                double lineAmt;
                 for (int i = 0; i < dgvSalesAnalysis.Rows.Count; i++)
                 {
                     // A failed parse counts as zero. "QTY" and "TOTAL BILL AMT" must match the
                     // aliases in the sales query.
-                    double.TryParse(Convert.ToString(dgvSalesAnalysis.Rows[i].Cells["QTY"].Value), out b);
-                    c += b;
+                    double.TryParse(Convert.ToString(dgvSalesAnalysis.Rows[i].Cells["QTY"].Value), out lineQty);
+                    qtySum += lineQty;
 
-                    lblBillQtySum.Text = Math.Round(c, 2).ToString();
-                    double.TryParse(Convert.ToString(dgvSalesAnalysis.Rows[i].Cells["TOTAL BILL AMT"].Value), out tot1);
-                    d += tot1;
-                    lblBillTotalSum.Text = Math.Round(d, 2).ToString();
+                    lblBillQtySum.Text = Math.Round(qtySum, 2).ToString();
+                    double.TryParse(Convert.ToString(dgvSalesAnalysis.Rows[i].Cells["TOTAL BILL AMT"].Value), out lineAmt);
+                    amtSum += lineAmt;
+                    lblBillTotalSum.Text = Math.Round(amtSum, 2).ToString();
                     // Same quantity-weighted average as the purchase side. A zero total quantity
                     // gives NaN or Infinity.
-                    txtAvgSalesPrice.Text = Convert.ToString(Math.Round(Convert.ToDouble(d / c), 2));
+                    txtAvgSalesPrice.Text = Convert.ToString(Math.Round(amtSum / qtySum, 2));
                 }
             }
             catch (Exception ex)
