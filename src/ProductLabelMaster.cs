@@ -101,8 +101,8 @@ namespace MelraRia
                 string barcode = txtBarcode.Text;
                 string FormHeader = txtFormHeader.Text;
                 string Location = txtLocation.Text;
-                string txtprices = txtIncludedGstSalePrice.Text;
-                string txtwp = txtWithoutGstSalePrice.Text;
+                string salePriceWithGst = txtIncludedGstSalePrice.Text;
+                string salePriceWithoutGst = txtWithoutGstSalePrice.Text;
                 string mrp = txtMrp.Text;
 
                 // Each blank caption falls back to the text of the matching label on this screen.
@@ -199,13 +199,13 @@ namespace MelraRia
                     Location = lblLocation.Text;
                 }
 
-                if (txtprices == string.Empty)
+                if (salePriceWithGst == string.Empty)
                 {
-                    txtprices = lblIncludedGstSalePrice.Text;
+                    salePriceWithGst = lblIncludedGstSalePrice.Text;
                 }
-                if (txtwp == string.Empty)
+                if (salePriceWithoutGst == string.Empty)
                 {
-                    txtwp = lblWithoutGstSalePrice.Text;
+                    salePriceWithoutGst = lblWithoutGstSalePrice.Text;
                 }
 
                 if (mrp == string.Empty)
@@ -251,7 +251,7 @@ namespace MelraRia
                         // needs its value at the same place below. PID takes the same count used
                         // for the reseed.
                         str = "Insert into ProductLabelMaster(PID,lblProdName,lblstock,lblHsn,lblUom,lblGName,lblCName,lblIncludeGstPrice,lblGstRate,lblWithoutGstPrice,lblMinQtyLim,lblFormHeader,lblDisMin,lblDisMax,lblPriceMin,lblPriceMax,lblProductDesc,lblSearchBy,lblSearchProduct,lblBarcode,Field1Label,Field2Label,Field3Label,Field4Label,Field5Label,Field6Label,Operator1,Operator2,CustomRoundOff,lblIncludedGstSalePrice,lblWithoutGstSalePrice,lblMRP,lblLocation)" +
-                                "values(N'" + count + "',N'" + SqlText(itemName) + "',N'" + SqlText(qty) + "',N'" + SqlText(hsnCode) + "',N'" + SqlText(unit) + "',N'" + SqlText(grpName) + "',N'" + SqlText(coName) + "',N'" + SqlText(withTax) + "',N'" + SqlText(TAX) + "',N'" + SqlText(withoutTax) + "',N'" + SqlText(MinQty) + "',N'" + SqlText(FormHeader) + "',N'" + SqlText(discMin) + "',N'" + SqlText(discMax) + "',N'" + SqlText(PriceMin) + "',N'" + SqlText(priceMax) + "',N'" + SqlText(ItemDesc) + "',N'" + SqlText(searchBy) + "',N'" + SqlText(searchProduct) + "',N'" + SqlText(barcode) + "',N'" + SqlText(txtFieldLabel1.Text) + "',N'" + SqlText(txtFieldLabel2.Text) + "',N'" + SqlText(txtFieldLabel3.Text) + "',N'" + SqlText(txtFieldLabel4.Text) + "',N'" + SqlText(txtFieldLabel5.Text) + "',N'" + SqlText(txtFieldLabel6.Text) + "','" + SqlText(chbOperater1.Text) + "','" + SqlText(chbOperator2.Text) + "','" + SqlText(cbRoundOff.Text) + "','" + SqlText(txtprices) + "','" + SqlText(txtwp) + "','" + SqlText(mrp) + "','" + SqlText(Location) + "')";
+                                "values(N'" + count + "',N'" + SqlText(itemName) + "',N'" + SqlText(qty) + "',N'" + SqlText(hsnCode) + "',N'" + SqlText(unit) + "',N'" + SqlText(grpName) + "',N'" + SqlText(coName) + "',N'" + SqlText(withTax) + "',N'" + SqlText(TAX) + "',N'" + SqlText(withoutTax) + "',N'" + SqlText(MinQty) + "',N'" + SqlText(FormHeader) + "',N'" + SqlText(discMin) + "',N'" + SqlText(discMax) + "',N'" + SqlText(PriceMin) + "',N'" + SqlText(priceMax) + "',N'" + SqlText(ItemDesc) + "',N'" + SqlText(searchBy) + "',N'" + SqlText(searchProduct) + "',N'" + SqlText(barcode) + "',N'" + SqlText(txtFieldLabel1.Text) + "',N'" + SqlText(txtFieldLabel2.Text) + "',N'" + SqlText(txtFieldLabel3.Text) + "',N'" + SqlText(txtFieldLabel4.Text) + "',N'" + SqlText(txtFieldLabel5.Text) + "',N'" + SqlText(txtFieldLabel6.Text) + "','" + SqlText(chbOperater1.Text) + "','" + SqlText(chbOperator2.Text) + "','" + SqlText(cbRoundOff.Text) + "','" + SqlText(salePriceWithGst) + "','" + SqlText(salePriceWithoutGst) + "','" + SqlText(mrp) + "','" + SqlText(Location) + "')";
                         // The statement is only queued here and runs at the shared execute call
                         // below.
                         objdal.dtTransaction.Rows.Add(str);
@@ -275,7 +275,7 @@ namespace MelraRia
                     {
                         // Only the row whose PId equals Eid is changed. Eid is 0 after
                         // clearFormFields and is set only by a grid row click.
-                        str = "update ProductLabelMaster set lblProdName=N'" + SqlText(itemName) + "',lblstock=N'" + SqlText(qty) + "',lblHsn=N'" + SqlText(hsnCode) + "',lblUom=N'" + SqlText(unit) + "',lblGName=N'" + SqlText(grpName) + "',lblCName=N'" + SqlText(coName) + "',lblIncludeGstPrice=N'" + SqlText(withTax) + "',lblGstRate=N'" + SqlText(TAX) + "',lblWithoutGstPrice=N'" + SqlText(withoutTax) + "',lblMinQtyLim=N'" + SqlText(MinQty) + "',lblFormHeader=N'" + SqlText(FormHeader) + "',lblDisMin=N'" + SqlText(discMin) + "',lblDisMax=N'" + SqlText(discMax) + "',lblPriceMin=N'" + SqlText(PriceMin) + "',lblPriceMax=N'" + SqlText(priceMax) + "',lblProductDesc=N'" + SqlText(ItemDesc) + "',lblSearchBy=N'" + SqlText(searchBy) + "',lblSearchProduct=N'" + SqlText(searchProduct) + "',lblBarcode=N'" + SqlText(barcode) + "', Field1Label=N'" + SqlText(txtFieldLabel1.Text) + "',Field2Label=N'" + SqlText(txtFieldLabel2.Text) + "',Field3Label=N'" + SqlText(txtFieldLabel3.Text) + "',Field4Label=N'" + SqlText(txtFieldLabel4.Text) + "',Field5Label=N'" + SqlText(txtFieldLabel5.Text) + "',Field6Label=N'" + SqlText(txtFieldLabel6.Text) + "',Operator1='" + SqlText(chbOperater1.Text) + "',Operator2='" + SqlText(chbOperator2.Text) + "',CustomRoundOff='" + SqlText(cbRoundOff.Text) + "',lblIncludedGstSalePrice='" + SqlText(txtprices) + "',lblWithoutGstSalePrice='" + SqlText(txtwp) + "',lblMRP='" + SqlText(mrp) + "',lblLocation='" + SqlText(Location) + "' where PId=" + Eid + " ";
+                        str = "update ProductLabelMaster set lblProdName=N'" + SqlText(itemName) + "',lblstock=N'" + SqlText(qty) + "',lblHsn=N'" + SqlText(hsnCode) + "',lblUom=N'" + SqlText(unit) + "',lblGName=N'" + SqlText(grpName) + "',lblCName=N'" + SqlText(coName) + "',lblIncludeGstPrice=N'" + SqlText(withTax) + "',lblGstRate=N'" + SqlText(TAX) + "',lblWithoutGstPrice=N'" + SqlText(withoutTax) + "',lblMinQtyLim=N'" + SqlText(MinQty) + "',lblFormHeader=N'" + SqlText(FormHeader) + "',lblDisMin=N'" + SqlText(discMin) + "',lblDisMax=N'" + SqlText(discMax) + "',lblPriceMin=N'" + SqlText(PriceMin) + "',lblPriceMax=N'" + SqlText(priceMax) + "',lblProductDesc=N'" + SqlText(ItemDesc) + "',lblSearchBy=N'" + SqlText(searchBy) + "',lblSearchProduct=N'" + SqlText(searchProduct) + "',lblBarcode=N'" + SqlText(barcode) + "', Field1Label=N'" + SqlText(txtFieldLabel1.Text) + "',Field2Label=N'" + SqlText(txtFieldLabel2.Text) + "',Field3Label=N'" + SqlText(txtFieldLabel3.Text) + "',Field4Label=N'" + SqlText(txtFieldLabel4.Text) + "',Field5Label=N'" + SqlText(txtFieldLabel5.Text) + "',Field6Label=N'" + SqlText(txtFieldLabel6.Text) + "',Operator1='" + SqlText(chbOperater1.Text) + "',Operator2='" + SqlText(chbOperator2.Text) + "',CustomRoundOff='" + SqlText(cbRoundOff.Text) + "',lblIncludedGstSalePrice='" + SqlText(salePriceWithGst) + "',lblWithoutGstSalePrice='" + SqlText(salePriceWithoutGst) + "',lblMRP='" + SqlText(mrp) + "',lblLocation='" + SqlText(Location) + "' where PId=" + Eid + " ";
                         objdal.dtTransaction.Rows.Add(str);
                     }
                    
