@@ -775,7 +775,7 @@ namespace MelraRia
         {
             string query;
             string table_name = "";
-            string ReportName = System.Windows.Forms.Application.StartupPath;
+            string startupPath = System.Windows.Forms.Application.StartupPath;
 
             // Both lists are cleared first, so entries from an earlier print do not reach this
             // data set.
@@ -802,7 +802,7 @@ namespace MelraRia
             objdal.dtTransactionForDataSet.Rows.Add(new object[] { table_name, query });
 
             // The report file is looked up in a Report folder beside the executable.
-            string reportPath = System.IO.Path.Combine(ReportName, "Report\\PurchaseOrderRpt.rpt");
+            string reportPath = System.IO.Path.Combine(startupPath, "Report\\PurchaseOrderRpt.rpt");
 
             // rd is the form's single ReportDocument. It is loaded again on every print, and the
             // viewer receives that same instance.
@@ -820,7 +820,7 @@ namespace MelraRia
                     string reportName = ((SubreportObject)reportObject).SubreportName;
 
 
-                    ReportDocument drilldown_report = rd.Subreports[reportName];
+                    ReportDocument subreport = rd.Subreports[reportName];
 
                     // The CgstRt subreport is fed the PurchaseOrderDtls table directly, so this
                     // name must match the table name registered above. Other subreports are left
@@ -828,14 +828,14 @@ namespace MelraRia
                     if (reportName == "CgstRt" && ds.Tables.Contains("PurchaseOrderDtls"))
                     {
                         DataTable dtForAdditionalDetails = ds.Tables["PurchaseOrderDtls"];
-                        drilldown_report.SetDataSource(dtForAdditionalDetails);
+                        subreport.SetDataSource(dtForAdditionalDetails);
                     }
 
                 }
             }
             rd.Refresh();
-            ReportViewer objBillRpt = new ReportViewer(rd);
-            objBillRpt.Show();
+            ReportViewer reportViewer = new ReportViewer(rd);
+            reportViewer.Show();
         }
 
         private void btnExportToExcel_Click(object sender, EventArgs e)
