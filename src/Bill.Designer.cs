@@ -291,7 +291,7 @@ namespace MelraRia
             pnlImage.BringToFront();
 
             // Events
-            Load += BillGeneration_Load;
+            Load += Bill_Load;
             DVPrintDocument.PrintPage += DVPrintDocument_PrintPage;
             DataGridView g = dataGridViewBillGeneration;
             g.CellLeave += dataGridViewBillGeneration_CellLeave;

@@ -184,7 +184,7 @@ public partial class Bill : Form {
             Bill.NativeMethods.SendMessage(Handle, WM_UPDATEUISTATE, wParam, IntPtr.Zero);
         }
 
-        private void BillGeneration_Load(object sender, EventArgs e)
+        private void Bill_Load(object sender, EventArgs e)
         {
             try
             {

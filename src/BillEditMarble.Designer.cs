@@ -15,7 +15,7 @@ namespace MelraRia
             Name = "BillEditMarble";
             Text = "MARBLE BILL EDIT";
             StartPosition = FormStartPosition.CenterScreen;
-            Load += BillEdit_Load;
+            Load += BillEditMarble_Load;
 
             mainPanel = new Panel { Name = "mainPanel", Dock = DockStyle.Fill, AutoScroll = true };
             Controls.Add(mainPanel);

@@ -154,7 +154,7 @@ namespace MelraRia {
 
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out GST);
                     // Rows are tax-free when the lower-cased company name contains this text. The
-                    // name is set on load, so this depends on BillEdit_Load having run first.
+                    // name is set on load, so this depends on BillEditMarble_Load having run first.
                     if (companyName.Contains("a.b.industries")) {
                         GST = 0;
                     }
@@ -713,7 +713,7 @@ namespace MelraRia {
         /// below. Calculations triggered inside GetCustomerDtls therefore see the earlier
         /// CustomRoundOff and CustTypeRateAmt values.
         /// </summary>
-        private void BillEdit_Load(object sender, EventArgs e) {
+        private void BillEditMarble_Load(object sender, EventArgs e) {
             try {
                 companyName = DataAccessClass._CName.ToLower();
                 objdal.DateRange(dtpBilldate);

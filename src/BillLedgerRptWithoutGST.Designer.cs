@@ -320,7 +320,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL LEDGER REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.BillLedgerRptWithoutGST_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

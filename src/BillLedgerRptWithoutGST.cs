@@ -39,7 +39,7 @@ namespace MelraRia
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
-        private void Reports_Load(object sender, EventArgs e)
+        private void BillLedgerRptWithoutGST_Load(object sender, EventArgs e)
         {
             try
             {

@@ -920,7 +920,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "PAYMENT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Payment_Load);
+            this.Load += new System.EventHandler(this.BillPayment_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls2.ResumeLayout(false);
             this.panelItemControls2.PerformLayout();

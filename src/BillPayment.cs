@@ -696,7 +696,7 @@ namespace MelraRia
 
 
 
-        private void Payment_Load(object sender, EventArgs e)
+        private void BillPayment_Load(object sender, EventArgs e)
         {
             try
             {

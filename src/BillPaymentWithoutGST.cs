@@ -54,7 +54,7 @@ namespace MelraRia
 
         /// <summary>
         /// InitializeComponent runs only when _IsActive is the text "True". Otherwise no controls
-        /// are created and the Load handler is never attached, so Payment_Load does not run.
+        /// are created and the Load handler is never attached, so BillPaymentWithoutGST_Load does not run.
         /// </summary>
         public BillPaymentWithoutGST()
         {
@@ -678,7 +678,7 @@ namespace MelraRia
         }
 
         //Load Event
-        private void Payment_Load(object sender, EventArgs e)
+        private void BillPaymentWithoutGST_Load(object sender, EventArgs e)
         {
             try
             {

@@ -393,7 +393,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL PENDING REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.BillPendingRpt_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

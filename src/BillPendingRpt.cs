@@ -112,7 +112,7 @@ namespace MelraRia
             }
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void BillPendingRpt_Load(object sender, EventArgs e)
         {
             try
             {

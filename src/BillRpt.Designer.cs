@@ -1107,7 +1107,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.BillRpt_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -299,7 +299,7 @@ namespace MelraRia
         /// created before any print adds rows to it. Selecting the year fires its handler, which
         /// replaces the format set from the logged-in year with the one for the selected year.
         /// </summary>
-        private void Reports_Load(object sender, EventArgs e)
+        private void BillRpt_Load(object sender, EventArgs e)
         {
             try
             {

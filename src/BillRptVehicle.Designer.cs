@@ -409,7 +409,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.BillRptVehicle_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

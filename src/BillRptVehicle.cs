@@ -220,7 +220,7 @@ namespace MelraRia
                 MessageBox.Show(ex.Message);
             }
         }
-        private void Reports_Load(object sender, EventArgs e)
+        private void BillRptVehicle_Load(object sender, EventArgs e)
         {
             try
             {

@@ -412,7 +412,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.BillWiseLoadSheet_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

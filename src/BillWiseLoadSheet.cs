@@ -197,8 +197,8 @@ namespace MelraRia
         }
         #endregion
 
-        #region Reports_Load
-        private void Reports_Load(object sender, EventArgs e)
+        #region BillWiseLoadSheet_Load
+        private void BillWiseLoadSheet_Load(object sender, EventArgs e)
         {
             try
             {
@@ -300,7 +300,7 @@ namespace MelraRia
             // Loop and check and uncheck all row CheckBoxes based on Header Cell CheckBox.               
             foreach (DataGridViewRow row in dataGridViewReport.Rows)
             {
-                // No placeholder new row is visited here, since Reports_Load turns
+                // No placeholder new row is visited here, since BillWiseLoadSheet_Load turns
                 // AllowUserToAddRows off. The as-cast yields null if the cell is not a check box
                 // cell.
                 DataGridViewCheckBoxCell checkBox = (row.Cells["chk_column"] as DataGridViewCheckBoxCell);
@@ -759,7 +759,7 @@ namespace MelraRia
 
 
                     // Creates dtTransactionForDataSet again before clearing it, so this print does
-                    // not rely on Reports_Load having done so.
+                    // not rely on BillWiseLoadSheet_Load having done so.
                     objdal.CreateDtTransationForDataSet();
                     objdal.dtTransactionForDataSet.Clear();
 

@@ -185,7 +185,7 @@ namespace MelraRia
             btnRecord = Put(panel1, new Button(), "btnRecord", 863, 200, 100, 32, "RECORD");
 
             // Events
-            Load += BillGeneration_Load;
+            Load += BillWithoutGST_Load;
             DataGridView g = dataGridViewBillGeneration;
             g.CellLeave += dataGridViewBillGeneration_CellLeave;
             g.CellValueChanged += dataGridViewBillGeneration_CellValueChanged;

@@ -21,7 +21,7 @@ namespace MelraRia
         /// already exist. Any exception stops every later step, and the catch only shows its
         /// message.
         /// </summary>
-        private void BillGeneration_Load(object sender, EventArgs e)
+        private void BillWithoutGST_Load(object sender, EventArgs e)
         {
             try
             {

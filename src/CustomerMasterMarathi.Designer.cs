@@ -1083,7 +1083,7 @@ namespace MelraRia
             this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultBounds;
             this.Text = "CUSTOMER MASTER";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.CustomerMaster_Load);
+            this.Load += new System.EventHandler(this.CustomerMasterMarathi_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

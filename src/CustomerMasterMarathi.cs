@@ -454,7 +454,7 @@ namespace MelraRia
             }
         }
 
-        private void CustomerMaster_Load(object sender, EventArgs e)
+        private void CustomerMasterMarathi_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1527,7 +1527,7 @@ namespace MelraRia
                     pnlFieldLocation();
                     labletext();
                     DisplayData();
-                    Load += new EventHandler(CustomerMaster_Load);
+                    Load += new EventHandler(CustomerMasterMarathi_Load);
                     Activate();
                 }
                 rf.Dispose();

@@ -120,7 +120,7 @@ namespace MelraRia
             }
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void DeductionRpt_Load(object sender, EventArgs e)
         {
             try
             {

@@ -441,7 +441,7 @@ namespace MelraRia
             ShowIcon = false;
             Text = "BILL REPORT";
             WindowState = FormWindowState.Maximized;
-            Load += Reports_Load;
+            Load += DeliveryNoteRpt_Load;
             mainPanel.ResumeLayout(false);
             panelItemControls.ResumeLayout(false);
             panelItemControls.PerformLayout();

@@ -84,7 +84,7 @@ namespace MelraRia
             { MessageBox.Show(ex.Message); }
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void DeliveryNoteRpt_Load(object sender, EventArgs e)
         {
             try
             {

@@ -207,7 +207,7 @@ namespace MelraRia
             this.Name = "ExcelUploadProductList";
             this.ShowIcon = false;
             this.Text = "UPLOAD PRODUCT LIST";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.ExcelUploadProductList_Load);
             ((System.ComponentModel.ISupportInitialize)(this.itemsDataGridView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvExcelHeader)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCheckDuplicateInExelGrid)).EndInit();

@@ -75,7 +75,7 @@ namespace MelraRia
         {
 
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void ExcelUploadProductList_Load(object sender, EventArgs e)
         {
             try
             {

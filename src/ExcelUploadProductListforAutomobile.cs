@@ -144,7 +144,7 @@ namespace MelraRia
         {
             
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void ExcelUploadProductListforAutomobile_Load(object sender, EventArgs e)
         {
             try
             {

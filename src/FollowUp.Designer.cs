@@ -178,7 +178,7 @@ namespace MelraRia
             pnlProduct.BringToFront();
             pnlStatus.BringToFront();
 
-            Load += CustomerInformation_Load;
+            Load += FollowUp_Load;
             btnEdit.Click += btnEdit_Click;
             btnEdit.MouseHover += btnEdit_MouseHover;
             btnClear.Click += btnClear_Click;

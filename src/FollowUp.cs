@@ -193,7 +193,7 @@ namespace MelraRia
             /// the status list built later all depend on CustomerWiseFollowup and BatteryFollowup,
             /// which GetConfigDtls fills.
             /// </summary>
-            private void CustomerInformation_Load(object sender, EventArgs e)
+            private void FollowUp_Load(object sender, EventArgs e)
             {
                 try
                 {

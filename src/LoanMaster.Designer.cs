@@ -946,7 +946,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "LOAN MASTER";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Payment_Load);
+            this.Load += new System.EventHandler(this.LoanMaster_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -360,7 +360,7 @@ namespace MelraRia
             }  
         }
 
-        private void Payment_Load(object sender, EventArgs e)
+        private void LoanMaster_Load(object sender, EventArgs e)
         {
             try
             {

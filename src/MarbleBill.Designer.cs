@@ -2548,7 +2548,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "MARBLE INVOICE";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.BillGeneration_Load);
+            this.Load += new System.EventHandler(this.MarbleBill_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -90,7 +90,7 @@ namespace MelraRia
             NativeMethods.SendMessage(Handle, WM_UPDATEUISTATE, UISFHA, IntPtr.Zero);
         }
 
-        private void BillGeneration_Load(object sender, EventArgs e)
+        private void MarbleBill_Load(object sender, EventArgs e)
         {
             try
             {

@@ -126,7 +126,7 @@ namespace MelraRia
             }
         }
 
-		private void CustomerOutstanding_Load(object sender, System.EventArgs e)
+		private void NonGstCustomerOutstanding_Load(object sender, System.EventArgs e)
 		{
             try
             {
@@ -657,7 +657,7 @@ namespace MelraRia
             Name = "NonGstCustomerOutstanding";
             ShowIcon = false;
             Text = "CUSTOMER OUTSTANDING REPORT";
-            Load += CustomerOutstanding_Load;
+            Load += NonGstCustomerOutstanding_Load;
             mainPanel.ResumeLayout(false);
             panelItemControls.ResumeLayout(false);
             panelItemControls.PerformLayout();

@@ -170,7 +170,7 @@ namespace MelraRia
             this.Name = "PLBLsheet";
             this.Text = "PROFIT AND LOSS AND BALANCESHEET";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.frmPLBLsheet_Load);
+            this.Load += new System.EventHandler(this.PLBLsheet_Load);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();
             this.panel1.ResumeLayout(false);

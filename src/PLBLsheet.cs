@@ -48,7 +48,7 @@ namespace MelraRia
             InitializeComponent();
         }
 
-        private void frmPLBLsheet_Load(object sender, EventArgs e)
+        private void PLBLsheet_Load(object sender, EventArgs e)
         {
             label1.Text = this.Text;
             // The year id is read once at load, so a later change to objdal.FYearId is not seen

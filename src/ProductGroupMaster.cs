@@ -148,7 +148,7 @@ namespace MelraRia
             }
         }
 
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void ProductGroupMaster_Load(object sender, EventArgs e)
         {
             try
             {
@@ -670,7 +670,7 @@ namespace MelraRia
             base.StartPosition = FormStartPosition.WindowsDefaultBounds;
             this.Text = "PRODUCT GROUP MASTER";
             base.WindowState = FormWindowState.Maximized;
-            base.Load += new EventHandler(this.AddProductForm_Load);
+            base.Load += new EventHandler(this.ProductGroupMaster_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.pnlHeader.ResumeLayout(false);

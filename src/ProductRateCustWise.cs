@@ -250,7 +250,7 @@ namespace MelraRia
         #endregion
 
         //===================Form Load eHandler============================//
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void ProductRateCustWise_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1051,7 +1051,7 @@ namespace MelraRia
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "UPDATE PRODUCT RATE";
             this.WindowState = FormWindowState.Maximized;
-            this.Load += new EventHandler(this.AddProductForm_Load);
+            this.Load += new EventHandler(this.ProductRateCustWise_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelHeader.ResumeLayout(false);
             this.panelHeader.PerformLayout();

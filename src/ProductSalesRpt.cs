@@ -123,7 +123,7 @@ namespace MelraRia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Reports_Load(object sender, EventArgs e)
+        private void ProductSalesRpt_Load(object sender, EventArgs e)
         {
             try
             {
@@ -770,7 +770,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "SALES PRODUCT REPORT";
             base.WindowState = FormWindowState.Maximized;
-            base.Load += new EventHandler(this.Reports_Load);
+            base.Load += new EventHandler(this.ProductSalesRpt_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -153,7 +153,7 @@ namespace MelraRia
             }
         }
         int idColIndex = 0;
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void ProductUpdateRateGroupCompany_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1431,7 +1431,7 @@ namespace MelraRia
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "UPDATE PRODUCT'S RATE, GROUP AND COMPANY NAME";
             this.WindowState = FormWindowState.Maximized;
-            this.Load += new EventHandler(this.AddProductForm_Load);
+            this.Load += new EventHandler(this.ProductUpdateRateGroupCompany_Load);
             ((System.ComponentModel.ISupportInitialize)(this.itemsDataGridView)).EndInit();
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);

@@ -227,7 +227,7 @@ namespace MelraRia
                 d.CustomFormat = "dd/MM/yyyy";
             }
 
-            Load += BillGeneration_Load;
+            Load += Purchase_Load;
             FormClosing += Purchase_FormClosing;
             mainPanel.Paint += mainPanel_Paint;
             panelHeader.Paint += panelHeader_Paint;

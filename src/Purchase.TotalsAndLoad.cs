@@ -406,7 +406,7 @@ namespace MelraRia
         /// sumOfGridColumn runs earlier, before the configuration is read. The store combo is bound
         /// before BindPoNo and getStoreDtls read it.
         /// </summary>
-        private void BillGeneration_Load(object sender, EventArgs e)
+        private void Purchase_Load(object sender, EventArgs e)
         {
             try
             {

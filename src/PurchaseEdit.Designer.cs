@@ -211,7 +211,7 @@ namespace MelraRia
                 d.CustomFormat = "dd/MM/yyyy";
             }
 
-            Load += BillEdit_Load;
+            Load += PurchaseEdit_Load;
             dataGridViewBillGeneration.EditingControlShowing += dataGridViewBillGeneration_EditingControlShowing;
             dataGridViewBillGeneration.CellLeave += dataGridViewBillGeneration_CellLeave;
             dataGridViewBillGeneration.CellValueChanged += dataGridViewBillGeneration_CellValueChanged;

@@ -565,7 +565,7 @@ namespace MelraRia
         /// Order matters here: the year and user are set first, the config and rate rules are
         /// loaded next, and only then are the columns hidden.
         /// </summary>
-        private void BillEdit_Load(object sender, EventArgs e)
+        private void PurchaseEdit_Load(object sender, EventArgs e)
         {
             try
             {

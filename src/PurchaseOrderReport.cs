@@ -136,7 +136,7 @@ namespace MelraRia
 
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void PurchaseOrderReport_Load(object sender, EventArgs e)
         {
             try
             {

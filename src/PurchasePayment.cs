@@ -232,7 +232,7 @@ namespace MelraRia
             }
         }
         //Load Event
-        private void Payment_Load(object sender, EventArgs e)
+        private void PurchasePayment_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1924,7 +1924,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "SUPPLIER PAYMENT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Payment_Load);
+            this.Load += new System.EventHandler(this.PurchasePayment_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls2.ResumeLayout(false);
             this.panelItemControls2.PerformLayout();

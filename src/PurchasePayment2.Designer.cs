@@ -947,7 +947,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "SUPPLIER PAYMENT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Payment_Load);
+            this.Load += new System.EventHandler(this.PurchasePayment2_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -319,7 +319,7 @@ namespace MelraRia
 
         // page load
 
-        private void Payment_Load(object sender, EventArgs e)
+        private void PurchasePayment2_Load(object sender, EventArgs e)
         {
             try
             {

@@ -440,7 +440,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "SUPPLIER PENDING REPORT";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.PurchasePendingRpt_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

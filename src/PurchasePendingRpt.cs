@@ -99,7 +99,7 @@ namespace MelraRia
             }
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void PurchasePendingRpt_Load(object sender, EventArgs e)
         {
             try
             {
@@ -337,7 +337,7 @@ namespace MelraRia
                     return;
                 }
 
-                // dtTransactionForDataSet is created in Reports_Load. Clearing it drops the pairs
+                // dtTransactionForDataSet is created in PurchasePendingRpt_Load. Clearing it drops the pairs
                 // from the previous print. Each row pairs a table name with its select,
                 // CompanyDtls first, then PurchaseProduct.
                 objdal.dtTransactionForDataSet.Clear();

@@ -135,7 +135,7 @@ namespace MelraRia
         String ActiveYearForDtls = "";
         String configFyearid = "";
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void PurchaseRpt_Load(object sender, EventArgs e)
         {
             try
             {

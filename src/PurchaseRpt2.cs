@@ -241,7 +241,7 @@ namespace MelraRia
             }
         }
 
-        private void Reports_Load(object sender, EventArgs e)
+        private void PurchaseRpt2_Load(object sender, EventArgs e)
         {
             try
             {

@@ -208,7 +208,7 @@ namespace MelraRia
             }
         } 
 
-        void Payment_Load(object sender, EventArgs e)
+        void SupplierwiseCrDrNote_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1802,7 +1802,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "SUPPLIER WISE CREDIT DEBIT NOTE";
             this.WindowState = FormWindowState.Maximized;
-            this.Load += new EventHandler(this.Payment_Load);
+            this.Load += new EventHandler(this.SupplierwiseCrDrNote_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -148,7 +148,7 @@ namespace MelraRia
         }
         #endregion
         #region ========================================= From Load EVENT ===============================
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void UpdateProductGroupCompany_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1092,7 +1092,7 @@ namespace MelraRia
             StartPosition = FormStartPosition.CenterParent;
             Text = "UPDATE PRODUCT'S RATE, GROUP AND COMPANY NAME";
             WindowState = FormWindowState.Maximized;
-            Load += AddProductForm_Load;
+            Load += UpdateProductGroupCompany_Load;
             ((System.ComponentModel.ISupportInitialize)itemsDataGridView).EndInit();
             mainPanel.ResumeLayout(false);
             panelItemControls.ResumeLayout(false);

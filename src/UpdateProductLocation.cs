@@ -175,7 +175,7 @@ namespace MelraRia
             }
         }
 
-        private void AddProductForm_Load(object sender, EventArgs e)
+        private void UpdateProductLocation_Load(object sender, EventArgs e)
         {
             try
             {
@@ -873,7 +873,7 @@ namespace MelraRia
             base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "UPDATE PRODUCT LOCATION";
             base.WindowState = FormWindowState.Maximized;
-            base.Load += new EventHandler(this.AddProductForm_Load);
+            base.Load += new EventHandler(this.UpdateProductLocation_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelHeader.ResumeLayout(false);
             this.panelHeader.PerformLayout();

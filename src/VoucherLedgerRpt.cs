@@ -66,7 +66,7 @@ namespace MelraRia
             objdal.SetGridViewFontSize(dataGridViewReport); 
         }
 
-        private void Reports_Load(object sender, System.EventArgs e)
+        private void VoucherLedgerRpt_Load(object sender, System.EventArgs e)
         {
             try
             {
@@ -758,7 +758,7 @@ namespace MelraRia
             this.ShowIcon = false;
             this.Text = "BILL LEDGER REPORT";
             this.WindowState = FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Reports_Load);
+            this.Load += new System.EventHandler(this.VoucherLedgerRpt_Load);
             this.mainPanel.ResumeLayout(false);
             this.panelItemControls.ResumeLayout(false);
             this.panelItemControls.PerformLayout();

@@ -173,12 +173,12 @@ namespace MelraRia
         }
         #endregion
 
-        #region Reports_Load
+        #region VoucherRpt_Load
 
         /// <summary>
-        /// Reports_Load
+        /// VoucherRpt_Load
         /// </summary>
-        private void Reports_Load(object sender, EventArgs e)
+        private void VoucherRpt_Load(object sender, EventArgs e)
         {
             // Setting the SelectedIndex values below raises their change handlers. The order
             // therefore decides which search items, name lists and year filter exist once loading
@@ -635,7 +635,7 @@ namespace MelraRia
                     else
                     {
                         SearchCustOrSuppWiseRpt();
-                        // Depends on dtTransactionForDataSet having been created in Reports_Load.
+                        // Depends on dtTransactionForDataSet having been created in VoucherRpt_Load.
                         objdal.dtTransactionForDataSet.Clear();
                         TableName = "";
                         TableName = "CompanyDtls";
@@ -955,7 +955,7 @@ namespace MelraRia
             DataSet dsGetString = objdal.GetDataSet(objdal.dtTransactionForDataSet);
             // These strings have to match the cbVoucherFormat items word for word. If none
             // matches, nothing is printed. With no selection, SelectedItem is null and this line
-            // throws, which is why Reports_Load selects index 0.
+            // throws, which is why VoucherRpt_Load selects index 0.
             if (cbVoucherFormat.SelectedItem.Equals("A5 FORMAT"))
             {
                 objdal.Print(dsGetString, "VoucherA5Format.rpt");                
