@@ -1,7 +1,7 @@
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using DataAccessLayer;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Resources;
 using System.Windows;
 using System.Windows.Forms;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using System.Drawing.Printing;

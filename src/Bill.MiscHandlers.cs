@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using DataAccessLayer;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System.Diagnostics.Eventing.Reader;
 using System.Media;
 using System.Security.Policy;

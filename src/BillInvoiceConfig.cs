@@ -1,5 +1,5 @@
 using DataAccessLayer;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using DataAccessLayer;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System.Speech.Synthesis;
 using System.Speech.Recognition;
 using CrystalDecisions.CrystalReports.Engine;

@@ -1,4 +1,4 @@
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using MANTRA;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Windows.Media.Imaging;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using DataAccessLayer;
 using System.Data.OleDb;
 

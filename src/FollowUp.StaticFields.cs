@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Timers;
 using System.ServiceProcess;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 
 
 namespace MelraRia

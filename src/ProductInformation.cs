@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using DataAccessLayer;
 using System.Data.SqlClient;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 
 namespace MelraRia
 {

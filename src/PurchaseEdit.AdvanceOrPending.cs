@@ -1,5 +1,5 @@
 using CrystalDecisions.Windows.Forms;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 using System;
 using System.Data;
 using System.Drawing.Printing;

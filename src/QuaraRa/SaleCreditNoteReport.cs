@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using DataAccessLayer;
-using EncryptDecrypt;
+using EnCryptDecrypt;
 
 namespace QuaraRa
 {

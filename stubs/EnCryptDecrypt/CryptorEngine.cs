@@ -51,20 +51,3 @@ namespace EnCryptDecrypt
         }
     }
 }
-
-// The older spelling of the library's namespace, still named in some files' usings.
-namespace EncryptDecrypt
-{
-    public static class CryptorEngine
-    {
-        public static string Encrypt(string toEncrypt, bool useHashing)
-        {
-            return EnCryptDecrypt.CryptorEngine.Encrypt(toEncrypt, useHashing);
-        }
-
-        public static string Decrypt(string cipherString, bool useHashing)
-        {
-            return EnCryptDecrypt.CryptorEngine.Decrypt(cipherString, useHashing);
-        }
-    }
-}
