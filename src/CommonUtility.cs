@@ -27,11 +27,11 @@ public class CommonUtility
     public static int UId { get; set; }
     public static int ReKey { get; set; }
 
-    public static string encryptconstring(string strcon)
+    public static string decryptconstring(string strcon)
     {
         DataAccessClass.EnsureSecurityKey();
         // Decrypts the stored connection string and caches it both here and in DataAccessClass;
-        // despite the name, this decrypts. Callers must run it before any query helper, or those
+        // callers must run it before any query helper, or those
         // open an empty connection string.
         sDecrpt = CryptorEngine.Decrypt(strcon, true);
         DataAccessClass.sGetString = sDecrpt;

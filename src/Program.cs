@@ -39,7 +39,7 @@ namespace MelraRia
             try
             {
                 ConnectionStringSettings con = ConfigurationManager.ConnectionStrings["con"];
-                CommonUtility.encryptconstring(con == null ? "" : con.ConnectionString);
+                CommonUtility.decryptconstring(con == null ? "" : con.ConnectionString);
                 using (SqlConnection cn = new SqlConnection(CommonUtility.sDecrpt))
                 {
                     cn.Open();

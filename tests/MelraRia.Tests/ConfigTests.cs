@@ -183,7 +183,7 @@ namespace MelraRia.Tests
                 Ui.Exec("INSERT INTO BillDtls(BillNo,Itemname,qty,FYearId) VALUES('1','NAIL',2,2)");
                 string dir = Path.Combine(Path.GetTempPath(), "melraria-child-" + Guid.NewGuid().ToString("N")), bin = AppDomain.CurrentDomain.BaseDirectory;
                 Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, "c.cs"), "using System.Windows.Forms; using MelraRia.Tests; class C { static void Main(string[] a) { CommonUtility.encryptconstring(EnCryptDecrypt.CryptorEngine.Encrypt(a[0], true)); Ui.Run(() => { var f = new MelraRia.CleanFinancialYear { MdiParent = Ui.LogIn() }; f.Show(); Ui.Find<TextBox>(f, \"txtPassword\").Text = \"1234567890\"; Ui.Click(f, \"btnLogin\"); Ui.Click(f, \"btnDeleteCurrentFinancialYear\"); }); System.Environment.Exit(3); } }");
+                File.WriteAllText(Path.Combine(dir, "c.cs"), "using System.Windows.Forms; using MelraRia.Tests; class C { static void Main(string[] a) { CommonUtility.decryptconstring(EnCryptDecrypt.CryptorEngine.Encrypt(a[0], true)); Ui.Run(() => { var f = new MelraRia.CleanFinancialYear { MdiParent = Ui.LogIn() }; f.Show(); Ui.Find<TextBox>(f, \"txtPassword\").Text = \"1234567890\"; Ui.Click(f, \"btnLogin\"); Ui.Click(f, \"btnDeleteCurrentFinancialYear\"); }); System.Environment.Exit(3); } }");
                 File.Copy(Path.Combine(bin, "MelraRia.Tests.dll.config"), Path.Combine(dir, "c.exe.config"));
                 Process.Start("mcs", string.Format("-nologo -out:{0}/c.exe -r:{1}/MelraRia.exe -r:{1}/MelraRia.Tests.dll -r:System.Windows.Forms {0}/c.cs", dir, bin)).WaitForExit();
                 var psi = new ProcessStartInfo("mono", dir + "/c.exe \"" + DataAccessClass.sGetString + "\"") { UseShellExecute = false };

@@ -31,7 +31,7 @@ namespace MelraRia.Tests
             while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
             if (line == null) throw new Exception("SQL Server stand-in did not start: " + server.StandardError.ReadToEnd());
             string con = "Data Source=127.0.0.1," + port + ";Initial Catalog=MelraRia;User ID=sa;Password=Test#1;Encrypt=False";
-            CommonUtility.encryptconstring(CryptorEngine.Encrypt(con, true));
+            CommonUtility.decryptconstring(CryptorEngine.Encrypt(con, true));
             // The start-up services, as Program.Main runs them before Login.
             typeof(Login).Assembly.GetType("MelraRia.Program").GetMethod("RunStartupServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
         }
