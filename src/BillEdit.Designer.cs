@@ -1,4 +1,4 @@
-// BillEdit's window: its control fields and the InitializeComponent its constructor calls (the designer file is missing).
+// BillEdit's window: its control fields and the InitializeComponent its constructor calls.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

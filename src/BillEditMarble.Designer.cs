@@ -1,4 +1,4 @@
-// BillEditMarble's window: the InitializeComponent its constructor calls (its designer file is missing).
+// BillEditMarble's window: the InitializeComponent its constructor calls.
 using System.Drawing;
 using System.Windows.Forms;
 using static MelraRia.WindowLayout;
