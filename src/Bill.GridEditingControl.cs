@@ -316,7 +316,7 @@ namespace MelraRia
         /// a stored maximum of 120 and srCount 0, the first call gives 120 and the next gives 121,
         /// if the table has not changed.
         /// </summary>
-        public void randomSrno()
+        public void nextSrno()
         {
             SRN = objCU.getvalue("Select ISNULL( MAX(SERIALNO),0) FROM PRODUCTDTLS");
             SRN = Convert.ToString(Convert.ToDouble(SRN) + srCount);

@@ -685,7 +685,7 @@ namespace MelraRia
                             {
                                 if (DataAccessClass.IsAllowedDirectSales == true)
                                 {
-                                    randomSrno();
+                                    nextSrno();
                                     barcode = objCU.getvalue("select ISNULL( Max(Barcode),10000) from productdtls where Barcode in( SELECT   barcode  FROM     productdtls  WHERE    LEN(barcode) =5) and flag='A'");
                                     barcode = (Convert.ToInt32(barcode) + rowOrdinal).ToString();
                                     ProductDetailsUpsertHelper.QueueMetadataUpsert(objdal, new ProductDetailsUpsertInfo()

@@ -646,7 +646,7 @@ namespace MelraRia
 
                                 if (IsAllowedDirectSales)
                                 {
-                                    randomSrno();
+                                    nextSrno();
                                     barc = objCU.getvalue("select ISNULL( Max(Barcode),10000) from productdtls where Barcode in( SELECT   barcode  FROM     productdtls  WHERE    LEN(barcode) =5)");
                                     barc = (Convert.ToInt32(barc) + RecID).ToString();
 

@@ -70,7 +70,7 @@ namespace MelraRia
         /// Adds srCount to the table's current maximum, so serials issued before saving do not
         /// repeat; an empty table starts from 0.
         /// </summary>
-        public void randomSrno()
+        public void nextSrno()
         {
             SRN = objCU.getvalue("Select ISNULL( MAX(SERIALNO),0) FROM PRODUCTDTLS");
             SRN = Convert.ToString(Convert.ToDouble(SRN) + srCount);

@@ -601,7 +601,7 @@ namespace MelraRia
 
                                 if (IsAllowedDirectSales)
                                 {
-                                    randomSrno();
+                                    nextSrno();
                                     string barcode = objCU.getvalue("select ISNULL( Max(Barcode),10000) from productdtls where Barcode in( SELECT   barcode  FROM     productdtls  WHERE    LEN(barcode) =5)");
                                     barcode = (Convert.ToInt32(barcode) + count).ToString();
                                     double cgstrate = 0;

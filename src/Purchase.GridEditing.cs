@@ -486,7 +486,7 @@ namespace MelraRia
             }
         }
 
-        public void randomSrno()
+        public void nextSrno()
         {
 
             SRN = clsUti.getvalue("Select ISNULL( MAX(SERIALNO),0) FROM " + ProductDtlsTbl);

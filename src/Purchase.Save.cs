@@ -806,7 +806,7 @@ namespace MelraRia
                         else
                         {
                             #region Add New Item in Product Master
-                            randomSrno();
+                            nextSrno();
 
                             if (drw.Cells[1].Value != null)
                                 barcode = drw.Cells[1].Value.ToString();
