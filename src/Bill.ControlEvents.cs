@@ -503,7 +503,7 @@ namespace MelraRia
                             // charges, service amount and calculation field, before any bill
                             // discount. Sub total 1000 at 5 percent gives 50.00, rounded to two
                             // places.
-                            if (cn.Contains("k.t.resins"))
+                            if (companyName.Contains("k.t.resins"))
                                 disAmt = Math.Round((Convert.ToDouble(txtSubTotal.Text) * Convert.ToDouble(txtDisPercent.Text) / 100), 2);
                             else
                                 disAmt = Math.Round((Math.Round(Convert.ToDouble(txtOtherCharges.Text) + Convert.ToDouble(txtSubTotal.Text) + Convert.ToDouble(lblTotalServiceAmt.Text) + Convert.ToDouble(txtCalculationField.Text), 2) * Convert.ToDouble(txtDisPercent.Text) / 100), 2);
@@ -660,7 +660,7 @@ namespace MelraRia
               
                 // For a connection string holding this name the record copy is titled OFFICE COPY
                 // instead.
-                if (cn.Contains("k.t.resins"))
+                if (companyName.Contains("k.t.resins"))
                     BillFlag = "OFFICE COPY";
                 PrintShowBill();
             }

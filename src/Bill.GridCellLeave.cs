@@ -340,7 +340,7 @@ namespace MelraRia
                             // matches one specific value.
                             if (DataAccessClass.GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("a.b.traders"))
+                                if (companyName.Contains("a.b.traders"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -293,7 +293,7 @@ namespace MelraRia
 
             MaxBillid();
             EstimationFlag = "True";
-            cn = DataAccessClass._CName.ToLower();
+            companyName = DataAccessClass._CName.ToLower();
             // Loads the estimate header by QuoNo for the current year. A null QID is treated as
             // empty text.
             dtquo = objdal.GetDataTable("select * from Estimation e inner join CustomerMaster ci on e.Custid=ci.Custid where QuoNo='" + (QID ?? "").Replace("'", "''") + "' and e.Flag='A' AND Fyearid='" + FYearId + "'");
@@ -613,7 +613,7 @@ namespace MelraRia
                         // Only for this client name is the bill discount taken off othertot before
                         // GST. For example, othertot 1000, discount 100 and slab 18 give GST 162
                         // here and 180 for every other client.
-                        if (cn.Contains("sample.client"))
+                        if (companyName.Contains("sample.client"))
                         {
                             othertot -= Convert.ToDouble(txtDisAmt.Text);
                             txtOtherPlusTot.Text = Convert.ToString(othertot);
@@ -645,7 +645,7 @@ namespace MelraRia
                 // Only the displayed total changes here, to othertot minus the discount. For the
                 // "sample.client" case the discount was already taken off above, so it is not
                 // taken off twice.
-                if (cn.Contains("sample.client") == false)
+                if (companyName.Contains("sample.client") == false)
                 {
                     txtOtherPlusTot.Text = Convert.ToString(othertot - Convert.ToDouble(txtDisAmt.Text));
                 }

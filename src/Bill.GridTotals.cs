@@ -111,7 +111,7 @@ namespace MelraRia
                     lblDisTot.Text = Math.Round(num3, 2).ToString();
                     RestoreProductGstRateIfNeeded(i);
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out result7);
-                    if (cn.Contains("example.industries"))
+                    if (companyName.Contains("example.industries"))
                     {
                         result7 = 0.0;
                     }

@@ -178,7 +178,7 @@ namespace MelraRia
                     if (price.Rows.Count > 0)
                     {
                         double num = CommonUtility.SafeToDouble(price.Rows[0]["PricePerUnit"]);
-                        gstrate = DataAccessClass.GstCalculation == "BillWise" && !cn.Contains("a.b.traders") ? "0" : Convert.ToString(price.Rows[0]["GSTrate"]);
+                        gstrate = DataAccessClass.GstCalculation == "BillWise" && !companyName.Contains("a.b.traders") ? "0" : Convert.ToString(price.Rows[0]["GSTrate"]);
                         r.Cells["Price"].Value = DataAccessClass.ItemPriceGstCalculation != "IncludedGst" ? Math.Round(num / (CommonUtility.SafeToDouble(gstrate) + 100.0) * 100.0, 2) : Math.Round(num, 2);
                     }
                 }

@@ -353,7 +353,7 @@ public partial class Bill : Form {
                 {
                     CustTypeRateAmt = "0";
                 }
-                cn = DataAccessLayer.DataAccessClass._CName.ToLower();
+                companyName = DataAccessLayer.DataAccessClass._CName.ToLower();
                 if (DataAccessLayer.DataAccessClass.PartNoSearchCriteria == "True")
                 {
                     objdal.bindComboBoxByProductNameAndBarcode(txtbarcode, "ItemName", "Field1Value", "ProductDtls where flag='A'", false);

@@ -208,7 +208,7 @@ namespace MelraRia
         string Billno;
         string maxbillno;
         string getcount;
-        string cn;
+        string companyName;
         new string Name;
         string ContactNo;
         string EmailId;

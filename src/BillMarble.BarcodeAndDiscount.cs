@@ -410,7 +410,7 @@ namespace MelraRia
                     {
                         if (Convert.ToDouble(txtDisPercent.Text) != 0.0)
                         {
-                            if(cn.Contains("prirotor"))
+                            if(companyName.Contains("prirotor"))
                             {
                                 disAmt = Math.Round(Convert.ToDouble(txtSubTotal.Text) * Convert.ToDouble(txtDisPercent.Text) / 100, 2);
 
@@ -572,7 +572,7 @@ namespace MelraRia
             try
             {
                 BillFlag = "RECORD COPY";
-                if (cn.Contains("prirotor"))
+                if (companyName.Contains("prirotor"))
                 {
                     BillFlag = "OFFICE COPY";
 
@@ -834,7 +834,7 @@ namespace MelraRia
                     double GSTrate;
                     if (GstCalculation == "BillWise"  )
                     {
-                        if(cn.Contains("prirotor"))
+                        if(companyName.Contains("prirotor"))
                         {
                             GSTrate = Convert.ToDouble(dt.Rows[0]["GSTrate"]);
                         }
@@ -862,7 +862,7 @@ namespace MelraRia
                         }
                         totalamt = Math.Round(Rate * Convert.ToDouble(Field1Value), 2);
                         String gstamt = Convert.ToString(Math.Round(Convert.ToDouble(totalamt * GSTrate / 100), 2));
-                    if(cn.Contains("prirotor"))
+                    if(companyName.Contains("prirotor"))
                     {
                         gstamt = "0";
 

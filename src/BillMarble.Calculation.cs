@@ -524,7 +524,7 @@ namespace MelraRia
                 {
                     finalAmtAfterDis = otherchargetotal;
                 }
-                if (GstCalculation == "BillWise" && cn.Contains("a.b.traders"))
+                if (GstCalculation == "BillWise" && companyName.Contains("a.b.traders"))
                 {
                     if (GstTotalAmt != 0)
                     {
@@ -547,7 +547,7 @@ namespace MelraRia
                     }
                     txtBillGstAmt.Text = disamt.ToString();
                 }
-                if (!cn.Contains("a.b.traders"))
+                if (!companyName.Contains("a.b.traders"))
                 {
                     txtOtherPlusTot.Text = Convert.ToString((otherchargetotal) - Convert.ToDouble(txtDisAmt.Text));
                 }

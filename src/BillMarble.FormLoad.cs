@@ -277,7 +277,7 @@ namespace MelraRia
                 {
                     CustTypeRateAmt = "0";
                 }
-                cn = DataAccessLayer.DataAccessClass._CName.ToLower();
+                companyName = DataAccessLayer.DataAccessClass._CName.ToLower();
 
 
                 if (Convert.ToDouble(CalculationUnit) > 0)

@@ -97,11 +97,11 @@ namespace MelraRia
                             UOM = dt.Rows[0]["UOM"].ToString();
 
                             #region Gst
-                            // In bill-wise GST mode the line rate is forced to 0, except when cn
+                            // In bill-wise GST mode the line rate is forced to 0, except when companyName
                             // contains "x.y.traders".
                             if (GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("x.y.traders"))
+                                if (companyName.Contains("x.y.traders"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -19,7 +19,7 @@ namespace MelraRia
         string PriOrPostfix;
         public string FYearId = string.Empty;
         public string UserId = string.Empty;
-        string cn;
+        string companyName;
         string OpeningBalance;
 
         string ProductWiseDiscountCalculationbyPerOrAmt;
@@ -198,7 +198,7 @@ namespace MelraRia
                     // When the connection text contains this marker, every line's GST rate is
                     // treated as 0, so the GST amount is 0 and the taxable amount equals the
                     // discounted total.
-                    if (cn.Contains("demo.client"))
+                    if (companyName.Contains("demo.client"))
                     {
                         GST = 0;
                     }

@@ -608,7 +608,7 @@ namespace MelraRia
 
                                 if (GstCalculation == "BillWise")
                                 {
-                                    if(cn.Contains("s.p.polymer"))
+                                    if(companyName.Contains("s.p.polymer"))
                                     {
                                         gstrate = dt.Rows[0]["GSTrate"].ToString();
                                     }

@@ -12,7 +12,7 @@ namespace MelraRia
 {
     public partial class DeductionRpt : Form
     {
-        string cn, query;
+        string companyName, query;
         DataTable dt = new DataTable();
         DataAccessClass objdal = new DataAccessClass();
         CommonUtility objCu = new CommonUtility();
@@ -124,7 +124,7 @@ namespace MelraRia
         {
             try
             {
-                cn = DataAccessClass._CName.ToLower();
+                companyName = DataAccessClass._CName.ToLower();
                 UserId = objdal.UserId;
                 FYearId = objdal.FYearId;
                 objdal.CreateDtTransationForDataSet();

@@ -60,7 +60,7 @@ namespace MelraRia
         /// </summary>
         public string str = "", maxid = "", TableName = "";
         double RatefromPurchaseProduct, totPurProd, profitLoss;
-        string cn = "";
+        string companyName = "";
         string ItemRateGstCalculation = "";
         string ShowItemDesc = "";
         string ItemDescr = "";
@@ -107,8 +107,8 @@ namespace MelraRia
                 objdal.DateRange(dateTimePickerEstimatedate);
                 FYearId = objdal.FYearId;
                 UserId = objdal.UserId;
-                cn = DataAccessLayer.DataAccessClass._CName.ToLower();
-                if (cn.Contains("northwind traders"))
+                companyName = DataAccessLayer.DataAccessClass._CName.ToLower();
+                if (companyName.Contains("northwind traders"))
                 {
                     cbReportType.Text = "NORMAL VER";
                 }
@@ -643,7 +643,7 @@ namespace MelraRia
                         // For one company-name match the discount box value is taken off first.
                         // That box is only refreshed further down, so the amount used is the one
                         // shown before this run.
-                        if(cn.Contains("fabrikam plastics"))
+                        if(companyName.Contains("fabrikam plastics"))
                         {
                             subtotal -= Convert.ToDouble(txtDisAmt.Text);
                         }
@@ -954,7 +954,7 @@ namespace MelraRia
                             // own rate on the line as well.
                             if (GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("fabrikam plastics"))
+                                if (companyName.Contains("fabrikam plastics"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -782,7 +782,7 @@ namespace MelraRia
         {
             // The designation panel appears only for these company names and only when the status
             // is DONE.
-            if (cn.Contains("brameza solar") || cn.Contains("solrivex"))
+            if (companyName.Contains("brameza solar") || companyName.Contains("solrivex"))
             {
                 if (CmbStatus.Text == "DONE")
                 {

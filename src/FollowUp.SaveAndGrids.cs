@@ -148,7 +148,7 @@ public partial class FollowUp : Form {
                     dtTransaction.Rows.Add(str);
                     int addintervaltomonth;
                     if (BatteryFollowup == "True") {
-                        if (cn.Contains("northwind energy") || cn.Contains("harbor care")) {
+                        if (companyName.Contains("northwind energy") || companyName.Contains("harbor care")) {
                             addintervaltomonth = 6;
                         } else if (Interval != "0") {
                             addintervaltomonth = Convert.ToInt32(Interval);

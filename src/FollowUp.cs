@@ -27,7 +27,7 @@ namespace MelraRia
                 string FYearId;
                 string UserId;
                 DataTable dtStatus = new DataTable();
-                string cn;
+                string companyName;
                 string BatteryFollowup = "";
                 string Field1LabelValue = "";
                 string Field2LabelValue = "";
@@ -200,7 +200,7 @@ namespace MelraRia
                 Resolution();
                 // Company name is lower-cased here so the Contains checks below can be written in
                 // lower case and still match whatever casing is stored.
-                cn = DataAccessLayer.DataAccessClass._CName.ToLower();
+                companyName = DataAccessLayer.DataAccessClass._CName.ToLower();
                 objdal.CreateDtTransationForDataSet();
                 FYearId = objdal.FYearId;
                 UserId = objdal.UserId;
@@ -272,7 +272,7 @@ namespace MelraRia
                     pnlExpCom.Visible = false;
                     // These two company names get a fixed four-item status list and a taller
                     // follow-up grid layout instead of the StatusMaster list.
-                    if (cn.Contains("brightfield energy") || cn.Contains("coastline maintenance")) 
+                    if (companyName.Contains("brightfield energy") || companyName.Contains("coastline maintenance")) 
                     {
                         CmbStatus.Items.Add("--Select--");
                         CmbStatus.Items.Add("WARRANTY");

@@ -494,7 +494,7 @@ namespace MelraRia
                         // zero entry clears any earlier discount amount.
                         if (Convert.ToDouble(txtDisPercent.Text) != 0)
                         {
-                            if (cn.Contains("demo.customer"))
+                            if (companyName.Contains("demo.customer"))
                             {
                                 // For connection strings containing "demo.customer", the
                                 // percentage applies to the subtotal. Otherwise it applies to the
@@ -666,7 +666,7 @@ namespace MelraRia
                 BillFlag = "RECORD COPY";
                 // Connection strings containing "demo.customer" print the record copy under a
                 // different heading.
-                if (cn.Contains("demo.customer"))
+                if (companyName.Contains("demo.customer"))
                 {
                     BillFlag = "OFFICE COPY";
                 }
@@ -684,7 +684,7 @@ namespace MelraRia
             {
                 BillFlag = "MEASUREMENT SHEET";
 
-                if (cn.Contains("prirotor"))
+                if (companyName.Contains("prirotor"))
                 {
                     BillFlag = "MEASUREMENT SHEET";
 
@@ -960,7 +960,7 @@ namespace MelraRia
                     // the product's own rate is kept.
                     if (GstCalculation == "BillWise")
                     {
-                        if (cn.Contains("demo.customer"))
+                        if (companyName.Contains("demo.customer"))
                         {
                             myTax = Convert.ToDouble(dt.Rows[0]["GSTrate"]);
                         }
@@ -999,7 +999,7 @@ namespace MelraRia
                     // 18 gives 18.00, and the row total becomes 118.00.
                     gstin = Convert.ToString(Math.Round(Convert.ToDouble((myUnitPrice * (myTax) / 100)), 2));
 
-                    if (cn.Contains("demo.customer"))
+                    if (companyName.Contains("demo.customer"))
                     {
                         gstin = "0";
                     }

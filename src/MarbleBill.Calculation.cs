@@ -580,7 +580,7 @@ namespace MelraRia
                 {
                     if (totBillGstPer != 0)
                     {
-                        if (cn.Contains("s.p.polymer"))
+                        if (companyName.Contains("s.p.polymer"))
                         {
                             newbal = newbal - Convert.ToDouble(txtDisAmt.Text);
                             txtOtherPlusTot.Text = Convert.ToString(newbal);
@@ -595,7 +595,7 @@ namespace MelraRia
                     }
                     txtBillGstAmt.Text = totBillGstAmt.ToString();
                 }
-                if (!cn.Contains("s.p.polymer"))
+                if (!companyName.Contains("s.p.polymer"))
                 {
                     txtOtherPlusTot.Text = Convert.ToString(newbal - Convert.ToDouble(txtDisAmt.Text));
                 }

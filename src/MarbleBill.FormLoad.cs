@@ -278,7 +278,7 @@ namespace MelraRia
                 if (string.IsNullOrEmpty(CustTypeRateAmt))
                     CustTypeRateAmt = "0";
 
-                cn = DataAccessClass._CName.ToLower();
+                companyName = DataAccessClass._CName.ToLower();
 
                 //Calculation UnitQty column
                 if (Convert.ToDouble(CalculationUnit) > 0)

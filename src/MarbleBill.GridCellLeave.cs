@@ -89,12 +89,12 @@ namespace MelraRia
                             hsn = dt.Rows[0]["HSNcode"].ToString();
                             stk = Convert.ToString(dt.Rows[0]["Stock"]);
                             UOM = dt.Rows[0]["UOM"].ToString();
-                            // With bill-wise GST, the line rate is forced to 0 unless the cn value
+                            // With bill-wise GST, the line rate is forced to 0 unless the companyName value
                             // contains the marker text. The product rate is then not applied on
                             // the line.
                             if (GstCalculation == "BillWise")
                             {
-                                if (cn.Contains("prirotor"))
+                                if (companyName.Contains("prirotor"))
                                 {
                                     gstrate = dt.Rows[0]["GSTrate"].ToString();
                                 }

@@ -99,7 +99,7 @@ public partial class MarbleBill : Form
 				double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out result9);
 				// Customers whose name contains this text are always billed with a GST rate of
 				// zero, whatever the row's rate says.
-				if (cn.Contains("k.r.traders"))
+				if (companyName.Contains("k.r.traders"))
 				{
 					result9 = 0.0;
 				}

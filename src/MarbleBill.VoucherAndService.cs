@@ -612,7 +612,7 @@ namespace MelraRia
                                 }
                                 if (GstCalculation == "BillWise")
                                 {
-                                    gstrate = ((!cn.Contains("sample.traders")) ? "0" : dataTable.Rows[0]["GSTrate"].ToString());
+                                    gstrate = ((!companyName.Contains("sample.traders")) ? "0" : dataTable.Rows[0]["GSTrate"].ToString());
                                 }
                                 else
                                 {

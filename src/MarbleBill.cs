@@ -120,7 +120,7 @@ namespace MelraRia
         private string hsn;
         private string UOM;
         private string productname;
-        private string cn = "";
+        private string companyName = "";
 
         private string Name;
         private string ContactNo;
