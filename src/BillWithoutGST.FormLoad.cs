@@ -556,9 +556,9 @@ namespace MelraRia
         /// </summary>
         private void Resolution()
         {
-            this.x = Screen.PrimaryScreen.WorkingArea.Width;
+            this.screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
             
-            if (this.x <= 1100)
+            if (this.screenWidth <= 1100)
             {
                 mainPanel.Location = new System.Drawing.Point(0, 0);
                 panelItemControls.Location = new System.Drawing.Point(10, 31);

@@ -108,7 +108,7 @@ namespace MelraRia
         public string CalculationBySalePrice = "";
         public string EstimationFlag = "False";
         public string BillType = "";
-        int i = 0; int ColStockWidth; int x;
+        int i = 0; int ColStockWidth; int screenWidth;
         DataTable dtquo = new DataTable();
         string MaterialName = "";
         string VQty = "";

@@ -30,7 +30,7 @@ namespace MelraRia
         string str;
         string Name, ContactNo, EmailId, Address, GstNo, CustRef, OutstandingLimit, OpeningBalance;
         string CustDob, ShowEmail, ShowGst, ShowDob, ShowRef, ShowOutstanding, ShowOpening;
-        int x;
+        int screenWidth;
         /// <summary>
         /// Holds the current list query. DisplayData reruns it after saves and deletes, so a search
         /// filter stays in effect until clearFormFields restores the full list.
@@ -417,10 +417,10 @@ namespace MelraRia
                 pnlAccName.Visible = false;
                 pnlType.Visible = false;
             }
-            x = Screen.PrimaryScreen.WorkingArea.Width;
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
             // Applies only to working areas wider than 1280 px; narrower screens use the layout
             // set by Resolution.
-            if (x > 1280)
+            if (screenWidth > 1280)
             {
                 itemsDataGridView.Size = new System.Drawing.Size(1211, 229);
                 itemsDataGridView.Location = new System.Drawing.Point(49, 201);
@@ -609,8 +609,8 @@ namespace MelraRia
         {
             // Working areas up to 1280 px wide get a compact layout with smaller label fonts;
             // wider screens keep the layout from InitializeComponent.
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1280)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1280)
             {
                 pnlAddr.Location = new Point(459, 13);
                 lblGstNo.Location = new Point(1, 7);

@@ -16,7 +16,7 @@ namespace MelraRia
     {
         #region Class Level Variable Declaration
 
-        int Eid = 0, x;
+        int Eid = 0, screenWidth;
         string str; string Name; string ContactNo; string EmailId; string Address; string GstNo;
         string CustRef; string OutstandingLimit; string OpeningBalance; string CustDob;
         string ShowEmail; string ShowGst; string ShowDob; string ShowRef; string ShowOutstanding; string ShowOpening;
@@ -365,8 +365,8 @@ namespace MelraRia
                 pnlAccName.Visible = false;
                 pnlType.Visible = false;
             }
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x > 1280)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth > 1280)
             {
                 itemsDataGridView.Size = new System.Drawing.Size(1211, 229);
                 itemsDataGridView.Location = new System.Drawing.Point(49, 201);
@@ -540,8 +540,8 @@ namespace MelraRia
 
         private void Resolution()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1280)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1280)
             {
                 this.pnlAddr.Location = new System.Drawing.Point(459, 13);
                 this.lblGstNo.Location = new System.Drawing.Point(1, 7);

@@ -45,7 +45,7 @@ namespace MelraRia
         CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
         string pnlName = "";
         public string CustId = "", QuoNo = "";
-        int x;
+        int screenWidth;
         double subtotal;
         /// <summary>
         /// A column name spliced into the product query; the spaces keep it apart from the
@@ -269,8 +269,8 @@ namespace MelraRia
         /// </summary>
         public void Resolution()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1100)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1100)
             {
                 panelHeader.Location = new System.Drawing.Point(1, 1);
                 label3.Location = new Point(329, 7);
@@ -371,8 +371,8 @@ namespace MelraRia
         /// </summary>
         private void pnlVisibility()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1100)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1100)
             {
                 if (pnlName == "BillSearch")
                 {

@@ -12,8 +12,8 @@ namespace MelraRia
     {
         private void Resolution()
         {
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1280)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1280)
             {
                 lblService.Location = new Point(500, 44);
                 cbService.Location = new Point(586, 39);

@@ -38,7 +38,7 @@ namespace MelraRia
                 string ExtraFieldValue = "";
                 string Field5LabelValue = "";
                 string Field6LabelValue = "";
-                int x;
+                int screenWidth;
                 string maxidQr = "";
                 string ProductTableName ="";
                 string Iname = "";
@@ -293,11 +293,11 @@ namespace MelraRia
                         // flagged 'A', keyed by Sid.
                         objdal.bindComboBox(CmbStatus, "Sid", "Status", "StatusMaster where flag='A'");
                         pnlRoot.Visible = true;
-                        x = Screen.PrimaryScreen.WorkingArea.Width;
+                        screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
                         // Above 1280 pixels of working width the root panel takes the category
                         // panel's place; at 1280 or below, the customer-id lookup and search
                         // button are hidden to save room.
-                        if (x> 1280)
+                        if (screenWidth> 1280)
                         {
                             pnlRoot.Location = pnlCatloc.Location;
                         }

@@ -202,10 +202,10 @@ namespace MelraRia
 
         private void Resolution()
         { 
-            x = Screen.PrimaryScreen.WorkingArea.Width;
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
 
             // for 1024 , 768
-            if (x <= 1100)
+            if (screenWidth <= 1100)
             {
 
 

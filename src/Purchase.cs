@@ -149,7 +149,7 @@ namespace MelraRia
         public string UserId;
         string LPPrice;
         int ColStockWidth;
-        int x;
+        int screenWidth;
         int PrePendingAmtFlag;
         double finalAmtAfterDis;
         double otherPlusTot;

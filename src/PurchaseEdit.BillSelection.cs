@@ -315,8 +315,8 @@ namespace MelraRia
         {
             // The width of the primary screen's work area is used even if the form is on another
             // monitor.
-            x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (x <= 1100)
+            screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (screenWidth <= 1100)
             {
                 if (pnlName == "BillSearch")
                 {

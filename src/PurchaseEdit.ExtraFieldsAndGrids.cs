@@ -89,8 +89,8 @@ namespace MelraRia
 
         private void Resolution()
         {
-            this.x = Screen.PrimaryScreen.WorkingArea.Width;
-            if (this.x <= 0x44c)
+            this.screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (this.screenWidth <= 0x44c)
             {
                 this.mainPanel.Location = new Point(0, 0);
                 this.pnlBillSearch.Location = new Point(20, 0x21);

@@ -207,7 +207,7 @@ namespace MelraRia
 
         int ColStockWidth;
 
-        int x;
+        int screenWidth;
         double finalbillAmt;
 
         double PrePaidAmtFromBEdit;
