@@ -179,7 +179,7 @@ namespace MelraRia
             this.txtSupplierName.Name = "txtSupplierName";
             this.txtSupplierName.Size = new System.Drawing.Size(181, 26);
             this.txtSupplierName.TabIndex = 226;
-            this.txtSupplierName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCustomerName_KeyPress_1);
+            this.txtSupplierName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSupplierName_KeyPress);
             // 
             // cbFinancialYear
             // 

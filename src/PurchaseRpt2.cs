@@ -1019,7 +1019,7 @@ namespace MelraRia
             ActiveYearForDtls = DataAccessLayer.DataAccessClass.FyearIdValue;
         }
 
-        private void txtCustomerName_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void txtSupplierName_KeyPress(object sender, KeyPressEventArgs e)
         {
             // This blocks typed apostrophes in the name combo.
             if (e.KeyChar == '\'')
