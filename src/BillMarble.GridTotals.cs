@@ -195,7 +195,7 @@ namespace MelraRia
                     lblDisTot.Text = Math.Round(TotalD, 2).ToString();
 
                     double.TryParse(Convert.ToString(dataGridViewBillGeneration.Rows[i].Cells["GSTrate"].Value), out GST);
-                    // When the connection text contains this marker, every line's GST rate is
+                    // When the company name contains this marker, every line's GST rate is
                     // treated as 0, so the GST amount is 0 and the taxable amount equals the
                     // discounted total.
                     if (companyName.Contains("demo.client"))

@@ -496,7 +496,7 @@ namespace MelraRia
                         {
                             if (companyName.Contains("demo.customer"))
                             {
-                                // For connection strings containing "demo.customer", the
+                                // For company names containing "demo.customer", the
                                 // percentage applies to the subtotal. Otherwise it applies to the
                                 // total including other charges. For example, 5% of 1000 gives
                                 // 50.00.
@@ -664,7 +664,7 @@ namespace MelraRia
             try
             {
                 BillFlag = "RECORD COPY";
-                // Connection strings containing "demo.customer" print the record copy under a
+                // Company names containing "demo.customer" print the record copy under a
                 // different heading.
                 if (companyName.Contains("demo.customer"))
                 {
@@ -956,7 +956,7 @@ namespace MelraRia
 
 
                     // In BillWise mode the line tax rate is forced to 0, so GST is not added per
-                    // row. The exception is a connection string containing "demo.customer", where
+                    // row. The exception is a company name containing "demo.customer", where
                     // the product's own rate is kept.
                     if (GstCalculation == "BillWise")
                     {
