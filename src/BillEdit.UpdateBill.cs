@@ -150,14 +150,14 @@ namespace MelraRia
                         itemName = Convert.ToString(row["ItemName"]);
                         string qtySTK = Convert.ToString(NumericCompatibilityHelper.ToDouble(row["qty"]));
                         UOM = Convert.ToString(row["Uom"]);
-                        string productUid = "";
-                        string productUidWhenNoFreeQty = "";
+                        string productUnitId = "";
+                        string productUnitIdWithoutFreeQty = "";
                         if (objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + EscapeSqlText(itemName) + "' and flag='A'").Rows.Count > 0)
                         {
 
                             if (DataAccessLayer.DataAccessClass.CalculationByUnitSize == "True")
                             {
-                                productUid = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                productUnitId = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                             }
 
                             if (!string.IsNullOrEmpty(Field1Label))
@@ -169,12 +169,12 @@ namespace MelraRia
                                 }
                                 else
                                 {
-                                    productUidWhenNoFreeQty = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                    productUnitIdWithoutFreeQty = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                                 }
                             }
                             else
                             {
-                                productUid = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
+                                productUnitId = objCU.getvalue("Select Uid from ProductDtls where Itemname=N'" + EscapeSqlText(itemName) + "' and flag='A'");
                             }
                         }
                     }
