@@ -31,7 +31,7 @@ namespace MelraRia
                 double total = 0, gstAmt, Taxable_amt, perPcsPrice = 0;
                 string fetchquery;
                 string ItemUOM = ""; string wholesale_uom = "";
-                double boxSize = 0;
+                double unitBoxSize = 0;
                 bool unitFromPopup = false;
                 DataGridViewCell cell = dataGridViewBillGeneration[e.ColumnIndex, e.RowIndex];
 
@@ -89,7 +89,7 @@ namespace MelraRia
                                     if (frm.ShowDialog() != DialogResult.OK)
                                     {
                                         UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                        boxSize = DataAccessLayer.DataAccessClass.UnitSize;
+                                        unitBoxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                         fetchquery = "Select * from Unitmaster where Uom='" + EscapeSqlLiteral(UOM) + "' or WholesaleUnit='" + EscapeSqlLiteral(UOM) + "'";
                                         DataTable ds = new DataTable();
                                         ds = objdal.GetDataTable(fetchquery);
@@ -101,11 +101,11 @@ namespace MelraRia
                                     }
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                    boxSize = DataAccessLayer.DataAccessClass.UnitSize;
+                                    unitBoxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     unitFromPopup = true;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -113,10 +113,10 @@ namespace MelraRia
                                 }
                                 else if (DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit == "WholesaleUnit")
                                 {
-                                    boxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
+                                    unitBoxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["WholesaleUnit"]);
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -124,10 +124,10 @@ namespace MelraRia
                                 }
                                 else if (DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit == "RetailUnit")
                                 {
-                                    boxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
+                                    unitBoxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["UOM"]);
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                     perPcsPrice = Convert.ToDouble(dt.Rows[0]["PerPcsPrice"]);
                                     dataGridViewBillGeneration["PerPcsPrice", e.RowIndex].Value = perPcsPrice;
@@ -406,14 +406,14 @@ namespace MelraRia
                                     if (frm.ShowDialog() != DialogResult.OK)
                                     {
                                         UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                        boxSize = DataAccessLayer.DataAccessClass.UnitSize;
+                                        unitBoxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     }
                                     frm.Dispose();
                                     UOM = DataAccessLayer.DataAccessClass.UnitId;
-                                    boxSize = DataAccessLayer.DataAccessClass.UnitSize;
+                                    unitBoxSize = DataAccessLayer.DataAccessClass.UnitSize;
                                     dataGridViewBillGeneration["unit", e.RowIndex].Value = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = true;
-                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = boxSize;
+                                    dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
                                 }
                             }
