@@ -498,7 +498,7 @@ namespace MelraRia
                     {
                         if (Convert.ToDouble(txtDisPercent.Text) != 0)
                         {
-                            // For a connection string holding this name the percent is applied to
+                            // For a company name holding this text the percent is applied to
                             // the sub total; otherwise it is applied to the sub total plus other
                             // charges, service amount and calculation field, before any bill
                             // discount. Sub total 1000 at 5 percent gives 50.00, rounded to two
@@ -658,7 +658,7 @@ namespace MelraRia
                 BillPrintFlag = "True";
                 BillFlag = "RECORD COPY";
               
-                // For a connection string holding this name the record copy is titled OFFICE COPY
+                // For a company name holding this text the record copy is titled OFFICE COPY
                 // instead.
                 if (companyName.Contains("k.t.resins"))
                     BillFlag = "OFFICE COPY";

@@ -336,8 +336,8 @@ namespace MelraRia
 
 
                             // With bill-wise GST the line rate is 0, so tax is applied to the
-                            // whole bill. The product rate is kept only when the connection string
-                            // matches one specific value.
+                            // whole bill. The product rate is kept only when the company name
+                            // holds one specific value.
                             if (DataAccessClass.GstCalculation == "BillWise")
                             {
                                 if (companyName.Contains("a.b.traders"))
