@@ -356,37 +356,37 @@ namespace MelraRia
                 string searchText = txtSearchBy.Text.Trim().Replace("'", "''");
                 if (cbSearchBy.SelectedItem.ToString() == "PRODUCT NAME")
                 {
-                    SubString = "  and pd.ItemName LIKE N'%" + searchText + "%'";
+                    filterClause = "  and pd.ItemName LIKE N'%" + searchText + "%'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "STOCK")
                 {
-                    SubString = " and pd.STOCK='" + searchText + "'";
+                    filterClause = " and pd.STOCK='" + searchText + "'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "HSN")
                 {
-                    SubString = "  and pd.hsn LIKE N'%" + searchText + "%'";
+                    filterClause = "  and pd.hsn LIKE N'%" + searchText + "%'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "UOM")
                 {
-                    SubString = "  and pd.uom LIKE N'%" + searchText + "%'";
+                    filterClause = "  and pd.uom LIKE N'%" + searchText + "%'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "PRICE/UNIT")
                 {
-                    SubString = "   and pd.PricePerUnit='" + searchText + "'";
+                    filterClause = "   and pd.PricePerUnit='" + searchText + "'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "GST")
                 {
-                    SubString = "  and pd.GST='" + searchText + "'";
+                    filterClause = "  and pd.GST='" + searchText + "'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "GROUP NAME")
                 {
-                    SubString = "  and pgm.ProGroupName LIKE N'%" + searchText + "%'";
+                    filterClause = "  and pgm.ProGroupName LIKE N'%" + searchText + "%'";
                 }
                 else if (cbSearchBy.SelectedItem.ToString() == "COMPANY NAME")
                 {
-                    SubString = "  and pcm.ProComName LIKE N'%" + searchText + "%'";
+                    filterClause = "  and pcm.ProComName LIKE N'%" + searchText + "%'";
                 }
-                DisplayData(Qry + SubString);
+                DisplayData(Qry + filterClause);
             }
         }
 
@@ -678,7 +678,7 @@ namespace MelraRia
             }
             base.Dispose(disposing);
         }
-        private string SubString = "";
+        private string filterClause = "";
         private void InitializeComponent()
         {
             itemsDataGridView = new DataGridView();

@@ -50,7 +50,7 @@ namespace MelraRia
         private CheckBox headerCheckBox = new CheckBox();
         private int idColIndex = 1;
         private System.Windows.Forms.Form popup;
-        private string SubString = "";
+        private string filterClause = "";
         private TextBox txtSearchBy;
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// Reloads the full active-product list. This drops any search filter, although SubString
+        /// Reloads the full active-product list. This drops any search filter, although filterClause
         /// keeps the last filter text.
         /// </summary>
         private void clearFormFields()
@@ -353,33 +353,33 @@ namespace MelraRia
             {
                 if (this.cbSearchBy.SelectedItem.ToString() == "PRODUCT NAME")
                 {
-                    this.SubString = "  and pd.ItemName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
+                    this.filterClause = "  and pd.ItemName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "STOCK")
                 {
-                    this.SubString = " and pd.STOCK=" + SqlNumber(this.txtSearchBy.Text.Trim());
+                    this.filterClause = " and pd.STOCK=" + SqlNumber(this.txtSearchBy.Text.Trim());
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "HSN")
                 {
-                    this.SubString = "  and pd.hsn LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
+                    this.filterClause = "  and pd.hsn LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "UOM")
                 {
-                    this.SubString = "  and pd.uom LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
+                    this.filterClause = "  and pd.uom LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "PRICE/UNIT")
                 {
-                    this.SubString = "   and pd.PricePerUnit=" + SqlNumber(this.txtSearchBy.Text.Trim());
+                    this.filterClause = "   and pd.PricePerUnit=" + SqlNumber(this.txtSearchBy.Text.Trim());
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "GROUP NAME")
                 {
-                    this.SubString = "  and pgm.ProGroupName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
+                    this.filterClause = "  and pgm.ProGroupName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
                 }
                 else if (this.cbSearchBy.SelectedItem.ToString() == "COMPANY NAME")
                 {
-                    this.SubString = "  and pcm.ProComName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
+                    this.filterClause = "  and pcm.ProComName LIKE N'%" + SqlText(this.txtSearchBy.Text.Trim()) + "%'";
                 }
-                this.DisplayData(this.Qry + this.SubString);
+                this.DisplayData(this.Qry + this.filterClause);
             }
         }
 
