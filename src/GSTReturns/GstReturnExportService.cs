@@ -284,7 +284,7 @@ namespace MelraRia.GSTReturns
             return Sheet(name, "HSN", "Description", "UQC", "Total Quantity", "Rate", "Taxable Value", "Integrated Tax", "Central Tax", "State/UT Tax", "Cess");
         }
 
-        private static void AddHsnWorkbook(Dictionary<string, HsnWorkbookAccumulator> target, GstInvoiceLine line, decimal sign)
+        private static void AddHsnWorkbook(Dictionary<string, HsnWorkbookAccumulator> target, GstInvoiceLine line, decimal sign, bool interState)
         {
             string key = (line.HsnSac ?? string.Empty) + "|" + (line.Uqc ?? string.Empty) + "|" + line.GstRate.ToString(CultureInfo.InvariantCulture);
             HsnWorkbookAccumulator acc;
@@ -297,16 +297,8 @@ namespace MelraRia.GSTReturns
             acc.Taxable += sign * line.TaxableValue;
             acc.Cess += sign * line.CessAmount;
             acc.TotalTax += sign * line.GstAmount;
-        }
-
-        private static void AddHsnWorkbook(Dictionary<string, HsnWorkbookAccumulator> target, GstInvoiceLine line, decimal sign, bool interState)
-        {
-            AddHsnWorkbook(target, line, sign);
             if (interState)
-            {
-                string key = (line.HsnSac ?? string.Empty) + "|" + (line.Uqc ?? string.Empty) + "|" + line.GstRate.ToString(CultureInfo.InvariantCulture);
-                target[key].IntegratedTax += sign * line.GstAmount;
-            }
+                acc.IntegratedTax += sign * line.GstAmount;
         }
 
         private static void AddHsnRows(GstWorkbookSheet sheet, IEnumerable<HsnWorkbookAccumulator> rows)
