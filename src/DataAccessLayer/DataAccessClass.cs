@@ -83,10 +83,11 @@ namespace DataAccessLayer
             return dt;
         }
 
-        /// <summary>One SQL text a row; InsertUpdateDeleteData runs them in one transaction.</summary>
+        /// <summary>One SQL text a row, with its parameter name and value pairs if any; InsertUpdateDeleteData runs them in one transaction.</summary>
         public void CreateDtTransation()
         {
             dtTransaction = Table("TransactionQuery");
+            dtTransaction.Columns.Add("Parameters", typeof(object[]));
         }
 
         /// <summary>(table name, SQL) rows that GetDataSet fills into a DataSet.</summary>
@@ -155,9 +156,10 @@ namespace DataAccessLayer
             return int.TryParse((s ?? "").Trim(), out n) ? (object)n : s;
         }
 
-        public DataTable GetDataTable(string sql)
+        /// <summary>p holds parameter name and value pairs.</summary>
+        public DataTable GetDataTable(string sql, params object[] p)
         {
-            return Query(sql);
+            return Query(sql, p);
         }
 
         private static SqlCommand Procedure(SqlConnection cn, string procName, object[] names, object[] values)
@@ -215,12 +217,12 @@ namespace DataAccessLayer
         }
 
         /// <summary>Rows affected, or 0 when it fails (the error is logged and kept in LastTransactionErrorMessage).</summary>
-        public int InsertUpdateDeleteData(string sql)
+        public int InsertUpdateDeleteData(string sql, params object[] p)
         {
             LastTransactionErrorMessage = "";
             try
             {
-                return Exec(sql);
+                return Exec(sql, p);
             }
             catch (Exception ex)
             {
@@ -259,8 +261,10 @@ namespace DataAccessLayer
                             {
                                 continue;
                             }
-                            using (SqlCommand cmd = new SqlCommand(sql, cn, tr))
+                            object[] p = queue.Columns.Contains("Parameters") ? r["Parameters"] as object[] : null;
+                            using (SqlCommand cmd = Command(cn, sql, p ?? new object[0]))
                             {
+                                cmd.Transaction = tr;
                                 if (sql.IndexOf("@ImageData", StringComparison.OrdinalIgnoreCase) >= 0)
                                 {
                                     bool marked = queue.Columns.Count > 2 && r[2] is bool && (bool)r[2];
