@@ -20,8 +20,8 @@ namespace MelraRia
                 getCustDtls();
 
                 string checkQuery = "";
-                checkQuery = "Select * from Bill where billno='" + cmbBillno.Text + "' and Flag='A' and Fyearid='" + objdal.FYearId + "'";
-                if (objdal.GetDataTable(checkQuery).Rows.Count > 0)
+                checkQuery = "Select * from Bill where billno=@billno and Flag='A' and Fyearid='" + objdal.FYearId + "'";
+                if (objdal.GetDataTable(checkQuery, "@billno", cmbBillno.Text).Rows.Count > 0)
                 {
                     MessageBox.Show("Bill No Already Exit.Please Refresh Bill No");
                     btnRefesh.Focus();
@@ -105,7 +105,7 @@ namespace MelraRia
                 }
 
 
-                DataTable dtbill = objdal.GetDataTable("select Billid,BillNo from Bill where  Flag ='R' and Billno='" + cmbBillno.Text + "' AND FYearID='" + FYearId + "'");
+                DataTable dtbill = objdal.GetDataTable("select Billid,BillNo from Bill where  Flag ='R' and Billno=@billno AND FYearID='" + FYearId + "'", "@billno", cmbBillno.Text);
 
                 if (dtbill.Rows.Count > 0)
                 {
@@ -113,13 +113,13 @@ namespace MelraRia
                     string Billid = dtbill.Rows[0]["Billid"].ToString();
                     string Billno = dtbill.Rows[0]["Billno"].ToString();
 
-                    string delete1 = "Update bill set Flag='D' where Billno='" + cmbBillno.Text + "' AND FYearID='" + FYearId + "' ";
+                    string delete1 = "Update bill set Flag='D' where Billno=@billno AND FYearID='" + FYearId + "' ";
 
 
 
-                    objdal.dtTransaction.Rows.Add(delete1);
-                    string delete2 = "Update Billdtls set Flag='D' where Billno='" + cmbBillno.Text + "' AND FYearID='" + FYearId + "'";
-                    objdal.dtTransaction.Rows.Add(delete2);
+                    objdal.dtTransaction.Rows.Add(delete1, new object[] { "@billno", cmbBillno.Text });
+                    string delete2 = "Update Billdtls set Flag='D' where Billno=@billno AND FYearID='" + FYearId + "'";
+                    objdal.dtTransaction.Rows.Add(delete2, new object[] { "@billno", cmbBillno.Text });
 
                     billno = cmbBillno.Text;
                 }
@@ -139,7 +139,7 @@ namespace MelraRia
                         string existingServiceId = "";
                         string servicename = Convert.ToString(sr.Cells["ServiceName"].Value);
                         serviceAmount = Convert.ToDouble(sr.Cells["SAmount"].Value);
-                        dt = objdal.GetDataTable("Select * from ServiceMaster where ServiceName='" + servicename + "'");
+                        dt = objdal.GetDataTable("Select * from ServiceMaster where ServiceName=@servicename", "@servicename", servicename);
 
                         if (DataAccessClass.AddMechanicInBill == "True")
                         {
@@ -163,28 +163,31 @@ namespace MelraRia
 
                         if (dt.Rows.Count > 0)
                         {
-                            existingServiceId = "Select ISNULL(ServiceId,0) from ServiceMaster where ServiceName='" + servicename + "' and FyearId='" + FYearId + "' and userid='" + UserId + "'";
-                            existingServiceId = objCU.getvalue(existingServiceId);
-                            str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + serdtlid + "','" + cmbBillno.Text + "','" + existingServiceId + "' " + MechNamevalue + " ,'" + serviceAmount + "','" + UserId + "','" + FYearId + "')";
-                            objdal.dtTransaction.Rows.Add(str);
+                            existingServiceId = "Select ISNULL(ServiceId,0) from ServiceMaster where ServiceName=@servicename and FyearId='" + FYearId + "' and userid='" + UserId + "'";
+                            DataTable dtServiceId = objdal.GetDataTable(existingServiceId, "@servicename", servicename);
+                            existingServiceId = dtServiceId.Rows.Count > 0 ? Convert.ToString(dtServiceId.Rows[0][0]) : "";
+                            str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + serdtlid + "',@billno,'" + existingServiceId + "' " + MechNamevalue + " ,'" + serviceAmount + "','" + UserId + "','" + FYearId + "')";
+                            objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
                             serdtlid++;
                         }
                         else if (servicename != string.Empty)
                         {
-                            str = "INSERT INTO ServiceMaster(ServiceId,ServiceName,Amount,TransDate,UserId,FyearId)VALUES('" + serviceid + "','" + servicename + "','" + serviceAmount + "',CONVERT(DATE,'" + DateTime.Now.ToString() + "',103),'" + UserId + "','" + FYearId + "')";
-                            objdal.dtTransaction.Rows.Add(str);
-                            str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + serdtlid + "','" + cmbBillno.Text + "','" + serviceid + "' " + MechNamevalue + " ,'" + serviceAmount + "','" + UserId + "','" + FYearId + "')";
-                            objdal.dtTransaction.Rows.Add(str);
+                            str = "INSERT INTO ServiceMaster(ServiceId,ServiceName,Amount,TransDate,UserId,FyearId)VALUES('" + serviceid + "',@servicename,'" + serviceAmount + "',CONVERT(DATE,'" + DateTime.Now.ToString() + "',103),'" + UserId + "','" + FYearId + "')";
+                            objdal.dtTransaction.Rows.Add(str, new object[] { "@servicename", servicename });
+                            str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + serdtlid + "',@billno,'" + serviceid + "' " + MechNamevalue + " ,'" + serviceAmount + "','" + UserId + "','" + FYearId + "')";
+                            objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
                             serdtlid++;
                             serviceid++;
                         }
                     }
                 }
 
-                if (objdal.GetDataTable("Select * from CustomerMaster where Custname=N'" + cbCustName.Text.Trim() + "'").Rows.Count <= 0)
+                if (objdal.GetDataTable("Select * from CustomerMaster where Custname=@custname", "@custname", cbCustName.Text.Trim()).Rows.Count <= 0)
                 {
-                    objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(N'" + cbCustName.Text.Trim() + "','" + txtContactNo.Text + "',convert(date,'" + DateTime.Now.ToString() + "',103),'" + UserId + "','" + txtAddress.Text + "','" + txtGstin.Text + "')");
-                    string newCustId = objCU.getvalue("select CustId from CustomerMaster where Custname=N'" + cbCustName.Text.Trim() + "' ");
+                    objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(@custname,@contno,convert(date,'" + DateTime.Now.ToString() + "',103),'" + UserId + "',@custadd,@gstin)",
+                        "@custname", cbCustName.Text.Trim(), "@contno", txtContactNo.Text, "@custadd", txtAddress.Text, "@gstin", txtGstin.Text);
+                    DataTable dtNewCust = objdal.GetDataTable("select CustId from CustomerMaster where Custname=@custname ", "@custname", cbCustName.Text.Trim());
+                    string newCustId = dtNewCust.Rows.Count > 0 ? Convert.ToString(dtNewCust.Rows[0][0]) : "";
                     objdal.InsertUpdateDeleteData("Insert into CustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + newCustId + "','" + txtOpeningBal.Text + "','" + txtAdvance.Text + "','" + FYearId + "','" + UserId + "')");
                     objdal.InsertUpdateDeleteData("Insert into NonGSTCustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + newCustId + "','0','0','" + FYearId + "','" + UserId + "')");
 
@@ -202,11 +205,11 @@ namespace MelraRia
                                 int productId;
                                 double rate = 0;
                                 rate = Convert.ToDouble(ir.Cells["Price"].Value);
-                                dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + Convert.ToString(ir.Cells["ItemName"].Value) + "' and flag='A'");
+                                dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=@itemname and flag='A'", "@itemname", Convert.ToString(ir.Cells["ItemName"].Value));
                                 if (dt.Rows.Count > 0)
                                 {
-                                    string productIdQuery = "SELECT Id FROM ProductDtls WHERE Itemname=N'" + Convert.ToString(ir.Cells["ItemName"].Value) + "' and flag='A'";
-                                    productId = Convert.ToInt32(objCU.getvalue(productIdQuery));
+                                    string productIdQuery = "SELECT Id FROM ProductDtls WHERE Itemname=@itemname and flag='A'";
+                                    productId = Convert.ToInt32(objdal.GetDataTable(productIdQuery, "@itemname", Convert.ToString(ir.Cells["ItemName"].Value)).Rows[0][0]);
                                 }
                                 else
                                 {
@@ -221,8 +224,8 @@ namespace MelraRia
                         {
                             pidCollection = pidCollection.Substring(1);
                         }
-                        str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(N'" + cbCustName.Text + "','" + newCustId + "',N'" + pidCollection + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103)) ";
-                        objdal.dtTransaction.Rows.Add(str);
+                        str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(@custname,'" + newCustId + "',N'" + pidCollection + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103)) ";
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@custname", cbCustName.Text });
                     }
                 }
 
@@ -249,14 +252,19 @@ namespace MelraRia
 
                 str = "Insert into Bill (BillNo,Custid,Totalbillamt,Billdiscount,Finalbillamt,Billpaid,Billdue,NxtServieDt,Billdate,bankname,Chequekdtls,OtherCharges,RoundOffValue,StateType,StateName," +
                       "DiscountSlab,Discountamt,FYearId,Userid,PaymentTerms,BuyerOrderNo,OrderDate,DispatchedThrough,Destination,TotalBillGstSlab,TotalBillGstAmt,Remark,BillType " + ExtraField +
-                      ",PaymentMode,ItemRateGstCalculation,CalculationFieldValue,VehicleName,SubId,Salesmanid,CessGstAmt) values(N'" + cmbBillno.Text + "','" + CustId + "','" + lblBillTotal.Text + "','" + lblDisTot.Text + "'," +
-                      "'" + lblFinalamt.Text + "','" + pamt + "','" + lblPendingAmt.Text + "',CONVERT(DATE,'" + txtNextDt.Text + "',103),CONVERT(CHAR(23),CONVERT(DATETIME,'" + dateTimePickerBilldate.Text + " " + DateTime.Now.ToString("hh:mm:ss tt") + "',103),121)," +
-                      "'" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + txtOtherCharges.Text.Trim() + "','" + txtRoundOff.Text.Trim() + "','" + cbStateType.SelectedItem.ToString() + "','" + comboStateName.Text + "'," +
-                      "'" + txtDisPercent.Text + "','" + txtDisAmt.Text + "','" + FYearId + "','" + UserId + "','" + txtPaymentTerms.Text + "','" + txtOrderNo.Text + "',convert(date,'" + dtpOrderDate.Text + "',103)," +
-                      "'" + txtDispatchThrough.Text + "','" + txtDestination.Text + "','" + cbBillGstPer.Text.Trim() + "','" + txtBillGstAmt.Text.Trim() + "','" + txtRemark.Text.Trim() + "','Bill' " + ExtraFieldValue +
-                      ",'" + cbBillType.Text + "','" + DataAccessClass.ItemPriceGstCalculation + "','" + txtCalculationField.Text.Trim() + "',N'" + txtVehiclName.Text.Trim() + "','" + subId + "'," +
-                      "'" + Convert.ToString(cbSalesManName.SelectedValue) + "','" + txtCessGst.Text + "')";
-                objdal.dtTransaction.Rows.Add(str);
+                      ",PaymentMode,ItemRateGstCalculation,CalculationFieldValue,VehicleName,SubId,Salesmanid,CessGstAmt) values(@billno,'" + CustId + "','" + lblBillTotal.Text + "','" + lblDisTot.Text + "'," +
+                      "'" + lblFinalamt.Text + "','" + pamt + "','" + lblPendingAmt.Text + "',CONVERT(DATE,@nextdate,103),CONVERT(CHAR(23),CONVERT(DATETIME,@billdatetime,103),121)," +
+                      "@bankname,@cheque,@othercharges,@roundoff,@statetype,@statename," +
+                      "@dispercent,@disamt,'" + FYearId + "','" + UserId + "',@paymentterms,@orderno,convert(date,@orderdate,103)," +
+                      "@dispatchedthrough,@destination,@billgstslab,@billgstamt,@remark,'Bill' " + ExtraFieldValue +
+                      ",@paymentmode,'" + DataAccessClass.ItemPriceGstCalculation + "',@calculationfield,@vehiclename,'" + subId + "'," +
+                      "'" + Convert.ToString(cbSalesManName.SelectedValue) + "',@cessgst)";
+                objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text, "@nextdate", txtNextDt.Text, "@billdatetime", dateTimePickerBilldate.Text + " " + DateTime.Now.ToString("hh:mm:ss tt"),
+                    "@bankname", txtBankname.Text.Trim(), "@cheque", txtcheque.Text.Trim(), "@othercharges", txtOtherCharges.Text.Trim(), "@roundoff", txtRoundOff.Text.Trim(),
+                    "@statetype", cbStateType.SelectedItem.ToString(), "@statename", comboStateName.Text, "@dispercent", txtDisPercent.Text, "@disamt", txtDisAmt.Text,
+                    "@paymentterms", txtPaymentTerms.Text, "@orderno", txtOrderNo.Text, "@orderdate", dtpOrderDate.Text, "@dispatchedthrough", txtDispatchThrough.Text,
+                    "@destination", txtDestination.Text, "@billgstslab", cbBillGstPer.Text.Trim(), "@billgstamt", txtBillGstAmt.Text.Trim(), "@remark", txtRemark.Text.Trim(),
+                    "@paymentmode", cbBillType.Text, "@calculationfield", txtCalculationField.Text.Trim(), "@vehiclename", txtVehiclName.Text.Trim(), "@cessgst", txtCessGst.Text });
 
                 string nextdate, predate;
 
@@ -267,9 +275,9 @@ namespace MelraRia
                     string query1 = "Insert Into FollowUp(CustomerName,Contactno1,EnquiryDate,Finance,LastDate,NextDate,Category," +
                            "Specification,Location,Root,Status,DepoymentDate,FyearId,TransDate,Designation," +
                            "Expirydate,Field1Value ,Field2Value, Field3Value ,Field4Value ,Field5Value ,Field6Value,Pid,CustomerId,Interval,TotalWarranty,Service,PreFollowupDate,BillNo) " +
-                          "values (N'" + cbCustName.Text + "',N'" + txtContactNo.Text + "',convert(date,'" + dateTimePickerBilldate.Text + "',103),N'',Convert(date,'"+DateTime.Now.ToString()+"',103),Convert(date,'" + txtNextDt.Text + "',103),N'',N'',N'',N'',N'PAYMENT',Convert(date,'"+DateTime.Now.ToString() +"',103),'" + FYearId + "',Convert(date,'"+ DateTime.Now.ToString()+"',103),N'',Convert(date,'" + txtNextDt.Text + "',103),N'',N'',N'',N'',N'',N'','0','" + CustId + "','','','',Convert(date,'" + DateTime.Now.ToString() + "',103),N'"+ cmbBillno.Text + "')";
+                          "values (@custname,@contno,convert(date,@billdate,103),N'',Convert(date,'"+DateTime.Now.ToString()+"',103),Convert(date,@nextdate,103),N'',N'',N'',N'',N'PAYMENT',Convert(date,'"+DateTime.Now.ToString() +"',103),'" + FYearId + "',Convert(date,'"+ DateTime.Now.ToString()+"',103),N'',Convert(date,@nextdate,103),N'',N'',N'',N'',N'',N'','0','" + CustId + "','','','',Convert(date,'" + DateTime.Now.ToString() + "',103),@billno)";
                     str = query1;
-                    objdal.dtTransaction.Rows.Add(str);
+                    objdal.dtTransaction.Rows.Add(str, new object[] { "@custname", cbCustName.Text, "@contno", txtContactNo.Text, "@billdate", dateTimePickerBilldate.Text, "@nextdate", txtNextDt.Text, "@billno", cmbBillno.Text });
 
                     str = "Insert into CustCamments(CustId,Comments,CommentDate) values((select max(custid) from FollowUp),N'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103))";
                     objdal.dtTransaction.Rows.Add(str);
@@ -281,6 +289,7 @@ namespace MelraRia
                 maxid = cmbBillno.Text;
 
                 maxid = maxid == string.Empty ? "1" : maxid;
+                object[] receiptParams = new object[] { "@billno", maxid, "@receiptdate", dateTimePickerBilldate.Text, "@paymode", cbBillType.Text, "@bankdtls", txtBankname.Text.Trim(), "@chequedtls", txtcheque.Text.Trim() };
 
 
                 //1st Time Payment
@@ -289,9 +298,9 @@ namespace MelraRia
                     if (Convert.ToDouble(txtAdvance.Text) == Convert.ToDouble(txtCurrentAdvance.Text))
                     {
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
+                          "values('" + saleRecId + "',@billno,'" + CustId + "','" + txtPaidamt.Text + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
 
-                        objdal.dtTransaction.Rows.Add(purrec);
+                        objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                     }
                     else if (Convert.ToDouble(txtAdvance.Text) > Convert.ToDouble(txtCurrentAdvance.Text))
                     {       
@@ -307,25 +316,25 @@ namespace MelraRia
                         if (Convert.ToDouble(txtPaidamt.Text) > 0)
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                         "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                            objdal.dtTransaction.Rows.Add(purrec);
+                         "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                            objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
 
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                               "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                            objdal.dtTransaction.Rows.Add(purrec);
+                               "values('" + saleRecId + "',@billno,'" + CustId + "','" + txtPaidamt.Text + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                            objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
                         }
                         else
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                            objdal.dtTransaction.Rows.Add(purrec);
+                           "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + 0 + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                            objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
 
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                               "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + 0 + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                            objdal.dtTransaction.Rows.Add(purrec);
+                               "values('" + saleRecId + "',@billno,'" + CustId + "','" + 0 + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                            objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                         }
 
                     }
@@ -341,12 +350,12 @@ namespace MelraRia
                         tempadv = currentadv - advance;
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + tempadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                        objdal.dtTransaction.Rows.Add(purrec);
+                           "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + tempadv + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                        objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                           "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + pamt + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                        objdal.dtTransaction.Rows.Add(purrec);
+                           "values('" + saleRecId + "',@billno,'" + CustId + "','" + pamt + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                        objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                     }
                 }
 
@@ -372,21 +381,21 @@ namespace MelraRia
                         temppaid = Convert.ToDouble(txtPaidamt.Text) - advance - currentadv;
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + advance + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                        objdal.dtTransaction.Rows.Add(purrec);
+                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + advance + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                        objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
 
                         if (currentadv > 0)
                         {
                             purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                                     "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + currentadv + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                            objdal.dtTransaction.Rows.Add(purrec);
+                                     "values('" + saleRecId + "'," + -1 + ",'" + CustId + "','" + currentadv + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                            objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
                         }
 
                         purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                                  "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + temppaid + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                        objdal.dtTransaction.Rows.Add(purrec);
+                                  "values('" + saleRecId + "',@billno,'" + CustId + "','" + temppaid + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                        objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                     }
 
             
@@ -396,8 +405,8 @@ namespace MelraRia
                 else if (Convert.ToDouble(txtOpeningBal.Text) == Convert.ToDouble(txtCurrentOpenBal.Text))
                 {
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                         "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + txtPaidamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                    objdal.dtTransaction.Rows.Add(purrec);
+                         "values('" + saleRecId + "',@billno,'" + CustId + "','" + txtPaidamt.Text + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                    objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                 }
 
                 //4th Time Payment 
@@ -408,12 +417,12 @@ namespace MelraRia
 
 
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + (Convert.ToDouble(txtOpeningBal.Text) - Convert.ToDouble(txtCurrentOpenBal.Text)) + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                    objdal.dtTransaction.Rows.Add(purrec);
+                          "values('" + saleRecId + "'," + 0 + ",'" + CustId + "','" + (Convert.ToDouble(txtOpeningBal.Text) - Convert.ToDouble(txtCurrentOpenBal.Text)) + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                    objdal.dtTransaction.Rows.Add(purrec, receiptParams);
 
                     purrec = "Insert into SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,BankDtls,ChequeDtls,FYearId,UserId) " +
-                       "values('" + saleRecId + "','" + maxid + "','" + CustId + "','" + lblFinalamt.Text + "',Convert(date,'" + dateTimePickerBilldate.Text + "',103),'" + cbBillType.Text + "','" + txtBankname.Text.Trim() + "','" + txtcheque.Text.Trim() + "','" + FYearId + "','" + UserId + "')";
-                    objdal.dtTransaction.Rows.Add(purrec);
+                       "values('" + saleRecId + "',@billno,'" + CustId + "','" + lblFinalamt.Text + "',Convert(date,@receiptdate,103),@paymode,@bankdtls,@chequedtls,'" + FYearId + "','" + UserId + "')";
+                    objdal.dtTransaction.Rows.Add(purrec, receiptParams);
                 }
                 int rowOrdinal = 1;
                 int rateIdOffset = 0;
@@ -616,11 +625,12 @@ namespace MelraRia
 
                         str = "Insert into billDtls (BillNo,Itemname,qty,UOM,PricePerUnit,total,discount,taxableAmt,HSN,GSTrate,GSTamt,TotalAmt," +
                                 "DiscountPer,FYearId,UserId,ItemDesc,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,UnitQty,BoxSize,GSTCalculator,PcsPrice,FreeQty) " +
-                                "values('" + billno + "',N'" + pname + "','" + qty + "',N'" + uom + "'," +
+                                "values(@billno,@itemname,'" + qty + "',@uom," +
                                 "'" + price + "','" + total + "','" + discount + "','" + taxableamt + "'," +
-                                "N'" + hsn + "', '" + gstrt + "','" + gstamt + "','" + finalamt + "'," +
-                                "'" + discountperc + "','" + FYearId + "','" + UserId + "',N'" + productdesc + "',N'"+field1+"',N'"+field2+"',N'"+field3+"',N'"+field4+"',N'"+field5+"',N'"+field6+"','" + unitqty + "','" + BoxSize + "','" + getGSTCalculationValue + "','" + PcsPrice + "','"+freeqty+"')";
-                        objdal.dtTransaction.Rows.Add(str);
+                                "@hsn, '" + gstrt + "','" + gstamt + "','" + finalamt + "'," +
+                                "@discountper,'" + FYearId + "','" + UserId + "',@itemdesc,@field1,@field2,@field3,@field4,@field5,@field6,'" + unitqty + "','" + BoxSize + "',@gstcalculator,'" + PcsPrice + "','"+freeqty+"')";
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", billno, "@itemname", pname, "@uom", uom, "@hsn", hsn, "@discountper", discountperc, "@itemdesc", productdesc,
+                            "@field1", field1, "@field2", field2, "@field3", field3, "@field4", field4, "@field5", field5, "@field6", field6, "@gstcalculator", getGSTCalculationValue });
 
                         
                         if (freeqty != 0)
@@ -628,8 +638,8 @@ namespace MelraRia
                             qty = qty + freeqty;
                         }
 
-                        str = "Select * from UnitMaster where UOM='" + uom + "' or WholesaleUnit='" + uom + "' ";
-                        DataTable dtuid = objdal.GetDataTable(str);
+                        str = "Select * from UnitMaster where UOM=@uom or WholesaleUnit=@uom ";
+                        DataTable dtuid = objdal.GetDataTable(str, "@uom", uom);
                         if (dtuid.Rows.Count > 0)
                         {
                             uid = Convert.ToString(dtuid.Rows[0]["Uid"]);
@@ -643,7 +653,7 @@ namespace MelraRia
 
                         if (DataAccessClass.IsMaintainStock == true)
                         {
-                            dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=N'" + pname + "' and flag='A'");
+                            dt = objdal.GetDataTable("SELECT * FROM ProductDtls WHERE ItemName=@itemname and flag='A'", "@itemname", pname);
                             if (dt.Rows.Count > 0)
                             {
                                 double stock = Convert.ToDouble(dt.Rows[0]["Stock"]);
@@ -725,8 +735,8 @@ namespace MelraRia
                                 }
                             }
 
-                            str = "SELECT * FROM ProductDtls WHERE ItemName=N'" + pname + "' and Flag='A'";
-                            DataTable dtm = objdal.GetDataTable(str);
+                            str = "SELECT * FROM ProductDtls WHERE ItemName=@itemname and Flag='A'";
+                            DataTable dtm = objdal.GetDataTable(str, "@itemname", pname);
                             if (dtm.Rows.Count > 0)
                             {
                                 string rwid = Convert.ToString(dtm.Rows[0]["Rwid"]);
@@ -735,8 +745,8 @@ namespace MelraRia
                                     str = "select ItemName from RawMaterial where  Rawid='" + rwid + "'";
                                     string rwname = objCU.getvalue(str);
                                     string size = "0", rawQuery = "";
-                                    str = "select * from SetProductDtls where ItemName=N'" + pname + "' and Rwid='" + rwid + "'";
-                                    DataTable dttemp = objdal.GetDataTable(str);
+                                    str = "select * from SetProductDtls where ItemName=@itemname and Rwid='" + rwid + "'";
+                                    DataTable dttemp = objdal.GetDataTable(str, "@itemname", pname);
                                     double totalsize = 0;
                                     foreach (DataRow dr in dttemp.Rows)
                                     {
@@ -745,8 +755,8 @@ namespace MelraRia
                                         double temp = Math.Round(Convert.ToDouble(size) * qty, 2);
                                         totalsize = totalsize + temp;
                                     }
-                                    rawQuery = " Update RawMaterial set stock=stock-'" + totalsize + "' where ItemName=N'" + rwname + "' ";
-                                    objdal.dtTransaction.Rows.Add(rawQuery);
+                                    rawQuery = " Update RawMaterial set stock=stock-'" + totalsize + "' where ItemName=@rawname ";
+                                    objdal.dtTransaction.Rows.Add(rawQuery, new object[] { "@rawname", rwname });
                                 }
                             }
                         }
@@ -758,11 +768,12 @@ namespace MelraRia
                             string pid = "";
                             string currentprcie = "";
                             int RateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
-                            pidQuery = "Select id From ProductDtls Where Itemname=N'" + pname + "' and Flag='A'";
-                            pid = Convert.ToString(objCU.getvalue(pidQuery));
+                            pidQuery = "Select id From ProductDtls Where Itemname=@itemname and Flag='A'";
+                            DataTable dtPid = objdal.GetDataTable(pidQuery, "@itemname", pname);
+                            pid = dtPid.Rows.Count > 0 ? Convert.ToString(dtPid.Rows[0][0]) : "";
 
-                            str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text + "'";
-                            DataTable dtTempletId = objdal.GetDataTable(str);
+                            str = "SELECT * FROM ProductTemplate WHERE TemplateName=@custname";
+                            DataTable dtTempletId = objdal.GetDataTable(str, "@custname", cbCustName.Text);
                             if (dtTempletId.Rows.Count > 0)
                             {
                                 templetid = Convert.ToInt32(dtTempletId.Rows[0]["Tid"]);
@@ -786,8 +797,8 @@ namespace MelraRia
                                     str = " INSERT INTO RateMaster(RateId,id,Rate,CustId,FyearId,UserId,Tid)VALUES('" + RateId + "','" + pid + "','" + price + "','" + CustId + "','" + objdal.FYearId + "','" + objdal.UserId + "','" + templetid + "') ";
                                     rateIdOffset++;
                                     objdal.dtTransaction.Rows.Add(str);
-                                    str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + pid + "'  where TemplateName=N'" + cbCustName.Text + "' and Custid='" + CustId + "' and Tid='" + templetid + "' ";
-                                    objdal.dtTransaction.Rows.Add(str);
+                                    str = "UPDATE ProductTemplate SET PidCollection=PidCollection+','+N'" + pid + "'  where TemplateName=@custname and Custid='" + CustId + "' and Tid='" + templetid + "' ";
+                                    objdal.dtTransaction.Rows.Add(str, new object[] { "@custname", cbCustName.Text });
                                 }
                             }
                         }
@@ -826,42 +837,42 @@ namespace MelraRia
                 {
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID," +
                           "UserID,SaleRecId)values(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Cheque'," +
-                          "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
+                          "'By Bill Generation',@bankdtls,@chequedtls,'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
                           "'" + UserId + "','" + saleRecId + "')";
-                    objdal.dtTransaction.Rows.Add(str);
+                    objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text, "@chequedtls", txtcheque.Text });
 
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                     {
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
                               "values(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque'," +
-                             "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
+                             "'By Bill Generation',@bankdtls,@chequedtls,'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
                              "'" + UserId + "','" + saleRecId + "')";
-                        objdal.dtTransaction.Rows.Add(str);
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text, "@chequedtls", txtcheque.Text });
 
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,ChequeDtls,EntryType,Flag,TransDt,FYearID,UserID,SaleRecId)" +
                               "values(" + CustId + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaidamt.Text.Trim() + "','By Cheque'," +
-                             "'By Bill Generation','" + txtBankname.Text + "','" + txtcheque.Text + "','Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
+                             "'By Bill Generation',@bankdtls,@chequedtls,'Bill','P',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "'," +
                              "'" + UserId + "','" + saleRecId + "')";
-                        objdal.dtTransaction.Rows.Add(str);
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text, "@chequedtls", txtcheque.Text });
                     }
                 }
                 else if (cbBillType.Text == "BANK" && ddlan.SelectedIndex > -1)
                 {
                     str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values" +
                           "(" + CustId + ",'151','Debit','" + lblFinalamt.Text.Trim() + "','By Bank',"
-                          + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
-                    objdal.dtTransaction.Rows.Add(str);
+                          + "'By Bill Generation',@bankdtls,'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
+                    objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text });
 
                     if (Convert.ToDouble(txtPaidamt.Text.Trim()) > 0)
                     {
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)values" +
                               "(" + CustId + ",'151','Credit','" + txtPaidamt.Text.Trim() + "','By Bank',"
-                              + "'By Bill Generation','" + txtBankname.Text + "','Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
-                        objdal.dtTransaction.Rows.Add(str);
+                              + "'By Bill Generation',@bankdtls,'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text });
                         str = "Insert into DayBook(Custid,SubId,AccType,Amount,Paymode,Remark,BankDtls,EntryType,TransDt,FYearID,UserID,SaleRecId)" +
-                              "values(" + CustId + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Generation','" + txtBankname.Text + "'," +
+                              "values(" + CustId + ",'" + ddlan.SelectedValue + "','Credit','" + txtPaidamt.Text.Trim() + "','By Bank','By Bill Generation',@bankdtls," +
                               "'Bill',Convert(date,'" + DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "','" + saleRecId + "')";
-                        objdal.dtTransaction.Rows.Add(str);
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@bankdtls", txtBankname.Text });
                     }
                 }
                 else
@@ -880,8 +891,8 @@ namespace MelraRia
                      salerecid = dtsaleid.Rows[0]["SaleRecId"].ToString();
                     if (Convert.ToDouble (txtCurrentAdvance.Text) == 0)
                     {
-                         str = "update SaleReceiptDtls SET BillNo='" + cmbBillno.Text + "' where Rid='" + sid + "' and SaleRecId='" + salerecid + "' AND flag='A' and FYearId='"+FYearId+"'";
-                        objdal.dtTransaction.Rows.Add(str);
+                         str = "update SaleReceiptDtls SET BillNo=@billno where Rid='" + sid + "' and SaleRecId='" + salerecid + "' AND flag='A' and FYearId='"+FYearId+"'";
+                        objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
                     }
                     
                 }
@@ -893,8 +904,8 @@ namespace MelraRia
                 tempvoucher = tempvoucher == string.Empty ? "0" : tempvoucher;
                 tempvoucher = (Convert.ToInt32(tempvoucher) + 1).ToString();
                 VoucherList = VoucherList.Substring(1);
-                str = "update Voucher set billid='" + tempvoucher + "',BillNo='" + cmbBillno.Text + "' where VoucherNo IN(" + VoucherList + ") AND Flag='A' and VoucherType='Invoice'";
-                objdal.dtTransaction.Rows.Add(str);
+                str = "update Voucher set billid='" + tempvoucher + "',BillNo=@billno where VoucherNo IN(" + VoucherList + ") AND Flag='A' and VoucherType='Invoice'";
+                objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
             }
 
             if (DeliveryNoteFlag == "True")
@@ -902,16 +913,16 @@ namespace MelraRia
                 string tempvoucher = objCU.getvalue(" select MAX(Billid) as Billid from Bill");
                 tempvoucher = tempvoucher == string.Empty ? "0" : tempvoucher;
                 tempvoucher = (Convert.ToInt32(tempvoucher) + 1).ToString();
-                str = "update DeliveryNote set billid='" + tempvoucher + "',BillNo='" + cmbBillno.Text + "' where DeliveryNo IN(" + DeliveryNo + ") AND Flag='A'";
-                objdal.dtTransaction.Rows.Add(str);
+                str = "update DeliveryNote set billid='" + tempvoucher + "',BillNo=@billno where DeliveryNo IN(" + DeliveryNo + ") AND Flag='A'";
+                objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
             }
             if (EstimationFlag == "True")
             {
                 string tempvoucher = objCU.getvalue(" select MAX(Billid) as Billid from Bill");
                 tempvoucher = tempvoucher == string.Empty ? "0" : tempvoucher;
                 tempvoucher = (Convert.ToInt32(tempvoucher) + 1).ToString();
-                str = "update Estimation set billid='" + tempvoucher + "',BillNo='" + cmbBillno.Text + "',BillType='GST' where QuoId IN(" + EstimationNo + ") AND Flag='A'";
-                objdal.dtTransaction.Rows.Add(str);
+                str = "update Estimation set billid='" + tempvoucher + "',BillNo=@billno,BillType='GST' where QuoId IN(" + EstimationNo + ") AND Flag='A'";
+                objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
             }
 
 

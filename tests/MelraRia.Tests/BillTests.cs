@@ -86,6 +86,26 @@ namespace MelraRia.Tests
             });
         }
 
+        // A new customer typed with an apostrophe, and an address with one: the bill is saved against that customer.
+        [Fact]
+        public void ABillForANewCustomerNamedWithAnApostropheIsSavedWithThatName()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("QUOTE PEN", 50, 10);
+                var bill = Open<Bill>("GST BILL");
+                Fill(bill, "O'BRIEN STORES", "CREDIT", "QUOTE PEN", 2);
+                Ui.Find<TextBox>(bill, "txtAddress").Text = "ST MARY'S ROAD";
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                Ui.Click(bill, "btnSaveOnly");
+                Close(bill);
+                string c = " FROM CustomerMaster WHERE Custname=N'O''BRIEN STORES'";
+                Assert.Equal("ST MARY'S ROAD|1", Q("SELECT Custadd" + c) + "|" + Q("SELECT COUNT(*) FROM Bill WHERE BillNo='" + no + "' AND Flag='A' AND Custid=(SELECT Custid" + c + ")"));
+                Assert.Equal("2", Q("SELECT Qty FROM BillDtls WHERE BillNo='" + no + "' AND Itemname='QUOTE PEN'"));
+            });
+        }
+
         [Fact]
         public void NonGstBillFromTheMenuSavesTwoItemsPaidInCash()
         {
