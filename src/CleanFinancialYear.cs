@@ -53,7 +53,7 @@ namespace MelraRia
             {
                 // On success the delete panel is shown and the entry cleared; on failure both
                 // panels are hidden, so the form must be reopened to try again.
-                if (txtPassword.Text == "1234567890")
+                if (txtPassword.Text == System.Configuration.ConfigurationManager.AppSettings["MaintenancePassword"])
                 {
                     pnlMaintainPsize.Visible = true;
                     txtPassword.Text = "";
