@@ -91,7 +91,7 @@ namespace MelraRia
                 String sFyear = objcu.getvalue("Select FyearId from FinancialYear where isActive=1");
                 objdal.dtTransaction.Rows.Add("Update FinancialYear set IsActive=0");
                 objdal.dtTransaction.Rows.Add("INSERT INTO FinancialYear(StartDate,EndDate)" +
-                    "VALUES(convert(date,'" + txtStartDate.Text + "',103),convert(date,'" + txtEndDate.Text + "',103))");
+                    "VALUES(convert(date,@StartDate,103),convert(date,@EndDate,103))", new object[] { "@StartDate", txtStartDate.Text, "@EndDate", txtEndDate.Text });
 
 
                 //To Make Customers New Opening Balance start here
@@ -215,7 +215,7 @@ namespace MelraRia
                         }
                         objdal.dtTransaction.Rows.Add("INSERT INTO DayBook" +
                     " (SubId,AccType,Amount,Paymode,Remark,Flag,EntryType,TransDt,FyearID,UserID)" +
-                    " VALUES('" + sSub + "','" + sAccType + "','" + openbal.ToString() + "','Other','Opening Balance','A','Daybook',convert(date,'" + txtStartDate.Text + "',103)," + strYear + ",'" + sUser + "')");
+                    " VALUES('" + sSub + "','" + sAccType + "','" + openbal.ToString() + "','Other','Opening Balance','A','Daybook',convert(date,@StartDate,103)," + strYear + ",'" + sUser + "')", new object[] { "@StartDate", txtStartDate.Text });
                     }
                 }
                 //To Migrate daybook data end here
