@@ -32,7 +32,6 @@ namespace MelraRia
                     // highlight and access handling.
                     if ((c.GetType().ToString()).Contains("Button") && (c.Name != "btnSubmit") && (c.Name != "button1") && (c.Name != "btnSetBgColor") && (c.Name != "btnSetForeColor") && (c.Name != "btnFontNameSizeStyle") && (c.Name != "btnSaveControlLayout"))
                     {
-                        dtForMainMenuID.Rows.Add();
                         // Green marks a highlighted menu button. Colours are compared by Name, so
                         // a colour with the same ARGB but a different name does not match.
                         if (c.BackColor.Name == Color.Green.Name)

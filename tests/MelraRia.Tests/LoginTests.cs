@@ -1,3 +1,5 @@
+using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DataAccessLayer;
@@ -43,6 +45,24 @@ namespace MelraRia.Tests
                 Assert.Contains(Ui.Messages, m => m.Contains("Invalid user name or password"));
                 Assert.True(login.Visible);
                 login.Dispose();
+            });
+        }
+
+        // The menu ID list holds the ID of each highlighted (green) menu button and nothing for the others.
+        [Fact]
+        public void MenuIdListHoldsOnlyTheHighlightedButtons()
+        {
+            Ui.Run(() =>
+            {
+                string id = Ui.Scalar("SELECT MIN(Menuid) FROM MenuMaster WHERE Manuname='MASTERS'");
+                var p = new Panel();
+                p.Controls.Add(new Button { Name = "mnu_" + id, Text = "MASTERS", BackColor = Color.Green });
+                p.Controls.Add(new Button { Name = "mnu_0", Text = "SALES" });
+                Extensions.dtForMainMenuID.Rows.Clear();
+                p.EnumerateChildren();
+                Assert.Equal(new[] { id }, Extensions.dtForMainMenuID.Rows.Cast<DataRow>().Select(r => System.Convert.ToString(r[0])));
+                Extensions.dtForMainMenuID.Rows.Clear();
+                Extensions.StrQryMain = " ";
             });
         }
     }
