@@ -485,7 +485,9 @@ namespace MelraRia
             try
             {
                 // A header click has RowIndex -1, so this indexing throws and the empty catch at
-                // the end ignores the click.
+                // the end ignores the click. A delete that is cancelled or carried out puts back
+                // the Eid of the supplier shown in the form, so a later update still goes to it.
+                int shownEid = Eid;
                 Eid = Convert.ToInt32(itemsDataGridView.Rows[e.RowIndex].Cells["StoreId"].Value.ToString());
                 string OpeningBal = itemsDataGridView.Rows[e.RowIndex].Cells["OpeningBal"].Value.ToString();
                 // DELETE exists only in the full list query. Search results from SELECT * lack it,
@@ -494,6 +496,7 @@ namespace MelraRia
                 {
                     if (!DataAccessClass.ConfirmDelete("this Supplier"))
                     {
+                        Eid = shownEid;
                         return;
                     }
                     // A supplier with any PurchaseProduct row is never deleted here.
@@ -534,6 +537,7 @@ namespace MelraRia
                         }
                         objdal.InsertUpdateDeleteData(objdal.dtTransaction);
                         DisplayData();
+                        Eid = shownEid;
                         return;
                     }
                 }

@@ -150,6 +150,37 @@ namespace MelraRia.Tests
             });
         }
 
+        // Loading one supplier and then deleting another, cancelled or done, keeps the update on the one shown.
+        [Fact]
+        public void SupplierMasterUpdatesTheSupplierShownAfterADeleteOfAnother()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<SupplierMaster>();
+                foreach (var n in new[] { "CHETAN TRADERS", "DEEPAK STORES", "EKTA SALES" })
+                {
+                    Set(f, "txtSuppName", n); Set(f, "txtcontactno", "9000");
+                    Assert.Contains("saved", Click(f, "btnEdit"));
+                }
+                string chetan = Ui.Scalar("SELECT StoreId FROM SupplierMaster WHERE StoreName='CHETAN TRADERS'");
+                ClickCell(f, "StoreName", "CHETAN TRADERS", "StoreName");
+                Ui.Answer = DialogResult.Cancel; // Mono's message box gives its No button DialogResult.Cancel
+                try { ClickCell(f, "StoreName", "DEEPAK STORES", "DELETE"); }
+                finally { Ui.Answer = DialogResult.Yes; }
+                Set(f, "txtSuppName", "CHETAN TRADING"); Set(f, "txtcontactno", "1111"); Set(f, "ddlAccType", "Credit");
+                Assert.Contains("updated", Click(f, "btnEdit"));
+                Assert.Equal("CHETAN TRADING|1111", Ui.Scalar("SELECT StoreName+'|'+Contno FROM SupplierMaster WHERE StoreId=" + chetan));
+                Assert.Equal("1|9000", Ui.Scalar("SELECT CAST(COUNT(*) AS varchar)+'|'+MAX(Contno) FROM SupplierMaster WHERE StoreName='DEEPAK STORES'"));
+                ClickCell(f, "StoreName", "CHETAN TRADING", "StoreName");
+                ClickCell(f, "StoreName", "EKTA SALES", "DELETE");
+                Assert.Equal("0", Ui.Scalar("SELECT COUNT(*) FROM SupplierMaster WHERE StoreName='EKTA SALES'"));
+                Set(f, "txtcontactno", "2222"); Set(f, "ddlAccType", "Credit");
+                Assert.Contains("updated", Click(f, "btnEdit"));
+                Assert.Equal("CHETAN TRADING|2222", Ui.Scalar("SELECT StoreName+'|'+Contno FROM SupplierMaster WHERE StoreId=" + chetan));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ThirdPartyMasterSavesUpdatesAndFindsParties()
         {
