@@ -728,6 +728,15 @@ namespace MelraRia
                         Cells["GSTIN NO"].Value.ToString();
                     txtPendinglimit.Text = itemsDataGridView.Rows[e.RowIndex].
                         Cells["OUTSTANDING AMOUNT"].Value.ToString();
+                    // The grid has no extra field columns, so the six values are read from the
+                    // party's row; the update writes all six back.
+                    DataTable dtField = objdal.GetDataTable("select * from ThirdPartyMaster where ThirdPartyId=@id", "@id", Eid);
+                    txtFieldValue1.Text = Convert.ToString(dtField.Rows[0]["Field1Value"]);
+                    txtFieldValue2.Text = Convert.ToString(dtField.Rows[0]["Field2Value"]);
+                    txtFieldValue3.Text = Convert.ToString(dtField.Rows[0]["Field3Value"]);
+                    txtFieldValue4.Text = Convert.ToString(dtField.Rows[0]["Field4Value"]);
+                    cbFieldValue5.Text = Convert.ToString(dtField.Rows[0]["Field5Value"]);
+                    txtFieldValue6.Text = Convert.ToString(dtField.Rows[0]["Field6Value"]);
 
                     btnEdit.Text = "&UPDATE";
                     // Opening balance is only entered for new parties, so its panel is hidden in
@@ -831,6 +840,12 @@ namespace MelraRia
                                 txtref.Text = Convert.ToString(drLti["TRefdtls"]);
                                 txtGstNo.Text = Convert.ToString(drLti["TGstinnumber"]);
                                 txtPendinglimit.Text = Convert.ToString(drLti["TPendingAmtlimit"]);
+                                txtFieldValue1.Text = Convert.ToString(drLti["Field1Value"]);
+                                txtFieldValue2.Text = Convert.ToString(drLti["Field2Value"]);
+                                txtFieldValue3.Text = Convert.ToString(drLti["Field3Value"]);
+                                txtFieldValue4.Text = Convert.ToString(drLti["Field4Value"]);
+                                cbFieldValue5.Text = Convert.ToString(drLti["Field5Value"]);
+                                txtFieldValue6.Text = Convert.ToString(drLti["Field6Value"]);
                                 btnEdit.Text = "&UPDATE";
                                 pnlopen.Visible = false;
 

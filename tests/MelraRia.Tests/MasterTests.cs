@@ -189,13 +189,13 @@ namespace MelraRia.Tests
                 var f = Open<ThirdPartyMaster>();
                 foreach (var n in new[] { "KIRAN TRANSPORT", "MEERA COURIER" })
                 {
-                    Set(f, "txtPartyName", n); Set(f, "txtcontactno", "7000"); Set(f, "txtadd", "PUNE");
+                    Set(f, "txtPartyName", n); Set(f, "txtcontactno", "7000"); Set(f, "txtadd", "PUNE"); Set(f, "txtFieldValue1", "BLUE VAN");
                     Assert.Contains("saved", Click(f, "btnEdit"));
                 }
                 ClickCell(f, "PARTY NAME", "MEERA COURIER", "PARTY NAME");
                 Set(f, "txtcontactno", "7111");
                 Assert.Contains("updated", Click(f, "btnEdit"));
-                Assert.Equal("7111", Ui.Scalar("SELECT TContno FROM ThirdPartyMaster WHERE Tname='MEERA COURIER'"));
+                Assert.Equal("7111 BLUE VAN", Ui.Scalar("SELECT TContno+' '+Field1Value FROM ThirdPartyMaster WHERE Tname='MEERA COURIER'"));
                 ClickCell(f, "PARTY NAME", "MEERA COURIER", "PARTY NAME");
                 Key(Ui.Find<TextBox>(f, "txtadd"), Keys.Return);
                 Assert.Equal(new[] { "MEERA COURIER" }, Ui.Find<DataGridView>(f, "itemsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => Convert(r.Cells["PARTY NAME"].Value)));
