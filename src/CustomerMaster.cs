@@ -46,7 +46,8 @@ namespace MelraRia
         private MemoryStream ms;
         private byte[] photo_aray;
         /// <summary>
-        /// Set to 1 once a picture has been browsed; the update path then includes CustImg.
+        /// Set to 1 once a picture has been browsed. No save reads it: CustImg holds the fingerprint
+        /// template, so a browsed picture is only shown, as on the insert path.
         /// </summary>
         private int flag;
         string custid = "";
@@ -1932,8 +1933,8 @@ namespace MelraRia
                 openFileDialog1.Filter = "png|*.png|jpeg|*.jpg|bmp|*.bmp|all files|*.*";
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    // The picture is only shown here. Setting flag to 1 is what makes the next
-                    // update include CustImg.
+                    // The picture is only shown here; no save stores it, because CustImg holds the
+                    // fingerprint template.
                     pictureBox.Image = Image.FromFile(openFileDialog1.FileName);
                     flag = 1;
                 }
