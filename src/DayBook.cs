@@ -100,7 +100,7 @@ namespace MelraRia
                                 }
                                 else
                                 {
-                                    if (ddlat.SelectedText != "--Select--")
+                                    if (ddlan.Text != "--Select--" && ddlat.Text != "--Select--")
                                     {
                                         str = "Insert into DayBook(SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,TxnNo)values(N'" + ddlaccname.SelectedValue?.ToString() + "',N'" + ddlacctype.Text + "',N'" + SqlText(txtamount.Text.Trim()) + "',N'" + ddlPaymode.Text + "',N'" + SqlText(txtRemark.Text.Trim()) + "','Daybook',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + Fyearid + "','" + Userid + "','" + MaxTxnNo.ToString() + "')";
                                         objdal.dtTransaction.Rows.Add(str);
@@ -360,8 +360,7 @@ namespace MelraRia
         {
             try
             {
-                dt.Clear();
-                dt = objdal.GetDataTable("Select Distinct min(SubId) as SubId,subhead from SubHead WHERE Action='ON' group by Subhead ORDER BY subhead ASC");
+                DataTable dt = objdal.GetDataTable("Select Distinct min(SubId) as SubId,subhead from SubHead WHERE Action='ON' group by Subhead ORDER BY subhead ASC");
                 if (dt.Rows.Count > 0)
                 {
                     DataRow dr = dt.NewRow();

@@ -266,6 +266,33 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void DayBookCashDoubleEntryNeedsItsContraAccountWhichStaysListedAfterSaving()
+        {
+            Run(main =>
+            {
+                Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action) VALUES(7,N'DOUBLE RENT',N'PROFIT AND LOSS',N'Debit',GETDATE(),N'ON')");
+                string cash = Id("SubHead", "SubId", "INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action) VALUES(7,N'DOUBLE CASH BOX',N'PROFIT AND LOSS',N'Credit',GETDATE(),N'ON')");
+                Form f = Menu(main, "DayBook");
+                ComboBox an = Ui.Find<ComboBox>(f, "ddlan");
+                Ui.Find<ComboBox>(f, "ddlentrytype").SelectedItem = "Double Entry";
+                Ui.Find<ComboBox>(f, "ddlPaymode").SelectedItem = "By Cash";
+                Set(f, "ddlaccname", "DOUBLE RENT");
+                Ui.Find<ComboBox>(f, "ddlacctype").SelectedItem = "Debit";
+                Set(f, "txtamount", "275");
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnAddCust");
+                Assert.Contains(Ui.Messages, m => m.Contains("Select Account Details"));
+                Assert.Equal("0", Ui.Scalar("SELECT COUNT(*) FROM DayBook WHERE Amount=275"));
+                an.SelectedIndex = an.FindStringExact("DOUBLE CASH BOX");
+                Ui.Find<ComboBox>(f, "ddlat").SelectedItem = "Credit";
+                Ui.Click(f, "btnAddCust");
+                Assert.Equal("2|1", Ui.Scalar("SELECT CAST(COUNT(*) AS varchar(10))+'|'+CAST(SUM(CASE WHEN SubId=" + cash + " AND AccType='Credit' THEN 1 ELSE 0 END) AS varchar(10)) FROM DayBook WHERE Amount=275"));
+                Assert.NotEqual(-1, an.FindStringExact("DOUBLE CASH BOX"));
+                f.Close();
+            });
+        }
+
                 [Fact]
         public void EstimateIsEditedPrintedAndMovedToAnotherCustomer()
         {
