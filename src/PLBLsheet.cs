@@ -306,9 +306,13 @@ namespace MelraRia
                                         debitAmt = "0";
                                     }
 
-                                    // One row is added per processed head, before the values are
+                                    // Rows are added until row i exists with one blank row after it,
+                                    // also when heads before it were skipped, before the values are
                                     // written by index i.
-                                    dtLiabilities.Rows.Add(0, "", "", 0);
+                                    while (dtLiabilities.Rows.Count <= i + 1)
+                                    {
+                                        dtLiabilities.Rows.Add(0, "", "", 0);
+                                    }
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
 
@@ -373,7 +377,10 @@ namespace MelraRia
                                     {
                                         debitAmt = "0";
                                     }
-                                    dtAssets.Rows.Add(0, "", "", 0);
+                                    while (dtAssets.Rows.Count <= i + 1)
+                                    {
+                                        dtAssets.Rows.Add(0, "", "", 0);
+                                    }
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
                                         dtAssets.Rows[i]["Subhead"] = dtAssetHeads.Rows[i]["Subhead"];

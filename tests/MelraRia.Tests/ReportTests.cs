@@ -413,6 +413,32 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void BalanceSheetListsAHeadSortedAfterTwoHeadsWithNothingInTheRange()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PLBLsheet");
+                string fy = new DataAccessClass().FYearId;
+                // Heads under main heads 1 and 2 have entries only in the year before, head 3 in the range.
+                foreach (string[] h in new[] { new[] { "1", "15/11/2025" }, new[] { "2", "16/11/2025" }, new[] { "3", "05/12/2026" } })
+                {
+                    Ui.Exec("INSERT INTO MainHead(MainId,Mainhead) VALUES(9" + h[0] + ",N'AA" + h[0] + " HEADS')");
+                    foreach (string t in new[] { "Liability", "Assests" })
+                    {
+                        Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal) VALUES(9" + h[0] + ",N'BS " + t + " " + h[0] + "','Balancesheet','" + t + "',GETDATE(),'ON','0','0','0')");
+                        Ui.Exec("Insert into DayBook(SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,Flag) values((SELECT MAX(SubId) FROM SubHead),'Credit','6" + h[0] + "0','By Cash','Entry','Daybook',CONVERT(date,'" + h[1] + "',103),'" + fy + "','1','A')");
+                    }
+                }
+                Ui.Find<DateTimePicker>(f, "txtstartdt").Value = new DateTime(2026, 12, 1);
+                Ui.Find<DateTimePicker>(f, "txtenddt").Value = new DateTime(2026, 12, 10);
+                DataTable bs = Printed(() => Ui.Click(f, "btnPrint"), "ProfitLoss_BalanceSheetRpt.rpt").Tables.Cast<DataTable>().Single(t => t.Columns.Contains("Liability"));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Liability 3".Equals(r["AccountName"]) && 630.Equals(r["Liability"]));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Assests 3".Equals(r["Subhead"]) && 630.Equals(r["Assests"]));
+                f.Close();
+            });
+        }
+
         // A head's figure in the P&L: credit heads on the left (AccountName), debit heads on the right (Subhead).
         static int Figure(DataTable t, string head)
         {
