@@ -280,8 +280,10 @@ namespace MelraRia
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message, this.Text);
             }
         }
         private void txtCustomerName_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
