@@ -28,12 +28,14 @@ namespace MelraRia
         {
             try
             {
-                // Only ticking the box recalculates the bill. Clearing it leaves the current
-                // totals unchanged.
-                if (this.chbCessGst.Checked == true)
+                // Ticking or clearing the box recalculates the bill. The recalculation sets the
+                // cess amount only while the box is ticked, so clearing it first sets the amount
+                // to 0.
+                if (this.chbCessGst.Checked == false)
                 {
-                    cal();
+                    txtCessGst.Text = "0";
                 }
+                cal();
              
             }
             catch (Exception ex)

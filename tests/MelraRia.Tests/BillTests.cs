@@ -406,6 +406,30 @@ namespace MelraRia.Tests
             });
         }
 
+        // CESS 12% ticked and cleared again: the bill is back to its amount without cess, and no cess is saved.
+        [Fact]
+        public void ACessTickedAndClearedLeavesTheBillWithoutCess()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("CESS CLEAR TRADERS");
+                Data.Product("CESS CLEAR PEN", 50, 100);
+                var bill = Open<Bill>("GST BILL");
+                Ui.Find<ComboBox>(bill, "cbReportType").Text = "A5 HORIZONTAL CESS"; Application.DoEvents();
+                Fill(bill, "CESS CLEAR TRADERS", "CASH", "CESS CLEAR PEN", 1);
+                string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                var cess = Ui.Find<CheckBox>(bill, "chbCessGst");
+                cess.Checked = true; Application.DoEvents();
+                Assert.Equal("132", Ui.Find<Control>(bill, "lblFinalamt").Text);
+                cess.Checked = false; Application.DoEvents();
+                Assert.Equal("118", Ui.Find<Control>(bill, "lblFinalamt").Text);
+                Ui.Click(bill, "btnSaveOnly");
+                Close(bill);
+                Assert.Equal("118|0", Q("SELECT Finalbillamt FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'") + "|" + Q("SELECT CessGstAmt FROM Bill WHERE BillNo='" + no + "' AND Custid=" + cust + " AND Flag='A'"));
+            });
+        }
+
         // A voucher converted, GET DETAILS pressed (the lines are dropped) and the same voucher converted again: its line
         // comes back, and the save bills the voucher with that line.
         [Fact]
