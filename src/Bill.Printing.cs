@@ -380,11 +380,11 @@ namespace MelraRia
                     }
 
 
-                    if (cbReportType.Text != "LAUNDRY FORMAT" || cbReportType.Text != "NURSERY FORMAT" || cbReportType.Text != "AGROSHOP BILL FORMAT" || cbReportType.Text != "AGROSHOP BILL FORMAT")
+                    if (cbReportType.Text != "LAUNDRY FORMAT" && cbReportType.Text != "NURSERY FORMAT" && cbReportType.Text != "AGROSHOP BILL FORMAT" && cbReportType.Text != "AGROSHOP BILL FORMAT")
                     {
                         // Text4 in Section1 receives BillFlag as the copy caption. The cast
-                        // assumes every report loaded in this branch has a text object with that
-                        // name.
+                        // assumes every report loaded in this branch, other than the laundry,
+                        // nursery and agroshop layouts, has a text object with that name.
                         TextObject reportTextObject = (TextObject)rd.ReportDefinition.Sections["Section1"].ReportObjects["Text4"];
 
                         if (cbReportType.Text == "LABOUR BILL FORMAT")

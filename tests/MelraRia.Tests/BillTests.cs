@@ -430,6 +430,27 @@ namespace MelraRia.Tests
             });
         }
 
+        // The laundry layout has no copy caption: its printed bill is not given one.
+        [Fact]
+        public void ALaundryFormatBillPrintsWithoutTheCopyCaption()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("LAUNDRY CAPTION CLEANERS");
+                Data.Product("LAUNDRY SHIRT", 50, 20);
+                var bill = Open<Bill>("GST BILL");
+                Ui.Find<ComboBox>(bill, "cbReportType").Text = "LAUNDRY FORMAT"; Application.DoEvents();
+                Fill(bill, "LAUNDRY CAPTION CLEANERS", "CASH", "LAUNDRY SHIRT", 2);
+                Ui.Click(bill, "btnSaveOnly");
+                ReportViewer viewer = Application.OpenForms.OfType<ReportViewer>().Last();
+                var texts = Ui.All(viewer).OfType<ListBox>().Single().Items.Cast<object>().Select(Convert.ToString).ToList();
+                Close(bill);
+                Assert.Contains(texts, t => t.EndsWith("BillGenerateLaundry.rpt"));
+                Assert.DoesNotContain(texts, t => t.Contains("Text4"));
+            });
+        }
+
         // A voucher converted, GET DETAILS pressed (the lines are dropped) and the same voucher converted again: its line
         // comes back, and the save bills the voucher with that line.
         [Fact]
