@@ -296,9 +296,12 @@ namespace MelraRia
 
                                     // A fixed wholesale unit takes its pack size from the
                                     // product's BoxSize. The unit cell stays editable, but BoxSize
-                                    // and per-piece price are locked.
+                                    // and per-piece price are locked. The fixed unit (wholesale
+                                    // here, retail below) is the unit name the price choice
+                                    // further down matches.
                                     UNITSIZE = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["WholesaleUnit"]);
+                                    UomNameForddl = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = UNITSIZE;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
@@ -312,6 +315,7 @@ namespace MelraRia
 
                                     UNITSIZE = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["UOM"]);
+                                    UomIdForddl = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = UNITSIZE;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;

@@ -451,6 +451,40 @@ namespace MelraRia.Tests
             });
         }
 
+        // Unit calculation with the unit shown fixed to the retail unit, then to the wholesale unit: the line takes the
+        // product's price for that unit, not 0.
+        [Fact]
+        public void AFixedDisplayUnitGivesTheLineThePriceOfThatUnit()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("UNIT SOAP", 100, 25);
+                Ui.Exec("UPDATE ProductDtls SET WholesaleUnit=N'BOX',WholesalePrice=240,BoxSize=10 WHERE Itemname='UNIT SOAP'");
+                string calc = DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, unit = DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit = "True";
+                    foreach (string shown in new[] { "RetailUnit", "WholesaleUnit" })
+                    {
+                        DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit = shown;
+                        var bill = Open<Bill>("GST BILL");
+                        var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+                        Data.SetCell(g, 0, "ItemName", "UNIT SOAP");
+                        Data.SetCell(g, 0, "Qty", 1);
+                        string line = g["unit", 0].Value + "|" + Convert.ToDouble(g["Price", 0].Value);
+                        Close(bill);
+                        Assert.Equal(shown == "RetailUnit" ? "NOS|25" : "BOX|240", line);
+                    }
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit = calc;
+                    DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit = unit;
+                }
+            });
+        }
+
         // A voucher converted, GET DETAILS pressed (the lines are dropped) and the same voucher converted again: its line
         // comes back, and the save bills the voucher with that line.
         [Fact]
