@@ -445,6 +445,13 @@ namespace MelraRia
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             DataAccessLayer.DataAccessClass.RecordActivity();
+            // With an inactive financial year the constructor built no controls, so the shortcuts
+            // below have nothing to act on: Escape only closes the empty window.
+            if (pnlImage == null)
+            {
+                if (keyData == Keys.Escape) { Close(); }
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             if (keyData == Keys.F5)
             {
                 btnGenerateBill.PerformClick();

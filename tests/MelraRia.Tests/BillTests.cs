@@ -485,6 +485,32 @@ namespace MelraRia.Tests
             });
         }
 
+        // A past (inactive) financial year: the bill opens empty after its warning, and Escape closes it.
+        [Fact]
+        public void AnEmptyBillOfAnInactiveYearClosesOnEscape()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string active = DataAccessLayer.DataAccessClass._IsActive;
+                Bill bill = null;
+                try
+                {
+                    DataAccessLayer.DataAccessClass._IsActive = "False";
+                    bill = Open<Bill>("GST BILL");
+                    Assert.Contains(Ui.Messages, m => m.Contains("You can only view reports in"));
+                    var key = typeof(Bill).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    key.Invoke(bill, new object[] { new Message(), Keys.Escape });
+                    Assert.True(bill.IsDisposed);
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass._IsActive = active;
+                    if (bill != null && !bill.IsDisposed) bill.Close();
+                }
+            });
+        }
+
         // A voucher converted, GET DETAILS pressed (the lines are dropped) and the same voucher converted again: its line
         // comes back, and the save bills the voucher with that line.
         [Fact]
