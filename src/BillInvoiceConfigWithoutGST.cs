@@ -390,7 +390,7 @@ namespace MelraRia
                         // two mode strings are fixed literals, so neither can contain a quote.
                         Query = "Insert into BillConfigWithoutGST(BillNoIntial,BillNo,Transdate," +
                         "BankDetails,FyearID,UserID,ReduceStockValue,SaleProductDuplicate,BillFormat,OpeningBalance,PendingAmt,PrePendingAmt,BillDiscount,BillByProductOrBarcode,ShowDiscount,ShowUom,ShowHsnCode,ShowStock,ShowVoucherNoOnBill,Juridiction,Logo,QtyCalculation,UnitQtyCalculation,CalculationBySalePrice,PaymentSearch,BillType)" +
-                        "values('" + EscapeSqlText(txtBillPreStart.Text.Trim()) + "','" + EscapeSqlText(txtBillNo.Text.Trim()) + "',convert(date,'" + DateTime.Now.ToString() + "',103)," +
+                        "values('" + EscapeSqlText(txtBillPreStart.Text.Trim()) + "','" + EscapeSqlText(txtBillNo.Text.Trim()) + "',convert(date,'" + DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)," +
                         "'" + bankdetails + "','" + FYearId + "','" + UserId + "','" + ReduceStock + "','" + SaleDuplicateProduct + "','" + EscapeSqlText(cbReportType.Text) + "'," +
                         "'" + openingbal + "','" + pendingbal + "','" + prependingbal + "','" + billdiscount + "','"
                         + BillByProductOrBarcode + "','" + ShowDiscount + "','" + ShowUom + "','" + ShowHsnCode + "','" + ShowStock + "','" + ShowVoucherNo + "','" + juridiction + "','" + logo + "','" + QtyCalculation + "','" + UnitQtyCalculation + "','" + CalculationBySalePrice + "','" + PaymentSearch + "','"+EscapeSqlText(cbBillTYpe.Text)+"')";

@@ -62,6 +62,42 @@ namespace MelraRia.Tests
             });
         }
 
+        // The save dates go to SQL day first whatever the workstation's culture: under a Thai
+        // one (Buddhist years) or a month-first one they were stored wrong or refused.
+        [Fact]
+        public void BillSettingsAndRatesSavedUnderAnotherCultureKeepTodaysDate()
+        {
+            OwnDb(() =>
+            {
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                try
+                {
+                    Ui.Exec("DELETE FROM BillConfig; DELETE FROM BillConfigWithoutGST");
+                    var f = Open<BillInvoiceConfig>();
+                    Ui.Find<TextBox>(f, "txtBillPreStart").Text = "TH/";
+                    Ui.Find<TextBox>(f, "txtBillNo").Text = "1";
+                    Assert.Contains("Details added successfully!", Click(f, "btnEdit"));
+                    Ui.Find<ComboBox>(f, "cbSetting").Text = "PRODUCT RATE CONFIG";
+                    Ui.Find<ComboBox>(f, "cbCustomerType").Text = "REGULAR";
+                    Ui.Find<ComboBox>(f, "cbRateIncDec").Text = "INCREMENT IN %";
+                    Ui.Find<TextBox>(f, "txtRate").Text = "5";
+                    Assert.Contains("Details added successfully!", Click(f, "btnEdit"));
+                    DataGridView g = Ui.Find<DataGridView>(f, "itemsDataGridView");
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Ui.Find<TextBox>(f, "txtRate").Text = "6";
+                    Assert.Contains("Record updated successfully", Click(f, "btnEdit"));
+                    f.Close();
+                    var n = Open<BillInvoiceConfigWithoutGST>();
+                    Ui.Find<TextBox>(n, "txtBillPreStart").Text = "NG/";
+                    Assert.Contains("Details added successfully!", Click(n, "btnEdit"));
+                    n.Close();
+                }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                Assert.Equal("1|1|2", Ui.Scalar("SELECT (SELECT CAST(COUNT(*) AS varchar) FROM BillConfig WHERE CAST(Transdate AS date)=CAST(GETDATE() AS date))+'|'+(SELECT CAST(COUNT(*) AS varchar) FROM BillConfigWithoutGST WHERE CAST(Transdate AS date)=CAST(GETDATE() AS date))+'|'+(SELECT CAST(COUNT(*) AS varchar) FROM CustomerTypeRate WHERE CAST(TransDt AS date)=CAST(GETDATE() AS date))"));
+            });
+        }
+
         [Fact]
         public void PurchaseConfigSavesAndShowsItsSettingsAgain()
         {
