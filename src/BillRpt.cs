@@ -800,10 +800,10 @@ namespace MelraRia
                             query = query + " where   CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A'" +
                                    " " + ActiveYear + " AND PaymentMode='CREDIT'  ";
                         }
-                        else if (cbSearchCriteria.Text == "DATE AND NEFT/IMPS")
+                        else if (cbSearchCriteria.Text == "DATE AND NEFT/IMPS" || cbSearchCriteria.Text == "DATE AND BANK")
                         {
                             query = query + "  where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' " +
-                                   " " + ActiveYear + " AND PaymentMode='DATE AND NEFT/IMPS'  ";
+                                   " " + ActiveYear + " AND PaymentMode='BANK'  ";
                         }
 
                         // ORDER BY goes last, after the year and payment-mode filters.
@@ -1334,12 +1334,12 @@ namespace MelraRia
                         {
                             if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                             {
-                                query = "   inner join BillDtls bd on bd.Billno=b.Billno  inner join UserMaster um on bd.UserId=um.Userid " +
+                                query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid  inner join UserMaster um on bd.UserId=um.Userid " +
                        "where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' and um.Username=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "'  " + ActiveYearForDtls + "  ";
                             }
                             else
                             {
-                                query = "   inner join BillDtls bd on bd.Billno=b.Billno  inner join UserMaster um on bd.UserId=um.Userid " +
+                                query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid  inner join UserMaster um on bd.UserId=um.Userid " +
                                            "where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' " + ActiveYearForDtls + "  ";
                             }
                         }
@@ -1380,11 +1380,11 @@ namespace MelraRia
                         {
                             if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                             {
-                                query = "   inner join BillDtls bd on bd.Billno=b.Billno inner join UserMaster um on bd.UserId=um.Userid where b.flag='A' and um.Username=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + "  ";
+                                query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid inner join UserMaster um on bd.UserId=um.Userid where b.flag='A' and um.Username=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + "  ";
                             }
                             else
                             {
-                                query = "   inner join BillDtls bd on bd.Billno=b.Billno inner join UserMaster um on bd.UserId=um.Userid where b.flag='A' " + ActiveYearForDtls + "  ";
+                                query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid inner join UserMaster um on bd.UserId=um.Userid where b.flag='A' " + ActiveYearForDtls + "  ";
                             }
                         }
                         else if (cbSearchCriteria.Text == "DATE AND CASH")
@@ -1396,9 +1396,9 @@ namespace MelraRia
                             query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' AND PaymentMode='CHEQUE' " + ActiveYearForDtls + "  ";
                         }
 
-                        else if (cbSearchCriteria.Text == "DATE AND NEFT/IMPS")
+                        else if (cbSearchCriteria.Text == "DATE AND NEFT/IMPS" || cbSearchCriteria.Text == "DATE AND BANK")
                         {
-                            query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' AND PaymentMode='NEFT/IMPS' " + ActiveYearForDtls + "  ";
+                            query = "SELECT * FROM Bill b inner join BillDtls bd on bd.Billno=b.Billno inner join CustomerMaster ci on ci.Custid=b.Custid where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' AND PaymentMode='BANK' " + ActiveYearForDtls + "  ";
                         }
                         else if (cbSearchCriteria.Text == "DATE AND CARD PAYMENT")
                         {

@@ -110,6 +110,41 @@ namespace MelraRia.Tests
             });
         }
 
+        // A bill paid by bank (NEFT/IMPS) is what the DATE AND BANK prints hold; the user criteria
+        // print their bills' details.
+        [Fact]
+        public void BillReportPrintsBankBillsAndTheDetailsOfAUsersBills()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                if (Ui.Scalar("SELECT COUNT(*) FROM SubHead WHERE MainId=7 AND Action='ON'") == "0")
+                    Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action) VALUES(7,N'REPORT BANK',N'BANK ACCOUNT','Debit',GETDATE(),'ON')");
+                Data.Customer("BANK CLIENT");
+                Data.Product("BANK SOAP", 30, 100);
+                string no = Data.SaveGstBill("BANK CLIENT", "BANK SOAP", 1, "BANK", "118");
+                Assert.Equal("BANK|118", Ui.Scalar("SELECT PaymentMode+'|'+CAST(Finalbillamt AS varchar) FROM Bill WHERE BillNo=N'" + no + "'"));
+                Close<ReportViewer>();
+                string today = DateTime.Today.ToString("dd/MM/yyyy");
+                Form f = Open("BillRpt", "DATE AND BANK");
+                ReportData.Range(f, today, today);
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { no }, Col(Grid(f), "BILL NO"));
+                Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btnPrint"), "BillReport.rpt").Tables["Bill"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
+                Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
+                f.Close();
+                f = Open("BillRpt", "DATE AND USER NAME");
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "admin";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(2, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Count);
+                Ui.Find<ComboBox>(f, "cbSearchCriteria").Text = "USER";
+                Ui.Click(f, "btnGenerateReport");
+                string[] printed = Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()).ToArray();
+                Assert.Equal(new[] { true, true, false }, new[] { B[0], B[1], B[2] }.Select(b => printed.Contains(b)));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void NonGstBillReportAndLedgerList()
         {
