@@ -491,7 +491,7 @@ namespace MelraRia
             lblTotalAmtCheque.Text = chequeTotal;
 
             string StrQuerySum6 = "select sum(FinalBillAmt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
-            StrQuerySum6 = StrQuerySum6 + whereCon + " AND (b.PaymentMode='NEFT/IMPS' OR  b.PaymentMode='PARTIAL PAYMENT')";
+            StrQuerySum6 = StrQuerySum6 + whereCon + " AND (b.PaymentMode='BANK' OR  b.PaymentMode='PARTIAL PAYMENT')";
             var neftImpsTotal = objCu.getvalue(StrQuerySum6);
             if (neftImpsTotal == "") neftImpsTotal = "0";
             lblTotalAmtNEFT_IMPS.Text = neftImpsTotal;

@@ -110,8 +110,8 @@ namespace MelraRia.Tests
             });
         }
 
-        // A bill paid by bank (NEFT/IMPS) is what the DATE AND BANK prints hold; the user criteria
-        // print their bills' details.
+        // A bill paid by bank (NEFT/IMPS) is what the DATE AND BANK prints and the NEFT/IMPS total
+        // hold; the user criteria print their bills' details.
         [Fact]
         public void BillReportPrintsBankBillsAndTheDetailsOfAUsersBills()
         {
@@ -130,6 +130,7 @@ namespace MelraRia.Tests
                 ReportData.Range(f, today, today);
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal(new[] { no }, Col(Grid(f), "BILL NO"));
+                Assert.Equal("118", Text(f, "lblTotalAmtNEFT_IMPS"));
                 Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btnPrint"), "BillReport.rpt").Tables["Bill"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
                 Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
                 f.Close();
