@@ -237,6 +237,10 @@ namespace MelraRia
                     {
                         reportPath = Path.Combine(path, "Report\\BillGenerateFurtilizer.rpt");
                     }
+                    else if (cbReportType.Text == "AUTOMOBILE BILL FORMAT")
+                    {
+                        reportPath = Path.Combine(path, "Report\\BillGenerateStandardForValravex.rpt");
+                    }
                     else if (cbReportType.Text == "TRANSPORT FORMAT ORCHID")
                     {
                         reportPath = Path.Combine(path, "Report\\TransportBillFormatForOrchid.rpt");

@@ -176,6 +176,10 @@ namespace MelraRia
                     {
                         reportPath = System.IO.Path.Combine(strStartupPath, "Report\\BillGenerateFurtilizer.rpt");
                     }
+                    else if (cbReportType.Text == "AUTOMOBILE BILL FORMAT")
+                    {
+                        reportPath = System.IO.Path.Combine(strStartupPath, "Report\\BillGenerateStandardForValravex.rpt");
+                    }
                     else if (cbReportType.Text == "TRANSPORT FORMAT DALDEVEL")
                     {
                         reportPath = System.IO.Path.Combine(strStartupPath, "Report\\TransportBillFormatForDaldevel.rpt");

@@ -211,5 +211,31 @@ namespace MelraRia.Tests
                 Assert.Equal(Math.Round(before * 0.9, MidpointRounding.AwayFromZero).ToString(), Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
             });
         }
+
+        [Fact]
+        public void ABillReprintedInTheAutomobileFormatOpensTheAutomobileReportOnBothEditScreens()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("AUTO CUSTOMER");
+                Data.Product("AUTO FILTER", 100, 10);
+                string bill = Data.SaveGstBill("AUTO CUSTOMER", "AUTO FILTER", 1, "CREDIT");
+                foreach (bool marble in new[] { false, true })
+                {
+                    foreach (var v in Application.OpenForms.OfType<ReportViewer>().ToList()) v.Close();
+                    Ui.Messages.Clear();
+                    Form f = Find(bill, marble);
+                    Ui.Find<ComboBox>(f, "cbReportType").Text = "AUTOMOBILE BILL FORMAT";
+                    f.GetType().GetMethod("PrintShowBill").Invoke(f, null);
+                    ReportViewer viewer = Application.OpenForms.OfType<ReportViewer>().LastOrDefault();
+                    f.Close();
+                    Assert.True(viewer != null, "no report viewer opened: " + string.Join(" | ", Ui.Messages));
+                    var doc = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Ui.All(viewer).OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>().Single().ReportSource;
+                    viewer.Close();
+                    Assert.EndsWith("BillGenerateStandardForValravex.rpt", doc.FileName.Replace('\\', '/'));
+                }
+            });
+        }
     }
 }
