@@ -314,7 +314,7 @@ public partial class BillEdit : Form
 			{
 				dtpBilldate.Text = Billdate;
 			}
-			txtDestination.Text = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["VehicleName"].Value);
+			vehicleName = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["VehicleName"].Value);
 			if (cbBillType.Text == "CHEQUE" || cbBillType.Text == "BANK")
 			{
 				string subid = Convert.ToString(dataGridViewBillDetails.Rows[e.RowIndex].Cells["Subid"].Value);

@@ -131,7 +131,7 @@ namespace MelraRia
               "',BuyerOrderNo='" + EscapeSqlText(txtOrderNo.Text.Trim()) + "',OrderDate=convert(date,'" + dtpOrderDate.Text + "',103),DispatchedThrough='" + EscapeSqlText(txtDispatchThrough.Text) + "',PaymentTerms='" + EscapeSqlText(txtPaymentTerms.Text) + "'," +
               "Destination='" + EscapeSqlText(txtDestination.Text) + "',CalculationFieldValue='" + EscapeSqlText(txtCalculationField.Text) + "',TotalBillGstSlab='" + EscapeSqlText(cbBillGstPer.Text) + "',TotalBillGstAmt='" + EscapeSqlText(txtBillGstAmt.Text) + "'" +
 
-               ",PaymentMode='" + EscapeSqlText(cbBillType.Text.Trim()) + "',VehicleName='" + EscapeSqlText(txtDestination.Text) + "',Remark=N'" + EscapeSqlText(txtDynamicRemark?.Text ?? string.Empty) + "',BillDate=Convert(DATETIME,'" + dtpBilldate.Text + "',103),SubId='" + subId + "' where Billid='" + BillId + "' AND FYearId='" + FYearId + "'";
+               ",PaymentMode='" + EscapeSqlText(cbBillType.Text.Trim()) + "',VehicleName='" + EscapeSqlText(vehicleName) + "',Remark=N'" + EscapeSqlText(txtDynamicRemark?.Text ?? string.Empty) + "',BillDate=Convert(DATETIME,'" + dtpBilldate.Text + "',103),SubId='" + subId + "' where Billid='" + BillId + "' AND FYearId='" + FYearId + "'";
                 objdal.dtTransaction.Rows.Add(str);
 
                 var billItemsForReconciliation = StockReconciliationHelper.MergeItems(new string[][] {

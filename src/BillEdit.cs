@@ -68,6 +68,7 @@ namespace MelraRia
         string ItemRateGstCalculation = "";
         string CustType = "";
         string Billdate = "";
+        string vehicleName = "";
         string PaymentModeBE = "";
         public string enddate = "";
 

@@ -237,5 +237,23 @@ namespace MelraRia.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ABillOpenedForEditingShowsAndKeepsItsDestinationAndItsVehicleName()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("DESTINATION CUSTOMER");
+                Data.Product("DESTINATION BOX", 100, 10);
+                string bill = Data.SaveGstBill("DESTINATION CUSTOMER", "DESTINATION BOX", 1, "CREDIT");
+                Ui.Exec("UPDATE Bill SET Destination='PUNE',VehicleName='TATA ACE' WHERE BillNo='" + bill + "'");
+                Form f = Find(bill, false);
+                Assert.Equal("PUNE", Ui.Find<TextBox>(f, "txtDestination").Text);
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal("PUNE|TATA ACE", Ui.Scalar("SELECT Destination FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'") + "|" + Ui.Scalar("SELECT VehicleName FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+            });
+        }
     }
 }
