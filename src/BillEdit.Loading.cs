@@ -162,6 +162,19 @@ namespace MelraRia
                 txtFieldValue6.Text = Convert.ToString(dtBill.Rows[0]["Field6Value"]);
                 ItemRateGstCalculation = Convert.ToString(dtBill.Rows[0]["ItemRateGstCalculation"]);
                 txtDisPercent.Text = Convert.ToString(dtBill.Rows[0]["DiscountSlab"]);
+                txtOrderNo.Text = Convert.ToString(dtBill.Rows[0]["BuyerOrderNo"]);
+                dtpOrderDate.Text = Convert.ToString(dtBill.Rows[0]["OrderDate"]);
+                txtDispatchThrough.Text = Convert.ToString(dtBill.Rows[0]["DispatchedThrough"]);
+                txtPaymentTerms.Text = Convert.ToString(dtBill.Rows[0]["PaymentTerms"]);
+                txtDestination.Text = Convert.ToString(dtBill.Rows[0]["Destination"]);
+                vehicleName = Convert.ToString(dtBill.Rows[0]["VehicleName"]);
+                cbBillGstPer.Text = Convert.ToString(dtBill.Rows[0]["TotalBillGstSlab"]);
+                txtBillGstAmt.Text = Convert.ToString(dtBill.Rows[0]["TotalBillGstAmt"]);
+                dtpBilldate.Text = Convert.ToString(dtBill.Rows[0]["Billdate"]);
+                if ((cbBillType.Text == "CHEQUE" || cbBillType.Text == "BANK") && !string.IsNullOrEmpty(Convert.ToString(dtBill.Rows[0]["Subid"])))
+                {
+                    ddlan.SelectedValue = Convert.ToString(dtBill.Rows[0]["Subid"]);
+                }
                 BillId = Convert.ToString(dtBill.Rows[0]["Billid"]);
                 // BILL EDIT ADD EXTRA FIELDS END
                 billNo = InvoiceNo;

@@ -255,5 +255,27 @@ namespace MelraRia.Tests
                 Assert.Equal("PUNE|TATA ACE", Ui.Scalar("SELECT Destination FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'") + "|" + Ui.Scalar("SELECT VehicleName FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
             });
         }
+            [Fact]
+        public void ABillOpenedFromTheBillReportKeepsItsDateAndTransportDetailsOnUpdate()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("REPORT EDIT CUSTOMER");
+                Data.Product("REPORT EDIT BOX", 100, 10);
+                string bill = Data.SaveGstBill("REPORT EDIT CUSTOMER", "REPORT EDIT BOX", 1, "CREDIT");
+                Ui.Exec("UPDATE Bill SET Destination='PUNE',VehicleName='TATA ACE',BuyerOrderNo='PO1',PaymentTerms='30 DAYS',DispatchedThrough='ROAD',Billdate=DATEADD(day,-1,Billdate) WHERE BillNo='" + bill + "'");
+                string q = "SELECT Destination+'|'+VehicleName+'|'+BuyerOrderNo+'|'+PaymentTerms+'|'+DispatchedThrough+'|'+CONVERT(varchar(10),Billdate,103) FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'";
+                string before = Ui.Scalar(q);
+                // The bill report's BILL link opens the screen this way.
+                BillEdit.BillEditFlag = "True";
+                BillEdit.InvoiceNo = bill;
+                BillEdit.CustomerId = Convert.ToInt32(cust);
+                Form f = new BillEdit(); f.Show(); Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                Assert.Equal(before, Ui.Scalar(q));
+            });
+        }
     }
 }
