@@ -7,11 +7,13 @@ using static MelraRia.WindowLayout;
 namespace MelraRia
 {
     // Takes any date text of the current culture, as .NET's DateTimePicker does (Mono's wants its display format).
+    // Gives its date in its custom format also before it is first shown (in a hidden panel), where the base control
+    // gives empty text, so a date loaded into it is saved back as loaded.
     internal class DatePicker : DateTimePicker
     {
         public override string Text
         {
-            get { return base.Text; }
+            get { return IsHandleCreated || Format != DateTimePickerFormat.Custom ? base.Text : Value.ToString(CustomFormat); }
             set
             {
                 DateTime d;

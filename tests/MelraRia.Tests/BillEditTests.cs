@@ -255,6 +255,25 @@ namespace MelraRia.Tests
                 Assert.Equal("PUNE|TATA ACE", Ui.Scalar("SELECT Destination FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'") + "|" + Ui.Scalar("SELECT VehicleName FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
             });
         }
+        [Fact]
+        public void AnUpdatedBillKeepsItsOrderDateOnBothEditScreens()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("ORDER DATE CUSTOMER");
+                Data.Product("ORDER DATE PAD", 100, 10);
+                foreach (bool marble in new[] { false, true })
+                {
+                    string bill = Data.SaveGstBill("ORDER DATE CUSTOMER", "ORDER DATE PAD", 1, "CREDIT", null, marble);
+                    Ui.Exec("UPDATE Bill SET OrderDate=CONVERT(date,'15/03/2024',103) WHERE BillNo='" + bill + "' AND Flag='A'");
+                    Form f = Find(bill, marble);
+                    Ui.Click(f, "btnUpdate");
+                    f.Close();
+                    Assert.Equal("15/03/2024", Ui.Scalar("SELECT CONVERT(varchar(10),OrderDate,103) FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'"));
+                }
+            });
+        }
             [Fact]
         public void ABillOpenedFromTheBillReportKeepsItsDateAndTransportDetailsOnUpdate()
         {
