@@ -332,9 +332,9 @@ namespace MelraRia
                             // Price, discount percent and discount are filled only when the cell
                             // is still null. Re-entering an item therefore keeps the price and
                             // discounts already on the line.
-                            if (dataGridViewBillGeneration["price", e.RowIndex].Value == null)
+                            if (dataGridViewBillGeneration["Price", e.RowIndex].Value == null)
                             {
-                                dataGridViewBillGeneration["price", e.RowIndex].Value = rate;
+                                dataGridViewBillGeneration["Price", e.RowIndex].Value = rate;
                             }
                             if (dataGridViewBillGeneration["CellDisPercent", e.RowIndex].Value == null)
                             {
@@ -374,8 +374,8 @@ namespace MelraRia
                                 dataGridViewBillGeneration["Discount", e.RowIndex].Value = 0;
                             }
                             dataGridViewBillGeneration["GSTrate", e.RowIndex].Value = gstrate;
-                            double itemTotal = Convert.ToDouble(dataGridViewBillGeneration["price", e.RowIndex].Value);
-                            if (itemTotal != 0 && dataGridViewBillGeneration["price", e.RowIndex].Value.ToString() != string.Empty)
+                            double itemTotal = Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value);
+                            if (itemTotal != 0 && dataGridViewBillGeneration["Price", e.RowIndex].Value.ToString() != string.Empty)
                             {
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Convert.ToDouble(dataGridViewBillGeneration["Total", e.RowIndex].Value) - Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value), 2);
                             }
@@ -442,7 +442,7 @@ namespace MelraRia
                         ItemRateGstCalculation = t;
                     }
 
-                    total = Convert.ToDouble(dataGridViewBillGeneration["price", e.RowIndex].Value);
+                    total = Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value);
 
                     // Any value other than "IncludedGst" is treated as exclusive and has the tax
                     // stripped from the price.
@@ -473,7 +473,7 @@ namespace MelraRia
                             // done.
                             EditableAmtFlag = "True";
                             if (Convert.ToString(dataGridViewBillGeneration["ItemName", e.RowIndex].Value) != string.Empty
-                                && Convert.ToString(dataGridViewBillGeneration["price", e.RowIndex].Value) != string.Empty
+                                && Convert.ToString(dataGridViewBillGeneration["Price", e.RowIndex].Value) != string.Empty
                                 && dataGridViewBillGeneration["Total", e.RowIndex].Value != null
                                 && dataGridViewBillGeneration["GSTrate", e.RowIndex].Value != null
                                 && dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value != null
@@ -511,7 +511,7 @@ namespace MelraRia
                                 // empty Qty the price cell is left as it is.
                                 if (qty != 0)
                                 {
-                                    dataGridViewBillGeneration["price", e.RowIndex].Value = Math.Round(grossAmt / qty, 2);
+                                    dataGridViewBillGeneration["Price", e.RowIndex].Value = Math.Round(grossAmt / qty, 2);
                                 }
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = Math.Round(Taxable_amt, 2);
                             }

@@ -139,6 +139,32 @@ namespace MelraRia.Tests
             });
         }
 
+        // A product entered in a new line of a bill opened for editing takes its price on both edit screens.
+        [Fact]
+        public void AProductEnteredInANewLineOfAnEditedBillTakesItsPrice()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("NEW LINE CUSTOMER");
+                Data.Product("NEW LINE PAD", 100, 10);
+                Data.Product("NEW LINE INK", 100, 118);
+                string bill = Data.SaveGstBill("NEW LINE CUSTOMER", "NEW LINE PAD", 1, "CREDIT");
+                string prices = "";
+                foreach (bool marble in new[] { false, true })
+                {
+                    Form f = Find(bill, marble);
+                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                    Data.SetCell(g, 1, "ItemName", "NEW LINE INK");
+                    Data.SetCell(g, 1, "Qty", 1);
+                    prices += "|" + g["Price", 1].Value;
+                    f.Close();
+                }
+                // The bill edit line keeps the product's price as the GST bill does; the marble one takes it without its GST.
+                Assert.Equal("|118|100", prices);
+            });
+        }
+
         [Fact]
         public void EnterAfterABillNoTypedInTheSearchBoxListsTheBillAndTheBoxTakesTheNextSearch()
         {
