@@ -115,6 +115,7 @@ namespace MelraRia
                                 {
                                     unitBoxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["WholesaleUnit"]);
+                                    wholesale_uom = UOM; // the fixed unit (wholesale here, retail below) is the name the price choice below matches
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
@@ -126,6 +127,7 @@ namespace MelraRia
                                 {
                                     unitBoxSize = Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = Convert.ToString(dt.Rows[0]["UOM"]);
+                                    ItemUOM = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = unitBoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;

@@ -123,6 +123,7 @@ namespace MelraRia
                                 {
                                     BoxSize = System.Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = System.Convert.ToString(dt.Rows[0]["WholesaleUnit"]);
+                                    WUnit = UOM; // the fixed unit (wholesale here, retail below) is the name the price match below looks for
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
@@ -138,6 +139,7 @@ namespace MelraRia
                                 {
                                     BoxSize = System.Convert.ToDouble(dt.Rows[0]["BoxSize"]);
                                     UOM = System.Convert.ToString(dt.Rows[0]["UOM"]);
+                                    UploadUOM = UOM;
                                     dataGridViewBillGeneration["unit", e.RowIndex].ReadOnly = false;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].Value = BoxSize;
                                     dataGridViewBillGeneration["BoxSize", e.RowIndex].ReadOnly = true;
@@ -193,7 +195,8 @@ namespace MelraRia
                                 {
                                     // In unit mode the price comes from WholesalePrice or
                                     // PricePerUnit only if UOM matches one of the units found in
-                                    // Unitmaster. If it matches neither, mrp stays 0.
+                                    // Unitmaster or the fixed display unit. If it matches neither,
+                                    // mrp stays 0.
                                     if (UOM == WUnit)
                                     {
                                         mrp = System.Math.Round(System.Convert.ToDouble(dt.Rows[0]["WholesalePrice"]), 2);

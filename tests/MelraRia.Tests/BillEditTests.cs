@@ -165,6 +165,46 @@ namespace MelraRia.Tests
             });
         }
 
+        // Unit calculation with the unit shown fixed to the retail unit, then to the wholesale unit: a product entered in a
+        // new line of a bill opened for editing takes its price for that unit, not 0, on both edit screens.
+        [Fact]
+        public void AFixedDisplayUnitGivesANewLineThePriceOfThatUnitOnBothEditScreens()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("FIXED UNIT CUSTOMER");
+                Data.Product("FIXED UNIT PAD", 100, 10);
+                Data.Product("FIXED UNIT SOAP", 100, 118);
+                Ui.Exec("UPDATE ProductDtls SET WholesaleUnit=N'BOX',WholesalePrice=1180,BoxSize=10,PerPcsPrice=118 WHERE Itemname='FIXED UNIT SOAP'");
+                string bill = Data.SaveGstBill("FIXED UNIT CUSTOMER", "FIXED UNIT PAD", 1, "CREDIT");
+                string calc = DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, unit = DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit;
+                string lines = "";
+                try
+                {
+                    DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit = "True";
+                    foreach (bool marble in new[] { false, true })
+                        foreach (string shown in new[] { "RetailUnit", "WholesaleUnit" })
+                        {
+                            DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit = shown;
+                            Form f = Find(bill, marble);
+                            var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                            Data.SetCell(g, 1, "ItemName", "FIXED UNIT SOAP");
+                            Data.SetCell(g, 1, "Qty", 1);
+                            lines += " " + g["unit", 1].Value + "|" + g["Price", 1].Value;
+                            f.Close();
+                        }
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit = calc;
+                    DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit = unit;
+                }
+                // Bill edit keeps the product's price; marble bill edit takes it without its GST.
+                Assert.Equal(" NOS|118 BOX|1180 NOS|100 BOX|1000", lines);
+            });
+        }
+
         [Fact]
         public void EnterAfterABillNoTypedInTheSearchBoxListsTheBillAndTheBoxTakesTheNextSearch()
         {
