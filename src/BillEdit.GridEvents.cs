@@ -58,7 +58,7 @@ namespace MelraRia
                         // Only active products (flag 'A') are matched, using the typed name with
                         // its leading spaces removed. The N prefix keeps Unicode item names
                         // intact.
-                        dt = objdal.GetDataTable("select Itemname ,ItemDesc, HSN as HSNcode, " + PriceCalculation + " as PricePerUnit, " + stockValue + ", UOM as UOM,WholesaleUnit,GST as GSTrate,MinQty,ISNULL(MinDiscount,0)as MinDiscount,ISNULL(MaxDiscount,0)as MaxDiscount,ISNULL(MinPrice,0)as MinPrice,ISNULL(MaxPrice,0) as MaxPrice,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,PerPcsPrice,ISNULL( WholesalePrice,0) as WholesalePrice from ProductDtls  where Itemname=N'" + EscapeSqlLiteral(productsearch.TrimStart()) + "' and flag='A'");
+                        dt = objdal.GetDataTable("select Itemname ,ItemDesc, HSN as HSNcode, " + PriceCalculation + " as PricePerUnit, " + stockValue + ", UOM as UOM,WholesaleUnit,GST as GSTrate,MinQty,ISNULL(MinDiscount,0)as MinDiscount,ISNULL(MaxDiscount,0)as MaxDiscount,ISNULL(MinPrice,0)as MinPrice,ISNULL(MaxPrice,0) as MaxPrice,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,ISNULL(PerPcsPrice,0) AS PerPcsPrice,ISNULL( WholesalePrice,0) as WholesalePrice from ProductDtls  where Itemname=N'" + EscapeSqlLiteral(productsearch.TrimStart()) + "' and flag='A'");
                         if (dt.Rows.Count > 0)
                         {
                             productname = dt.Rows[0]["Itemname"].ToString();

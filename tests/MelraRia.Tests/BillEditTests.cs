@@ -176,7 +176,8 @@ namespace MelraRia.Tests
                 Data.Customer("FIXED UNIT CUSTOMER");
                 Data.Product("FIXED UNIT PAD", 100, 10);
                 Data.Product("FIXED UNIT SOAP", 100, 118);
-                Ui.Exec("UPDATE ProductDtls SET WholesaleUnit=N'BOX',WholesalePrice=1180,BoxSize=10,PerPcsPrice=118 WHERE Itemname='FIXED UNIT SOAP'");
+                // No per-piece price, as the product master saves a product.
+                Ui.Exec("UPDATE ProductDtls SET WholesaleUnit=N'BOX',WholesalePrice=1180,BoxSize=10 WHERE Itemname='FIXED UNIT SOAP'");
                 string bill = Data.SaveGstBill("FIXED UNIT CUSTOMER", "FIXED UNIT PAD", 1, "CREDIT");
                 string calc = DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, unit = DataAccessLayer.DataAccessClass.OnlyDisplayWholesaleUnit;
                 string lines = "";
