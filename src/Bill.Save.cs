@@ -164,8 +164,7 @@ namespace MelraRia
                         if (dt.Rows.Count > 0)
                         {
                             existingServiceId = "Select ISNULL(ServiceId,0) from ServiceMaster where ServiceName=@servicename and FyearId='" + FYearId + "' and userid='" + UserId + "'";
-                            DataTable dtServiceId = objdal.GetDataTable(existingServiceId, "@servicename", servicename);
-                            existingServiceId = dtServiceId.Rows.Count > 0 ? Convert.ToString(dtServiceId.Rows[0][0]) : "";
+                            existingServiceId = objCU.getvalue(existingServiceId, "@servicename", servicename);
                             str = "Insert into ServiceDtls(SdId,BillNo,ServiceId " + mechName + ",Total,Userid,FyearId)values('" + serdtlid + "',@billno,'" + existingServiceId + "' " + MechNamevalue + " ,'" + serviceAmount + "','" + UserId + "','" + FYearId + "')";
                             objdal.dtTransaction.Rows.Add(str, new object[] { "@billno", cmbBillno.Text });
                             serdtlid++;
@@ -186,8 +185,7 @@ namespace MelraRia
                 {
                     objdal.InsertUpdateDeleteData("Insert into CustomerMaster(Custname,Contno,Transdate,Userid,Custadd,Gstinnumber)values(@custname,@contno,convert(date,'" + DateTime.Now.ToString() + "',103),'" + UserId + "',@custadd,@gstin)",
                         "@custname", cbCustName.Text.Trim(), "@contno", txtContactNo.Text, "@custadd", txtAddress.Text, "@gstin", txtGstin.Text);
-                    DataTable dtNewCust = objdal.GetDataTable("select CustId from CustomerMaster where Custname=@custname ", "@custname", cbCustName.Text.Trim());
-                    string newCustId = dtNewCust.Rows.Count > 0 ? Convert.ToString(dtNewCust.Rows[0][0]) : "";
+                    string newCustId = objCU.getvalue("select CustId from CustomerMaster where Custname=@custname ", "@custname", cbCustName.Text.Trim());
                     objdal.InsertUpdateDeleteData("Insert into CustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + newCustId + "','" + txtOpeningBal.Text + "','" + txtAdvance.Text + "','" + FYearId + "','" + UserId + "')");
                     objdal.InsertUpdateDeleteData("Insert into NonGSTCustomerOpening(CustId,OpeningBal,Advance,FYearId,UserId)values('" + newCustId + "','0','0','" + FYearId + "','" + UserId + "')");
 
@@ -209,7 +207,7 @@ namespace MelraRia
                                 if (dt.Rows.Count > 0)
                                 {
                                     string productIdQuery = "SELECT Id FROM ProductDtls WHERE Itemname=@itemname and flag='A'";
-                                    productId = Convert.ToInt32(objdal.GetDataTable(productIdQuery, "@itemname", Convert.ToString(ir.Cells["ItemName"].Value)).Rows[0][0]);
+                                    productId = Convert.ToInt32(objCU.getvalue(productIdQuery, "@itemname", Convert.ToString(ir.Cells["ItemName"].Value)));
                                 }
                                 else
                                 {
@@ -769,8 +767,7 @@ namespace MelraRia
                             string currentprcie = "";
                             int RateId = objdal.GetMaxId("RateId", "RateMaster") + rateIdOffset;
                             pidQuery = "Select id From ProductDtls Where Itemname=@itemname and Flag='A'";
-                            DataTable dtPid = objdal.GetDataTable(pidQuery, "@itemname", pname);
-                            pid = dtPid.Rows.Count > 0 ? Convert.ToString(dtPid.Rows[0][0]) : "";
+                            pid = Convert.ToString(objCU.getvalue(pidQuery, "@itemname", pname));
 
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=@custname";
                             DataTable dtTempletId = objdal.GetDataTable(str, "@custname", cbCustName.Text);
