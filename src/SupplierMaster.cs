@@ -499,6 +499,9 @@ namespace MelraRia
                         Eid = shownEid;
                         return;
                     }
+                    // Statements left queued by a save that stopped before running them must not
+                    // run with this delete.
+                    objdal.dtTransaction.Clear();
                     // A supplier with any PurchaseProduct row is never deleted here.
                     string qur1 = "select * from PurchaseProduct where StoreId='" + Eid.ToString() + "'";
                     if (objdal.GetDataTable(qur1).Rows.Count > 0)

@@ -181,6 +181,23 @@ namespace MelraRia.Tests
             });
         }
 
+        // A save stopped for want of an account type leaves nothing behind for a later delete to run.
+        [Fact]
+        public void SupplierMasterDeleteAfterAStoppedSaveAddsNoSupplier()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<SupplierMaster>();
+                Set(f, "txtSuppName", "FARIDA TRADERS"); Set(f, "txtcontactno", "9000");
+                Assert.Contains("saved", Click(f, "btnEdit"));
+                Set(f, "txtSuppName", "GANESH STORES"); Set(f, "txtopeningbal", "500"); Set(f, "ddlAccType", "--Select--");
+                Assert.Contains("Please Select AcccountDtls", Click(f, "btnEdit"));
+                ClickCell(f, "StoreName", "FARIDA TRADERS", "DELETE");
+                Assert.Equal("0", Ui.Scalar("SELECT COUNT(*) FROM SupplierMaster WHERE StoreName IN ('FARIDA TRADERS','GANESH STORES')"));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ThirdPartyMasterSavesUpdatesAndFindsParties()
         {
