@@ -198,7 +198,8 @@ namespace MelraRia
             }
             catch (Exception ex)
             {
-                ex.Message.ToString();
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 
