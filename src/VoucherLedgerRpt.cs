@@ -108,7 +108,7 @@ namespace MelraRia
                     sQuery = "select ISNULL(b.VoucherNo,0) as BillId," +
                                    "c.Custname,c.Contno,isnull(b.TotalVocAmt,OpenBal) as Finalbillamt,b.VoucherPaid,b.VoucherPending," +
                                    "b.TransDate from CustomerMaster c left outer join Voucher b " +
-                                   "on b.Flag='A' and b.Custid=c.Custid  inner join CustomerOpening co on co.CustId=c.Custid " +
+                                   "on b.Flag='A' and b.Custid=c.Custid " + FYearIdBillAnd + " inner join CustomerOpening co on co.CustId=c.Custid " +
                                    "where c.Custname=N'" + ddlCustomerName.Text.Trim().Replace("'", "''") +"'and  " +FYearIdBill +" "+FYearIdCO+"  group by c.Custname,VoucherNo," +
                                    "c.Custname,c.Contno,TotalVocAmt,b.VoucherPaid,b.VoucherPending,b.TransDate,co.OpenBal ";
                 }
@@ -117,7 +117,7 @@ namespace MelraRia
                     sQuery = "select ISNULL(b.VoucherNo,0) as BillId," +
                                   "c.Custname,c.Contno,isnull(b.TotalVocAmt,OpenBal) as Finalbillamt,b.VoucherPaid,b.VoucherPending," +
                                   "b.TransDate from CustomerMaster c left outer join Voucher b " +
-                                  "on b.Flag='A' and b.Custid=c.Custid  inner join CustomerOpening co on co.CustId=c.Custid " +
+                                  "on b.Flag='A' and b.Custid=c.Custid " + FYearIdBillAnd + " inner join CustomerOpening co on co.CustId=c.Custid " +
                                   "where    " + FYearIdBill + " " + FYearIdCO + "  group by c.Custname,VoucherNo," +
                                   "c.Custname,c.Contno,TotalVocAmt,b.VoucherPaid,b.VoucherPending,b.TransDate,co.OpenBal ";
                 }
@@ -183,14 +183,14 @@ namespace MelraRia
                         // Rows are ordered by VoucherNo descending, so the bill section lists the
                         // highest voucher numbers first.
                         sQuery = "  select c.Custname,co.OpenBal,c.Contno,b.TotalVocAmt as Finalbillamt,b.FYearId,b.TransDate as Billdate,ISNULL(b.VoucherNo,0) as BillId,Remark,Vrid as BillNo," +
-                            "BillType from CustomerMaster c left outer join Voucher b on b.Flag='A' and b.Custid=c.Custid  inner join CustomerOpening co on co.CustId=c.Custid  where  " +
+                            "BillType from CustomerMaster c left outer join Voucher b on b.Flag='A' and b.Custid=c.Custid " + FYearIdBillAnd + " inner join CustomerOpening co on co.CustId=c.Custid  where  " +
                             "c.Custname=N'" + ddlCustomerName.Text.Trim().Replace("'", "''") +  "' and      " + FYearIdBill + " " + FYearIdCO + "  group by c.Custname,c.Contno,b.TotalVocAmt,b.FYearId," +
                             "b.TransDate,VoucherNo,co.OpenBal,Remark,Vrid,BillType  order by VoucherNo desc";
                     }
                     else
                     {
                         sQuery = "  select c.Custname,co.OpenBal,c.Contno,b.TotalVocAmt as Finalbillamt,b.FYearId,b.TransDate as Billdate,ISNULL(b.VoucherNo,0) as BillId,Remark,Vrid as BillNo," +
-                            "BillType from CustomerMaster c left outer join Voucher b on b.Flag='A' and b.Custid=c.Custid  inner join CustomerOpening co on co.CustId=c.Custid  where      " +
+                            "BillType from CustomerMaster c left outer join Voucher b on b.Flag='A' and b.Custid=c.Custid " + FYearIdBillAnd + " inner join CustomerOpening co on co.CustId=c.Custid  where      " +
                             "" + FYearIdBill + " " + FYearIdCO + "  group by c.Custname,c.Contno,b.TotalVocAmt,b.FYearId," +
                             "b.TransDate,VoucherNo,co.OpenBal,Remark,Vrid,BillType  order by VoucherNo desc";
                     }
@@ -429,11 +429,13 @@ namespace MelraRia
                     startYear = cbFinancialYear.Text.Substring(0, 4);
                     endYear = cbFinancialYear.Text.Substring(7, 4);
                     str = " select fyearid from FinancialYear where StartDate like '%" + startYear + "%' and EndDate like '%" + endYear + "%'";
-                    // The looked-up year id is kept in isActiveYear and written into every
-                    // fragment as a quoted literal.
+                    // The looked-up year id is kept in isActiveYear and written into the
+                    // fragments as a quoted literal. The voucher year goes into the left join's
+                    // condition (FYearIdBillAnd), not the where, so a customer with no voucher in
+                    // the year still shows with the opening balance.
                     isActiveYear = Convert.ToInt32(objCU.getvalue(str));
 
-                    FYearIdBill = "   b.FYearId='" + isActiveYear.ToString() + "' ";
+                    FYearIdBill = " 1=1 ";
                     FYearIdCO = "  AND co.FYearId='" + isActiveYear.ToString() + "' ";
                     FYearId = "   FYearId='" + isActiveYear.ToString() + "' ";
                     FYearIdBillAnd = " AND   b.FYearId='" + isActiveYear.ToString() + "' ";

@@ -83,6 +83,25 @@ namespace MelraRia.Tests
             });
         }
 
+        // With the year chosen (the current one, as the screen opens), a customer with an opening
+        // balance and no voucher is listed and printed with that balance.
+        [Fact]
+        public void VoucherLedgerListsACustomerWithNoVoucherInTheYear()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string c = Data.Customer("LEDGER NEWCOMER");
+                Ui.Exec("UPDATE CustomerOpening SET OpenBal=350 WHERE CustId=" + c);
+                Form f = Open("VoucherLedgerRpt");
+                Ui.Click(f, "btnGenerateReport");
+                DataGridView g = Grid(f);
+                Assert.Equal("350", Col(g, "TOTAL PRICE")[Array.IndexOf(Col(g, "CUSTOMER NAME"), "LEDGER NEWCOMER")]);
+                Assert.Contains(Printed(() => Ui.Click(f, "btnPrint"), "VoucherLedgerReport.rpt").Tables["Bill"].Rows.Cast<DataRow>(), r => r["Custname"].ToString() == "LEDGER NEWCOMER");
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ABillSavedOnTheBillScreenIsListedWithWhatItsPaymentLeft()
         {
