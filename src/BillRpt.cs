@@ -823,9 +823,10 @@ namespace MelraRia
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -1431,7 +1432,8 @@ namespace MelraRia
             }
             catch (Exception e1)
             {
-
+                DataAccessClass.SendExcepToDB(e1);
+                MessageBox.Show(e1.Message);
             }
         }
 
