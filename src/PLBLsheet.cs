@@ -313,6 +313,7 @@ namespace MelraRia
                                     {
                                         dtLiabilities.Rows.Add(0, "", "", 0);
                                     }
+                                    dtLiabilities.Rows[i]["PreLiability"] = dtLiabilityHeads.Rows[i]["PreLiability"];
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
 
@@ -381,6 +382,7 @@ namespace MelraRia
                                     {
                                         dtAssets.Rows.Add(0, "", "", 0);
                                     }
+                                    dtAssets.Rows[i]["PreAssests"] = dtAssetHeads.Rows[i]["PreAssests"];
                                     if (Convert.ToDouble(creditAmt) > Convert.ToDouble(debitAmt))
                                     {
                                         dtAssets.Rows[i]["Subhead"] = dtAssetHeads.Rows[i]["Subhead"];

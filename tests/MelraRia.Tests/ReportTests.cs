@@ -494,6 +494,32 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void BalanceSheetShowsAHeadsAmountInTheYearBefore()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PLBLsheet");
+                string fy = new DataAccessClass().FYearId;
+                // Heads under main head 4 have 640 in the year before the range and 650 in it.
+                Ui.Exec("INSERT INTO MainHead(MainId,Mainhead) VALUES(94,N'AA4 HEADS')");
+                foreach (string t in new[] { "Liability", "Assests" })
+                {
+                    Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal) VALUES(94,N'BS " + t + " 4','Balancesheet','" + t + "',GETDATE(),'ON','0','0','0')");
+                    foreach (string[] e in new[] { new[] { "640", "15/11/2025" }, new[] { "650", "05/12/2026" } })
+                    {
+                        Ui.Exec("Insert into DayBook(SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,Flag) values((SELECT MAX(SubId) FROM SubHead),'Credit','" + e[0] + "','By Cash','Entry','Daybook',CONVERT(date,'" + e[1] + "',103),'" + fy + "','1','A')");
+                    }
+                }
+                Ui.Find<DateTimePicker>(f, "txtstartdt").Value = new DateTime(2026, 12, 1);
+                Ui.Find<DateTimePicker>(f, "txtenddt").Value = new DateTime(2026, 12, 10);
+                DataTable bs = Printed(() => Ui.Click(f, "btnPrint"), "ProfitLoss_BalanceSheetRpt.rpt").Tables.Cast<DataTable>().Single(t => t.Columns.Contains("Liability"));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Liability 4".Equals(r["AccountName"]) && 640.Equals(r["PreLiability"]) && 650.Equals(r["Liability"]));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Assests 4".Equals(r["Subhead"]) && 640.Equals(r["PreAssests"]) && 650.Equals(r["Assests"]));
+                f.Close();
+            });
+        }
+
         // A head's figure in the P&L: credit heads on the left (AccountName), debit heads on the right (Subhead).
         static int Figure(DataTable t, string head)
         {
