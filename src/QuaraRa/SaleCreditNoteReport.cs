@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using DataAccessLayer;
@@ -136,8 +137,8 @@ namespace QuaraRa
 
             // The dates are read and checked in every mode, including customer-only mode where the
             // pickers are hidden.
-            DateTime fromDate = Convert.ToDateTime(dateTimePickerFromDate.Text);
-            DateTime toDate = Convert.ToDateTime(dateTimePickerToDate.Text);
+            DateTime fromDate = dateTimePickerFromDate.Value.Date;
+            DateTime toDate = dateTimePickerToDate.Value.Date;
 
             if (fromDate > toDate)
             {
@@ -153,7 +154,7 @@ namespace QuaraRa
                     // Style 103 makes SQL Server read the date text day first, so the text from
                     // DateTime.ToString must also put the day first. BETWEEN includes both end
                     // dates.
-                    query = @"select bn.CreditDebitNoteNo,cm.Custname,cm.Contno,cm.Custadd,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.NxtServieDt,bn.CrDrDate,bn.Billdue,bn.Billpaid,bn.Flag from  BillCreditDebitNote bn inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert (date,'" + fromDate.ToString() + "',103) and convert (date,'" + toDate.ToString() + "',103)AND flag='A' and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessClass.FyearIdValue;
+                    query = @"select bn.CreditDebitNoteNo,cm.Custname,cm.Contno,cm.Custadd,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.NxtServieDt,bn.CrDrDate,bn.Billdue,bn.Billpaid,bn.Flag from  BillCreditDebitNote bn inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert (date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert (date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103)AND flag='A' and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessClass.FyearIdValue;
                 }
                 else
                 {
@@ -163,7 +164,7 @@ namespace QuaraRa
             }
             else if (rbtd.Checked == true)
             {
-                query = @"select bn.CreditDebitNoteNo,cm.Custname,cm.Contno,cm.Custadd,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.NxtServieDt,bn.CrDrDate,bn.Billdue,bn.Billpaid,bn.Flag from  BillCreditDebitNote bn inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert (date,'" + fromDate.ToString() + "',103) and convert (date,'" + toDate.ToString() + "',103)AND flag='A' " + DataAccessClass.FyearIdValue;
+                query = @"select bn.CreditDebitNoteNo,cm.Custname,cm.Contno,cm.Custadd,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.NxtServieDt,bn.CrDrDate,bn.Billdue,bn.Billpaid,bn.Flag from  BillCreditDebitNote bn inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert (date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert (date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103)AND flag='A' " + DataAccessClass.FyearIdValue;
             }
             else
             {
@@ -220,8 +221,8 @@ namespace QuaraRa
                 // fresh query.
                 if (dataGridViewReport.Rows.Count != 0)
                 {
-                    DateTime fromDate = Convert.ToDateTime(dateTimePickerFromDate.Text);
-                    DateTime toDate = Convert.ToDateTime(dateTimePickerToDate.Text);
+                    DateTime fromDate = dateTimePickerFromDate.Value.Date;
+                    DateTime toDate = dateTimePickerToDate.Value.Date;
 
                     if (fromDate > toDate)
                     {
@@ -247,7 +248,7 @@ namespace QuaraRa
                             // This rebuilds the query from the filter controls as they are now,
                             // not from the grid's rows. Changing a filter after generating prints
                             // data that is not on screen.
-                            query = "select * from BillCreditDebitNote bn inner join CustomerMaster cm on bn.Custid=cm.Custid where bn.CrDrDate between  convert(date,'" + fromDate.ToString() + "',103) and convert(date,'" + toDate.ToString() + "',103)and bn.Flag='A'and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "'" + DataAccessClass.FyearIdValue;
+                            query = "select * from BillCreditDebitNote bn inner join CustomerMaster cm on bn.Custid=cm.Custid where bn.CrDrDate between  convert(date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert(date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103)and bn.Flag='A'and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "'" + DataAccessClass.FyearIdValue;
                         }
                         else
                         {
@@ -257,7 +258,7 @@ namespace QuaraRa
                     }
                     else if (rbtd.Checked == true)
                     {
-                        query = "select * from BillCreditDebitNote bn inner join CustomerMaster cm on bn.Custid=cm.Custid where bn.CrDrDate between  convert(date,'" + fromDate.ToString() + "',103) and convert(date,'" + toDate.ToString() + "',103)and bn.Flag='A' " + DataAccessClass.FyearIdValue;
+                        query = "select * from BillCreditDebitNote bn inner join CustomerMaster cm on bn.Custid=cm.Custid where bn.CrDrDate between  convert(date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert(date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103)and bn.Flag='A' " + DataAccessClass.FyearIdValue;
                     }
                     else
                     {
@@ -329,8 +330,8 @@ namespace QuaraRa
             {
                 if (dataGridViewReport.Rows.Count != 0)
                 {
-                    DateTime fromDate = Convert.ToDateTime(dateTimePickerFromDate.Text);
-                    DateTime toDate = Convert.ToDateTime(dateTimePickerToDate.Text);
+                    DateTime fromDate = dateTimePickerFromDate.Value.Date;
+                    DateTime toDate = dateTimePickerToDate.Value.Date;
 
                     if (fromDate > toDate)
                     {
@@ -358,7 +359,7 @@ namespace QuaraRa
                             ,case WHEN bn.StateType='OUT STATE' THEN isnull(GSTrate,0) END AS IGSTrate,case WHEN bn.StateType='OUT STATE' THEN sum(bd.GSTamt) END AS IGSTamt
                             ,sum(GSTamt) as GstAmt,GSTrate as GstRate
                             from BillCreditDebitNote bn inner join BillDtlsCreditDebitNote bd on bd.CreditDebitNoteNo=bn.CreditDebitNoteNo 
-                            inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert(date,'" + fromDate.ToString() + "',103) and convert (date,'" + toDate.ToString() + "',103) and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessClass.FyearIdValue + @" and bn.Flag='A'  group by bd.CreditDebitNoteNo,GSTrate,GSTamt,bn.StateType
+                            inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert(date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert (date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and cm.Custname=N'" + txtCustomerName.Text.Trim().Replace("'", "''") + "' " + DataAccessClass.FyearIdValue + @" and bn.Flag='A'  group by bd.CreditDebitNoteNo,GSTrate,GSTamt,bn.StateType
                             ,bn.CrDrDate,cm.Custname,cm.Gstinnumber
                             ,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.Billpaid,bn.Billdue,bd.Itemname,bd.HSN,bd.UOM,bd.qty,bd.PricePerUnit,bd.total,bd.discount";
                         }
@@ -375,7 +376,7 @@ namespace QuaraRa
                             ,case WHEN bn.StateType='OUT STATE' THEN isnull(GSTrate,0) END AS IGSTrate,case WHEN bn.StateType='OUT STATE' THEN sum(bd.GSTamt) END AS IGSTamt
                             ,sum(GSTamt) as GstAmt,GSTrate as GstRate
                             from BillCreditDebitNote bn inner join BillDtlsCreditDebitNote bd on bd.CreditDebitNoteNo=bn.CreditDebitNoteNo 
-                            inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert(date,'" + fromDate.ToString() + "',103) and convert (date,'" + toDate.ToString() + "',103)  and bn.Flag='A' " + DataAccessClass.FyearIdValue + @" group by  bd.CreditDebitNoteNo,GSTrate,GSTamt,bn.StateType
+                            inner join CustomerMaster cm on cm.Custid=bn.Custid where bn.CrDrDate between convert(date,'" + fromDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103) and convert (date,'" + toDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "',103)  and bn.Flag='A' " + DataAccessClass.FyearIdValue + @" group by  bd.CreditDebitNoteNo,GSTrate,GSTamt,bn.StateType
                             ,bn.CrDrDate,cm.Custname,cm.Gstinnumber
                             ,bn.Totalbillamt,bn.Billdiscount,bn.Finalbillamt,bn.Billpaid,bn.Billdue,bd.Itemname,bd.HSN,bd.UOM,bd.qty,bd.PricePerUnit,bd.total,bd.discount";
                     }

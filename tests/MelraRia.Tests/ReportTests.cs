@@ -285,6 +285,34 @@ namespace MelraRia.Tests
             });
         }
 
+        // The credit note report reads its range and sends it to SQL day first whatever the
+        // workstation's culture: under a month-first one a day past the 12th was refused, under
+        // a Thai one (Buddhist years) the range missed the notes.
+        [Fact]
+        public void CreditNoteReportUnderAnotherCultureKeepsItsRange()
+        {
+            Ui.Run(() =>
+            {
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                foreach (string name in new[] { "en-US", "th-TH" })
+                {
+                    Form f = Open("SaleCreditNoteReport");
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    try
+                    {
+                        Ui.Find<DateTimePicker>(f, "dateTimePickerFromDate").Value = new DateTime(2026, 12, 5);
+                        Ui.Find<DateTimePicker>(f, "dateTimePickerToDate").Value = new DateTime(2026, 12, 13);
+                        Ui.Click(f, "btnGenerateReport");
+                        Assert.Equal(new[] { Cn }, Col(Grid(f), "CREDIT NO"));
+                        Assert.Equal(1, Printed(() => Ui.Click(f, "btnPrint"), "CreditNoteReport.rpt").Tables[1].Rows.Count);
+                        Assert.Equal(1, Printed(() => Ui.Click(f, "btndetails"), "CreditNoteReportWithDetails.rpt").Tables[1].Rows.Count);
+                    }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                    f.Close();
+                }
+            });
+        }
+
         [Fact]
         public void DeductionReportForACustomerAndAYear()
         {
