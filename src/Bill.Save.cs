@@ -223,7 +223,7 @@ namespace MelraRia
                             pidCollection = pidCollection.Substring(1);
                         }
                         str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(@custname,'" + newCustId + "',N'" + pidCollection + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103)) ";
-                        objdal.dtTransaction.Rows.Add(str, new object[] { "@custname", cbCustName.Text });
+                        objdal.InsertUpdateDeleteData(str, "@custname", cbCustName.Text);
                     }
                 }
 

@@ -556,5 +556,43 @@ namespace MelraRia.Tests
                 }
             });
         }
+
+        // A new customer's first save is turned back (a line priced above the product's range), then saved at a price
+        // in range: with customer-wise templates the customer gets its template all the same.
+        [Fact]
+        public void ANewCustomersBillSavedAfterATurnedBackSaveGetsItsTemplate()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("TPL SOAP", 50, 10);
+                Ui.Exec("UPDATE ProductDtls SET MinPrice=5,MaxPrice=20 WHERE Itemname='TPL SOAP'");
+                string type = DataAccessLayer.DataAccessClass.TempletType, saved;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.TempletType = "CUSTOMER WISE";
+                    var bill = Open<Bill>("GST BILL");
+                    var g = Fill(bill, "NEW TPL STORES", "CREDIT", "TPL SOAP", 2);
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Data.SetCell(g, 0, "Price", 30);
+                    Ui.Click(bill, "btnSaveOnly");
+                    Assert.Contains(Ui.Messages, m => m.Contains("Please enter Rate of 'TPL SOAP'"));
+                    Data.SetCell(g, 0, "Price", 15);
+                    Ui.Click(bill, "btnSaveOnly");
+                    Close(bill);
+                    string c = "(SELECT Custid FROM CustomerMaster WHERE Custname=N'NEW TPL STORES')";
+                    saved = Q("SELECT COUNT(*) FROM Bill WHERE BillNo='" + no + "' AND Flag='A' AND Custid=" + c) + "|" + Q("SELECT COUNT(*) FROM ProductTemplate WHERE CustId=" + c);
+                }
+                finally
+                {
+                    // As in the marble bill's case above: the template and its identity go back for later tests.
+                    DataAccessLayer.DataAccessClass.TempletType = type;
+                    Ui.Exec("DELETE FROM RateMaster WHERE Tid IN (SELECT Tid FROM ProductTemplate WHERE TemplateName=N'NEW TPL STORES')");
+                    Ui.Exec("DELETE FROM ProductTemplate WHERE TemplateName=N'NEW TPL STORES'");
+                    Ui.Exec("DBCC CHECKIDENT('ProductTemplate', RESEED, " + Q("SELECT ISNULL(MAX(Tid),0) FROM ProductTemplate") + ")");
+                }
+                Assert.Equal("1|1", saved);
+            });
+        }
     }
 }
