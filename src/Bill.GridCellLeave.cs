@@ -60,9 +60,9 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// Fills in a missing GST rate on one grid row from the product master. A rate already
-        /// above zero is kept and only registered in the rate combo. Out-of-range row indexes are
-        /// ignored.
+        /// Fills in a missing GST rate on one grid row from the product master, outside bill-wise
+        /// GST. A rate already above zero is kept and only registered in the rate combo.
+        /// Out-of-range row indexes are ignored.
         /// </summary>
         private void RestoreProductGstRateIfNeeded(int rowIndex)
         {
@@ -77,10 +77,15 @@ namespace MelraRia
                 double gridGstRate = NumericCompatibilityHelper.ToDouble(dataGridViewBillGeneration["GSTrate", rowIndex].Value);
 
                 // A positive rate typed or loaded on the row wins over the master. Only a zero,
-                // blank or unparsable rate triggers the lookup.
+                // blank or unparsable rate triggers the lookup, and not under bill-wise GST,
+                // where the line rate is 0 on purpose.
                 if (gridGstRate > 0)
                 {
                     EnsureGstRateComboValue(NormalizeGstRateForGrid(gridGstRate));
+                    return;
+                }
+                if (DataAccessClass.GstCalculation == "BillWise")
+                {
                     return;
                 }
 
@@ -358,10 +363,9 @@ namespace MelraRia
                                 gstrate = dt.Rows[0]["GSTrate"].ToString();
                             }
 
-                            // A zero rate is then refilled from any other active row with the same
-                            // name and a positive rate. Because of this, the bill-wise zero above
-                            // does not survive when the product has a positive rate in the master.
-                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0)
+                            // Outside bill-wise GST, a zero rate is then refilled from any other
+                            // active row with the same name and a positive rate.
+                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0 && DataAccessClass.GstCalculation != "BillWise")
                             {
                                 string productGstRate = GetActiveProductGstRateForGrid(productname);
                                 if (NumericCompatibilityHelper.ToDouble(productGstRate) > 0)

@@ -594,5 +594,31 @@ namespace MelraRia.Tests
                 Assert.Equal("1|1", saved);
             });
         }
+
+        // Bill-wise GST: a product with 18% in its master takes no GST on its line.
+        [Fact]
+        public void UnderBillWiseGstALineTakesNoGstOfItsOwn()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("BILLWISE TRADERS");
+                Data.Product("BILLWISE PEN", 50, 10);
+                string gst = DataAccessLayer.DataAccessClass.GstCalculation;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = "BillWise";
+                    var bill = Open<Bill>("GST BILL");
+                    var g = Fill(bill, "BILLWISE TRADERS", "CREDIT", "BILLWISE PEN", 5);
+                    string line = Convert.ToDouble(g["GSTrate", 0].Value) + "|" + Convert.ToDouble(g["GSTamt", 0].Value) + "|" + Ui.Find<Control>(bill, "lblFinalamt").Text;
+                    Close(bill);
+                    Assert.Equal("0|0|50", line);
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = gst;
+                }
+            });
+        }
     }
 }
