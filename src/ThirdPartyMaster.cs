@@ -553,13 +553,13 @@ namespace MelraRia
                             else
                             {
                                 saveQuery = "Insert into ThirdPartyMaster(Tname,TContno,TEmail,Tadd,TRefdtls,TGstinnumber,TPendingAmtlimit,Transdate," + sql + "UserId" +
-                                  ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
+                                  ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ",lblOpeningBal" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
                                   "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) +
                                   "',N'" + SqlText(txtref.Text.Trim()) +
                                   "',N'" + SqlText(txtGstNo.Text.Trim()) + "',N'" + SqlText(txtPendinglimit.Text.Trim()) + "'" + ",convert(date,'" + System.DateTime.Now.ToString() + "',103)," + sql1 + "'" + objdal.UserId + "'" +
                                   ",'" + SqlText(txtFieldValue1.Text.Trim()) + "','" + SqlText(txtFieldValue2.Text.Trim()) +
                                   "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) +
-                                  "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "')";
+                                  "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "','" + SqlText(txtopeningbal.Text.Trim()) + "')";
 
                                 objdal.dtTransactionForImage.Rows.Add(saveQuery, pic, false);
                             }

@@ -221,6 +221,19 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ThirdPartyMasterSavesTheOpeningBalanceOfANewParty()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<ThirdPartyMaster>();
+                Set(f, "txtPartyName", "OPENING COURIER"); Set(f, "txtopeningbal", "500");
+                Assert.Contains("saved", Click(f, "btnEdit"));
+                Assert.Equal("500", Ui.Scalar("SELECT lblOpeningBal FROM ThirdPartyMaster WHERE Tname='OPENING COURIER'"));
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void CustomerMasterNextLastAndPreviousPageTheGrid()
         {
             Ui.Run(() =>
