@@ -1024,13 +1024,11 @@ namespace MelraRia
 
         private void txtopeningbal_KeyDown(object sender, KeyEventArgs e)
         {
-            // Every Enter-key filter also limits results to ThirdPartyId equal to Eid, which is 0
-            // while in insert mode.
             if (e.KeyCode == Keys.Return && txtopeningbal.Text != "")
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE lblOpeningBal=" + "'" + SqlText(txtopeningbal.Text) + "'" + " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE lblOpeningBal=" + "'" + SqlText(txtopeningbal.Text) + "'";
                 DisplayData();
             }
         }
@@ -1041,8 +1039,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster"+
-                    " WHERE Tname LIKE N'%" + SqlText(txtPartyName.Text.Trim()) + "%'"+
-                    " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE Tname LIKE N'%" + SqlText(txtPartyName.Text.Trim()) + "%'";
                 DisplayData();
             }
         }
@@ -1053,8 +1050,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE TEmail LIKE N'%" + SqlText(txtemailid.Text.Trim()) + "%' " +
-                    " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE TEmail LIKE N'%" + SqlText(txtemailid.Text.Trim()) + "%' ";
                 DisplayData();
             }
         }
@@ -1064,8 +1060,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE Tcontno LIKE N'%" + SqlText(txtcontactno.Text.Trim()) + "%' "  
-                    +  " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE Tcontno LIKE N'%" + SqlText(txtcontactno.Text.Trim()) + "%' ";
                 DisplayData();
             }
         }
@@ -1075,8 +1070,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE Tadd LIKE N'%" + SqlText(txtadd.Text.Trim()) + "%' " +
-                    " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE Tadd LIKE N'%" + SqlText(txtadd.Text.Trim()) + "%' ";
 
                 DisplayData();
             }
@@ -1088,8 +1082,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE refdtls LIKE N'%" + SqlText(txtref.Text.Trim()) + "%' "
-                    + " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE refdtls LIKE N'%" + SqlText(txtref.Text.Trim()) + "%' ";
                 DisplayData();
             }
         }
@@ -1125,8 +1118,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE Tname LIKE N'%" + SqlText(txtPartyName.Text.Trim()) + "%'"+
-                    " and ThirdPartyId=" + "'" + Eid.ToString() + "'";
+                    " WHERE Tname LIKE N'%" + SqlText(txtPartyName.Text.Trim()) + "%'";
                 DisplayData();
             }
         }

@@ -210,7 +210,7 @@ namespace MelraRia.Tests
                     Assert.Contains("saved", Click(f, "btnEdit"));
                 }
                 ClickCell(f, "PARTY NAME", "MEERA COURIER", "PARTY NAME");
-                Set(f, "txtcontactno", "7111");
+                Set(f, "txtcontactno", "7111"); Set(f, "txtadd", "NASHIK");
                 Assert.Contains("updated", Click(f, "btnEdit"));
                 Assert.Equal("7111 BLUE VAN", Ui.Scalar("SELECT TContno+' '+Field1Value FROM ThirdPartyMaster WHERE Tname='MEERA COURIER'"));
                 ClickCell(f, "PARTY NAME", "MEERA COURIER", "PARTY NAME");
@@ -229,6 +229,20 @@ namespace MelraRia.Tests
                 Set(f, "txtPartyName", "OPENING COURIER"); Set(f, "txtopeningbal", "500");
                 Assert.Contains("saved", Click(f, "btnEdit"));
                 Assert.Equal("500", Ui.Scalar("SELECT lblOpeningBal FROM ThirdPartyMaster WHERE Tname='OPENING COURIER'"));
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void ThirdPartyMasterFindsPartiesByNameWhileAddingOne()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Exec("INSERT INTO ThirdPartyMaster(Tname,Transdate) VALUES('SAGAR ROADLINES',GETDATE())");
+                var f = Open<ThirdPartyMaster>();
+                Set(f, "txtPartyName", "ROADLINES");
+                Key(Ui.Find<TextBox>(f, "txtPartyName"), Keys.Return);
+                Assert.Equal(new[] { "SAGAR ROADLINES" }, Ui.Find<DataGridView>(f, "itemsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => Convert(r.Cells["PARTY NAME"].Value)));
                 f.Close();
             });
         }
