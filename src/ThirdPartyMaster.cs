@@ -1082,7 +1082,7 @@ namespace MelraRia
             {
                 /*  For DataGridView Filter  */
                 StrQr = "SELECT * FROM ThirdPartyMaster" +
-                    " WHERE refdtls LIKE N'%" + SqlText(txtref.Text.Trim()) + "%' ";
+                    " WHERE TRefdtls LIKE N'%" + SqlText(txtref.Text.Trim()) + "%' ";
                 DisplayData();
             }
         }
