@@ -950,14 +950,14 @@ namespace MelraRia
 
         }
         /// <summary>
-        /// Reads the extra-field captions for the party in Eid. When no row exists, the
-        /// FieldNLabelValue strings keep their previous values, which start as empty.
+        /// Reads the extra-field captions from the one label row, as labletext does. When no row
+        /// exists, the FieldNLabelValue strings keep their previous values, which start as empty.
         /// </summary>
         public void ThirdPartyLableDtls()
         {
             try
             {
-            str = "Select * from ThirdPartyMasterLabel where ThirdPartyId=" + Eid.ToString() + " ";
+            str = "Select * from ThirdPartyMasterLabel ";
                 dt = objdal.GetDataTable(str);
                 if (dt.Rows.Count > 0)
                 {

@@ -248,6 +248,19 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ThirdPartyMasterShowsItsLabelledExtraFieldWhenOpened()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Exec("UPDATE ThirdPartyMasterLabel SET Field1Label='VEHICLE'");
+                var f = Open<ThirdPartyMaster>();
+                Assert.True(Ui.Find<Panel>(f, "pnlField1").Visible);
+                f.Close();
+                Ui.Exec("UPDATE ThirdPartyMasterLabel SET Field1Label=''");
+            });
+        }
+
+        [Fact]
         public void CustomerMasterNextLastAndPreviousPageTheGrid()
         {
             Ui.Run(() =>
