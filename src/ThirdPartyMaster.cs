@@ -65,6 +65,8 @@ namespace MelraRia
         string Field5LabelValue = "";
         string Field6LabelValue = "";
         string ShowItemLocation = "";
+        // Layout positions of the six extra-field panels, taken on the first layout pass.
+        private Point[] pnlFieldHome;
         byte[] ISOTemplate = null;
         MANTRA.FingerData fingerprintData;
 
@@ -909,12 +911,21 @@ namespace MelraRia
         }
         /// <summary>
         /// Moves each later panel into the slot of a hidden one. Assignments start from pnlField6
-        /// so each panel takes its neighbour's position before that neighbour moves. With the
-        /// designer slots and pnlField1 hidden: 2 goes to (3,2), 3 to (363,2), 4 to (3,33), 5 to
-        /// (364,33) and 6 to (3,63).
+        /// so each panel takes its neighbour's position before that neighbour moves. Each pass
+        /// starts from the designer slots. With pnlField1 hidden: 2 goes to (3,2), 3 to (363,2),
+        /// 4 to (3,33), 5 to (364,33) and 6 to (3,63).
         /// </summary>
         public void pnlFieldLocation()
         {
+            Control[] pnls = { pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6 };
+            if (pnlFieldHome == null)
+            {
+                pnlFieldHome = Array.ConvertAll(pnls, p => p.Location);
+            }
+            for (int i = 0; i < pnls.Length; i++)
+            {
+                pnls[i].Location = pnlFieldHome[i];
+            }
             if (pnlField1.Visible == false)
             {
                 this.pnlField6.Location = this.pnlField5.Location;

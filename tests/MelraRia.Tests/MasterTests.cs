@@ -261,6 +261,19 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void ThirdPartyMasterSetsItsExtraFieldsSideBySide()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Exec("UPDATE ThirdPartyMasterLabel SET Field2Label='VEHICLE', Field3Label='ROUTE'");
+                var f = Open<ThirdPartyMaster>();
+                Assert.NotEqual(Ui.Find<Panel>(f, "pnlField2").Location, Ui.Find<Panel>(f, "pnlField3").Location);
+                f.Close();
+                Ui.Exec("UPDATE ThirdPartyMasterLabel SET Field2Label='', Field3Label=''");
+            });
+        }
+
+        [Fact]
         public void CustomerMasterNextLastAndPreviousPageTheGrid()
         {
             Ui.Run(() =>
