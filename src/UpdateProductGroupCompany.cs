@@ -202,6 +202,11 @@ namespace MelraRia
             try
             {
                 objdal.dtTransaction.Clear();
+                if (cbUpdateCriteria.Text == "--Select--")
+                {
+                    MessageBox.Show("Please Select Criteria.");
+                    return;
+                }
                 if (cbUpdateCriteria.Text == "GROUP NAME" && cbGroupName.Text == "--Select--")
                 {
                     MessageBox.Show("Please Select Group Name.");

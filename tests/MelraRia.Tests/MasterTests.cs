@@ -467,6 +467,21 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void UpdateProductGroupCompanyWithNoCriteriaLeavesTheCompany()
+        {
+            Ui.Run(() =>
+            {
+                Seed();
+                var f = Open<UpdateProductGroupCompany>();
+                string company = Ui.Scalar("SELECT ProComId FROM ProductDtls WHERE Itemname='HAMMER'");
+                Tick(f, "PRODUCT_NAME", "HAMMER");
+                Assert.Contains("Please Select Criteria", Click(f, "btnEdit"));
+                Assert.Equal(company, Ui.Scalar("SELECT ProComId FROM ProductDtls WHERE Itemname='HAMMER'"));
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void UpdateProductLocationPutsAFoundProductOnARack()
         {
             Ui.Run(() =>
