@@ -55,7 +55,7 @@ namespace MelraRia
                 {
                     string provider = Path.GetExtension(dlg.FileName).ToLower() == ".xls" ? "Microsoft.Jet.OLEDB.4.0" : "Microsoft.ACE.OLEDB.12.0";
                     DataTable dt = new DataTable();
-                    using (OleDbConnection cn = new OleDbConnection("Provider=" + provider + ";Data Source=" + dlg.FileName + ";Extended Properties='Excel 8.0;HDR=YES'"))
+                    using (OleDbConnection cn = new OleDbConnection("Provider=" + provider + ";Data Source=" + dlg.FileName + ";Extended Properties='" + (provider == "Microsoft.ACE.OLEDB.12.0" ? "Excel 12.0" : "Excel 8.0") + ";HDR=YES'"))
                     using (OleDbDataAdapter da = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", cn))
                     {
                         da.Fill(dt);

@@ -40,7 +40,7 @@ namespace MelraRia
         /// becomes the column names that every Cells["..."] lookup here relies on.
         /// </summary>
         string Excel03ConString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Extended Properties='Excel 8.0;HDR={1}'";
-        string Excel07ConString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties='Excel 8.0;HDR={1}'";
+        string Excel07ConString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties='Excel 12.0;HDR={1}'";
         DataTable id = new DataTable();
 
         private void addGridColumns()
