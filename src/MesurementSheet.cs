@@ -57,6 +57,7 @@ namespace MelraRia
         private DataGridViewTextBoxColumn Breadth;
         private DataGridViewTextBoxColumn Depth;
         private DataGridViewTextBoxColumn Quantity;
+        private DataGridViewButtonColumn BtnImage;
         private TextBox txtTotalQty;
         private TextBox txtTotalDepth;
         private TextBox txtTotalBreadth;
@@ -639,6 +640,7 @@ namespace MelraRia
             Breadth = new DataGridViewTextBoxColumn();
             Depth = new DataGridViewTextBoxColumn();
             Quantity = new DataGridViewTextBoxColumn();
+            BtnImage = new DataGridViewButtonColumn();
             btnBack = new Button();
             label13 = new Label();
             label10 = new Label();
@@ -832,7 +834,7 @@ namespace MelraRia
             dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
             DgvMesurementSheet.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             DgvMesurementSheet.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            DgvMesurementSheet.Columns.AddRange(new DataGridViewColumn[] { SrNo, ItemName, No, Length, Breadth, Depth, Quantity });
+            DgvMesurementSheet.Columns.AddRange(new DataGridViewColumn[] { SrNo, ItemName, No, Length, Breadth, Depth, Quantity, BtnImage });
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;
             dataGridViewCellStyle2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -921,6 +923,14 @@ namespace MelraRia
             Quantity.HeaderText = "QUANTITY";
             Quantity.Name = "Quantity";
             Quantity.Width = 140;
+            // 
+            // BtnImage
+            // 
+            BtnImage.HeaderText = "DEL";
+            BtnImage.Name = "BtnImage";
+            BtnImage.Text = "X";
+            BtnImage.UseColumnTextForButtonValue = true;
+            BtnImage.Width = 40;
             // 
             // btnBack
             // 

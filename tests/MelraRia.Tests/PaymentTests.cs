@@ -360,6 +360,24 @@ namespace MelraRia.Tests
         }
 
         [Fact]
+        public void AMeasurementRowIsDeletedByItsDelButton()
+        {
+            Run(main =>
+            {
+                Form f = Menu(main, "MesurementSheet");
+                DataGridView g = Ui.Find<DataGridView>(f, "DgvMesurementSheet");
+                Data.SetCell(g, 0, "ItemName", "GONE WALL");
+                Data.SetCell(g, 1, "ItemName", "KEPT WALL");
+                g.CurrentCell = g.Rows[0].Cells["BtnImage"];
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["BtnImage"].Index, 0) });
+                Assert.Equal("KEPT WALL", Convert.ToString(g.Rows[0].Cells["ItemName"].Value));
+                Assert.Equal(2, g.Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void AMeasurementSheetSavedAgainAfterABadLengthIsStoredOnce()
         {
             Run(main =>
