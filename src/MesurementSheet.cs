@@ -211,6 +211,7 @@ namespace MelraRia
                             // No.
                             DgvMesurementSheet.Rows.RemoveAt(selectrow);
                             DgvMesurementSheet.Refresh();
+                            Calculation();
                         }
                     }
                 }

@@ -366,13 +366,17 @@ namespace MelraRia.Tests
             {
                 Form f = Menu(main, "MesurementSheet");
                 DataGridView g = Ui.Find<DataGridView>(f, "DgvMesurementSheet");
-                Data.SetCell(g, 0, "ItemName", "GONE WALL");
-                Data.SetCell(g, 1, "ItemName", "KEPT WALL");
+                foreach (var c in new[] { "0|ItemName|GONE WALL", "0|No|2", "1|ItemName|KEPT WALL", "1|No|1" })
+                    Data.SetCell(g, int.Parse(c.Split('|')[0]), c.Split('|')[1], c.Split('|')[2]);
+                foreach (var c in new[] { "Length", "Breadth", "Depth" }) { Data.SetCell(g, 0, c, "1"); Data.SetCell(g, 1, c, "1"); }
+                g.CurrentCell = g.Rows[0].Cells["ItemName"];
+                Assert.Equal("3", Ui.Find<TextBox>(f, "txtTotalQty").Text);
                 g.CurrentCell = g.Rows[0].Cells["BtnImage"];
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["BtnImage"].Index, 0) });
                 Assert.Equal("KEPT WALL", Convert.ToString(g.Rows[0].Cells["ItemName"].Value));
                 Assert.Equal(2, g.Rows.Count);
+                Assert.Equal("1", Ui.Find<TextBox>(f, "txtTotalQty").Text);
                 f.Close();
             });
         }
