@@ -443,8 +443,9 @@ namespace MelraRia
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
 
         }
@@ -555,8 +556,9 @@ namespace MelraRia
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
