@@ -830,7 +830,7 @@ namespace MelraRia
             {
                 if ((txtRoundOff.Text.Trim() != "-") && (txtRoundOff.Text.Trim() != ".-") && (txtRoundOff.Text.Trim() != "-."))
                 {
-                    lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
+                    lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim()) + Convert.ToDouble(txtBillGstAmt.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
                 }
             }
             catch (Exception ex)

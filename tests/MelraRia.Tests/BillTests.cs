@@ -186,6 +186,32 @@ namespace MelraRia.Tests
             });
         }
 
+        // Bill-wise GST of 18 percent on a marble bill of 100, then a key pressed in the round-off box: the final amount stays 118.
+        [Fact]
+        public void AKeyInTheMarbleBillRoundOffKeepsTheBillWiseGstInTheFinalAmount()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("ROUND GST BUILDERS");
+                Data.Product("ROUND GST MARBLE", 100, 50);
+                string gst = Q("SELECT GstProductOrBillWise FROM BillConfig");
+                Ui.Exec("UPDATE BillConfig SET GstProductOrBillWise=N'BillWise'");
+                try
+                {
+                    var bill = Open<MarbleBill>("MARBLE BILL");
+                    Fill(bill, "ROUND GST BUILDERS", "CASH", "ROUND GST MARBLE", 2);
+                    Ui.Find<ComboBox>(bill, "cbBillGstPer").SelectedItem = "18"; Application.DoEvents();
+                    var key = typeof(MarbleBill).GetMethod("txtRoundOff_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    key.Invoke(bill, new object[] { Ui.Find<TextBox>(bill, "txtRoundOff"), new KeyEventArgs(Keys.Right) });
+                    string final = Ui.Find<Control>(bill, "lblFinalamt").Text;
+                    Close(bill);
+                    Assert.Equal("118", final);
+                }
+                finally { Ui.Exec("UPDATE BillConfig SET GstProductOrBillWise=N'" + gst + "'"); }
+            });
+        }
+
         [Fact]
         public void ACreditPartPaymentLeavesTheRestDueAndTheNextBillTakesTheNextNumber()
         {
