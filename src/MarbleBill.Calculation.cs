@@ -566,7 +566,7 @@ namespace MelraRia
                 totsumAmt = Convert.ToDouble(lblTotalServiceAmt.Text);
                 newbal = Math.Round((otherCharge + subTotal + totsumAmt + CalculationFieldAmt), 2);
                 double discountPer = Convert.ToDouble(txtDisPercent.Text);
-                double totBillGstPer = Convert.ToDouble(cbBillGstPer.Text);
+                double totBillGstPer = CommonUtility.SafeToDouble(cbBillGstPer.Text);
                 txtOtherPlusTot.Text = Convert.ToString(newbal);
                 if (BillDiscount == "True")
                 {
@@ -714,9 +714,9 @@ namespace MelraRia
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         private void txtPaidamt_TextChanged(object sender, EventArgs e)

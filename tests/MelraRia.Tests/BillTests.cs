@@ -212,6 +212,23 @@ namespace MelraRia.Tests
             });
         }
 
+        // A customer whose opening row holds no opening balance: the marble bill says why it cannot work out the amounts.
+        [Fact]
+        public void AMarbleBillThatCannotWorkOutItsAmountsSaysWhy()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                string cust = Data.Customer("NO OPENING BUILDERS");
+                Ui.Exec("UPDATE CustomerOpening SET OpeningBal=NULL WHERE CustId=" + cust);
+                Data.Product("NO OPENING MARBLE", 100, 50);
+                var bill = Open<MarbleBill>("MARBLE BILL");
+                Fill(bill, "NO OPENING BUILDERS", "CREDIT", "NO OPENING MARBLE", 2);
+                Close(bill);
+                Assert.Contains(Ui.Messages, m => m.Contains("not in a correct format"));
+            });
+        }
+
         [Fact]
         public void ACreditPartPaymentLeavesTheRestDueAndTheNextBillTakesTheNextNumber()
         {
