@@ -564,8 +564,10 @@ namespace MelraRia
                     txtDisPercent.Text = "0";
                 }
 
-                // A zero percent always gives a zero bill-wise discount amount.
+                // A zero percent always gives a zero bill-wise discount amount. The percent is
+                // taken of the same base as calDisPercent uses.
                 disPer = Convert.ToDouble(txtDisPercent.Text);
+                disBaseAmt = companyName.Contains("x.y.traders") ? Convert.ToDouble(SubTotalg.Text) : subtotalvalue;
                 if (disPer != 0)
                 {
                     disamt = Math.Round((disBaseAmt * disPer / 100), 2);

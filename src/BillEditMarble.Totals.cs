@@ -577,10 +577,11 @@ namespace MelraRia {
                 }
 
                 double result = Convert.ToDouble(txtDisPercent.Text);
+                // The percent is taken of the same base as calDisPercent uses.
+                total = companyName.Contains("prirotor") ? Convert.ToDouble(SubTotalg.Text) : subtotalvalue;
 
                 if (result != 0) {
-                    // total is never assigned after being set to 0, so the bill-wise discount
-                    // computed here is always 0. taxAmt is unused.
+                    // taxAmt is unused.
                     discount = Math.Round((total * result) / 100, 2);
                     taxAmt = Math.Round(total - discount, 2);
                 } else {

@@ -279,6 +279,47 @@ namespace MelraRia.Tests
             });
         }
 
+        // With editable final amounts, a bill-wise discount percent stays taken off the bill after a line's final amount is typed in.
+        [Fact]
+        public void ABillDiscountPercentStaysOnTheBillAfterALineFinalAmountIsTypedInOnBothEditScreens()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("FINAL AMOUNT CUSTOMER");
+                Data.Product("FINAL AMOUNT FILE", 100, 100);
+                string flag = DataAccessLayer.DataAccessClass.BillDiscount, editable = DataAccessLayer.DataAccessClass.EditableFinalAmount;
+                string saved = "";
+                try
+                {
+                    DataAccessLayer.DataAccessClass.BillDiscount = "True";
+                    DataAccessLayer.DataAccessClass.EditableFinalAmount = "True";
+                    foreach (bool marble in new[] { false, true })
+                    {
+                        string bill = Data.SaveGstBill("FINAL AMOUNT CUSTOMER", "FINAL AMOUNT FILE", 10, "CREDIT", null, marble);
+                        Form f = Find(bill, marble);
+                        Ui.Find<TextBox>(f, "txtDisPercent").Text = "10";
+                        f.GetType().GetMethod("txtDisPercent_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+                        var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                        g.CurrentCell = g["ItemName", 0];
+                        g.CurrentCell = g["subtotal", 0];
+                        g.BeginEdit(true);
+                        g.EditingControl.Text = "2000"; g.NotifyCurrentCellDirty(true);
+                        g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                        Ui.Click(f, "btnUpdate");
+                        f.Close();
+                        saved += " " + Ui.Scalar("SELECT DiscountAmt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'") + "|" + Ui.Scalar("SELECT Finalbillamt FROM Bill WHERE BillNo='" + bill + "' AND Flag='A'");
+                    }
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.BillDiscount = flag;
+                    DataAccessLayer.DataAccessClass.EditableFinalAmount = editable;
+                }
+                Assert.Equal(" 200|1800 200|1800", saved);
+            });
+        }
+
         [Fact]
         public void ABillReprintedInTheAutomobileFormatOpensTheAutomobileReportOnBothEditScreens()
         {
