@@ -246,7 +246,7 @@ namespace MelraRia
                                 // Exclusive pricing strips the tax out of the looked-up price.
                                 // Example: mrp 118 at rate 18 gives 118 / 118 * 100 = 100. The tax
                                 // rate must already be set above this line, or the parse throws
-                                // and the empty catch drops the rest of the row fill.
+                                // and the rest of the row fill is skipped.
                                 rate = System.Math.Round(mrp / (System.Convert.ToDouble(gstrate) + 100) * 100, 2);
                             }
                             // Height and width default to 1 so any area product built from them
@@ -397,7 +397,7 @@ namespace MelraRia
                             }
                             dataGridViewBillGeneration["GSTrate", e.RowIndex].Value = gstrate;
                             // The Convert runs before the empty check, so an empty-string Price
-                            // throws here. That exception is swallowed by the outer catch.
+                            // throws here. That exception is reported by the outer catch.
                             if (System.Convert.ToDouble(dataGridViewBillGeneration["Price", e.RowIndex].Value) != 0 && dataGridViewBillGeneration["Price", e.RowIndex].Value.ToString() != string.Empty)
                             {
                                 dataGridViewBillGeneration["Taxableamt", e.RowIndex].Value = System.Math.Round(System.Convert.ToDouble(dataGridViewBillGeneration["Total", e.RowIndex].Value) - System.Convert.ToDouble(dataGridViewBillGeneration["Discount", e.RowIndex].Value), 2);
@@ -619,8 +619,10 @@ namespace MelraRia
                     sumOfGridColumn();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
 
         }
