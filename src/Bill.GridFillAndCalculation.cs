@@ -350,8 +350,8 @@ namespace MelraRia
                         string qty = Convert.ToString(dR["qty"]);
                         string HSN = Convert.ToString(dR["HSN"]);
                         string uom = Convert.ToString(dR["UOM"]);
-                        // Under bill-wise GST the row rate starts at 0, and the product's active
-                        // rate is then looked up below.
+                        // Under bill-wise GST the row rate is 0; otherwise a zero rate is looked up
+                        // from the product's active rate below.
                         if (DataAccessLayer.DataAccessClass.GstCalculation == "BillWise")
                         {
                             tax_per = 0;
@@ -360,7 +360,7 @@ namespace MelraRia
                         {
                             tax_per = Convert.ToDouble(dR["GSTrate"]);
                         }
-                        if (tax_per <= 0)
+                        if (tax_per <= 0 && DataAccessLayer.DataAccessClass.GstCalculation != "BillWise")
                         {
                             tax_per = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(itmname));
                         }

@@ -495,6 +495,10 @@ namespace MelraRia
                     EnsureGstRateComboValue(NormalizeGstRateForGrid(currentRate));
                     return;
                 }
+                if (DataAccessLayer.DataAccessClass.GstCalculation == "BillWise")
+                {
+                    return;
+                }
 
                 string productRateText = GetActiveProductGstRateForGrid(itemName);
                 if (NumericCompatibilityHelper.ToDouble(productRateText) <= 0)

@@ -433,5 +433,36 @@ namespace MelraRia.Tests
                 Assert.Equal(before, Ui.Scalar(q));
             });
         }
+
+        // Bill-wise GST: a bill saved without line GST opens for editing without it, and a line added there takes none.
+        [Fact]
+        public void UnderBillWiseGstABillOpenedForEditingAndItsNewLineTakeNoLineGst()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("BILLWISE EDIT CUSTOMER");
+                Data.Product("BILLWISE EDIT PEN", 100, 10);
+                string gst = DataAccessLayer.DataAccessClass.GstCalculation, shown;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = "BillWise";
+                    string bill = Data.SaveGstBill("BILLWISE EDIT CUSTOMER", "BILLWISE EDIT PEN", 5, "CREDIT");
+                    Form f = Find(bill, false);
+                    shown = Ui.Find<Label>(f, "lblFinalamt").Text;
+                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                    Data.SetCell(g, 1, "ItemName", "BILLWISE EDIT PEN");
+                    Data.SetCell(g, 1, "Qty", 5);
+                    g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                    shown += "|" + Ui.Find<Label>(f, "lblFinalamt").Text;
+                    f.Close();
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = gst;
+                }
+                Assert.Equal("50|100", shown);
+            });
+        }
     }
 }

@@ -663,5 +663,44 @@ namespace MelraRia.Tests
                 }
             });
         }
+
+        // Bill-wise GST: a product picked with Alt+P (the scanned-item path) takes no GST on its line either.
+        [Fact]
+        public void UnderBillWiseGstAProductPickedWithAltPTakesNoGstOfItsOwn()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("BILLWISE INK", 50, 10);
+                string gst = DataAccessLayer.DataAccessClass.GstCalculation, line;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = "BillWise";
+                    var bill = Open<Bill>("GST BILL");
+                    var t = new Timer { Interval = 50 };
+                    t.Tick += delegate
+                    {
+                        var d = Application.OpenForms.OfType<ProductNameSearch>().FirstOrDefault(x => x.Visible);
+                        if (d == null) return;
+                        t.Stop();
+                        DataAccessLayer.DataAccessClass.ProductName = "BILLWISE INK";
+                        d.Close();
+                    };
+                    t.Start();
+                    typeof(Bill).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(bill, new object[] { new Message(), Keys.Alt | Keys.P });
+                    t.Dispose();
+                    var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+                    Data.SetCell(g, 0, "Qty", 5);
+                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                    line = Convert.ToDouble(g["GSTrate", 0].Value) + "|" + Ui.Find<Control>(bill, "lblFinalamt").Text;
+                    Close(bill);
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = gst;
+                }
+                Assert.Equal("0|50", line);
+            });
+        }
     }
 }
