@@ -201,7 +201,7 @@ namespace MelraRia
                         }
                         str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(N'" + cbCustName.Text + "','" +
                                   Custid + "',N'" + PID + "',CONVERT(DATETIME,'" + DateTime.Now.ToString() + "',103)) ";
-                        objdal.dtTransaction.Rows.Add(str);
+                        objdal.InsertUpdateDeleteData(str);
                     }
                 }
                 getCustDtls();

@@ -638,6 +638,40 @@ namespace MelraRia.Tests
             });
         }
 
+        // As above on the marble bill, its first save turned back for want of stock: the second gives the customer its template.
+        [Fact]
+        public void ANewCustomersMarbleBillSavedAfterATurnedBackSaveGetsItsTemplate()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("TPL TILE", 1, 10);
+                Ui.Exec("UPDATE BillConfig SET TempletType=N'CUSTOMER WISE',IsAllowedStkInNegative=0");
+                string saved;
+                try
+                {
+                    var bill = Open<MarbleBill>("MARBLE BILL");
+                    var g = Fill(bill, "NEW TPL BUILDERS", "CASH", "TPL TILE", 2);
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Ui.Click(bill, "btnGenerateBill");
+                    Assert.Contains(Ui.Messages, m => m.Contains("TPL TILE's stock is not available"));
+                    Data.SetCell(g, 0, "Qty", 1);
+                    Ui.Click(bill, "btnGenerateBill");
+                    Close(bill);
+                    string c = "(SELECT Custid FROM CustomerMaster WHERE Custname=N'NEW TPL BUILDERS')";
+                    saved = Q("SELECT COUNT(*) FROM Bill WHERE BillNo='" + no + "' AND Flag='A' AND Custid=" + c) + "|" + Q("SELECT COUNT(*) FROM ProductTemplate WHERE CustId=" + c);
+                }
+                finally
+                {
+                    Ui.Exec("UPDATE BillConfig SET TempletType=N'TEMPLATE WISE',IsAllowedStkInNegative=1");
+                    Ui.Exec("DELETE FROM RateMaster WHERE Tid IN (SELECT Tid FROM ProductTemplate WHERE TemplateName=N'NEW TPL BUILDERS')");
+                    Ui.Exec("DELETE FROM ProductTemplate WHERE TemplateName=N'NEW TPL BUILDERS'");
+                    Ui.Exec("DBCC CHECKIDENT('ProductTemplate', RESEED, " + Q("SELECT ISNULL(MAX(Tid),0) FROM ProductTemplate") + ")");
+                }
+                Assert.Equal("1|1", saved);
+            });
+        }
+
         // Bill-wise GST: a product with 18% in its master takes no GST on its line.
         [Fact]
         public void UnderBillWiseGstALineTakesNoGstOfItsOwn()
