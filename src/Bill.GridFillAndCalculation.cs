@@ -910,11 +910,11 @@ namespace MelraRia
                 // that will not parse.
                 if (txtRoundOff.Text.Trim() != "" && txtRoundOff.Text.Trim() != "-" && txtRoundOff.Text.Trim() != ".-" && txtRoundOff.Text.Trim() != "-.")
                 {
-                    // Here the final amount is the displayed total plus the round-off typed by the
-                    // user. It replaces the rounded value that cal worked out until cal runs
-                    // again.
+                    // Here the final amount is the displayed total plus the bill-wise GST and the
+                    // round-off typed by the user. It replaces the rounded value that cal worked
+                    // out until cal runs again.
                     lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim())
-                        + Convert.ToDouble(txtRoundOff.Text.Trim()));
+                        + Convert.ToDouble(txtBillGstAmt.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
                 }
             }
             catch (Exception)

@@ -745,17 +745,21 @@ namespace MelraRia
 
         private void txtRoundOff_KeyDown(object sender, KeyEventArgs e)
         {
+            // The update is queued so that it reads the text after the key has been applied.
+            this.BeginInvoke((MethodInvoker)delegate
+            {
             try
             {
                 if (txtRoundOff.Text.Trim() != "-" && txtRoundOff.Text.Trim() != ".-" && txtRoundOff.Text.Trim() != "-.")
                 {
-                    lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
+                    lblFinalamt.Text = Convert.ToString(Convert.ToDouble(txtOtherPlusTot.Text.Trim()) + Convert.ToDouble(txtBillGstAmt.Text.Trim()) + Convert.ToDouble(txtRoundOff.Text.Trim()));
                 }
             }
             catch (Exception)
             {
                 MessageBox.Show("Please enter valid round off value or click on grid cell");
             }
+            });
         }
 
         private void txtRoundOff_KeyPress(object sender, KeyPressEventArgs e)

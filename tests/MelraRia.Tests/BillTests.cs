@@ -213,6 +213,33 @@ namespace MelraRia.Tests
         }
 
         // A customer whose opening row holds no opening balance: the marble bill says why it cannot work out the amounts.
+        // Bill-wise GST of 18 percent on a GST bill of 100, then a key pressed in the round-off box: the final amount stays 118.
+        [Fact]
+        public void AKeyInTheGstBillRoundOffKeepsTheBillWiseGstInTheFinalAmount()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("ROUND GST TRADERS");
+                Data.Product("ROUND GST PEN", 100, 50);
+                string gst = DataAccessLayer.DataAccessClass.GstCalculation, final;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.GstCalculation = "BillWise";
+                    var bill = Open<Bill>("GST BILL");
+                    Ui.Find<ComboBox>(bill, "cbBillGstPer").SelectedItem = "18";
+                    Fill(bill, "ROUND GST TRADERS", "CASH", "ROUND GST PEN", 2);
+                    var key = typeof(Bill).GetMethod("txtRoundOff_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    key.Invoke(bill, new object[] { Ui.Find<TextBox>(bill, "txtRoundOff"), new KeyEventArgs(Keys.Right) });
+                    Application.DoEvents();
+                    final = Ui.Find<Control>(bill, "txtBillGstAmt").Text + "|" + Ui.Find<Control>(bill, "lblFinalamt").Text;
+                    Close(bill);
+                }
+                finally { DataAccessLayer.DataAccessClass.GstCalculation = gst; }
+                Assert.Equal("18|118", final);
+            });
+        }
+
         [Fact]
         public void AMarbleBillThatCannotWorkOutItsAmountsSaysWhy()
         {

@@ -187,6 +187,42 @@ namespace MelraRia.Tests
             });
         }
 
+        // Bill-wise GST of 18 percent on a purchase of 100, then 1 typed into the round-off box: the final amount is 100 + 18 + 1.
+        [Fact]
+        public void ARoundOffTypedOnABillWiseGstPurchaseKeepsTheGstInTheFinalAmount()
+        {
+            Form f = null; TextBox round = null;
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Supplier("BWROUND SUPPLIER");
+                Product("BWROUND TILE", 10, 100);
+                Ui.Exec("UPDATE ProductDtls SET GST=0 WHERE Itemname=N'BWROUND TILE'");
+                Ui.Exec("UPDATE PurchaseConfig SET GstProductOrBillWise=N'BillWise'");
+                f = Open("PURCHASE");
+                var sup = Ui.Find<ComboBox>(f, "cbStoreName");
+                sup.SelectedIndex = sup.FindStringExact("BWROUND SUPPLIER"); Application.DoEvents();
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 0, "ItemName", "BWROUND TILE");
+                Data.SetCell(g, 0, "Qty", 1);
+                g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                Ui.Find<ComboBox>(f, "cbBillGstPer").SelectedItem = "18"; Application.DoEvents();
+                round = Ui.Find<TextBox>(f, "txtRoundOff");
+            });
+            try
+            {
+                Ui.Keys(round, "ctrl+a 1", () => round.Text == "1");
+                Ui.Run(() =>
+                {
+                    Application.DoEvents();
+                    string final = Ui.Find<Label>(f, "lblFinalamt").Text;
+                    f.Close();
+                    Assert.Equal("119", final);
+                });
+            }
+            finally { Ui.Run(() => Ui.Exec("UPDATE PurchaseConfig SET GstProductOrBillWise=N'ProductWise'")); }
+        }
+
         [Fact]
         public void AVoucherConvertedAgainAfterGetVoucherFillsTheGridAgain()
         {
