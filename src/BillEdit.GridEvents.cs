@@ -21,8 +21,8 @@ namespace MelraRia
         /// <summary>
         /// Fills in or recalculates the line when focus leaves a cell. Which work is done depends
         /// on the column: product lookup, GST mode, edited final amount, or extra-field defaults.
-        /// Bill totals are then re-summed. Any exception is swallowed, so a failed step leaves the
-        /// line partly updated.
+        /// Bill totals are then re-summed. Any exception is logged and shown, and a failed step
+        /// leaves the line partly updated.
         /// </summary>
         private void dataGridViewBillGeneration_CellLeave(object sender, DataGridViewCellEventArgs e)
         {
@@ -556,8 +556,10 @@ namespace MelraRia
                     sumOfGridColumn();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
         private void dataGridViewBillGeneration_CellValueChanged(object sender, DataGridViewCellEventArgs e)

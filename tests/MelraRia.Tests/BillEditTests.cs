@@ -320,32 +320,36 @@ namespace MelraRia.Tests
             });
         }
 
-        // A final amount typed wrongly into a line of a marble bill opened for editing is reported, not silently dropped.
+        // A final amount typed wrongly into a line of a bill opened for editing is reported, not silently dropped, on both edit screens.
         [Fact]
-        public void AMistypedLineFinalAmountOnTheMarbleEditScreenIsReported()
+        public void AMistypedLineFinalAmountOnBothEditScreensIsReported()
         {
             Ui.Run(() =>
             {
                 Ui.LogIn();
                 Data.Customer("TYPO CUSTOMER");
                 Data.Product("TYPO SLAB", 100, 100);
-                string editable = DataAccessLayer.DataAccessClass.EditableFinalAmount;
+                string editable = DataAccessLayer.DataAccessClass.EditableFinalAmount, seen = "";
                 try
                 {
                     DataAccessLayer.DataAccessClass.EditableFinalAmount = "True";
-                    string bill = Data.SaveGstBill("TYPO CUSTOMER", "TYPO SLAB", 10, "CREDIT", null, true);
-                    Form f = Find(bill, true);
-                    Ui.Messages.Clear();
-                    var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
-                    g.CurrentCell = g["ItemName", 0];
-                    g.CurrentCell = g["subtotal", 0];
-                    g.BeginEdit(true);
-                    g.EditingControl.Text = "1l80"; g.NotifyCurrentCellDirty(true);
-                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
-                    f.Close();
+                    foreach (bool marble in new[] { false, true })
+                    {
+                        string bill = Data.SaveGstBill("TYPO CUSTOMER", "TYPO SLAB", 10, "CREDIT", null, marble);
+                        Form f = Find(bill, marble);
+                        Ui.Messages.Clear();
+                        var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                        g.CurrentCell = g["ItemName", 0];
+                        g.CurrentCell = g["subtotal", 0];
+                        g.BeginEdit(true);
+                        g.EditingControl.Text = "1l80"; g.NotifyCurrentCellDirty(true);
+                        g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                        f.Close();
+                        seen += " " + string.Join(" ", Ui.Messages).Contains("Input string was not in a correct format");
+                    }
                 }
                 finally { DataAccessLayer.DataAccessClass.EditableFinalAmount = editable; }
-                Assert.Contains("Input string was not in a correct format", string.Join(" ", Ui.Messages));
+                Assert.Equal(" True True", seen);
             });
         }
 
