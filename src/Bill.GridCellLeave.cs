@@ -27,14 +27,15 @@ namespace MelraRia
 
         /// <summary>
         /// Reads the GST rate of an active ('A') product by item name and returns it in the form
-        /// the GSTrate grid column uses. It returns "0" when the name is blank or the lookup
-        /// throws, so callers can treat "0" as "no usable rate".
+        /// the GSTrate grid column uses. It returns "0" when the name is blank, under bill-wise GST
+        /// (where a line's rate is 0 on purpose) or when the lookup throws, so callers can treat
+        /// "0" as "no usable rate".
         /// </summary>
         private string GetActiveProductGstRateForGrid(string itemName)
         {
             try
             {
-                if (string.IsNullOrWhiteSpace(itemName))
+                if (string.IsNullOrWhiteSpace(itemName) || DataAccessClass.GstCalculation == "BillWise")
                 {
                     return "0";
                 }
@@ -60,9 +61,9 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// Fills in a missing GST rate on one grid row from the product master, outside bill-wise
-        /// GST. A rate already above zero is kept and only registered in the rate combo.
-        /// Out-of-range row indexes are ignored.
+        /// Fills in a missing GST rate on one grid row from the product master. A rate already
+        /// above zero is kept and only registered in the rate combo. Out-of-range row indexes are
+        /// ignored.
         /// </summary>
         private void RestoreProductGstRateIfNeeded(int rowIndex)
         {
@@ -77,15 +78,10 @@ namespace MelraRia
                 double gridGstRate = NumericCompatibilityHelper.ToDouble(dataGridViewBillGeneration["GSTrate", rowIndex].Value);
 
                 // A positive rate typed or loaded on the row wins over the master. Only a zero,
-                // blank or unparsable rate triggers the lookup, and not under bill-wise GST,
-                // where the line rate is 0 on purpose.
+                // blank or unparsable rate triggers the lookup.
                 if (gridGstRate > 0)
                 {
                     EnsureGstRateComboValue(NormalizeGstRateForGrid(gridGstRate));
-                    return;
-                }
-                if (DataAccessClass.GstCalculation == "BillWise")
-                {
                     return;
                 }
 
@@ -363,9 +359,9 @@ namespace MelraRia
                                 gstrate = dt.Rows[0]["GSTrate"].ToString();
                             }
 
-                            // Outside bill-wise GST, a zero rate is then refilled from any other
-                            // active row with the same name and a positive rate.
-                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0 && DataAccessClass.GstCalculation != "BillWise")
+                            // A zero rate is then refilled from any other active row with the same
+                            // name and a positive rate; under bill-wise GST the lookup gives none.
+                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0)
                             {
                                 string productGstRate = GetActiveProductGstRateForGrid(productname);
                                 if (NumericCompatibilityHelper.ToDouble(productGstRate) > 0)

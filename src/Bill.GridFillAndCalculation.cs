@@ -360,7 +360,7 @@ namespace MelraRia
                         {
                             tax_per = Convert.ToDouble(dR["GSTrate"]);
                         }
-                        if (tax_per <= 0 && DataAccessLayer.DataAccessClass.GstCalculation != "BillWise")
+                        if (tax_per <= 0)
                         {
                             tax_per = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(itmname));
                         }

@@ -49,7 +49,7 @@ namespace MelraRia
                     }
                 }
                 double gst = DataAccessClass.GstCalculation == "BillWise" ? 0 : CommonUtility.SafeToDouble(dr["GSTrate"]);
-                if (gst <= 0 && DataAccessClass.GstCalculation != "BillWise")
+                if (gst <= 0)
                 {
                     gst = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(itemName));
                 }

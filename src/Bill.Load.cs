@@ -462,7 +462,7 @@ public partial class Bill : Form {
                             {
                                 GST = Convert.ToDouble(dt.Rows[0]["GSTrate"]);
                             }
-                            if (GST <= 0 && DataAccessLayer.DataAccessClass.GstCalculation != "BillWise")
+                            if (GST <= 0)
                             {
                                 GST = NumericCompatibilityHelper.ToDouble(GetActiveProductGstRateForGrid(desc));
                             }

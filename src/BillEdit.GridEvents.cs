@@ -162,10 +162,10 @@ namespace MelraRia
                                 gstrate = dt.Rows[0]["GSTrate"].ToString();
                             }
 
-                            // Outside bill-wise GST, a missing or zero rate from ProductDtls falls
-                            // back to the active product rate. The fallback is used only when it is
-                            // positive, so a genuine zero rate stays zero.
-                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0 && DataAccessLayer.DataAccessClass.GstCalculation != "BillWise")
+                            // A missing or zero rate from ProductDtls falls back to the active
+                            // product rate. The fallback is used only when it is positive, so a
+                            // genuine zero rate stays zero.
+                            if (NumericCompatibilityHelper.ToDouble(gstrate) <= 0)
                             {
                                 string activeGstRate = GetActiveProductGstRateForGrid(productname);
                                 if (NumericCompatibilityHelper.ToDouble(activeGstRate) > 0)

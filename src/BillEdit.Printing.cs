@@ -453,11 +453,12 @@ namespace MelraRia
             }
         }
 
+        // Gives "0" for a blank name and under bill-wise GST, where a line's rate is 0 on purpose.
         private string GetActiveProductGstRateForGrid(string itemName)
         {
             try
             {
-                if (string.IsNullOrWhiteSpace(itemName))
+                if (string.IsNullOrWhiteSpace(itemName) || DataAccessLayer.DataAccessClass.GstCalculation == "BillWise")
                 {
                     return "0";
                 }
@@ -493,10 +494,6 @@ namespace MelraRia
                 if (currentRate > 0)
                 {
                     EnsureGstRateComboValue(NormalizeGstRateForGrid(currentRate));
-                    return;
-                }
-                if (DataAccessLayer.DataAccessClass.GstCalculation == "BillWise")
-                {
                     return;
                 }
 
