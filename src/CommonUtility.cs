@@ -140,19 +140,14 @@ public class CommonUtility
 
     /// <summary>
     /// Returns the first scalar as text, or an empty string when there are no rows or the value is
-    /// NULL.
+    /// NULL. p holds parameter name and value pairs, as the data layer's queries take them.
     /// </summary>
-    /// <summary>p holds parameter name and value pairs.</summary>
     public string getvalue(string str, params object[] p)
     {
 
         SqlConnection cnn = new SqlConnection(sDecrpt);
         cnn.Close();
-        SqlCommand command = new SqlCommand(str, cnn);
-        for (int i = 0; i + 1 < p.Length; i += 2)
-        {
-            command.Parameters.AddWithValue((string)p[i], p[i + 1] ?? DBNull.Value);
-        }
+        SqlCommand command = DataAccessClass.Command(cnn, str, p);
 
 
 

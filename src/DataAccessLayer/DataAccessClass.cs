@@ -107,7 +107,8 @@ namespace DataAccessLayer
         #endregion
 
         #region Queries
-        private static SqlCommand Command(SqlConnection cn, string sql, object[] p)
+        /// <summary>A command on cn with p's parameter name and value pairs.</summary>
+        internal static SqlCommand Command(SqlConnection cn, string sql, object[] p)
         {
             SqlCommand cmd = new SqlCommand(sql, cn);
             for (int i = 0; i + 1 < p.Length; i += 2)
