@@ -87,6 +87,20 @@ namespace MelraRia
             }
         }
 
+        // Puts each control back where it stood at the first call (kept in first), so a layout pass
+        // that moves controls into one another's places starts from the same places every time.
+        internal static void RestoreFirstLocations(ref Point[] first, params Control[] controls)
+        {
+            if (first == null)
+            {
+                first = Array.ConvertAll(controls, c => c.Location);
+            }
+            for (int i = 0; i < controls.Length; i++)
+            {
+                controls[i].Location = first[i];
+            }
+        }
+
         internal static Panel Field(Control parent, int n, int x, int y, out Label lbl, out TextBox txt)
         {
             Panel p = Put(parent, new Panel(), "pnlField" + n, x, y, 198, 28);

@@ -1838,15 +1838,7 @@ namespace MelraRia
         /// </summary>
         public void pnlFieldLocation()
         {
-            Control[] pnls = { pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6 };
-            if (pnlFieldHome == null)
-            {
-                pnlFieldHome = Array.ConvertAll(pnls, p => p.Location);
-            }
-            for (int i = 0; i < pnls.Length; i++)
-            {
-                pnls[i].Location = pnlFieldHome[i];
-            }
+            WindowLayout.RestoreFirstLocations(ref pnlFieldHome, pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6);
             if (pnlField1.Visible == false)
             {
                 pnlField6.Location = pnlField5.Location;

@@ -917,15 +917,7 @@ namespace MelraRia
         /// </summary>
         public void pnlFieldLocation()
         {
-            Control[] pnls = { pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6 };
-            if (pnlFieldHome == null)
-            {
-                pnlFieldHome = Array.ConvertAll(pnls, p => p.Location);
-            }
-            for (int i = 0; i < pnls.Length; i++)
-            {
-                pnls[i].Location = pnlFieldHome[i];
-            }
+            WindowLayout.RestoreFirstLocations(ref pnlFieldHome, pnlField1, pnlField2, pnlField3, pnlField4, pnlField5, pnlField6);
             if (pnlField1.Visible == false)
             {
                 this.pnlField6.Location = this.pnlField5.Location;
