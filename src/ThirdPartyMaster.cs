@@ -515,8 +515,8 @@ namespace MelraRia
                                 }
                                 // sql and sql1 both end with a comma so they fit just before
                                 // UserId in the column and value lists. Style 103 reads
-                                // day/month/year, so dtpPartyDOB.Text must be day-first.
-                                sql = "TDOB" + ","; sql1 = "Convert(date,'" + dtpPartyDOB.Text + "',103)" + ",";
+                                // day/month/year, so the picker's date is written day-first.
+                                sql = "TDOB" + ","; sql1 = "Convert(date,'" + dtpPartyDOB.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)" + ",";
                             }
                             // Reseeding to the current highest id makes the next identity continue
                             // from it. For example, with a max of 57 and an increment of 1, the
@@ -542,7 +542,7 @@ namespace MelraRia
                                     ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ",TImg" + ",lblOpeningBal" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
                                     "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) +
                                     "',N'" + SqlText(txtref.Text.Trim()) +
-                                    "',N'" + SqlText(txtGstNo.Text.Trim()) + "','" + SqlText(txtPendinglimit.Text.Trim()) + "'" + ",convert(date,'" + System.DateTime.Now.ToString() + "',103)," + sql1 + "'" + objdal.UserId + "'" +
+                                    "',N'" + SqlText(txtGstNo.Text.Trim()) + "','" + SqlText(txtPendinglimit.Text.Trim()) + "'" + ",convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)," + sql1 + "'" + objdal.UserId + "'" +
                                     ",'" + SqlText(txtFieldValue1.Text.Trim()) + "','" + SqlText(txtFieldValue2.Text.Trim()) +
                                     "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) +
                                     "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "',"
@@ -558,7 +558,7 @@ namespace MelraRia
                                   ",Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value" + ",lblOpeningBal" + ")" + "values(N'" + SqlText(txtPartyName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text.Trim()) +
                                   "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) +
                                   "',N'" + SqlText(txtref.Text.Trim()) +
-                                  "',N'" + SqlText(txtGstNo.Text.Trim()) + "',N'" + SqlText(txtPendinglimit.Text.Trim()) + "'" + ",convert(date,'" + System.DateTime.Now.ToString() + "',103)," + sql1 + "'" + objdal.UserId + "'" +
+                                  "',N'" + SqlText(txtGstNo.Text.Trim()) + "',N'" + SqlText(txtPendinglimit.Text.Trim()) + "'" + ",convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)," + sql1 + "'" + objdal.UserId + "'" +
                                   ",'" + SqlText(txtFieldValue1.Text.Trim()) + "','" + SqlText(txtFieldValue2.Text.Trim()) +
                                   "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) +
                                   "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "','" + SqlText(txtopeningbal.Text.Trim()) + "')";
@@ -610,7 +610,7 @@ namespace MelraRia
                             string sql = "";
                             if (chkEmpty.Checked == false)
                             {
-                                sql = ",TDOB=" + "convert(date,'" + dtpPartyDOB.Text + "',103)";
+                                sql = ",TDOB=" + "convert(date,'" + dtpPartyDOB.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)";
                             }
                             string sql2 = "";
                             if (flagForLTI == "Yes")

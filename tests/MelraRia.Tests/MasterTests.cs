@@ -220,6 +220,33 @@ namespace MelraRia.Tests
             });
         }
 
+        // The birth date and the save date go to SQL day first whatever the workstation's culture: under a
+        // month-first one the picker's long text (weekday, month, day, year) was refused and nothing saved.
+        [Fact]
+        public void ThirdPartyMasterSavesABirthDateUnderAMonthFirstCulture()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<ThirdPartyMaster>();
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                try
+                {
+                    Set(f, "txtPartyName", "STATES COURIER");
+                    Ui.Find<CheckBox>(f, "chkEmpty").Checked = false;
+                    Ui.Find<DateTimePicker>(f, "dtpPartyDOB").Value = new System.DateTime(1990, 3, 15);
+                    Assert.Contains("saved successfully", Click(f, "btnEdit"));
+                    Assert.Equal("15/03/1990|" + System.DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), Ui.Scalar("SELECT CONVERT(varchar(10),TDOB,103)+'|'+CONVERT(varchar(10),Transdate,103) FROM ThirdPartyMaster WHERE Tname='STATES COURIER'"));
+                    ClickCell(f, "PARTY NAME", "STATES COURIER", "PARTY NAME");
+                    Ui.Find<DateTimePicker>(f, "dtpPartyDOB").Value = new System.DateTime(1990, 3, 16);
+                    Assert.Contains("updated successfully", Click(f, "btnEdit"));
+                }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                Assert.Equal("16/03/1990", Ui.Scalar("SELECT CONVERT(varchar(10),TDOB,103) FROM ThirdPartyMaster WHERE Tname='STATES COURIER'"));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ThirdPartyMasterSavesTheOpeningBalanceOfANewParty()
         {
