@@ -323,15 +323,14 @@ namespace MelraRia
                             if (!chkEmpty.Checked)
                             {
                                 mappedCol = "StoreDOB,";
-                                // Style 103 reads the text as day/month/year, so the picker's text
-                                // must come in that order.
-                                mappedVal = "convert(date,'" + dtpStoreDOB.Text + "',103),"; ;
+                                // Style 103 reads the text as day/month/year, so the picker's date
+                                // is written in that order.
+                                mappedVal = "convert(date,'" + dtpStoreDOB.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),"; ;
                             }
-                            // Transdate is parsed with style 103 from DateTime.Now.ToString(), so
-                            // it relies on the current culture printing the day first. A null
+                            // Transdate is written day first, as style 103 reads it. A null
                             // SelectedValue concatenates as an empty string, giving '' for
                             // supplierTypeId.
-                            qur = "Insert into SupplierMaster(StoreName,Contno,Email,StoreAdd,Refdtls,Gstinnumber,Transdate," + mappedCol + "UserId,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,supplierTypeId)values(N'" + SqlText(txtSuppName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text) + "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) + "',N'" + SqlText(txtref.Text.Trim()) + "',N'" + SqlText(txtGstNo.Text.Trim()) + "',convert(date,'" + System.DateTime.Now.ToString() + "',103)," + mappedVal + "'" + UserId + "','" + SqlText(txtFieldValue1.Text.Trim()) + "','" + SqlText(txtFieldValue2.Text.Trim()) + "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) + "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "','"+ cbSupplierType.SelectedValue?.ToString()+ "')";
+                            qur = "Insert into SupplierMaster(StoreName,Contno,Email,StoreAdd,Refdtls,Gstinnumber,Transdate," + mappedCol + "UserId,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,supplierTypeId)values(N'" + SqlText(txtSuppName.Text.Trim()) + "', N'" + SqlText(txtcontactno.Text) + "',N'" + SqlText(txtemailid.Text.Trim()) + "',N'" + SqlText(txtadd.Text.Trim()) + "',N'" + SqlText(txtref.Text.Trim()) + "',N'" + SqlText(txtGstNo.Text.Trim()) + "',convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)," + mappedVal + "'" + UserId + "','" + SqlText(txtFieldValue1.Text.Trim()) + "','" + SqlText(txtFieldValue2.Text.Trim()) + "','" + SqlText(txtFieldValue3.Text.Trim()) + "','" + SqlText(txtFieldValue4.Text.Trim()) + "','" + SqlText(cbFieldValue5.Text.Trim()) + "','" + SqlText(txtFieldValue6.Text.Trim()) + "','"+ cbSupplierType.SelectedValue?.ToString()+ "')";
                             objdal.dtTransaction.Rows.Add(qur);
 
                             //After Submission part for saving details in SupplierOpening
@@ -354,7 +353,7 @@ namespace MelraRia
                                     // find this day-book row again. The supplier id comes from the
                                     // name via max(StoreId), because the new id is not known when
                                     // the batch is built.
-                                    qur = "Insert into DayBook(Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,EntryType,TransDt,FYearId,UserId)values((select max(StoreId) from SupplierMaster where StoreName=N'" + SqlText(txtSuppName.Text.Trim()) + "'),N'152',N'" + ddlAccType.Text + "',N'" + SqlText(txtopeningbal.Text.Trim()) + "',N'Other',N'Opening Supplier Balance','A','StoreDetails',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')";
+                                    qur = "Insert into DayBook(Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,EntryType,TransDt,FYearId,UserId)values((select max(StoreId) from SupplierMaster where StoreName=N'" + SqlText(txtSuppName.Text.Trim()) + "'),N'152',N'" + ddlAccType.Text + "',N'" + SqlText(txtopeningbal.Text.Trim()) + "',N'Other',N'Opening Supplier Balance','A','StoreDetails',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')";
                                     objdal.dtTransaction.Rows.Add(qur);
                                 }
                                 else
@@ -396,7 +395,7 @@ namespace MelraRia
                             {
                                 // The leading comma lets this fragment sit between Field6Value and
                                 // supplierTypeId in the update.
-                                num = ",StoreDOB=convert(date,'" + dtpStoreDOB.Text + "',103)";
+                                num = ",StoreDOB=convert(date,'" + dtpStoreDOB.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103)";
                             }
 
                             // The update and any SupplierOpening or DayBook statements are joined
@@ -432,7 +431,7 @@ namespace MelraRia
                                         // the supplier already carries the new name and the name
                                         // lookup finds it. The StoreName lookup has to match the
                                         // name written by the update above.
-                                        qur = qur + "  Insert into DayBook(Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,EntryType,TransDt,FYearId,UserId)values((select max(StoreId) from SupplierMaster where StoreName=N'" + SqlText(txtSuppName.Text.Trim()) + "'),N'152',N'" + ddlAccType.Text + "',N'" + SqlText(txtopeningbal.Text.Trim()) + "',N'Other',N'Opening Supplier Balance','A','StoreDetails',Convert(date,'" + System.DateTime.Now.ToString() + "',103),'" + FYearId + "','" + UserId + "')  ";
+                                        qur = qur + "  Insert into DayBook(Storeid,SubId,AccType,Amount,Paymode,Remark,Flag,EntryType,TransDt,FYearId,UserId)values((select max(StoreId) from SupplierMaster where StoreName=N'" + SqlText(txtSuppName.Text.Trim()) + "'),N'152',N'" + ddlAccType.Text + "',N'" + SqlText(txtopeningbal.Text.Trim()) + "',N'Other',N'Opening Supplier Balance','A','StoreDetails',Convert(date,'" + System.DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',103),'" + FYearId + "','" + UserId + "')  ";
                                     }
                                 }
                                 else

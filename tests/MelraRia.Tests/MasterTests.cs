@@ -181,6 +181,45 @@ namespace MelraRia.Tests
             });
         }
 
+        // The save dates and the birth date go to SQL day first whatever the workstation's culture: under a
+        // month-first one the picker's long text was refused and a date up to the 12th had day and month swapped
+        // (later ones refused by SQL Server); under a Thai one the Buddhist year was stored.
+        [Fact]
+        public void SupplierMasterSavesItsDatesUnderAnotherCulture()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open<SupplierMaster>();
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                string today = System.DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                foreach (string name in new[] { "en-US", "th-TH" })
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    try
+                    {
+                        Set(f, "txtSuppName", "BORN " + name);
+                        Ui.Find<CheckBox>(f, "chkEmpty").Checked = false;
+                        Ui.Find<DateTimePicker>(f, "dtpStoreDOB").Value = new System.DateTime(1990, 3, 15);
+                        Assert.Contains("saved successfully", Click(f, "btnEdit"));
+                        ClickCell(f, "StoreName", "BORN " + name, "StoreName");
+                        Ui.Find<DateTimePicker>(f, "dtpStoreDOB").Value = new System.DateTime(1990, 3, 16);
+                        Set(f, "txtopeningbal", "300"); Set(f, "ddlAccType", "Credit");
+                        Assert.Contains("updated successfully", Click(f, "btnEdit"));
+                        Ui.Find<CheckBox>(f, "chkEmpty").Checked = true;
+                        Set(f, "txtSuppName", "OWING " + name); Set(f, "txtopeningbal", "200"); Set(f, "ddlAccType", "Credit");
+                        Assert.Contains("saved successfully", Click(f, "btnEdit"));
+                    }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                    foreach (string n in new[] { "BORN ", "OWING " })
+                    {
+                        Assert.Equal(today + "|" + today, Ui.Scalar("SELECT CONVERT(varchar(10),s.Transdate,103)+'|'+CONVERT(varchar(10),d.TransDt,103) FROM SupplierMaster s JOIN DayBook d ON d.Storeid=s.StoreId WHERE s.StoreName='" + n + name + "'"));
+                    }
+                    Assert.Equal("16/03/1990", Ui.Scalar("SELECT CONVERT(varchar(10),StoreDOB,103) FROM SupplierMaster WHERE StoreName='BORN " + name + "'"));
+                }
+                f.Close();
+            });
+        }
+
         // A save stopped for want of an account type leaves nothing behind for a later delete to run.
         [Fact]
         public void SupplierMasterDeleteAfterAStoppedSaveAddsNoSupplier()
