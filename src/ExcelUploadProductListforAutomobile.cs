@@ -427,7 +427,7 @@ namespace MelraRia
                                 }
                                 // A missing CompanyName is looked up or created like any other
                                 // name.
-                                string stPc = "Select * from ProComMaster where ProComName='" + EscapeSql(ComName) + "'";
+                                string stPc = "Select * from ProComMaster where ProComName=N'" + EscapeSql(ComName) + "'";
                                 DataTable dtPc = new DataTable();
                                 dtPc = objdal.GetDataTable(stPc);
                                 int ProComId;
@@ -454,7 +454,7 @@ namespace MelraRia
                                     GrpName = "";
                                 }
 
-                                string strpg = "Select * from ProGroupMaster where ProGroupName='" + EscapeSql(GrpName) + "'";
+                                string strpg = "Select * from ProGroupMaster where ProGroupName=N'" + EscapeSql(GrpName) + "'";
                                 DataTable dtpg = new DataTable();
                                 dtpg = objdal.GetDataTable(strpg);
                                 int ProGroupId;
