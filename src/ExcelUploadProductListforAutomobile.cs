@@ -488,7 +488,7 @@ namespace MelraRia
                                     string iQuery = "Insert into ProductDtls(" +
                                                     "Itemname,Stock,UOM,PricePerUnit,HSN,GST,SalePrice,MRP,Field1Value,Field2Value\t" +
                                                     ",Field3Value,Field4Value,Field5Value,Field6Value,ItemDesc,ProComId,\tProGroupId)" +
-                                                    "values(N'" + EscapeSql(pName) + "','" + EscapeSql(Stock) + "','" + EscapeSql(UOM) + "',N'" + Price.ToString() + "',N'" + EscapeSql(HSN) + "','" + GSTp.ToString() + "','" + SalePrice.ToString() + "','" + MRP.ToString() + "','" + EscapeSql(Field1Val) + "','" + EscapeSql(Field2Val) + "','" + EscapeSql(Field3Val) + "','" + EscapeSql(Field4Val) + "','" + EscapeSql(Field5Val) + "','" + EscapeSql(Field6Val) + "','" + EscapeSql(Desc) + "','" + ProComId.ToString() + "','" + ProGroupId.ToString() + "')";
+                                                    "values(N'" + EscapeSql(pName) + "','" + EscapeSql(Stock) + "','" + EscapeSql(UOM) + "',N'" + Price.ToString() + "',N'" + EscapeSql(HSN) + "','" + GSTp.ToString() + "','" + SalePrice.ToString() + "','" + MRP.ToString() + "',N'" + EscapeSql(Field1Val) + "',N'" + EscapeSql(Field2Val) + "',N'" + EscapeSql(Field3Val) + "',N'" + EscapeSql(Field4Val) + "',N'" + EscapeSql(Field5Val) + "',N'" + EscapeSql(Field6Val) + "',N'" + EscapeSql(Desc) + "','" + ProComId.ToString() + "','" + ProGroupId.ToString() + "')";
 
                                     // The insert is only queued here. Every queued product is sent
                                     // together at the end, so a row that stops the loop means no
