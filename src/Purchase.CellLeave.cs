@@ -536,7 +536,7 @@ namespace MelraRia
                                     if (string.IsNullOrEmpty(strComName))
                                     {
                                         strComName = item;
-                                        string com = "Select * from ProComMaster where ProComName='" + SqlText(strComName) + "'";
+                                        string com = "Select * from ProComMaster where ProComName=N'" + SqlText(strComName) + "'";
                                         DataTable dtcom = new DataTable();
                                         // A brand missing from ProComMaster is inserted as active
                                         // before it is shown. A later lookup that joins on it can
@@ -551,7 +551,7 @@ namespace MelraRia
                                     {
                                         strGroupName = item;
                                         dataGridViewBillGeneration["ProGrpName", e.RowIndex].Value = strGroupName;
-                                        string groupName = "Select * from ProGroupMaster where ProGroupName='" + SqlText(strGroupName) + "'";
+                                        string groupName = "Select * from ProGroupMaster where ProGroupName=N'" + SqlText(strGroupName) + "'";
                                         DataTable dtgroup = new DataTable();
                                         // The same applies to groups: a missing ProGroupMaster row
                                         // is inserted as active.

@@ -625,7 +625,7 @@ namespace MelraRia
                         if (drw.Cells["ProComName"].Value != null)
                         {
                             PM = Convert.ToString(drw.Cells["ProComName"].Value);
-                            str = "select ProComId from ProComMaster where ProComName='" + PM + "'";
+                            str = "select ProComId from ProComMaster where ProComName=N'" + PM + "'";
                             pccount = Convert.ToInt32(clsUti.getvalue(str));
                         }
                         else
@@ -636,7 +636,7 @@ namespace MelraRia
                         if (drw.Cells["ProGrpName"].Value != null)
                         {
                             PG = Convert.ToString(drw.Cells["ProGrpName"].Value);
-                            str = "select ProGroupId from ProGroupMaster where ProGroupName='" + PG + "'";
+                            str = "select ProGroupId from ProGroupMaster where ProGroupName=N'" + PG + "'";
                             pgcount = Convert.ToInt32(clsUti.getvalue(str));
                         }
                         else

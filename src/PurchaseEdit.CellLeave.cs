@@ -439,7 +439,7 @@ namespace MelraRia
                                         {
                                             arrConName = word;
                                             //Comany Name Insert Master
-                                            string strSlsCheck = "Select * from ProComMaster where ProComName='" + arrConName.Replace("'", "''") + "'";
+                                            string strSlsCheck = "Select * from ProComMaster where ProComName=N'" + arrConName.Replace("'", "''") + "'";
                                             DataTable dtSlsCheck = new DataTable();
                                             // A company is added to ProComMaster as active ('A')
                                             // only when no row with that name exists yet, so
@@ -454,7 +454,7 @@ namespace MelraRia
                                         {
                                             arrSplName = word;
                                             dataGridViewBillGeneration["ProGrpName", e.RowIndex].Value = arrSplName;                                            
-                                            string strSlsCheckGroupName = "Select * from ProGroupMaster where ProGroupName='" + arrSplName.Replace("'", "''") + "'";
+                                            string strSlsCheckGroupName = "Select * from ProGroupMaster where ProGroupName=N'" + arrSplName.Replace("'", "''") + "'";
                                             DataTable dtSlsCheckGroupName = new DataTable();
                                             // Same rule for the group in ProGroupMaster.
                                             if (objdal.GetDataTable(strSlsCheckGroupName).Rows.Count <= 0)

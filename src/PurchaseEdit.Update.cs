@@ -345,7 +345,7 @@ namespace MelraRia
                                 }
                                 if (row.Cells["ProComName"].Value != null)
                                 {
-                                    str = "select ProComId from ProComMaster where Flag='A' and ProComName='" + EscapeSqlLiteral(Convert.ToString(row.Cells["ProComName"].Value)) + "'";
+                                    str = "select ProComId from ProComMaster where Flag='A' and ProComName=N'" + EscapeSqlLiteral(Convert.ToString(row.Cells["ProComName"].Value)) + "'";
                                     string cmpnm = objCU.getvalue(str);
                                     if (cmpnm == string.Empty)
                                     {
@@ -359,7 +359,7 @@ namespace MelraRia
                                 }
                                 if (row.Cells["ProGrpName"].Value != null)
                                 {
-                                    str = "select ProGroupId from ProGroupMaster where Flag='A' and ProGroupName='" + EscapeSqlLiteral(Convert.ToString(row.Cells["ProGrpName"].Value)) + "'";
+                                    str = "select ProGroupId from ProGroupMaster where Flag='A' and ProGroupName=N'" + EscapeSqlLiteral(Convert.ToString(row.Cells["ProGrpName"].Value)) + "'";
                                     string grpnm = objCU.getvalue(str);
                                     if (grpnm == string.Empty)
                                     {
