@@ -103,8 +103,10 @@ namespace MelraRia
                         }
                         else if (Convert.ToInt32(fyFrom) == Convert.ToInt32(fyTo) && (startMonth == "1" || startMonth == "2" || startMonth == "3") && (endMonth == "1" || endMonth == "2" || endMonth == "3"))
                         {
-                            fyStartYear = Convert.ToInt32(fyFrom) - 1;
-                            fyEndYear = Convert.ToInt32(fyFrom);
+                            // A range inside January to March belongs to the year that began the
+                            // April before, so February 2024 gives 01/04/2022 to 31/03/2023.
+                            fyStartYear = Convert.ToInt32(fyFrom) - 2;
+                            fyEndYear = Convert.ToInt32(fyFrom) - 1;
                         }
                         else if ((Convert.ToInt32(fyTo) - Convert.ToInt32(fyFrom) == 1) && (startMonth == "4" || startMonth == "5" || startMonth == "6" || startMonth == "7" || startMonth == "8" || startMonth == "9" || startMonth == "10" || startMonth == "11" || startMonth == "12") && (endMonth == "1" || endMonth == "2" || endMonth == "3"))
                         {

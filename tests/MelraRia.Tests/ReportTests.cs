@@ -548,6 +548,32 @@ namespace MelraRia.Tests
             });
         }
 
+        [Fact]
+        public void BalanceSheetOfARangeInFebruaryShowsTheYearBefore()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("PLBLsheet");
+                string fy = new DataAccessClass().FYearId;
+                // Heads under main head 5 have 660 in the year before (2025-26) and 670 in February 2027.
+                Ui.Exec("INSERT INTO MainHead(MainId,Mainhead) VALUES(95,N'AA5 HEADS')");
+                foreach (string t in new[] { "Liability", "Assests" })
+                {
+                    Ui.Exec("INSERT INTO SubHead(MainId,Subhead,Acchead,Acctype,Transdt,Action,OpeningBal,Advance,OpenBal) VALUES(95,N'BS " + t + " 5','Balancesheet','" + t + "',GETDATE(),'ON','0','0','0')");
+                    foreach (string[] e in new[] { new[] { "660", "15/11/2025" }, new[] { "670", "05/02/2027" } })
+                    {
+                        Ui.Exec("Insert into DayBook(SubId,AccType,Amount,Paymode,Remark,EntryType,TransDt,FYearID,UserID,Flag) values((SELECT MAX(SubId) FROM SubHead),'Credit','" + e[0] + "','By Cash','Entry','Daybook',CONVERT(date,'" + e[1] + "',103),'" + fy + "','1','A')");
+                    }
+                }
+                Ui.Find<DateTimePicker>(f, "txtstartdt").Value = new DateTime(2027, 2, 1);
+                Ui.Find<DateTimePicker>(f, "txtenddt").Value = new DateTime(2027, 2, 10);
+                DataTable bs = Printed(() => Ui.Click(f, "btnPrint"), "ProfitLoss_BalanceSheetRpt.rpt").Tables.Cast<DataTable>().Single(t => t.Columns.Contains("Liability"));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Liability 5".Equals(r["AccountName"]) && 660.Equals(r["PreLiability"]) && 670.Equals(r["Liability"]));
+                Assert.Contains(bs.Rows.Cast<DataRow>(), r => "BS Assests 5".Equals(r["Subhead"]) && 660.Equals(r["PreAssests"]) && 670.Equals(r["Assests"]));
+                f.Close();
+            });
+        }
+
         // A head's figure in the P&L: credit heads on the left (AccountName), debit heads on the right (Subhead).
         static int Figure(DataTable t, string head)
         {
