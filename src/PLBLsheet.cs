@@ -514,8 +514,10 @@ namespace MelraRia
                 }
 
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 
