@@ -763,5 +763,30 @@ namespace MelraRia.Tests
                 Assert.Equal("0|50", line);
             });
         }
+
+        // Lines waiting in the temporary bill table open on a new GST bill with their own quantities: a product twice adds up, a fractional quantity stays.
+        [Fact]
+        public void TemporaryBillLinesOpenOnTheGstBillWithTheirQuantities()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Product("TEMP LINE NUT", 100, 10);
+                Data.Product("TEMP LINE WIRE", 100, 20);
+                string lines;
+                try
+                {
+                    Ui.Exec("INSERT INTO BillDtlsTemp(ITEMNAME,qty) VALUES(N'TEMP LINE NUT',3)");
+                    Ui.Exec("INSERT INTO BillDtlsTemp(ITEMNAME,qty) VALUES(N'TEMP LINE WIRE',1.5)");
+                    Ui.Exec("INSERT INTO BillDtlsTemp(ITEMNAME,qty) VALUES(N'TEMP LINE NUT',2)");
+                    var bill = Open<Bill>("GST BILL");
+                    var g = Ui.Find<DataGridView>(bill, "dataGridViewBillGeneration");
+                    lines = string.Join(" ", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["ItemName"].Value + "=" + r.Cells["Qty"].Value)) + "|" + string.Join(" ", Ui.Messages);
+                    Close(bill);
+                }
+                finally { Ui.Exec("DELETE FROM BillDtlsTemp"); }
+                Assert.Equal("TEMP LINE NUT=5 TEMP LINE WIRE=1.5|", lines);
+            });
+        }
     }
 }
