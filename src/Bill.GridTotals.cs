@@ -368,8 +368,10 @@ namespace MelraRia
                 lblFinalamt.Text = Convert.ToString(Math.Round(subtotal, MidpointRounding.AwayFromZero));
                 txtRoundOff.Text = Convert.ToString(Math.Round(Convert.ToDouble(lblFinalamt.Text.Trim()) - subtotal, 2));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DataAccessLayer.DataAccessClass.SendExcepToDB(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -788,5 +788,37 @@ namespace MelraRia.Tests
                 Assert.Equal("TEMP LINE NUT=5 TEMP LINE WIRE=1.5|", lines);
             });
         }
+
+        // Editable final amounts and a calculation field typed as 50/-: typing a line's final amount says the totals cannot be worked out, instead of leaving them stale without a word.
+        [Fact]
+        public void AnUnreadableCalculationFieldIsReportedWhenALineFinalAmountIsTyped()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("CALC FIELD TRADERS");
+                Data.Product("CALC FIELD PEN", 50, 100);
+                string editable = DataAccessLayer.DataAccessClass.EditableFinalAmount, label = DataAccessLayer.DataAccessClass.CalculationFieldLabel, seen;
+                try
+                {
+                    DataAccessLayer.DataAccessClass.EditableFinalAmount = "True";
+                    DataAccessLayer.DataAccessClass.CalculationFieldLabel = "LOADING";
+                    var bill = Open<Bill>("GST BILL");
+                    var g = Fill(bill, "CALC FIELD TRADERS", "CASH", "CALC FIELD PEN", 1);
+                    Ui.Find<TextBox>(bill, "txtCalculationField").Text = "50/-";
+                    Ui.Messages.Clear();
+                    Data.SetCell(g, 0, "FinalAmt", 118);
+                    g.CurrentCell = g["ItemName", 1]; Application.DoEvents();
+                    seen = string.Join(" ", Ui.Messages);
+                    Close(bill);
+                }
+                finally
+                {
+                    DataAccessLayer.DataAccessClass.EditableFinalAmount = editable;
+                    DataAccessLayer.DataAccessClass.CalculationFieldLabel = label;
+                }
+                Assert.Contains("Input string was not in a correct format", seen);
+            });
+        }
     }
 }
