@@ -403,7 +403,7 @@ namespace MelraRia
                             " B.Flag='A'  and SaleRecId in (select Max(SaleRecId) from SaleReceiptDtls where Custid=N'" + EscapeSql(Cust) + "' group by Custid) " +
                             "GROUP BY b.Billpaid,ci.CustId)," +
                             "t4 as (select ISNULL(sum(Billdue),0) as Billdue,b.Custid from Bill b inner join CustomerMaster cm on b.Custid=cm.Custid " +
-                            " where  b.fYearId='1' and  b.Billdate<=Convert(date,'" + todate.ToString() + "',103)  and b.Custid=N'" + EscapeSql(Cust) + "' and b.Flag='A' group by b.Custid) " +
+                            " where  b.fYearId='" + EscapeSql(Fyearid) + "' and  b.Billdate<=Convert(date,'" + todate.ToString() + "',103)  and b.Custid=N'" + EscapeSql(Cust) + "' and b.Flag='A' group by b.Custid) " +
                             " select t1.CustCode,t1.Custname,t1.Deposit,t3.[RATE] as BillPaid,t1.Deposit+t3.[RATE] as Totalbillamt,t2.TotalDeposit,t4.Billdue from t1 " +
                             "inner join t2 on t1.CustId=t2.CustId " +
                             " inner join t3 on t1.CustId=t3.CustId " +

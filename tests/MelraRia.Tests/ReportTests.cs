@@ -282,6 +282,18 @@ namespace MelraRia.Tests
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal("350", Printed(() => Cell(Grid(f), "PRINT", 0), "DairyDtlsRpt.rpt").Tables["Bill"].Rows[0]["Totalbillamt"].ToString());
                 f.Close();
+                // A collection of the second year prints the bill dues of that year (70), not of the first (40).
+                string c = Data.Customer("DAIRY SECOND YEAR");
+                Ui.Exec("INSERT INTO MilkEntryDtls(Custid,Qty,Ltr,Deposit,TransDt,FYEARID) VALUES(" + c + ",5,5,150,CONVERT(date,'20/11/2026',103),2)");
+                Ui.Exec("INSERT INTO SaleReceiptDtls(SaleRecId,BillNo,Custid,Billpaid,Receptdate,PaymentMode,FYearId,UserId,Flag) SELECT ISNULL(MAX(SaleRecId),0)+1,'0'," + c + ",20,CONVERT(date,'20/11/2026',103),'CASH',2,1,'A' FROM SaleReceiptDtls");
+                // (the first year's bill is added last, so that it keeps the highest id, as the bill screen expects of its year)
+                string no = Ui.Scalar("SELECT ISNULL(MAX(TRY_CONVERT(int,BillNo)),0)+1 FROM Bill");
+                Ui.Exec("INSERT INTO Bill(BillNo,Custid,Billdue,Billdate,FYearId,Flag) VALUES(N'" + no + "'," + c + ",70,CONVERT(date,'20/11/2026',103),2,'A'),(N'" + no + "'," + c + ",40,CONVERT(date,'20/11/2026',103),1,'A')");
+                f = Open("DeductionRpt");
+                Ui.Find<TextBox>(f, "txtCustomerName").Text = "DAIRY SECOND YEAR";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal("70", Printed(() => Cell(Grid(f), "PRINT", 0), "DairyDtlsRpt.rpt").Tables["Bill"].Rows[0]["Billdue"].ToString());
+                f.Close();
             });
         }
 
