@@ -476,7 +476,7 @@ namespace MelraRia
                               "on bd.BillNo=b.BillNo  full OUTER JOIN BillConfig bc on " +
                               "bc.BillConfigID is not null " +
                              "full outer join ProductDtls p on bd.Itemname=p.Itemname where " +
-                             "b.BillNo='" + EscapeSql(BillNo) + "' AND BD.FLAG='A' AND B.FLAG='A' AND B.FYEARID=" + FYearId + " AND BD.FYEARID=" + FYearId + " and  bc.FYearID='" + EscapeSql(Fyearid) + "'";
+                             "b.BillNo='" + EscapeSql(BillNo) + "' AND BD.FLAG='A' AND B.FLAG='A' AND B.FYEARID='" + EscapeSql(Fyearid) + "' AND BD.FYEARID='" + EscapeSql(Fyearid) + "' and  bc.FYearID='" + EscapeSql(Fyearid) + "'";
                         objdal.dtTransactionForDataSet.Rows.Add(TableName, query);
 
                         TableName = "dtbilldtls";
