@@ -2256,9 +2256,10 @@ namespace MelraRia
         }
 
         /// <summary>
-        /// Prints every bill in the range with its GST summary through the CgstRt subreport. It
-        /// filters by the logged-in year from objdal, not the year selected in the combo. Both
-        /// tables carry a constant Relid of 1.
+        /// Prints every bill in the range with its GST summary through the CgstRt subreport, under
+        /// the DATE criterion only; any other criterion is asked to change. It filters by the
+        /// logged-in year from objdal, not the year selected in the combo. Both tables carry a
+        /// constant Relid of 1.
         /// </summary>
         private void btnMultipleBillPrint_Click(object sender, EventArgs e)
         {
@@ -2292,6 +2293,11 @@ namespace MelraRia
                                "  where  CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + FrmDate.ToString() +
                                 "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + TODate.ToString() +
                                 "',103),121) AND BD.FLAG='A' AND B.FLAG='A' AND B.FYEARID=" + objdal.FYearId + " AND BD.FYEARID=" + objdal.FYearId + " and  bc.FYearID='" + objdal.FYearId + "' ";
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please select DATE criteria for multiple bill print.");
+                            return;
                         }
                         TableName = "Bill";
                         objdal.dtTransactionForDataSet.Rows.Add(TableName, query);

@@ -152,6 +152,12 @@ namespace MelraRia.Tests
                 Assert.Equal("118", Text(f, "lblTotalAmtNEFT_IMPS"));
                 Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btnPrint"), "BillReport.rpt").Tables["Bill"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
                 Assert.Equal(new[] { no }, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Cast<DataRow>().Select(r => r["BillNo"].ToString()));
+                // Multi print prints the DATE criterion's bills only; under another it asks for DATE
+                // instead of printing the company row as the bills.
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnMultipleBillPrint");
+                Assert.Empty(Application.OpenForms.OfType<ReportViewer>());
+                Assert.Contains(Ui.Messages, m => m.Contains("Please select DATE criteria for multiple bill print."));
                 f.Close();
                 f = Open("BillRpt", "DATE AND USER NAME");
                 Ui.Find<ComboBox>(f, "txtCustomerName").Text = "admin";
