@@ -1838,6 +1838,11 @@ namespace MelraRia
                         ReportPath = System.IO.Path.Combine(path1, @"Report\BillGenerateA5Vertical.rpt");
                         ReportName = "BillGenerateA5Vertical.rpt";
                     }
+                    else if (cbBillFormat.Text == "A5 VERTICAL DOUBLE COPY")
+                    {
+                        ReportPath = System.IO.Path.Combine(path1, @"Report\BillGenerateA4verticleTwoCopy.rpt");
+                        ReportName = "BillGenerateA4verticleTwoCopy.rpt";
+                    }
                     else if (cbBillFormat.Text == "ACADEMY FORMAT")
                     {
                         ReportPath = System.IO.Path.Combine(path1, @"Report\BillStandardFormat2.rpt");

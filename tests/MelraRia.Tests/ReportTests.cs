@@ -34,6 +34,8 @@ namespace MelraRia.Tests
                 Assert.Equal(2, Printed(() => Ui.Click(f, "btndetails"), "BillReportWithDetails.rpt").Tables["BillReport"].Rows.Count);
                 Assert.Equal(2, Printed(() => Ui.Click(f, "btnMultipleBillPrint"), "MultiTransportBillFormat.rpt").Tables["Bill"].Rows.Count);
                 Assert.Equal(B[0], Printed(() => Cell(g, "DUPLICATE BILL ", 0), null).Tables["Bill"].Rows[0]["BillNo"].ToString());
+                Ui.Find<ComboBox>(f, "cbBillFormat").Text = "A5 VERTICAL DOUBLE COPY";
+                Assert.Equal(B[0], Printed(() => Cell(g, "DUPLICATE BILL ", 0), "BillGenerateA4verticleTwoCopy.rpt").Tables["Bill"].Rows[0]["BillNo"].ToString());
                 Assert.Contains("\"" + B[1] + "\",\"BHARAT TRADERS\"", File.ReadAllText(SaveAs(() => Ui.Click(f, "btnExportToExcel"))));
                 Cell(g, "BILL", 1);
                 Assert.Equal(B[1], BillEdit.InvoiceNo);
