@@ -965,11 +965,13 @@ namespace MelraRia
                                 // The product criteria build a complete select here, because the
                                 // item filter needs ProductDtls. That is why the prefixing step
                                 // further down skips them. This select has no SEND ON column, so
-                                // these rows offer no send action.
+                                // these rows offer no send action. Their search tests the lines in
+                                // an exists, so the footer totals count each listed bill once.
                                 conditionentry = "select b.Billno AS [BILL NO],ci.Custname AS [CLIENT NAME],ci.Contno AS [CLIENT CONTACT],b.Finalbillamt AS [TOTAL PRICE],b.Billpaid AS [PAID AMOUNT],b.Billdue AS [PENDING AMOUNT],b.Billdate AS [BILL DATE],b.PaymentMode AS [PAY MODE],sum(Qty)  AS [TOTAL QTY],b.NxtServieDt AS [NEXT SERVICE DATE] ,'PRINT' as [DUPLICATE BILL ],b.FyearId as [FYEARID] ,'EDIT' as [BILL] " +
                                     "From billdtls bd inner join bill b on bd.billno=b.billno " +
                                     " inner join CustomerMaster ci on b.Custid=ci.Custid inner join ProductDtls pd on pd.Itemname=bd.itemname " +
                                      "  where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' AND BD.flag='A' and pd.Itemname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "'  " + ActiveYearForDtls + "  ";
+                                search = "  where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND B.flag='A' and exists (select 1 from BillDtls bd inner join ProductDtls pd on pd.Itemname=bd.Itemname where bd.BillNo=b.BillNo AND BD.flag='A' and pd.Itemname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + ")  ";
 
                             }
                             else
@@ -979,6 +981,7 @@ namespace MelraRia
                                     "From billdtls bd inner join bill b on bd.billno=b.billno " +
                                     " inner join CustomerMaster ci on b.Custid=ci.Custid inner join ProductDtls pd on pd.Itemname=bd.itemname " +
                                      "  where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND b.flag='A' AND BD.flag='A'  " + ActiveYearForDtls + "  ";
+                                search = "  where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND B.flag='A' and exists (select 1 from BillDtls bd inner join ProductDtls pd on pd.Itemname=bd.Itemname where bd.BillNo=b.BillNo AND BD.flag='A' " + ActiveYearForDtls + ")  ";
                             }
                         }
                         else if (cbSearchCriteria.Text == "PRODUCT NAME")
@@ -989,6 +992,7 @@ namespace MelraRia
                                     "From billdtls bd inner join bill b on bd.billno=b.billno " +
                                     " inner join CustomerMaster ci on b.Custid=ci.Custid inner join ProductDtls pd on pd.Itemname=bd.itemname " +
                                      "  where b.flag='A' AND BD.flag='A'  and pd.Itemname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "'  " + ActiveYearForDtls + "  ";
+                                search = "  where B.flag='A' and exists (select 1 from BillDtls bd inner join ProductDtls pd on pd.Itemname=bd.Itemname where bd.BillNo=b.BillNo AND BD.flag='A' and pd.Itemname=N'" + EscapeSql(txtCustomerName.Text.Trim()) + "' " + ActiveYearForDtls + ")  ";
                             }
                             else
                             {
@@ -996,6 +1000,7 @@ namespace MelraRia
                                     "From billdtls bd inner join bill b on bd.billno=b.billno " +
                                     " inner join CustomerMaster ci on b.Custid=ci.Custid inner join ProductDtls pd on pd.Itemname=bd.itemname " +
                                      "  where b.flag='A' AND BD.flag='A' " + ActiveYearForDtls + "  ";
+                                search = "  where B.flag='A' and exists (select 1 from BillDtls bd inner join ProductDtls pd on pd.Itemname=bd.Itemname where bd.BillNo=b.BillNo AND BD.flag='A' " + ActiveYearForDtls + ")  ";
                             }
                         }
                         else if (cbSearchCriteria.Text == "DATE AND CASH")

@@ -173,6 +173,26 @@ namespace MelraRia.Tests
             });
         }
 
+        // The product criteria total the bills they list, as the other criteria do.
+        [Fact]
+        public void BillReportTotalsTheBillsOfAProduct()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("BillRpt", "DATE AND PRODUCT NAME");
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "STEEL ROD";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { B[1] }, Col(Grid(f), "BILL NO"));
+                Assert.Equal("2360|0|2360|1360", Text(f, "lblTotalAmt") + "|" + Text(f, "lblTotalAmtCash") + "|" + Text(f, "lblTotalCreditIssue") + "|" + Text(f, "lblBillDue"));
+                Ui.Find<ComboBox>(f, "cbSearchCriteria").Text = "PRODUCT NAME";
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "STEEL ROD";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { B[1], B[4] }, Col(Grid(f), "BILL NO"));
+                Assert.Equal("2596|236|2360", Text(f, "lblTotalAmt") + "|" + Text(f, "lblTotalAmtCash") + "|" + Text(f, "lblTotalCreditIssue"));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void NonGstBillReportAndLedgerList()
         {
