@@ -456,6 +456,14 @@ namespace MelraRia
         /// </summary>
         private void PartialPaymentSum(string whereCon)
         {
+            // The credit-paid and opening-balance totals take the same bills: the receipts of the
+            // listed CREDIT bills, and the opening balance (and its payments, the receipts with bill
+            // number 0) of the listed bills' customers in the bills' year. whereCon goes into a
+            // subquery, where b and ci are its own tables, so its bare column names (Flag,
+            // PaymentMode) do not clash with the receipt table's.
+            StrCredit = " where b.Billid in (select b.Billid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid " + whereCon + ")";
+            StrOpenBalPaid = " where exists (select 1 from bill b inner join CustomerMaster ci on b.Custid=ci.Custid " + whereCon + " and b.Custid=co.CustId and b.FYearId=co.FYearId)";
+            StrOpenBal = StrOpenBalPaid + " and sr.FYearId=co.FYearId and sr.Flag='A' and sr.BillNo='0'";
             string StrQuerySum = "select sum(FinalBillamt)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid ";
             // PARTIAL PAYMENT bills are counted in this total and in the cheque, NEFT/IMPS, card,
             // PHONE PE, PAYTM and GOOGLE PAY totals as well. A partial-payment bill of 1000
@@ -471,7 +479,7 @@ namespace MelraRia
             string StrQuerySum1 = "select sum(s.billpaid)+0 as billpaid from bill b inner join CustomerMaster ci on b.Custid=ci.Custid   inner join SaleReceiptDtls s on b.BillNo=s.BillNo   ";
             // CREDIT PAID sums receipt rows from SaleReceiptDtls for CREDIT bills, while CREDIT
             // ISSUE below sums FinalBillamt of CREDIT bills. This query is filtered by StrCredit,
-            // not by whereCon.
+            // which holds whereCon in a subquery.
             StrQuerySum1 = StrQuerySum1 + StrCredit + "  and s.Flag='A' AND b.PaymentMode='CREDIT'";
 
 

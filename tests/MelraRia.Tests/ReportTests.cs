@@ -665,9 +665,13 @@ namespace MelraRia.Tests
                 ReportData.Range(f, "01/12/2026", "01/12/2026");
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal(new[] { B[0] }, Col(Grid(f), "BILL NO"));
+                // The credit paid and opening balance totals keep to the range as well: ASHA STORES'
+                // cash bill, her opening balance of 0 and its payment of 50.
+                Assert.Equal("0|0|50", Text(f, "lblTotalAmtCredit") + "|" + Text(f, "lblTotalOpenBal") + "|" + Text(f, "lblTotalOpenBalPaid"));
                 ReportData.Range(f, "10/12/2026", "10/12/2026");
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Equal(new[] { B[1] }, Col(Grid(f), "BILL NO"));
+                Assert.Equal("1000|0|0", Text(f, "lblTotalAmtCredit") + "|" + Text(f, "lblTotalOpenBal") + "|" + Text(f, "lblTotalOpenBalPaid"));
                 Ui.Find<ComboBox>(f, "cbFillterBy").Text = "MONTH WISE";
                 ReportData.Range(f, "01/12/2026", "10/12/2026");
                 Ui.Click(f, "btnGenerateReport");
