@@ -1069,8 +1069,9 @@ namespace MelraRia
                     else
                     {
                         // The grouped layouts have no branch for these criteria, so the run stops
-                        // before any query is made.
-                        if (cbSearchCriteria.Text == "CUSTOMER" || cbSearchCriteria.Text == "USER" || cbSearchCriteria.Text == "DATE AND CASH" || cbSearchCriteria.Text == "DATE AND CHEQUE" || cbSearchCriteria.Text == "DATE AND BANK" || cbSearchCriteria.Text == "DATE AND CREDIT")
+                        // before any query is made. DATE AND TIME has a branch in HOUR WISE only.
+                        if (cbSearchCriteria.Text == "CUSTOMER" || cbSearchCriteria.Text == "USER" || cbSearchCriteria.Text == "DATE AND CASH" || cbSearchCriteria.Text == "DATE AND CHEQUE" || cbSearchCriteria.Text == "DATE AND BANK" || cbSearchCriteria.Text == "DATE AND CREDIT"
+                            || cbSearchCriteria.Text == "CONTACT NO" || cbSearchCriteria.Text == "DATE AND PRODUCT NAME" || cbSearchCriteria.Text == "PRODUCT NAME" || (cbSearchCriteria.Text == "DATE AND TIME" && cbFillterBy.Text != "HOUR WISE"))
                         {
                             MessageBox.Show("Please Change Search Criteria");
                             return;

@@ -680,6 +680,23 @@ namespace MelraRia.Tests
             });
         }
 
+        // The day, month and year layouts group the criteria they have a condition for, and ask
+        // for another criterion instead of listing every bill of every day.
+        [Fact]
+        public void GroupedBillReportsKeepToTheirCriterion()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("BillRpt", "PRODUCT NAME");
+                Ui.Find<ComboBox>(f, "cbFillterBy").Text = "DATE WISE";
+                ReportData.Range(f, "01/12/2026", "01/12/2026");
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Contains("Please Change Search Criteria", string.Join(" | ", Ui.Messages));
+                Assert.Empty(Col(Grid(f), "FINAL BILLAMT"));
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ACancelledBillIsNotListed()
         {
