@@ -1082,11 +1082,11 @@ namespace MelraRia
                             // The CTE keeps only rows with SendSms='0' and Flag='A'. floor on the
                             // float form of a datetime drops the time-of-day fraction, so 2.75
                             // (day 2, 18:00) becomes 2.0 (midnight). Grouping by BILLDATE then
-                            // gives one row per calendar day. The condition strings that start
-                            // with " b" alias t1 as b.
+                            // gives one row per calendar day. t1 is aliased b, which the
+                            // customer and user conditions join on.
                             query = ";WITH t1 AS (SELECT TOTALBILLAMT,BILLDISCOUNT,FINALBILLAMT,BILLPAID,BILLDUE, cast(floor(cast(Billdate as float)) as datetime) AS BILLDATE,BILLID,UserId,custid,Flag FROM BILL WHERE   SendSms='0'  AND Flag='A' ) "
                                 +
-                            "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], CAST(FLOOR(CAST(Billdate AS float)) AS DATETIME) AS [BILL DATE] FROM    T1   ";
+                            "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], CAST(FLOOR(CAST(Billdate AS float)) AS DATETIME) AS [BILL DATE] FROM    T1 b   ";
 
                             if (cbSearchCriteria.Text == "DATE")
                             {
@@ -1096,23 +1096,23 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "'";
+                                    conditionentry = "  left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "'";
 
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = "  left Outer join CustomerMaster cm on cm.CustId=b.custid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "'";
+                                    conditionentry = "  left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "'";
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)";
+                                    conditionentry = "  left Outer join UserMaster um on um.Userid=b.Userid WHERE Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)";
                                 }
                             }
 
@@ -1126,7 +1126,7 @@ namespace MelraRia
                         {
                             // Grouping is by month number only, so the same month in two different
                             // years falls into one row.
-                            query = "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], DATEPART(MONTH,Billdate) AS MONTH from bill ";
+                            query = "SELECT  SUM(Totalbillamt) AS [TOTAL BILLAMT],SUM(Billdiscount) AS [BILL DISCOUNT],SUM(Finalbillamt) AS [FINAL BILLAMT] ,SUM(BILLPAID) AS [BILL PAID],SUM(Billdue) AS [BILL DUE], DATEPART(MONTH,Billdate) AS MONTH from bill b ";
                             if (cbSearchCriteria.Text == "DATE")
                             {
                                 conditionentry = " where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
@@ -1135,22 +1135,22 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
+                                    conditionentry = " left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
+                                    conditionentry = " left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             PartialPaymentSum(conditionentry);
@@ -1163,7 +1163,7 @@ namespace MelraRia
                         else if (cbFillterBy.Text == "YEAR WISE")
                         {
 
-                            query = "select sum(Totalbillamt) as [TOTAL BILLAMT],sum(Billdiscount) as [BILL DISCOUNT],sum(Billpaid) as [BILL PAID] ,sum(Billdue) as [BILL DUE],sum(Finalbillamt)as [FINAL BILLAMT],DATEPART(YEAR,Billdate) AS YEAR  from Bill ";
+                            query = "select sum(Totalbillamt) as [TOTAL BILLAMT],sum(Billdiscount) as [BILL DISCOUNT],sum(Billpaid) as [BILL PAID] ,sum(Billdue) as [BILL DUE],sum(Finalbillamt)as [FINAL BILLAMT],DATEPART(YEAR,Billdate) AS YEAR  from Bill b ";
                             if (cbSearchCriteria.Text == "DATE")
                             {
                                 conditionentry = "  where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
@@ -1172,22 +1172,22 @@ namespace MelraRia
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
+                                    conditionentry = " left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and cm.CustName='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = "  b left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = "  left Outer join CustomerMaster cm on cm.CustId=b.custid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
                             else if (cbSearchCriteria.Text == "DATE AND USER NAME")
                             {
                                 if (txtCustomerName.Text != string.Empty && txtCustomerName.Text != "--Select--")
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
+                                    conditionentry = " left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103)  and um.Username='" + EscapeSql(txtCustomerName.Text) + "' ";
                                 }
                                 else
                                 {
-                                    conditionentry = " b left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
+                                    conditionentry = " left Outer join UserMaster um on um.Userid=b.Userid where Flag='A' and CAST(Billdate as date) between Convert(date,'" + fdate + "',103) and Convert(date,'" + tdate + "',103) ";
                                 }
                             }
 

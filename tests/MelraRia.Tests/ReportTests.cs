@@ -680,16 +680,29 @@ namespace MelraRia.Tests
             });
         }
 
-        // The day, month and year layouts group the criteria they have a condition for, and ask
-        // for another criterion instead of listing every bill of every day.
+        // The day, month and year layouts group the bills of a customer or a user, and ask for
+        // another criterion where they have no condition instead of listing every bill of every day.
         [Fact]
         public void GroupedBillReportsKeepToTheirCriterion()
         {
             Ui.Run(() =>
             {
-                Form f = Open("BillRpt", "PRODUCT NAME");
+                Form f = Open("BillRpt", "DATE AND CUSTOMER NAME");
                 Ui.Find<ComboBox>(f, "cbFillterBy").Text = "DATE WISE";
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "ASHA STORES";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { "1180" }, Col(Grid(f), "FINAL BILLAMT"));
+                Assert.Equal("1180", Text(f, "lblTotalAmt"));
+                Ui.Find<ComboBox>(f, "cbFillterBy").Text = "MONTH WISE";
+                Ui.Find<ComboBox>(f, "cbSearchCriteria").Text = "DATE AND USER NAME";
+                Ui.Find<ComboBox>(f, "txtCustomerName").Text = "admin";
+                Ui.Click(f, "btnGenerateReport");
+                Assert.Equal(new[] { "3540" }, Col(Grid(f), "FINAL BILLAMT"));
+                Assert.Equal("3540", Text(f, "lblTotalAmt"));
+                Ui.Find<ComboBox>(f, "cbFillterBy").Text = "DATE WISE";
+                Ui.Find<ComboBox>(f, "cbSearchCriteria").Text = "PRODUCT NAME";
                 ReportData.Range(f, "01/12/2026", "01/12/2026");
+                Ui.Messages.Clear();
                 Ui.Click(f, "btnGenerateReport");
                 Assert.Contains("Please Change Search Criteria", string.Join(" | ", Ui.Messages));
                 Assert.Empty(Col(Grid(f), "FINAL BILLAMT"));
