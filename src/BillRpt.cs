@@ -1028,7 +1028,7 @@ namespace MelraRia
                         }
                         else if (cbSearchCriteria.Text == "DATE AND CREDIT")
                         {
-                            conditionentry = "   where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND B.flag='A'AND BD.flag='A' " + ActiveYear + " and PaymentMode='CREDIT'  ";
+                            conditionentry = "   where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND B.flag='A'AND BD.flag='A' " + ActiveYearForDtls + " and PaymentMode='CREDIT'  ";
                             search = "   where CAST(b.billdate as date) between CONVERT(CHAR(23),CONVERT(DATETIME,'" + fdate + "',103),121) and CONVERT(CHAR(23),CONVERT(DATETIME,'" + tdate + "',103),121) AND B.flag='A' " + ActiveYear + " and PaymentMode='CREDIT'  ";
                         }
                         else if (cbSearchCriteria.Text == "DATE AND TIME")

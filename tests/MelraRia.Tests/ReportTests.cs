@@ -710,6 +710,32 @@ namespace MelraRia.Tests
             });
         }
 
+        // Bill numbers start again each year: a bill of the next year numbered as the credit bill
+        // adds none of its lines to the credit bill's quantity.
+        [Fact]
+        public void ACreditBillCountsOnlyItsOwnYearsLines()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open("BillRpt", "DATE AND CREDIT");
+                string next = (int.Parse(new DataAccessClass().FYearId) + 1).ToString();
+                Ui.Exec("INSERT INTO Bill(BillNo,Custid,Totalbillamt,Billdiscount,Finalbillamt,Billpaid,Billdue,Billdate,StateType,FYearId,Userid,BillType,PaymentMode,Flag) VALUES(N'" + B[1] + "',(SELECT Custid FROM CustomerMaster WHERE Custname=N'ASHA STORES'),354,0,354,354,0,CONVERT(DATETIME,'10/12/2027',103),'IN STATE'," + next + ",1,'Bill','CASH','A')");
+                Ui.Exec("INSERT INTO BillDtls(BillNo,Itemname,qty,UOM,PricePerUnit,total,discount,taxableAmt,HSN,GSTrate,GSTamt,TotalAmt,FYearId,UserId,Flag) VALUES(N'" + B[1] + "',N'CEMENT BAG',3,'NOS',100,300,0,300,'2523',18,54,354," + next + ",1,'A')");
+                try
+                {
+                    Ui.Click(f, "btnGenerateReport");
+                    Assert.Equal(new[] { B[1] }, Col(Grid(f), "BILL NO"));
+                    Assert.Equal(new[] { "10" }, Col(Grid(f), "TOTAL QTY"));
+                }
+                finally
+                {
+                    Ui.Exec("DELETE FROM BillDtls WHERE FYearId=" + next);
+                    Ui.Exec("DELETE FROM Bill WHERE FYearId=" + next);
+                }
+                f.Close();
+            });
+        }
+
         [Fact]
         public void ACancelledBillIsNotListed()
         {
