@@ -342,6 +342,10 @@ namespace MelraRia
                 dtForLinq.Clear();
                 string St = "";
                 string gpid = "0";
+                int RecID = 1;
+                // Products sold here that are not in the master yet, with the id each will take: their rows
+                // go in with the bill, so a later line of one of them finds it here, not in ProductDtls.
+                Dictionary<string, string> directSold = new Dictionary<string, string>();
                 foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                 {
                     if (row.Cells["Qty"].Value != null && row.Cells["Price"].Value != null && row.Cells["Total"].Value != null && row.Cells["GSTrate"].Value != null && row.Cells["Taxableamt"].Value != null && row.Cells["FinalAmt"].Value != null)
@@ -359,15 +363,14 @@ namespace MelraRia
                         double StQty = 0;
                         double SHeight = 0;
                         double SWidth = 0;
-                        int RecID = 1;
                         pid = Convert.ToString(row.Cells["ItemName"].Value);
                         if (string.IsNullOrEmpty(St))
                         {
                             St = pid;
                             gpid = objCU.getvalue("Select Id from ProductDtls Where ItemName=N'" + St + "'");
-                            if (string.IsNullOrEmpty(gpid))
+                            if (string.IsNullOrEmpty(gpid) && !directSold.TryGetValue(St, out gpid))
                             {
-                                gpid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", ""));
+                                gpid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", "") + directSold.Count);
                             }
                         }
                         else if (!string.IsNullOrEmpty(pid) && !string.IsNullOrEmpty(St))
@@ -376,9 +379,9 @@ namespace MelraRia
                                 {
                                     St = pid;
                                     gpid = objCU.getvalue("Select Id from ProductDtls Where ItemName=N'" + St + "'");
-                                    if (string.IsNullOrEmpty(gpid))
+                                    if (string.IsNullOrEmpty(gpid) && !directSold.TryGetValue(St, out gpid))
                                     {
-                                        gpid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", ""));
+                                        gpid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", "") + directSold.Count);
                                     };
                                 }
                             }
@@ -644,7 +647,12 @@ namespace MelraRia
                                     StQty = Convert.ToDouble(DataAccessLayer.DataAccessClass.WhStock);
                                 }
 
-                                if (IsAllowedDirectSales)
+                                if (IsAllowedDirectSales && directSold.ContainsKey(pid))
+                                {
+                                    str = objdal.UpdateProductStock(ShQty, "-", pid, usergr, unit, CalculationByWholesaleUnit,CalculationByUnitSize);
+                                    objdal.dtTransaction.Rows.Add(str);
+                                }
+                                else if (IsAllowedDirectSales)
                                 {
                                     nextSrno();
                                     barc = objCU.getvalue("select ISNULL( Max(Barcode),10000) from productdtls where Barcode in( SELECT   barcode  FROM     productdtls  WHERE    LEN(barcode) =5)");
@@ -653,7 +661,8 @@ namespace MelraRia
                                     double GSTrat = 0;
                                     GSTrat = gstrate;
                                     str = "Insert into ProductDtls(Itemname,Stock,PricePerUnit,UOM,HSN,GST,FYearId,barcode,Serialno,ItemDesc,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,SalePrice,mrp,BoxSize,WholesaleStock,WholesaleUnit,Uid)values(N'" + pid + "','" + -ShQty + "','" + pricePerUnit + "',N'" + unit + "',N'" + hsn + "','" + GSTrat + "','" + FYearId + "',N'" + barc + "','" + SRN + "',N'" + itemdesc + "',N'" + field1 + "',N'" + fvalue2 + "',N'" + fvalue3 + "',N'" + fvalue4 + "',N'" + fvalue5 + "',N'" + fvalue6 + "','" + pricePerUnit + "','" + pricePerUnit + "','" + BoxSize + "','" + -Convert.ToDouble(StQty) + "','" + assignto + "','" + usergr + "')";                                    
-                                    objdal.InsertUpdateDeleteData(str);
+                                    objdal.dtTransaction.Rows.Add(str);
+                                    directSold.Add(pid, gpid);
                                     RecID++;
                                 }
                                 else

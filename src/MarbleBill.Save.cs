@@ -1,5 +1,6 @@
 using DataAccessLayer;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -314,6 +315,10 @@ namespace MelraRia
                 dtForLinq.Clear();
                 string pname = "";
                 string Pid = "0"; ;
+                int count = 1;
+                // Products sold here that are not in the master yet, with the id each will take: their rows
+                // go in with the bill, so a later line of one of them finds it here, not in ProductDtls.
+                Dictionary<string, string> directSold = new Dictionary<string, string>();
                 foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                 {
                     if (row.Cells["Qty"].Value != null && row.Cells["Price"].Value != null && row.Cells["Total"].Value != null && row.Cells["GSTrate"].Value != null && row.Cells["Taxableamt"].Value != null && row.Cells["FinalAmt"].Value != null)
@@ -332,7 +337,6 @@ namespace MelraRia
                         double indentQty = 0;
                         double sgstAmt = 0;
                         double boxSize = 0;
-                        int count = 1;
 
                         itemname = Convert.ToString(row.Cells["ItemName"].Value);
 
@@ -340,18 +344,18 @@ namespace MelraRia
                         {
                             pname = itemname;
                             Pid = objCU.getvalue("Select Id from ProductDtls Where ItemName=N'" + pname + "'");
-                            if (string.IsNullOrEmpty(Pid))
+                            if (string.IsNullOrEmpty(Pid) && !directSold.TryGetValue(pname, out Pid))
                             {
-                                Pid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", ""));
+                                Pid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", "") + directSold.Count);
                             }
                         }
                         else if (!string.IsNullOrEmpty(itemname) && !string.IsNullOrEmpty(pname) && pname != itemname)
                         {
                             pname = itemname;
                             Pid = objCU.getvalue("Select Id from ProductDtls Where ItemName=N'" + pname + "'");
-                            if (string.IsNullOrEmpty(Pid))
+                            if (string.IsNullOrEmpty(Pid) && !directSold.TryGetValue(pname, out Pid))
                             {
-                                Pid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", ""));
+                                Pid = Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", "") + directSold.Count);
                             }
                         }
 
@@ -599,7 +603,12 @@ namespace MelraRia
                                     sgstAmt = Convert.ToDouble(DataAccessClass.WhStock);
                                 }
 
-                                if (IsAllowedDirectSales)
+                                if (IsAllowedDirectSales && directSold.ContainsKey(itemname))
+                                {
+                                    str = objdal.UpdateProductStock(qty, "-", itemname, uid, uom, CalculationByWholesaleUnit, "False");
+                                    objdal.dtTransaction.Rows.Add(str);
+                                }
+                                else if (IsAllowedDirectSales)
                                 {
                                     nextSrno();
                                     string barcode = objCU.getvalue("select ISNULL( Max(Barcode),10000) from productdtls where Barcode in( SELECT   barcode  FROM     productdtls  WHERE    LEN(barcode) =5)");
@@ -611,7 +620,8 @@ namespace MelraRia
                                                "Field6Value,SalePrice,mrp,BoxSize,WholesaleStock,WholesaleUnit,Uid)" +
                                                "values(N'" + itemname + "','" + (-qty).ToString() + "','" + PPU.ToString() + "',N'" + uom + "',N'" + Hsn + "','" + cgstrate.ToString() + "','" + FYearId + "',N'" + barcode + "' " +
                                                ",'" + SRN + "',N'" + itemdesc + "',N'" + fld1 + "',N'" + fld2 + "',N'" + fld3 + "',N'" + fld4 + "',N'" + fld5 + "',N'" + fld6 + "','" + PPU.ToString() + "','" + PPU.ToString() + "','" + boxSize.ToString() + "','" + (-sgstAmt) + "','" + WholeSaleUnit + "','" + uid + "')";
-                                    objdal.InsertUpdateDeleteData(str);
+                                    objdal.dtTransaction.Rows.Add(str);
+                                    directSold.Add(itemname, Pid);
                                     count++;
                                 }
                                 else

@@ -699,6 +699,42 @@ namespace MelraRia.Tests
             });
         }
 
+        // A product not in the master sold on two lines of a marble bill whose second line is turned back for want of
+        // stock: that save makes no product, and the save with the quantity put right makes it once, 2 + 1 short,
+        // with both its lines on its id.
+        [Fact]
+        public void AMarbleBillTurnedBackLeavesNoDirectSaleProductAndItsNextSaveMakesItOnce()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("DIRECT BUILDERS");
+                Data.Product("SHORT TILE", 1, 10);
+                Ui.Exec("UPDATE BillConfig SET IsAllowedStkInNegative=0");
+                string saved;
+                try
+                {
+                    var bill = Open<MarbleBill>("MARBLE BILL");
+                    var g = Fill(bill, "DIRECT BUILDERS", "CASH", "DIRECT ONYX", 2, "SHORT TILE", 2, "DIRECT ONYX", 1);
+                    Data.SetCell(g, 0, "Price", 50);
+                    Data.SetCell(g, 2, "Price", 50);
+                    g.CurrentCell = g["ItemName", 3]; Application.DoEvents();
+                    string no = Ui.Find<ComboBox>(bill, "cmbBillno").Text;
+                    Ui.Click(bill, "btnGenerateBill");
+                    Assert.Contains(Ui.Messages, m => m.Contains("SHORT TILE's stock is not available"));
+                    saved = Q("SELECT COUNT(*) FROM ProductDtls WHERE Itemname=N'DIRECT ONYX'");
+                    Data.SetCell(g, 1, "Qty", 1);
+                    Ui.Click(bill, "btnGenerateBill");
+                    Close(bill);
+                    saved += "|" + Q("SELECT COUNT(*) FROM Bill WHERE BillNo='" + no + "' AND Flag='A'") + "|" + Q("SELECT COUNT(*) FROM ProductDtls WHERE Itemname=N'DIRECT ONYX'")
+                        + "|" + Q("SELECT Stock FROM ProductDtls WHERE Itemname=N'DIRECT ONYX'")
+                        + "|" + Q("SELECT COUNT(*) FROM BillDtls WHERE BillNo='" + no + "' AND Flag='A' AND Pid=(SELECT Id FROM ProductDtls WHERE Itemname=N'DIRECT ONYX')");
+                }
+                finally { Ui.Exec("UPDATE BillConfig SET IsAllowedStkInNegative=1"); }
+                Assert.Equal("0|1|1|-3|2", saved);
+            });
+        }
+
         // Bill-wise GST: a product with 18% in its master takes no GST on its line.
         [Fact]
         public void UnderBillWiseGstALineTakesNoGstOfItsOwn()
