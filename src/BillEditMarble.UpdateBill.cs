@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -180,6 +181,9 @@ namespace MelraRia
                     objdal.dtTransaction.Rows.Add(str);
                 }
                 int rateIdOffset = 0;
+                // Products typed here that are not in the master yet, with the id each will take: their rows
+                // go in with the bill, so a later line of one of them finds it here, not in ProductDtls.
+                Dictionary<string, string> directSold = new Dictionary<string, string>();
                 dtForLinq.Clear();
                 foreach (DataGridViewRow row in dataGridViewBillGeneration.Rows)
                 {
@@ -438,6 +442,11 @@ namespace MelraRia
                                 objdal.dtTransaction.Rows.Add(str);
                             }
                         }
+                        else if (directSold.ContainsKey(itemName))
+                        {
+                            str = objdal.UpdateProductStock(qty, "-", itemName, uomchart, uid, DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit, DataAccessLayer.DataAccessClass.CalculationByUnitSize);
+                            objdal.dtTransaction.Rows.Add(str);
+                        }
                         else
                         {
                             if (DataAccessLayer.DataAccessClass.CalculationByWholesaleUnit == "True")
@@ -448,7 +457,8 @@ namespace MelraRia
                             }
 
                             str = "Insert into ProductDtls(Itemname,Stock,PricePerUnit,UOM,HSN,GST,FYearID,SalePrice,mrp,Field1Value,Field2Value,Field3Value,Field4Value,Field5Value,Field6Value,BoxSize,WholesaleStock,WholesaleUnit,Uid)values(N'" + itemName + "','" + -qty + "','" + rate + "',N'" + uid + "',N'" + cid + "','" + rgstper + "','" + FYearId + "','" + rate + "','" + rate + "',N'" + field1value + "',N'" + field2value + "',N'" + field3value + "',N'" + field4value + "',N'" + field5value + "',N'" + field6value + "'," + boxSize + ",'" + (-whStockQty) + "','" + WholesaleUnit + "','" + uomchart + "')";
-                            objdal.InsertUpdateDeleteData(str);
+                            objdal.dtTransaction.Rows.Add(str);
+                            directSold.Add(itemName, Convert.ToString(objdal.GetMaxId("Id", "ProductDtls", "") + directSold.Count));
                         }
 
                         // MARBLE
@@ -461,6 +471,10 @@ namespace MelraRia
 
                             sql1 = "Select id From ProductDtls Where Itemname=N'" + itemName.Replace("'", "''") + "' and Flag='A'";
                             itemid1 = objCU.getvalue(sql1);
+                            if (string.IsNullOrEmpty(itemid1))
+                            {
+                                directSold.TryGetValue(itemName, out itemid1);
+                            }
 
 
                             str = "SELECT * FROM ProductTemplate WHERE TemplateName=N'" + cbCustName.Text.Replace("'", "''") + "'";

@@ -139,6 +139,37 @@ namespace MelraRia.Tests
             });
         }
 
+        // A product not in the master typed into a new line of a marble bill opened for editing, updated as a bank bill
+        // with no bank account chosen: that update, turned back, makes no product; the update as a credit bill makes it once.
+        [Fact]
+        public void AMarbleBillEditTurnedBackLeavesNoDirectSaleProductAndItsUpdateMakesItOnce()
+        {
+            Ui.Run(() =>
+            {
+                Ui.LogIn();
+                Data.Customer("EDIT DIRECT CUSTOMER");
+                Data.Product("EDIT DIRECT SLAB", 100, 50);
+                string bill = Data.SaveGstBill("EDIT DIRECT CUSTOMER", "EDIT DIRECT SLAB", 1, "CREDIT", null, true);
+                string made;
+                Form f = Find(bill, true);
+                var g = Ui.Find<DataGridView>(f, "dataGridViewBillGeneration");
+                Data.SetCell(g, 1, "ItemName", "EDIT DIRECT ONYX");
+                Data.SetCell(g, 1, "Qty", 2);
+                Data.SetCell(g, 1, "Price", 50);
+                g.CurrentCell = g["ItemName", 2]; Application.DoEvents();
+                Ui.Find<ComboBox>(f, "cbBillType").Text = "BANK"; Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                Assert.Contains(Ui.Messages, m => m.Contains("Please fill all manadatory fields"));
+                made = Ui.Scalar("SELECT COUNT(*) FROM ProductDtls WHERE Itemname=N'EDIT DIRECT ONYX'");
+                Ui.Find<ComboBox>(f, "cbBillType").Text = "CREDIT"; Application.DoEvents();
+                Ui.Click(f, "btnUpdate");
+                f.Close();
+                foreach (Form r in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "ReportViewer").ToList()) r.Close();
+                Assert.Equal("0|1|-2|2", made + "|" + Ui.Scalar("SELECT COUNT(*) FROM ProductDtls WHERE Itemname=N'EDIT DIRECT ONYX'") + "|"
+                    + Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname=N'EDIT DIRECT ONYX'") + "|" + Ui.Scalar("SELECT COUNT(*) FROM BillDtls WHERE BillNo='" + bill + "' AND Flag='A'"));
+            });
+        }
+
         // A product entered in a new line of a bill opened for editing takes its price on both edit screens.
         [Fact]
         public void AProductEnteredInANewLineOfAnEditedBillTakesItsPrice()
