@@ -217,7 +217,7 @@ namespace MelraRia
                         }
                         str = str + " INSERT INTO ProductTemplate(TemplateName,CustId,PidCollection,TransDate)VALUES(N'" + cbCustName.Text.Replace("'", "''") + "','" + strCustid + "',N'" + strPID + "',CONVERT(DATETIME,'" + DateTime.Now + "',103)) ";
 
-                        objdal.dtTransaction.Rows.Add(str);
+                        objdal.InsertUpdateDeleteData(str);
                     }
                 }
                 getCustDtls();
