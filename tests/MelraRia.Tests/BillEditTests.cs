@@ -167,6 +167,8 @@ namespace MelraRia.Tests
                 foreach (Form r in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "ReportViewer").ToList()) r.Close();
                 Assert.Equal("0|1|-2|2", made + "|" + Ui.Scalar("SELECT COUNT(*) FROM ProductDtls WHERE Itemname=N'EDIT DIRECT ONYX'") + "|"
                     + Ui.Scalar("SELECT Stock FROM ProductDtls WHERE Itemname=N'EDIT DIRECT ONYX'") + "|" + Ui.Scalar("SELECT COUNT(*) FROM BillDtls WHERE BillNo='" + bill + "' AND Flag='A'"));
+                // The month's GST return checks every bill's products, so this one is given what the master's products have.
+                Ui.Exec("UPDATE ProductDtls SET HSN=N'9608',UOM=N'NOS',GST=18 WHERE Itemname=N'EDIT DIRECT ONYX'");
             });
         }
 

@@ -730,7 +730,12 @@ namespace MelraRia.Tests
                         + "|" + Q("SELECT Stock FROM ProductDtls WHERE Itemname=N'DIRECT ONYX'")
                         + "|" + Q("SELECT COUNT(*) FROM BillDtls WHERE BillNo='" + no + "' AND Flag='A' AND Pid=(SELECT Id FROM ProductDtls WHERE Itemname=N'DIRECT ONYX')");
                 }
-                finally { Ui.Exec("UPDATE BillConfig SET IsAllowedStkInNegative=1"); }
+                finally
+                {
+                    Ui.Exec("UPDATE BillConfig SET IsAllowedStkInNegative=1");
+                    // The month's GST return checks every bill's products, so this one is given what the master's products have.
+                    Ui.Exec("UPDATE ProductDtls SET HSN=N'9608',UOM=N'NOS',GST=18 WHERE Itemname=N'DIRECT ONYX'");
+                }
                 Assert.Equal("0|1|1|-3|2", saved);
             });
         }
