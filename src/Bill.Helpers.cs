@@ -13,9 +13,10 @@ namespace MelraRia
         /// <summary>
         /// Puts the product the query returns (Itemname, HSNcode, PricePerUnit, Stock, UOM,
         /// GSTrate; ItemDesc, RmId and Field1Value..Field6Value when selected) in the grid: a new
-        /// row, or one more on the quantity of the row that already holds it.
+        /// row, or one more on the quantity of the row that already holds it. addQty, when given (a
+        /// temporary bill line's quantity), takes the place of that one.
         /// </summary>
-        private void AddItemsInGridOnBarTextChange(string Query, bool IsBarcode, bool IsSrNo)
+        private void AddItemsInGridOnBarTextChange(string Query, bool IsBarcode, bool IsSrNo, double? addQty = null)
         {
             try
             {
@@ -67,11 +68,11 @@ namespace MelraRia
                 }
                 if (row >= 0)
                 {
-                    dataGridViewBillGeneration["Qty", row].Value = CommonUtility.SafeToDouble(dataGridViewBillGeneration["Qty", row].Value) + 1;
+                    dataGridViewBillGeneration["Qty", row].Value = CommonUtility.SafeToDouble(dataGridViewBillGeneration["Qty", row].Value) + (addQty ?? 1);
                 }
                 else
                 {
-                    double qty = DataAccessClass.TempletType == "TEMPLATE WISE" ? 0 : 1;
+                    double qty = addQty ?? (DataAccessClass.TempletType == "TEMPLATE WISE" ? 0 : 1);
                     double amt = Math.Round(price * qty, 2);
                     double gstAmt = Math.Round(amt * gst / 100, 2);
                     string gstCal = DataAccessClass.ItemPriceGstCalculation == "ExcludedGst" ? "ExcludedGst" : "IncludedGst";

@@ -375,24 +375,7 @@ public partial class Bill : Form {
                         query = "select *,HSN as HSNcode,GST as GSTrate from ProductDtls  where Itemname=N'" + ItemName["Itemname"].ToString().Replace("'", "''") + "' and flag='A'";
                         string Barcode = ItemName["qty"].ToString();
                         double v = Convert.ToDouble(Barcode);
-                        // The line takes the temporary row's quantity, on top of what the bill
-                        // already holds of that product, in place of the one a scan adds.
-                        double held = 0;
-                        foreach (DataGridViewRow r in dataGridViewBillGeneration.Rows)
-                        {
-                            if (!r.IsNewRow && string.Equals(Convert.ToString(r.Cells["ItemName"].Value), ItemName["Itemname"].ToString(), StringComparison.OrdinalIgnoreCase))
-                            {
-                                held = CommonUtility.SafeToDouble(r.Cells["Qty"].Value);
-                            }
-                        }
-                        AddItemsInGridOnBarTextChange(query, true, false);
-                        foreach (DataGridViewRow r in dataGridViewBillGeneration.Rows)
-                        {
-                            if (!r.IsNewRow && string.Equals(Convert.ToString(r.Cells["ItemName"].Value), ItemName["Itemname"].ToString(), StringComparison.OrdinalIgnoreCase))
-                            {
-                                r.Cells["Qty"].Value = held + v;
-                            }
-                        }
+                        AddItemsInGridOnBarTextChange(query, true, false, v);
                     }
                 }
                 if (DataAccessLayer.DataAccessClass.BillType == string.Empty)
